@@ -1,0 +1,8 @@
+namespace App.Resources {
+    using System;
+
+    internal class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str) { }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using DocumentOrganizer;
+
+namespace App.Resources
+{
+    internal static class AppLauncher
+    {
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        public static extern int SendMessage(int hWnd,      // handle to destination window 
+          uint Msg,       // message 
+          long wParam,    // first message parameter 
+          [MarshalAs(UnmanagedType.LPStr)] string lParam // second message parameter 
+          );
+
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            if (args != null && args.Length > 0 && (File.Exists(args[0]) || Directory.Exists(args[0])))
+            {
+                Process[] instances = Process.GetProcessesByName("ZENDATRA");
+
+                int gl = -1;
+                for (int c = 0; c <= instances.GetUpperBound(0); c++)
+                {
+                    if (!instances[c].HasExited)
+                    {
+                        gl = c;
+                        break;
+                    }
+                }
+
+                if (gl != -1 && instances.Length > 0 && (Process.GetCurrentProcess().Id != instances[gl].Id))
+                {
+                    IntPtr hWnd = instances[gl].MainWindowHandle;
+
+                    while (hWnd == IntPtr.Zero)
+                    {
+                        Application.DoEvents();
+
+                        int nResult = (int)MessageHelper.PostMessage((IntPtr)MessageHelper.HWND_BROADCAST, MessageHelper.WM_ACTIVATEAPP, IntPtr.Zero, IntPtr.Zero);
+
+                        instances = Process.GetProcessesByName("ZENDATRA");
+
+                        gl = -1;
+                        for (int s = 0; s <= instances.GetUpperBound(0); s++)
+                        {
+                            if (!instances[s].HasExited)
+                            {
+                                gl = s;
+                                break;
+                            }
+                        }
+                        if (gl != -1)
+                        {
+                            hWnd = instances[gl].MainWindowHandle;
+                        }
+                    }
+
+                    int result = 0;
+
+                    MessageHelper mh = new MessageHelper();
+
+                    result = mh.sendWindowsStringMessage(hWnd, IntPtr.Zero, args[0]);
+
+                    Environment.Exit(0);
+                    return;
+                }
+            }
+
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            AppDomain.CurrentDomain.ProcessExit += new EventHandler(FileHelper.CurrentDomain_ProcessExit);
+            GlobalExceptionHandler.RegisterHandlers();
+
+            if (args.Length > 0 && args[0].StartsWith(ConstantParameters.UNINSTALFLAG))
+            {
+                frmUninstallQuestionnaire f = new frmUninstallQuestionnaire();
+                f.ShowDialog();
+            }
+            else
+            {
+                if (args.Length > 0)
+                {
+                    if (File.Exists(args[0]) || Directory.Exists(args[0]))
+                    {
+                        frmMain.FILEPATH = args[0];
+                    }
+                }
+                AppDomain.CurrentDomain.ProcessExit += new EventHandler(ExitHandlersAlt.CurrentDomain_ProcessExit);
+
+                if (frmProsEggrafi.RenMove) return;
+
+                DocumentOrganizer.frmUpdate.ShowUpdateScreen();
+
+                if (frmMain.Instance == null)
+                {
+                    Application.Run((Form)new frmMain());
+                }
+                else if (!frmMain.Instance.IsDisposed)
+                {
+                    Application.Run((Form)frmMain.Instance);
+                }
+
+                Environment.Exit(0);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,32 @@
+/*
+ * Escapes text for XML by assigning it as an element's InnerText and reading back InnerXml, so
+ * XmlDocument does the escaping; for example "a<b&c" becomes "a&lt;b&amp;c".
+ */
+using System;
+//使用するやつの名前空間を指定する(System.Xml)
+using System.Xml;
+using DocumentOrganizer;
+using System.Text;
+
+
+namespace App.Resources
+{
+    class XPathEscaper
+    {
+        #region XMLを使ってエンコードデコードする -------------------------------------------
+
+
+        public static String EscapeXml(String text)
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement XmlEl = doc.CreateElement(StringResources3.GetString(56914));
+            XmlEl.InnerText = text;
+
+            return XmlEl.InnerXml;
+        }
+
+        #endregion // XMLを使ってエンコードデコードする -------------------------------------------
+
+
+    }
+}
