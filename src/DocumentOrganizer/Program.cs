@@ -11,62 +11,70 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using App.Resources;
-using NoteCalendarWin;
+using DocumentOrganizer.Editor;
 
 namespace DocumentOrganizer
 {
     public partial class frmMain : System.Windows.Forms.Form
     {
         private System.Windows.Forms.Button btnFindPrevious;
-        private System.Windows.Forms.Button btnNext;
-        private DocumentOrganizerMenuStrip mainMenu;
-        private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem editMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuHelp;
+        private System.Windows.Forms.ToolStripMenuItem ctiHelp;
+        private System.Windows.Forms.ToolStripSeparator ctiSep15;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocumentTypes;
+        private System.Windows.Forms.ToolStripSeparator ctiSep16;
+        private System.Windows.Forms.ToolStripMenuItem ctiUninstallQuestionnaire;
+        private System.Windows.Forms.ToolStripMenuItem ctiAbout;
+        private System.Windows.Forms.ToolStripMenuItem ctiResetProperties;
+        private System.Windows.Forms.Button BtnTxtRead;
+        private DocumentOrganizerMenuStrip MainMenu;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem ctiExit;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAddDocument;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderRemove1;
         private System.Windows.Forms.OpenFileDialog openDocumentDialog;
-        private System.Windows.Forms.ToolStripMenuItem openFileMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAction1;
         public System.Windows.Forms.ContextMenuStrip cmFolder;
-        private System.Windows.Forms.ToolStripMenuItem expandAllMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem collapseAllMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem renameMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuFormat;
+        private System.Windows.Forms.ToolStripMenuItem ctiBold;
+        private System.Windows.Forms.ToolStripMenuItem ctiItalic;
+        private System.Windows.Forms.ToolStripMenuItem ctiUnderline;
         /// <summary>
         /// Read by ApplySelectionFontStyle, where a checked state adds FontStyle.Bold to the style
         /// it builds.
         /// </summary>
         private System.Windows.Forms.CheckBox markerCheckBox;
-        private System.Windows.Forms.CheckBox underlineCheckBox;
-        private System.Windows.Forms.CheckBox italicCheckBox;
-        private System.Windows.Forms.ToolStripMenuItem newFolderMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem newDocumentMenuItem;
-        private System.Windows.Forms.ToolStripSeparator folderMenuSeparator;
-        private System.Windows.Forms.ToolStripMenuItem exportMenuItem;
+        private System.Windows.Forms.CheckBox chkUnderline;
+        private System.Windows.Forms.CheckBox chkItalic;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocRemove1;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocDelete1;
+        private System.Windows.Forms.ToolStripSeparator ctiDocumentSep;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocumentAction1;
         public System.Windows.Forms.ContextMenuStrip cmDocument;
-        private System.Windows.Forms.ToolStripMenuItem documentOpenMenuItem;
-        private System.Windows.Forms.ToolStripSeparator documentMenuSeparator;
-        private System.Windows.Forms.ToolStripMenuItem documentRenameMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem documentDeleteMenuItem;
-        private System.Windows.Forms.NotifyIcon trayIcon;
-        private System.Windows.Forms.ToolStripMenuItem trayOpenMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderDelete1;
+        private System.Windows.Forms.ToolStripSeparator ctiFolderSep1;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAdd1;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderImportText;
+        private System.Windows.Forms.NotifyIcon ctiTray;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAddFile;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
-        private System.Windows.Forms.ToolStripMenuItem menuItemSubDocumentOne;
+        private System.Windows.Forms.ToolStripMenuItem ctiAddNotepad1;
         private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.ToolStripMenuItem printMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printPreviewMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuEdit;
+        private System.Windows.Forms.ToolStripMenuItem ctiFind;
         /// <summary>
         /// Every formatting routine below reads and changes this box's selection, and it is public,
         /// so other classes can reach it as well.
         /// </summary>
         public HighlightLineRichTextBox txtDocument;
-        private System.Windows.Forms.ToolStripMenuItem redoMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem undoMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiReplace;
+        private System.Windows.Forms.ToolStripMenuItem ctiFont;
         private System.Windows.Forms.StatusStrip statusStrip;
-        private System.Windows.Forms.ToolStripStatusLabel statusMessageLabel;
+        private System.Windows.Forms.ToolStripStatusLabel Panel1;
         private System.Windows.Forms.WebBrowser webBrowser;
-        private System.Windows.Forms.Button btnClose;
-        private System.Windows.Forms.ToolTip toolTip;
-        private System.Windows.Forms.ColorDialog colorDialog;
+        private System.Windows.Forms.Button btnFontColor;
+        private System.Windows.Forms.ToolTip HelpBalloon;
+        private System.Windows.Forms.ColorDialog ColorDialog1;
         /// <summary>
         /// These three checkboxes are read only by ApplyParagraphAlignment: chkToggleOne gives
         /// Right, chkToggleTwo gives Center and chkToggleThree gives Left.
@@ -74,153 +82,145 @@ namespace DocumentOrganizer
         private System.Windows.Forms.CheckBox chkToggleOne;
         private System.Windows.Forms.CheckBox chkToggleTwo;
         private System.Windows.Forms.CheckBox chkToggleThree;
-        private System.Windows.Forms.CheckBox bulletCheckBox;
-        private System.Windows.Forms.ToolStripMenuItem viewToolsMenuItem;
-        private System.Windows.Forms.ToolStripSeparator viewSeparator;
-        private System.Windows.Forms.ToolStripMenuItem zoomInMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem zoomOutMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem zoomResetMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem fontMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem colorMenuItem;
-        private System.Windows.Forms.ToolStripSeparator fontSeparator;
-        private System.Windows.Forms.ToolStripSeparator colorSeparator;
-        private System.Windows.Forms.ToolStripMenuItem findMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem replaceMenuItem;
-        private System.Windows.Forms.ToolStripSeparator findSeparator;
-        private System.Windows.Forms.ToolStripMenuItem pageSetupMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem pageMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem marginsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem orientationMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem paperMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem headerMenuItem;
-        private System.Windows.Forms.ToolStripSeparator headerSeparator;
-        private System.Windows.Forms.ToolStripSeparator pageSeparator;
-        private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem menuItemSubDocumentTwo;
-        private System.Windows.Forms.ToolStripMenuItem checkUpdatesMenuItem;
+        private System.Windows.Forms.CheckBox chkBullets;
+        private System.Windows.Forms.ToolStripMenuItem ctiUndo;
+        private System.Windows.Forms.ToolStripSeparator ctiSep7;
+        private System.Windows.Forms.ToolStripMenuItem ctiCut;
+        private System.Windows.Forms.ToolStripMenuItem ctiCopy;
+        private System.Windows.Forms.ToolStripMenuItem ctiPaste;
+        private System.Windows.Forms.ToolStripMenuItem ctiDelete;
+        private System.Windows.Forms.ToolStripMenuItem ctiSelectAll;
+        private System.Windows.Forms.ToolStripSeparator ctiSep9;
+        private System.Windows.Forms.ToolStripSeparator ctiSep6;
+        private System.Windows.Forms.ToolStripMenuItem ctiPrint;
+        private System.Windows.Forms.ToolStripMenuItem ctiPrint1;
+        private System.Windows.Forms.ToolStripSeparator ctiSep1;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocSave;
+        private System.Windows.Forms.ToolStripMenuItem ctiSaveAll;
+        private System.Windows.Forms.ToolStripMenuItem ctiEMail;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderWeb;
+        private System.Windows.Forms.ToolStripMenuItem ctiDownloadHTML1;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAction2;
         private System.Windows.Forms.FolderBrowserDialog openFolderDialog;
         private System.Windows.Forms.Button btnFindNext;
         private System.Windows.Forms.ToolStripStatusLabel statusLabel;
-        private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
-        private System.Windows.Forms.ContextMenuStrip cmTree;
-        private System.Windows.Forms.ToolStripMenuItem treeExpandMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem treeCollapseMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem treeRefreshMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderPasteActivity;
+        private System.Windows.Forms.ContextMenuStrip cmTray;
+        private System.Windows.Forms.ToolStripMenuItem ctiTrayAlarm;
+        private System.Windows.Forms.ToolStripMenuItem ctiTrayCalculator;
+        private System.Windows.Forms.ToolStripMenuItem ctiTrayExit;
         public ucActivityCalendarPanel ActivityCalendarPanel;
         private System.Windows.Forms.Label lblStatus;
-        private System.Windows.Forms.ContextMenuStrip cmCalendar;
-        private System.Windows.Forms.ToolStripMenuItem calendarAddMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem calendarEditMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem calendarDeleteMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem calendarTodayMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem calendarPrintMenuItem;
-        private System.Windows.Forms.ToolStripSeparator calendarSeparatorOne;
-        private System.Windows.Forms.ToolStripSeparator calendarSeparatorTwo;
-        private System.Windows.Forms.ToolStripMenuItem calendarSettingsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem calendarHelpMenuItem;
-        private System.Windows.Forms.ToolStripSeparator calendarSeparatorThree;
+        private System.Windows.Forms.ContextMenuStrip cmPictures;
+        private System.Windows.Forms.ToolStripMenuItem ctiTextCopy;
+        private System.Windows.Forms.ToolStripMenuItem ctiTextPaste;
+        private System.Windows.Forms.ToolStripMenuItem ctiTextCut;
+        private System.Windows.Forms.ToolStripMenuItem ctiTextDelete;
+        private System.Windows.Forms.ToolStripMenuItem ctiTextFont;
+        private System.Windows.Forms.ToolStripSeparator ctiTextSep1;
+        private System.Windows.Forms.ToolStripSeparator ctiTextSep2;
+        private System.Windows.Forms.ToolStripMenuItem ctiInsertSubDocument;
+        private System.Windows.Forms.ToolStripMenuItem ctiNewSubDocument;
+        private System.Windows.Forms.ToolStripSeparator ctiSubDocumentSep;
         private System.Windows.Forms.Button btnClearFind;
-        private System.Windows.Forms.Button btnCalendarNext;
+        private System.Windows.Forms.Button btnNextDownload;
         private System.Windows.Forms.ContextMenuStrip viewedDocumentsMenu;
         private System.Windows.Forms.Button btnCloseFind;
-        private System.Windows.Forms.ToolStripMenuItem noteEditMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteDeleteMenuItem;
-        private System.Windows.Forms.ToolStripSeparator noteSeparator;
-        private System.Windows.Forms.ToolStripMenuItem noteExportMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiAppendSubDocument;
+        private System.Windows.Forms.ToolStripMenuItem ctiNewAppendedDocument;
+        private System.Windows.Forms.ToolStripSeparator ctiAppendedDocumentSep;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderPasteNote;
         public ucNoteCalendar NoteCalendar;
-        private System.Windows.Forms.ToolStripMenuItem noteImportMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteSearchMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteSortMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteFilterMenuItem;
-        private System.Windows.Forms.ToolStripSeparator noteSeparatorTwo;
-        private System.Windows.Forms.ToolStripMenuItem noteTagMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteColorMenuItem;
-        private System.Windows.Forms.ToolStripSeparator noteSeparatorThree;
-        private System.Windows.Forms.ToolStripSeparator noteSeparatorFour;
-        private System.Windows.Forms.ToolStripMenuItem noteArchiveMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteRestoreMenuItem;
-        private System.Windows.Forms.ToolStripSeparator noteSeparatorFive;
-        private System.Windows.Forms.ToolStripMenuItem noteLockMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteUnlockMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem notePinMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteUnpinMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem noteShareMenuItem;
-        private System.Windows.Forms.ToolStripSeparator shareSeparator;
-        private System.Windows.Forms.ToolStripSeparator shareSeparatorTwo;
-        private System.Windows.Forms.ToolStripSeparator shareSeparatorThree;
-        private System.Windows.Forms.ToolStripMenuItem sharePrintMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem shareEmailMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiFileAction1;
+        private System.Windows.Forms.ToolStripMenuItem ctiFileAction2;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderRemove;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderDelete;
+        private System.Windows.Forms.ToolStripSeparator ctiSep5;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocRemove;
+        private System.Windows.Forms.ToolStripMenuItem ctiDocDelete;
+        private System.Windows.Forms.ToolStripSeparator ctiSep2;
+        private System.Windows.Forms.ToolStripSeparator ctiSep10;
+        private System.Windows.Forms.ToolStripMenuItem ctiBack;
+        private System.Windows.Forms.ToolStripMenuItem ctiForward;
+        private System.Windows.Forms.ToolStripSeparator ctiSep11;
+        private System.Windows.Forms.ToolStripMenuItem ctiEncrypt;
+        private System.Windows.Forms.ToolStripMenuItem ctiColor;
+        private System.Windows.Forms.ToolStripMenuItem ctiAlignLeft;
+        private System.Windows.Forms.ToolStripMenuItem ctiAlignCenter;
+        private System.Windows.Forms.ToolStripMenuItem ctiAlignRight;
+        private System.Windows.Forms.ToolStripSeparator ctiSep12;
+        private System.Windows.Forms.ToolStripSeparator ctiSep13;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator13;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAddPicture;
         /// <summary>
         /// The constructor takes tvDocuments from this control, so it must already exist when
         /// InitializeComponent returns.
         /// </summary>
         private ucZendaTraView documentTree;
-        private System.Windows.Forms.Splitter mainSplitter;
+        private System.Windows.Forms.Splitter Splitter1;
         public System.Windows.Forms.Panel plDocument;
         private System.Windows.Forms.Button btnColor;
-        private System.Windows.Forms.ToolStripSeparator printSeparator;
-        private System.Windows.Forms.ToolStripMenuItem printPreviewItem;
-        private System.Windows.Forms.ToolStripMenuItem printSetupMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printDuplexMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printCopiesMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printRangeMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printColorMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printLandscapeMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem printFooterMenuItem;
-        private System.Windows.Forms.ToolStripStatusLabel statusTimeLabel;
+        private System.Windows.Forms.ToolStripSeparator ctiSep8;
+        private System.Windows.Forms.ToolStripMenuItem ctiHighlightColor;
+        private System.Windows.Forms.ToolStripMenuItem ctiHighlightLine;
+        private System.Windows.Forms.ToolStripMenuItem ctiOpenFile1;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderOpenFile;
+        private System.Windows.Forms.ToolStripMenuItem ctiOpenFile;
+        private System.Windows.Forms.ToolStripMenuItem mnuInsert;
+        private System.Windows.Forms.ToolStripMenuItem ctiInsertImages;
+        private System.Windows.Forms.ToolStripMenuItem ctiGoTo;
+        private System.Windows.Forms.ToolStripStatusLabel StatusBarInfo;
         public System.Windows.Forms.CheckBox chkEncrypt;
-        private System.Windows.Forms.ToolStripMenuItem encryptMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem decryptMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem securityMenuItem;
-        private System.Windows.Forms.ToolStripSeparator securitySeparator;
-        private System.Windows.Forms.ToolStripMenuItem passwordMenuItem;
-        private System.Windows.Forms.ToolStripSeparator passwordSeparator;
-        private System.Windows.Forms.ToolStripMenuItem lockMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem unlockMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem keyMenuItem;
-        private System.Windows.Forms.ToolStripSeparator keySeparator;
-        private System.Windows.Forms.ToolStripMenuItem signMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem verifyMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem certificateMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem certificateImportMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem certificateExportMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem certificateRemoveMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem backupMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem restoreMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem syncMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem syncNowMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem syncSettingsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem syncLogMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem cloudMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem cloudUploadMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem cloudDownloadMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiInfo;
+        private System.Windows.Forms.ToolStripMenuItem ctiOpenWith1;
+        private System.Windows.Forms.ToolStripMenuItem ctiOpenExternally1;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator22;
+        private System.Windows.Forms.ToolStripMenuItem ctiInfo1;
+        private System.Windows.Forms.ToolStripSeparator ctiFolderSep2;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderInfo;
+        private System.Windows.Forms.ToolStripMenuItem ctiOpenExternally;
+        private System.Windows.Forms.ToolStripMenuItem ctiOpenWith;
+        private System.Windows.Forms.ToolStripSeparator ctiSep3;
+        private System.Windows.Forms.ToolStripMenuItem ctiAdd;
+        private System.Windows.Forms.ToolStripMenuItem ctiAddDocument;
+        private System.Windows.Forms.ToolStripMenuItem ctiAddFile;
+        private System.Windows.Forms.ToolStripMenuItem ctiAddPicture;
+        private System.Windows.Forms.ToolStripMenuItem ctiAddNotepad;
+        private System.Windows.Forms.ToolStripMenuItem ctiDownloadHTML;
+        private System.Windows.Forms.ToolStripMenuItem ctiImportText;
+        private System.Windows.Forms.ToolStripMenuItem ctiLink;
+        private System.Windows.Forms.ToolStripMenuItem ctiLink1;
+        private System.Windows.Forms.ToolStripMenuItem ctiPasteMedia;
+        private System.Windows.Forms.ToolStripMenuItem ctiPasteFromClipboard;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderAdd;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderLink;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderMedia;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderFolderLink;
         public ucCustomPictureBox PicBox;
         public System.Windows.Forms.Timer timer1;
         public System.Windows.Forms.Timer timer2;
         public System.Windows.Forms.Timer timer3;
-        private System.Windows.Forms.ToolStripMenuItem languageMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem englishMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem frenchMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiHighlight;
+        private System.Windows.Forms.ToolStripMenuItem ctiDeleteLine;
         /// <summary>
         /// Read by ApplySelectionFontStyle, where a checked state adds FontStyle.Strikeout to the
         /// style it builds.
         /// </summary>
         private System.Windows.Forms.CheckBox previewCheckBox;
-        private System.Windows.Forms.ToolStripMenuItem themeMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem lightThemeMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem darkThemeMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem highContrastMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem fontSizeMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem smallFontMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiStrikethrough;
+        private System.Windows.Forms.ToolStripMenuItem ctiFolderNodeTextColor;
+        private System.Windows.Forms.ToolStripMenuItem ctiNodeTextColor1;
+        private System.Windows.Forms.ToolStripMenuItem mnuView;
+        private System.Windows.Forms.ToolStripMenuItem ctiBackup;
+        private System.Windows.Forms.ToolStripMenuItem mnuOptions;
         private System.Windows.Forms.ToolStripMenuItem wordWrapMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem largeFontMenuItem;
-        private System.Windows.Forms.ToolStripSeparator fontSizeSeparator;
-        private System.Windows.Forms.ToolStripMenuItem autoSaveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ctiAutoBackup;
+        private System.Windows.Forms.ToolStripSeparator ctiSep4;
+        private System.Windows.Forms.ToolStripMenuItem ctiClearDocuments;
         private System.Windows.Forms.ToolStripMenuItem contextMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem autoSaveNowMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem autoSaveOffMenuItem;
-        private System.Windows.Forms.ToolStripSeparator autoSaveSeparator;
+        private System.Windows.Forms.ToolStripMenuItem ctiReferencedDocuments;
+        private System.Windows.Forms.ToolStripMenuItem ctiCalendar;
+        private System.Windows.Forms.ToolStripSeparator ctiSep14;
         public CustomTextBoxLabel txtFind;
 
         private bool isApplyingFormat = false;
@@ -356,7 +356,7 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// Rebuilds the full style from the checkboxes and writes it over the old one, so
-        /// formatting is replaced rather than toggled: with only italicCheckBox checked, bold text
+        /// formatting is replaced rather than toggled: with only chkItalic checked, bold text
         /// in the selection loses its bold. When nothing is selected, the current line is selected
         /// first. The selection is left as the range that was formatted, so an empty selection ends
         /// up covering the current line afterwards.
@@ -366,7 +366,7 @@ namespace DocumentOrganizer
             try
             {
                 // Starts from Regular, which has no flags, and each checked box ORs in one flag;
-                // with markerCheckBox and underlineCheckBox checked the result is Bold |
+                // with markerCheckBox and chkUnderline checked the result is Bold |
                 // Underline.
                 System.Drawing.FontStyle style = FontStyle.Regular;
 
@@ -375,12 +375,12 @@ namespace DocumentOrganizer
                     style = style | FontStyle.Bold;
                 }
 
-                if (italicCheckBox.Checked == true)
+                if (chkItalic.Checked == true)
                 {
                     style = style | FontStyle.Italic;
                 }
 
-                if (underlineCheckBox.Checked == true)
+                if (chkUnderline.Checked == true)
                 {
                     style = style | FontStyle.Underline;
                 }

@@ -245,13 +245,13 @@ namespace DocumentOrganizer
             {
                 if (selectedNode.IsSubDocument == true)
                 {
-                    menuItemSubDocumentOne.Enabled = false;
-                    menuItemSubDocumentTwo.Enabled = false;
+                    ctiAddNotepad1.Enabled = false;
+                    ctiDownloadHTML1.Enabled = false;
                 }
                 else if (selectedNode.IsDocument == true)
                 {
-                    menuItemSubDocumentOne.Enabled = true;
-                    menuItemSubDocumentTwo.Enabled = true;
+                    ctiAddNotepad1.Enabled = true;
+                    ctiDownloadHTML1.Enabled = true;
                 }
             }
         }

@@ -185,7 +185,7 @@ namespace DocumentOrganizer
 												for (int l = 0; l < foldersCopy.Count; l++)
 												{
 													DocumentTreeNode importedFolder = (DocumentTreeNode)foldersCopy[l];
-													ProcessImportedFolder(importedFolder, folderNode);
+													RemoveEmptyParents(importedFolder, folderNode);
 												}
 											}
 										}

@@ -17,7 +17,7 @@ namespace DocumentOrganizer
             {
                 return;
             }
-            this.currentClickedNode = (DocumentTreeNode)e.Node;
+            this.currentNode = (DocumentTreeNode)e.Node;
             if (WbrowserBusy)
             {
                 webBrowser.Navigate(StringResources3.GetString(15672));
@@ -253,7 +253,7 @@ namespace DocumentOrganizer
                             {
                                 this.webBrowser.Bounds = this.txtDocument.Bounds;
                                 this.webBrowser.Visible = true;
-                                if (this.currentClickedNode == e.Node)
+                                if (this.currentNode == e.Node)
                                 {
                                     this.LastSelectedNode = (DocumentTreeNode)e.Node;
                                     if (!this.IsDragging)
@@ -266,7 +266,7 @@ namespace DocumentOrganizer
                                         {
                                             this.EnableDisableDocument(false);
                                         }
-                                        this.UpdateNodeTypeControls(node.IsFolder, node.IsSubDocument);
+                                        this.UpdateMenuState(node.IsFolder, node.IsSubDocument);
                                         string txt = "";
                                         if (this.LastSelectedNode.IsSubDocument)
                                         {
@@ -331,7 +331,7 @@ namespace DocumentOrganizer
                                             }
                                         }
                                     }
-                                    this.ActivityCalendarPanel.dno = node;
+                                    this.ActivityCalendarPanel.DocumentNode = node;
                                     this.ActivityCalendarPanel.ParseXml(node.Rtf);
                                     node.Encoding = Encoding.Default;
                                     this.ActivityCalendarPanel.Top = this.txtDocument.Top;
@@ -361,7 +361,7 @@ namespace DocumentOrganizer
                                                 }
                                             }
                                         }
-                                        this.NoteCalendar.dno = node;
+                                        this.NoteCalendar.DocumentNode = node;
                                         this.NoteCalendar.ParseXml(node.Rtf);
                                         node.Encoding = Encoding.Default;
                                         this.NoteCalendar.Top = this.txtDocument.Top;
@@ -387,45 +387,45 @@ namespace DocumentOrganizer
                                         }
                     if (node.IsActivityCalendar)
                     {
-                        this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15838)) + StringResources3.GetString(14920) + node.FullFilepath;
+                        this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15838)) + StringResources3.GetString(14920) + node.FullFilepath;
                     }
                     else
                         if (node.IsNoteCalendar)
                         {
-                            this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15873)) + StringResources3.GetString(14920) + node.FullFilepath;
+                            this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15873)) + StringResources3.GetString(14920) + node.FullFilepath;
                         }
                         else
                             if (node.IsImage)
                             {
-                                this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15900)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15900)) + StringResources3.GetString(14920) + node.FullFilepath;
                             }
                             else
                                 if (node.IsWebpage || node.IsPdfDocument || node.IsGeneric)
                                 {
-                                    this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15911)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                    this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15911)) + StringResources3.GetString(14920) + node.FullFilepath;
                                 }
                                 else
                                     if (node.IsFileLink)
                                     {
-                                        this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15928)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                        this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15928)) + StringResources3.GetString(14920) + node.FullFilepath;
                                     }
                                     else
                                         if (node.IsFolderLink)
                                         {
-                                            this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15347)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                            this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15347)) + StringResources3.GetString(14920) + node.FullFilepath;
                                         }
                                         else
                                             if (node.IsFolder)
                                             {
-                                                this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15347)) + StringResources3.GetString(14920) + node.Title;
+                                                this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15347)) + StringResources3.GetString(14920) + node.Title;
                                             }
                                             else
                                             {
-                                                this.lblDocInfo.Text = StringResources.GetLocalizedString(StringResources3.GetString(15937)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                                this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15937)) + StringResources3.GetString(14920) + node.FullFilepath;
                                             }
                     if (node.IsEncrypted)
                     {
-                        this.lblDocInfo.Text += StringResources3.GetString(15952);
+                        this.Panel1.Text += StringResources3.GetString(15952);
                     }
                     this.EnableDisableDocument(true);
                 }
@@ -433,7 +433,7 @@ namespace DocumentOrganizer
             }
             finally
             {
-                if (this.currentClickedNode == e.Node)
+                if (this.currentNode == e.Node)
                 {
                     this.LastSelectedNode = (DocumentTreeNode)e.Node;
                     if (!this.IsDragging)
@@ -446,7 +446,7 @@ namespace DocumentOrganizer
                         {
                             this.EnableDisableDocument(false);
                         }
-                        this.UpdateNodeTypeControls(node.IsFolder, node.IsSubDocument);
+                        this.UpdateMenuState(node.IsFolder, node.IsSubDocument);
                         string txt = "";
                         if (this.LastSelectedNode.IsSubDocument)
                         {
@@ -489,11 +489,11 @@ namespace DocumentOrganizer
 
         private void ChooseHighlightColor2(object sender, EventArgs e)
         {
-            this.colorDialog.Color = txtDocument.SelectionColor;
-            if (colorDialog.ShowDialog() == DialogResult.OK)
+            this.ColorDialog1.Color = txtDocument.SelectionColor;
+            if (ColorDialog1.ShowDialog() == DialogResult.OK)
             {
-                this.txtDocument.SelectionColor = this.colorDialog.Color;
-                DocumentOrganizer.Properties.Settings.Default.LastHighlightForeColor = this.colorDialog.Color;
+                this.txtDocument.SelectionColor = this.ColorDialog1.Color;
+                DocumentOrganizer.Properties.Settings.Default.LastHighlightForeColor = this.ColorDialog1.Color;
             }
         }
 
@@ -519,12 +519,12 @@ namespace DocumentOrganizer
                 chkToggleThree.Checked = false;
             if (chkToggleOne != chk)
                 chkToggleOne.Checked = false;
-            SelectHighlighter();            
+            ApplyParagraphAlignment();            
         }
 
         private void ToggleBulletList(object sender, EventArgs e)
         {
-            this.txtDocument.SelectionBullet = cbHighlightBullets.Checked;
+            this.txtDocument.SelectionBullet = chkBullets.Checked;
         }
 
         private void UndoEdit(object sender, EventArgs e)

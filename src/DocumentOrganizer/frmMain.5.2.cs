@@ -172,15 +172,15 @@ namespace DocumentOrganizer
             // enables them.
             if (tvDocuments.SelectedNode == tvDocuments.Nodes[0])
             {
-                toolsMenuItem.Enabled = false;
-                documentOpenMenuItem.Enabled = false;
-                openFileMenuItem.Enabled = false;
+                ctiFolderRemove1.Enabled = false;
+                ctiFolderDelete1.Enabled = false;
+                ctiFolderAction1.Enabled = false;
             }
             else
             {
-                toolsMenuItem.Enabled = true;
-                documentOpenMenuItem.Enabled = true;
-                openFileMenuItem.Enabled = true;
+                ctiFolderRemove1.Enabled = true;
+                ctiFolderDelete1.Enabled = true;
+                ctiFolderAction1.Enabled = true;
             }
 
         }
@@ -192,30 +192,30 @@ namespace DocumentOrganizer
         public void EnableDisableDocument(bool enable)
         {
             markerCheckBox.Enabled = enable;
-            italicCheckBox.Enabled = enable;
-            underlineCheckBox.Enabled = enable;
+            chkItalic.Enabled = enable;
+            chkUnderline.Enabled = enable;
             chkToggleTwo.Enabled = enable;
             chkToggleThree.Enabled = enable;
             chkToggleOne.Enabled = enable;
-            bulletCheckBox.Enabled = enable;
+            chkBullets.Enabled = enable;
             chkEncrypt.Enabled = enable;
-            btnClose.Enabled = enable;
-            collapseAllMenuItem.Enabled = enable;
-            renameMenuItem.Enabled = enable;
-            deleteMenuItem.Enabled = enable;
-            undoMenuItem.Enabled = enable;
-            fontMenuItem.Enabled = enable;
-            viewToolsMenuItem.Enabled = enable;
-            zoomInMenuItem.Enabled = enable;
-            zoomResetMenuItem.Enabled = enable;
-            redoMenuItem.Enabled = enable;
-            pageSetupMenuItem.Enabled = enable;
-            btnNext.Enabled = enable;
-            noteLockMenuItem.Enabled = enable;
-            noteUnpinMenuItem.Enabled = enable;
-            notePinMenuItem.Enabled = enable;
-            noteShareMenuItem.Enabled = enable;
-            noteUnlockMenuItem.Enabled = enable;
+            btnFontColor.Enabled = enable;
+            ctiBold.Enabled = enable;
+            ctiItalic.Enabled = enable;
+            ctiUnderline.Enabled = enable;
+            ctiFont.Enabled = enable;
+            ctiDelete.Enabled = enable;
+            ctiUndo.Enabled = enable;
+            ctiCut.Enabled = enable;
+            ctiPaste.Enabled = enable;
+            ctiReplace.Enabled = enable;
+            ctiDocSave.Enabled = enable;
+            btnSave.Enabled = enable;
+            ctiEncrypt.Enabled = enable;
+            ctiAlignCenter.Enabled = enable;
+            ctiAlignLeft.Enabled = enable;
+            ctiAlignRight.Enabled = enable;
+            ctiColor.Enabled = enable;
         }
 
         /// <summary>
@@ -225,19 +225,19 @@ namespace DocumentOrganizer
         /// </summary>
         private void UpdateMenuState(bool genericC, bool linkFile)
         {
-            certificateRemoveMenuItem.Enabled = !genericC && !linkFile;
-            certificateExportMenuItem.Enabled = !(genericC || linkFile);
-            noteSearchMenuItem.Enabled = genericC;
-            noteSortMenuItem.Enabled = genericC;
-            noteTagMenuItem.Enabled = !genericC;
-            noteColorMenuItem.Enabled = !genericC;
-            noteFilterMenuItem.Enabled = genericC;
-            syncMenuItem.Enabled = !linkFile;
-            syncNowMenuItem.Enabled = !linkFile;
-            syncSettingsMenuItem.Enabled = !linkFile;
-            verifyMenuItem.Enabled = !linkFile;
-            certificateMenuItem.Enabled = !linkFile;
-            certificateImportMenuItem.Enabled = !linkFile;
+            ctiDownloadHTML.Enabled = !genericC && !linkFile;
+            ctiAddNotepad.Enabled = !(genericC || linkFile);
+            ctiFileAction2.Enabled = genericC;
+            ctiFolderRemove.Enabled = genericC;
+            ctiDocRemove.Enabled = !genericC;
+            ctiDocDelete.Enabled = !genericC;
+            ctiFolderDelete.Enabled = genericC;
+            ctiLink1.Enabled = !linkFile;
+            ctiPasteMedia.Enabled = !linkFile;
+            ctiPasteFromClipboard.Enabled = !linkFile;
+            ctiAddDocument.Enabled = !linkFile;
+            ctiAddFile.Enabled = !linkFile;
+            ctiAddPicture.Enabled = !linkFile;
         }
 
         /// <summary>
@@ -535,13 +535,13 @@ namespace DocumentOrganizer
         private void OnMoveMenuOpening(object sender, CancelEventArgs e)
         {
             // Clear out previous links and files in dropdown menu
-            for (int i = calendarSettingsMenuItem.DropDownItems.Count - 1; i >= 2; i--)
+            for (int i = ctiInsertSubDocument.DropDownItems.Count - 1; i >= 2; i--)
             {
-                calendarSettingsMenuItem.DropDownItems.RemoveAt(i);
+                ctiInsertSubDocument.DropDownItems.RemoveAt(i);
             }
-            for (int i = noteEditMenuItem.DropDownItems.Count - 1; i >= 2; i--)
+            for (int i = ctiAppendSubDocument.DropDownItems.Count - 1; i >= 2; i--)
             {
-                noteEditMenuItem.DropDownItems.RemoveAt(i);
+                ctiAppendSubDocument.DropDownItems.RemoveAt(i);
             }
 
             for (int i = 0; i < LastSelectedNode.Nodes.Count; i++)
@@ -556,18 +556,18 @@ namespace DocumentOrganizer
                     !node.IsGeneric)
                 {
                     // Each qualifying child gets two items tagged with its node: one in
-                    // calendarSettingsMenuItem loads it directly, the one in noteEditMenuItem
+                    // ctiInsertSubDocument loads it directly, the one in ctiAppendSubDocument
                     // loads it through OnSubMenuItemClick.
                     ToolStripMenuItem tsiNode = new ToolStripMenuItem();
                     tsiNode.Text = node.Text;
                     tsiNode.Tag = node;
                     tsiNode.Click += new EventHandler(LoadDocumentContent);
-                    calendarSettingsMenuItem.DropDownItems.Add(tsiNode);
+                    ctiInsertSubDocument.DropDownItems.Add(tsiNode);
                     ToolStripMenuItem tsiNode2 = new ToolStripMenuItem();
                     tsiNode2.Text = node.Text;
                     tsiNode2.Tag = node;
                     tsiNode2.Click += new EventHandler(OnSubMenuItemClick);
-                    noteEditMenuItem.DropDownItems.Add(tsiNode2);
+                    ctiAppendSubDocument.DropDownItems.Add(tsiNode2);
                 }
             }
         }

@@ -579,7 +579,7 @@ namespace DocumentOrganizer
 								{
 									DocumentTreeNode folderNode = (DocumentTreeNode)nodesCopy[index];
 
-									SortTopChildNodesByText(folderNode, importFolder);
+									RemoveEmptyParents(folderNode, importFolder);
 								}
 							}
 						}
@@ -595,7 +595,7 @@ namespace DocumentOrganizer
 				Keys key = (Keys)(((int)m.LParam >> 16) & 0xFFFF);
 				ModifierKeys modifier = (ModifierKeys)((int)m.LParam & 0xFFFF);
 
-				if (keyPressedHandler != null) keyPressedHandler(this, new KeyPressedEventArgs(modifier, key));
+				if (KeyPressed != null) KeyPressed(this, new KeyPressedEventArgs(modifier, key));
 			}
 			else if (m.Msg == MessageHelper.WM_COPYDATA)
 			{

@@ -201,7 +201,7 @@ namespace DocumentOrganizer
 
 			if (!(this.Visible && foregroundWindowHandle == this.Handle))
 			{
-				ShowMainForm(null, null);
+				RestoreFromTray(null, null);
 				IntPtr currentWindow = FileHelper.RestoreWindow(this.Handle);
 				bool result = FileHelper.SetForegroundWindow(this.Handle);
 			} else
@@ -340,7 +340,7 @@ namespace DocumentOrganizer
 
 		private void OnSearchClick(object sender, EventArgs e)
 		{
-			ShowMainForm(null, null);
+			RestoreFromTray(null, null);
 		}
 
 		private void ChooseTreeNodeColorFromToolbar(object sender, EventArgs e)
@@ -389,8 +389,8 @@ namespace DocumentOrganizer
 				frmGoToLine frm = new frmGoToLine();
 				if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					int index = int.Parse(frm.txtLineNumber.Text) - 1;
-					txtDocument.SelectionStart = txtDocument.GetFirstCharIndexFromLine(index);
+					int index = (int)frm.nudLine.Value - 1;
+					txtDocument.SelectionStart = txtDocument.GetFirstCharIndexFromLine(index) + (int)frm.nudColumn.Value - 1;
 				}
 			}
 		}
@@ -530,6 +530,12 @@ namespace DocumentOrganizer
 		private void OpenHelpPage(object sender, EventArgs e)
 		{
 			Process p = Process.Start(StringResources3.GetString(16777));
+		}
+
+		private void ctiDocumentTypes_Click(object sender, EventArgs e)
+		{
+			// The document types are described in the help page that OpenHelpPage opens.
+			OpenHelpPage(sender, e);
 		}
 
 		private void OpenSupportPage(object sender, EventArgs e)

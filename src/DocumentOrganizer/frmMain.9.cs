@@ -13,8 +13,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using FreeImageAPI;
-using ActivityCalendar.Win;
 using App.Resources;
 
 namespace DocumentOrganizer
@@ -39,7 +37,7 @@ namespace DocumentOrganizer
                 lblStatus.Text = StringResources3.GetString(14547);
                 this.SetStyle(System.Windows.Forms.ControlStyles.UserPaint, true);
 
-                trayIcon.Text = FileHelper.AssemblyProduct;
+                ctiTray.Text = FileHelper.AssemblyProduct;
 
                 // Logon
                 if (AppPaths.HasPassword && FILEPATH == string.Empty)
@@ -544,9 +542,9 @@ namespace DocumentOrganizer
             if (txtDocument.SelectionFont != null)
             {
                 markerCheckBox.Checked = this.txtDocument.SelectionFont.Bold;
-                italicCheckBox.Checked = this.txtDocument.SelectionFont.Italic;
-                underlineCheckBox.Checked = this.txtDocument.SelectionFont.Underline;
-                bulletCheckBox.Checked = this.txtDocument.SelectionBullet;
+                chkItalic.Checked = this.txtDocument.SelectionFont.Italic;
+                chkUnderline.Checked = this.txtDocument.SelectionFont.Underline;
+                chkBullets.Checked = this.txtDocument.SelectionBullet;
 
                 // Exactly one alignment box ends up checked: chkToggleTwo for Center,
                 // chkToggleThree for Left and chkToggleOne for Right.
@@ -583,13 +581,13 @@ namespace DocumentOrganizer
 
         private void ToggleItalic_Click(object sender, System.EventArgs e)
         {
-            this.italicCheckBox.Checked = !this.italicCheckBox.Checked;
+            this.chkItalic.Checked = !this.chkItalic.Checked;
             ApplySelectionFontStyle();
         }
 
         private void ToggleUnderline_Click(object sender, System.EventArgs e)
         {
-            this.underlineCheckBox.Checked = !this.underlineCheckBox.Checked;
+            this.chkUnderline.Checked = !this.chkUnderline.Checked;
             ApplySelectionFontStyle();
         }
 

@@ -1,3 +1,4 @@
+using DocumentOrganizer.Editor;
 namespace DocumentOrganizer
 {
     public partial class frmMain
@@ -257,7 +258,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiDocSave.Size = new System.Drawing.Size(265, 22);
             this.ctiDocSave.Text = "Riport Ment";
-            this.ctiDocSave.Click += new System.EventHandler(this.ctiDocSave_Click);
+            this.ctiDocSave.Click += new System.EventHandler(this.SaveCurrentDocument_Click);
             // 
             // ctiSaveAll
             // 
@@ -307,7 +308,7 @@ namespace DocumentOrganizer
             this.ctiAddFile.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Alt)));
             this.ctiAddFile.Size = new System.Drawing.Size(291, 22);
             this.ctiAddFile.Text = "Új fájl/könyvjelző";
-            this.ctiAddFile.Click += new System.EventHandler(this.ctiAddFile_Click);
+            this.ctiAddFile.Click += new System.EventHandler(this.AddDocument);
             // 
             // ctiAddPicture
             // 
@@ -326,7 +327,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiAddNotepad.Size = new System.Drawing.Size(291, 22);
             this.ctiAddNotepad.Text = "Jegyzettömb beillesztése";
-            this.ctiAddNotepad.Click += new System.EventHandler(this.ctiAddNotepad_Click);
+            this.ctiAddNotepad.Click += new System.EventHandler(this.AddSubDocument2);
             // 
             // ctiDownloadHTML
             // 
@@ -335,7 +336,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiDownloadHTML.Size = new System.Drawing.Size(291, 22);
             this.ctiDownloadHTML.Text = "Weboldal letöltése Webstripperrel";
-            this.ctiDownloadHTML.Click += new System.EventHandler(this.ctiDownloadHTML_Click);
+            this.ctiDownloadHTML.Click += new System.EventHandler(this.OnAddSubDocumentClick);
             // 
             // ctiImportText
             // 
@@ -375,7 +376,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiLink1.Size = new System.Drawing.Size(291, 22);
             this.ctiLink1.Text = "Weboldal beillesztése";
-            this.ctiLink1.Click += new System.EventHandler(this.ctiWeb_Click);
+            this.ctiLink1.Click += new System.EventHandler(this.OnNewWebpageClick);
             // 
             // ctiPasteMedia
             // 
@@ -385,7 +386,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiPasteMedia.Size = new System.Drawing.Size(291, 22);
             this.ctiPasteMedia.Text = "Jegyzetlap beillesztése";
-            this.ctiPasteMedia.Click += new System.EventHandler(this.ctiPasteNote_Click);
+            this.ctiPasteMedia.Click += new System.EventHandler(this.OnNewNoteCalendarClick);
             // 
             // ctiPasteFromClipboard
             // 
@@ -395,7 +396,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiPasteFromClipboard.Size = new System.Drawing.Size(291, 22);
             this.ctiPasteFromClipboard.Text = "Aktivitásnapló beillesztése";
-            this.ctiPasteFromClipboard.Click += new System.EventHandler(this.ctiPasteActivity_Click);
+            this.ctiPasteFromClipboard.Click += new System.EventHandler(this.OnNewActivityCalendarClick);
             // 
             // ctiSep2
             // 
@@ -431,7 +432,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiFileAction1.Size = new System.Drawing.Size(265, 22);
             this.ctiFileAction1.Text = global::App.Resources.StringResources3.GetString(18417);
-            this.ctiFileAction1.Click += new System.EventHandler(this.ctiFileAction1_Click);
+            this.ctiFileAction1.Click += new System.EventHandler(this.RenameDocument_Click);
             // 
             // ctiFileAction2
             // 
@@ -440,7 +441,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiFileAction2.Size = new System.Drawing.Size(265, 22);
             this.ctiFileAction2.Text = global::App.Resources.StringResources3.GetString(18475);
-            this.ctiFileAction2.Click += new System.EventHandler(this.ctiFileAction2_Click);
+            this.ctiFileAction2.Click += new System.EventHandler(this.OnImportFolderClick);
             // 
             // ctiFolderRemove
             // 
@@ -450,7 +451,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiFolderRemove.Size = new System.Drawing.Size(265, 22);
             this.ctiFolderRemove.Text = global::App.Resources.StringResources3.GetString(18541);
-            this.ctiFolderRemove.Click += new System.EventHandler(this.ctiFolderRemove_Click);
+            this.ctiFolderRemove.Click += new System.EventHandler(this.UnlinkDocument_Click);
             // 
             // ctiDocRemove
             // 
@@ -525,7 +526,7 @@ namespace DocumentOrganizer
             this.ctiPrint.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.P | System.Windows.Forms.Keys.Control)));
             this.ctiPrint.Size = new System.Drawing.Size(265, 22);
             this.ctiPrint.Text = "Riport nyomtatása";
-            this.ctiPrint.Click += new System.EventHandler(this.ctiPrint_Click);
+            this.ctiPrint.Click += new System.EventHandler(this.OnQuickPrintClick);
             // 
             // ctiPrint1
             // 
@@ -534,7 +535,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiPrint1.Size = new System.Drawing.Size(265, 22);
             this.ctiPrint1.Text = "Képek nyomtatása";
-            this.ctiPrint1.Click += new System.EventHandler(this.ctiPrint1_Click);
+            this.ctiPrint1.Click += new System.EventHandler(this.OnPrintPreviewClick);
             // 
             // ctiEMail
             // 
@@ -543,7 +544,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiEMail.Size = new System.Drawing.Size(265, 22);
             this.ctiEMail.Text = "E-mail küldése";
-            this.ctiEMail.Click += new System.EventHandler(this.ctiEMail_Click);
+            this.ctiEMail.Click += new System.EventHandler(this.OnPrintClick);
             // 
             // ctiSep6
             // 
@@ -557,7 +558,7 @@ namespace DocumentOrganizer
             this.ctiExit.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Q | System.Windows.Forms.Keys.Control)));
             this.ctiExit.Size = new System.Drawing.Size(265, 22);
             this.ctiExit.Text = "Kilépés";
-            this.ctiExit.Click += new System.EventHandler(this.ctiExit_Click);
+            this.ctiExit.Click += new System.EventHandler(this.ExitApplication_Click);
             // 
             // mnuEdit
             // 
@@ -685,7 +686,7 @@ namespace DocumentOrganizer
             this.ctiFind.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F | System.Windows.Forms.Keys.Control)));
             this.ctiFind.Size = new System.Drawing.Size(290, 22);
             this.ctiFind.Text = "Keresés";
-            this.ctiFind.Click += new System.EventHandler(this.ctiFind_Click);
+            this.ctiFind.Click += new System.EventHandler(this.ShowFindDialog);
             // 
             // ctiReplace
             // 
@@ -693,7 +694,7 @@ namespace DocumentOrganizer
             this.ctiReplace.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.H | System.Windows.Forms.Keys.Control)));
             this.ctiReplace.Size = new System.Drawing.Size(290, 22);
             this.ctiReplace.Text = "Következő cserélése";
-            this.ctiReplace.Click += new System.EventHandler(this.ctiReplace_Click);
+            this.ctiReplace.Click += new System.EventHandler(this.ShowReplaceDialog);
             // 
             // ctiGoTo
             // 
@@ -801,7 +802,7 @@ namespace DocumentOrganizer
             this.ctiBold.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.B | System.Windows.Forms.Keys.Control)));
             this.ctiBold.Size = new System.Drawing.Size(214, 22);
             this.ctiBold.Text = "Félkövér";
-            this.ctiBold.Click += new System.EventHandler(this.ctiBold_Click);
+            this.ctiBold.Click += new System.EventHandler(this.ToggleBold_Click);
             // 
             // ctiItalic
             // 
@@ -810,7 +811,7 @@ namespace DocumentOrganizer
             this.ctiItalic.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.I | System.Windows.Forms.Keys.Control)));
             this.ctiItalic.Size = new System.Drawing.Size(214, 22);
             this.ctiItalic.Text = "Dőlt";
-            this.ctiItalic.Click += new System.EventHandler(this.ctiItalic_Click);
+            this.ctiItalic.Click += new System.EventHandler(this.ToggleItalic_Click);
             // 
             // ctiUnderline
             // 
@@ -819,7 +820,7 @@ namespace DocumentOrganizer
             this.ctiUnderline.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.U | System.Windows.Forms.Keys.Control)));
             this.ctiUnderline.Size = new System.Drawing.Size(214, 22);
             this.ctiUnderline.Text = global::App.Resources.StringResources3.GetString(20635);
-            this.ctiUnderline.Click += new System.EventHandler(this.ctiUnderline_Click);
+            this.ctiUnderline.Click += new System.EventHandler(this.ToggleUnderline_Click);
             // 
             // ctiStrikethrough
             // 
@@ -879,7 +880,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiFont.Size = new System.Drawing.Size(214, 22);
             this.ctiFont.Text = "Betűtípus ...";
-            this.ctiFont.Click += new System.EventHandler(this.ctiFont_Click);
+            this.ctiFont.Click += new System.EventHandler(this.ChangeSelectionFont);
             // 
             // ctiColor
             // 
@@ -918,7 +919,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiReferencedDocuments.Size = new System.Drawing.Size(213, 22);
             this.ctiReferencedDocuments.Text = "Hivatkozott adatok";
-            this.ctiReferencedDocuments.Click += new System.EventHandler(this.ctiReferencedDocuments_Click);
+            this.ctiReferencedDocuments.Click += new System.EventHandler(this.ChangeDefaultFont);
             // 
             // ctiCalendar
             // 
@@ -927,7 +928,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiCalendar.Size = new System.Drawing.Size(213, 22);
             this.ctiCalendar.Text = "Muló idő";
-            this.ctiCalendar.Click += new System.EventHandler(this.ctiTime_Click);
+            this.ctiCalendar.Click += new System.EventHandler(this.OnOptionsClick);
             // 
             // ctiSep14
             // 
@@ -975,7 +976,7 @@ namespace DocumentOrganizer
             this.ctiHelp.ShortcutKeys = System.Windows.Forms.Keys.F1;
             this.ctiHelp.Size = new System.Drawing.Size(230, 22);
             this.ctiHelp.Text = "Help?";
-            this.ctiHelp.Click += new System.EventHandler(this.ctiHelp_Click);
+            this.ctiHelp.Click += new System.EventHandler(this.OpenHelpPage);
             // 
             // ctiSep15
             // 
@@ -1007,7 +1008,7 @@ namespace DocumentOrganizer
             this.ctiAbout.Name = "ctiAbout";
             this.ctiAbout.Size = new System.Drawing.Size(230, 22);
             this.ctiAbout.Text = "About ZendaTra";
-            this.ctiAbout.Click += new System.EventHandler(this.ctiAbout_Click);
+            this.ctiAbout.Click += new System.EventHandler(this.OnAboutClick);
             // 
             // ctiResetProperties
             // 
@@ -1045,7 +1046,7 @@ namespace DocumentOrganizer
             this.ctiAppendSubDocument});
             this.cmPictures.Name = "cmPictures";
             this.cmPictures.Size = new System.Drawing.Size(280, 170);
-            this.cmPictures.Opening += new System.ComponentModel.CancelEventHandler(this.cmPictures_Opening);
+            this.cmPictures.Opening += new System.ComponentModel.CancelEventHandler(this.OnMoveMenuOpening);
             // 
             // ctiTextCopy
             // 
@@ -1089,7 +1090,7 @@ namespace DocumentOrganizer
             this.ctiTextFont.Name = "ctiTextFont";
             this.ctiTextFont.Size = new System.Drawing.Size(279, 22);
             this.ctiTextFont.Text = "Betűtípus ...";
-            this.ctiTextFont.Click += new System.EventHandler(this.ctiFont_Click);
+            this.ctiTextFont.Click += new System.EventHandler(this.ChangeSelectionFont);
             // 
             // ctiTextSep2
             // 
@@ -1166,7 +1167,7 @@ namespace DocumentOrganizer
             this.ctiFolderInfo});
             this.cmFolder.Name = "cmFolder";
             this.cmFolder.Size = new System.Drawing.Size(223, 390);
-            this.cmFolder.Opening += new System.ComponentModel.CancelEventHandler(this.cmFolder_Opening);
+            this.cmFolder.Opening += new System.ComponentModel.CancelEventHandler(this.OnContextMenuOpening);
             // 
             // ctiFolderAddDocument
             // 
@@ -1181,7 +1182,7 @@ namespace DocumentOrganizer
             this.ctiFolderAddFile.Name = "ctiFolderAddFile";
             this.ctiFolderAddFile.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderAddFile.Text = "Új fájl/könyvjelző";
-            this.ctiFolderAddFile.Click += new System.EventHandler(this.ctiAddFile_Click);
+            this.ctiFolderAddFile.Click += new System.EventHandler(this.AddDocument);
             // 
             // ctiFolderAddPicture
             // 
@@ -1233,7 +1234,7 @@ namespace DocumentOrganizer
             this.ctiFolderWeb.Name = "ctiFolderWeb";
             this.ctiFolderWeb.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderWeb.Text = "Weboldal beillesztése";
-            this.ctiFolderWeb.Click += new System.EventHandler(this.ctiWeb_Click);
+            this.ctiFolderWeb.Click += new System.EventHandler(this.OnNewWebpageClick);
             // 
             // ctiFolderPasteNote
             // 
@@ -1241,7 +1242,7 @@ namespace DocumentOrganizer
             this.ctiFolderPasteNote.Name = "ctiFolderPasteNote";
             this.ctiFolderPasteNote.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderPasteNote.Text = "Jegyzetlap beillesztése";
-            this.ctiFolderPasteNote.Click += new System.EventHandler(this.ctiPasteNote_Click);
+            this.ctiFolderPasteNote.Click += new System.EventHandler(this.OnNewNoteCalendarClick);
             // 
             // ctiFolderPasteActivity
             // 
@@ -1249,21 +1250,21 @@ namespace DocumentOrganizer
             this.ctiFolderPasteActivity.Name = "ctiFolderPasteActivity";
             this.ctiFolderPasteActivity.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderPasteActivity.Text = "Aktivitásnapló beillesztése";
-            this.ctiFolderPasteActivity.Click += new System.EventHandler(this.ctiPasteActivity_Click);
+            this.ctiFolderPasteActivity.Click += new System.EventHandler(this.OnNewActivityCalendarClick);
             // 
             // ctiFolderAction1
             // 
             this.ctiFolderAction1.Name = "ctiFolderAction1";
             this.ctiFolderAction1.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderAction1.Text = global::App.Resources.StringResources3.GetString(18417);
-            this.ctiFolderAction1.Click += new System.EventHandler(this.ctiFileAction1_Click);
+            this.ctiFolderAction1.Click += new System.EventHandler(this.RenameDocument_Click);
             // 
             // ctiFolderAction2
             // 
             this.ctiFolderAction2.Name = "ctiFolderAction2";
             this.ctiFolderAction2.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderAction2.Text = global::App.Resources.StringResources3.GetString(18475);
-            this.ctiFolderAction2.Click += new System.EventHandler(this.ctiFileAction2_Click);
+            this.ctiFolderAction2.Click += new System.EventHandler(this.OnImportFolderClick);
             // 
             // ctiFolderSep1
             // 
@@ -1276,7 +1277,7 @@ namespace DocumentOrganizer
             this.ctiFolderRemove1.Name = "ctiFolderRemove1";
             this.ctiFolderRemove1.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderRemove1.Text = global::App.Resources.StringResources3.GetString(18541);
-            this.ctiFolderRemove1.Click += new System.EventHandler(this.ctiFolderRemove_Click);
+            this.ctiFolderRemove1.Click += new System.EventHandler(this.UnlinkDocument_Click);
             // 
             // ctiFolderDelete1
             // 
@@ -1336,7 +1337,7 @@ namespace DocumentOrganizer
             this.ctiDocDelete1});
             this.cmDocument.Name = "cmDocument";
             this.cmDocument.Size = new System.Drawing.Size(218, 258);
-            this.cmDocument.Opening += new System.ComponentModel.CancelEventHandler(this.cmDocument_Opening);
+            this.cmDocument.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateSubDocumentMenus);
             // 
             // ctiOpenExternally1
             // 
@@ -1371,21 +1372,21 @@ namespace DocumentOrganizer
             this.ctiAddNotepad1.Name = "ctiAddNotepad1";
             this.ctiAddNotepad1.Size = new System.Drawing.Size(217, 22);
             this.ctiAddNotepad1.Text = "Jegyzettömb beillesztése";
-            this.ctiAddNotepad1.Click += new System.EventHandler(this.ctiAddNotepad_Click);
+            this.ctiAddNotepad1.Click += new System.EventHandler(this.AddSubDocument2);
             // 
             // ctiDownloadHTML1
             // 
             this.ctiDownloadHTML1.Name = "ctiDownloadHTML1";
             this.ctiDownloadHTML1.Size = new System.Drawing.Size(217, 22);
             this.ctiDownloadHTML1.Text = "Weboldal letöltése Webstripperrel";
-            this.ctiDownloadHTML1.Click += new System.EventHandler(this.ctiDownloadHTML_Click);
+            this.ctiDownloadHTML1.Click += new System.EventHandler(this.OnAddSubDocumentClick);
             // 
             // ctiDocumentAction1
             // 
             this.ctiDocumentAction1.Name = "ctiDocumentAction1";
             this.ctiDocumentAction1.Size = new System.Drawing.Size(217, 22);
             this.ctiDocumentAction1.Text = global::App.Resources.StringResources3.GetString(18417);
-            this.ctiDocumentAction1.Click += new System.EventHandler(this.ctiFileAction1_Click);
+            this.ctiDocumentAction1.Click += new System.EventHandler(this.RenameDocument_Click);
             // 
             // ctiOpenFile1
             // 
@@ -1437,8 +1438,8 @@ namespace DocumentOrganizer
             this.ctiTray.Icon = ((System.Drawing.Icon)(resources.GetObject("ctiTray.Icon")));
             this.ctiTray.Text = "ZendaTra";
             this.ctiTray.Visible = true;
-            this.ctiTray.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ctiTray_MouseClick);
-            this.ctiTray.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.ctiTray_MouseClick);
+            this.ctiTray.MouseClick += new System.Windows.Forms.MouseEventHandler(this.RestoreFromTray);
+            this.ctiTray.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.RestoreFromTray);
             // 
             // cmTray
             // 
@@ -1455,21 +1456,21 @@ namespace DocumentOrganizer
             this.ctiTrayAlarm.Name = "ctiTrayAlarm";
             this.ctiTrayAlarm.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayAlarm.Text = global::App.Resources.StringResources3.GetString(18294);
-            this.ctiTrayAlarm.Click += new System.EventHandler(this.ctiTrayAlarm_Click);
+            this.ctiTrayAlarm.Click += new System.EventHandler(this.OnDocumentsRefreshClick);
             // 
             // ctiTrayCalculator
             // 
             this.ctiTrayCalculator.Name = "ctiTrayCalculator";
             this.ctiTrayCalculator.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayCalculator.Text = "Calculator";
-            this.ctiTrayCalculator.Click += new System.EventHandler(this.ctiTrayCalculator_Click);
+            this.ctiTrayCalculator.Click += new System.EventHandler(this.OnRefreshAndOptionsClick);
             // 
             // ctiTrayExit
             // 
             this.ctiTrayExit.Name = "ctiTrayExit";
             this.ctiTrayExit.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayExit.Text = "Kilépés";
-            this.ctiTrayExit.Click += new System.EventHandler(this.ctiTrayExit_Click);
+            this.ctiTrayExit.Click += new System.EventHandler(this.OnExitClick);
             // 
             // btnColor
             // 
@@ -1532,7 +1533,7 @@ namespace DocumentOrganizer
             this.btnFindNext.TabIndex = 23;
             this.HelpBalloon.SetToolTip(this.btnFindNext, "Refresh");
             this.btnFindNext.UseVisualStyleBackColor = true;
-            this.btnFindNext.Click += new System.EventHandler(this.btnRefresh_Click);
+            this.btnFindNext.Click += new System.EventHandler(this.OnResetSelectionClick);
             // 
             // chkEncrypt
             // 
@@ -1629,7 +1630,7 @@ namespace DocumentOrganizer
             this.HelpBalloon.SetToolTip(this.chkUnderline, "Hide/Show Excerpts References");
             this.chkUnderline.UseVisualStyleBackColor = true;
             this.chkUnderline.CheckedChanged += new System.EventHandler(this.DoNothingA);
-            this.chkUnderline.Click += new System.EventHandler(this.chkUnderline_Click);
+            this.chkUnderline.Click += new System.EventHandler(this.HandleFontStyleChange);
             // 
             // chkItalic
             // 
@@ -1644,7 +1645,7 @@ namespace DocumentOrganizer
             this.HelpBalloon.SetToolTip(this.chkItalic, "Italic Style");
             this.chkItalic.UseVisualStyleBackColor = true;
             this.chkItalic.CheckedChanged += new System.EventHandler(this.DoNothingB);
-            this.chkItalic.Click += new System.EventHandler(this.chkItalic_Click);
+            this.chkItalic.Click += new System.EventHandler(this.HandleFontStyleRequest);
             // 
             // markerCheckBox
             // 
@@ -1659,7 +1660,7 @@ namespace DocumentOrganizer
             this.HelpBalloon.SetToolTip(this.markerCheckBox, "Bold Style");
             this.markerCheckBox.UseVisualStyleBackColor = true;
             this.markerCheckBox.CheckedChanged += new System.EventHandler(this.DoNothingC);
-            this.markerCheckBox.Click += new System.EventHandler(this.chkBold_Click);
+            this.markerCheckBox.Click += new System.EventHandler(this.HandleFontStyleClick);
             // 
             // btnSave
             // 
@@ -1672,7 +1673,7 @@ namespace DocumentOrganizer
             this.HelpBalloon.SetToolTip(this.btnSave, "Save Document");
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Visible = false;
-            this.btnSave.Click += new System.EventHandler(this.ctiDocSave_Click);
+            this.btnSave.Click += new System.EventHandler(this.SaveCurrentDocument_Click);
             // 
             // btnFindPrevious
             // 
@@ -1812,7 +1813,7 @@ namespace DocumentOrganizer
             this.webBrowser.Size = new System.Drawing.Size(41, 20);
             this.webBrowser.TabIndex = 16;
             this.webBrowser.Visible = false;
-            this.webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
+            this.webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.WebBrowserDocumentCompleted);
             // 
             // txtFind
             // 
@@ -1825,7 +1826,7 @@ namespace DocumentOrganizer
             this.txtFind.TabIndex = 15;
             this.txtFind.Enter += new System.EventHandler(this.LockDocument);
             this.txtFind.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NoOpKeyDownOne);
-            this.txtFind.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFind_KeyPress);
+            this.txtFind.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FindNextOnEnter);
             this.txtFind.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NoOpKeyDownTwo);
             this.txtFind.Leave += new System.EventHandler(this.UnlockDocument);
             // 
@@ -1886,7 +1887,7 @@ namespace DocumentOrganizer
             this.BtnTxtRead.Text = "BtnTxtRead";
             this.BtnTxtRead.UseVisualStyleBackColor = true;
             this.BtnTxtRead.Visible = false;
-            this.BtnTxtRead.Click += new System.EventHandler(this.BtnTxtRead_Click);
+            this.BtnTxtRead.Click += new System.EventHandler(this.LoadDocumentText);
             // 
             // txtDocument
             // 
@@ -1903,10 +1904,10 @@ namespace DocumentOrganizer
             this.txtDocument.Size = new System.Drawing.Size(743, 646);
             this.txtDocument.TabIndex = 8;
             this.txtDocument.Text = "";
-            this.txtDocument.SelectionChanged += new System.EventHandler(this.txtDocument_SelectionChanged);
+            this.txtDocument.SelectionChanged += new System.EventHandler(this.UpdateFormatControls);
             this.txtDocument.TextChanged += new System.EventHandler(this.txtDocument_TextChanged);
             this.txtDocument.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnFindKeyUp);
-            this.txtDocument.Leave += new System.EventHandler(this.txtDocument_Leave);
+            this.txtDocument.Leave += new System.EventHandler(this.CaptureDocumentText);
             this.txtDocument.MouseMove += new System.Windows.Forms.MouseEventHandler(this.FocusDocumentText);
             // 
             // documentTree
@@ -1933,10 +1934,10 @@ namespace DocumentOrganizer
             this.Name = "ZendaTra";
             this.Text = "ZendaTra";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Activated += new System.EventHandler(this.frmMain_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
-            this.Load += new System.EventHandler(this.frmMain_Load);
-            this.Resize += new System.EventHandler(this.frmMain_Resize);
+            this.Activated += new System.EventHandler(this.OnHotKeyReregisterClick);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HandleFormClosing);
+            this.Load += new System.EventHandler(this.LoadMainForm);
+            this.Resize += new System.EventHandler(this.HandleFormResize);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.viewedDocumentsMenu.ResumeLayout(false);

@@ -143,7 +143,7 @@ namespace DocumentOrganizer
                     txtDocument.SelectionStart = 0;
                     txtDocument.SelectionLength = deleteAllButStart;
                     markerCheckBox.Checked = true;
-                    DocumentNodeModified();
+                    ApplySelectionFontStyle();
                     txtDocument.SelectionStart = 0;
                     txtDocument.SelectionLength = 0;
                     return;
@@ -158,13 +158,13 @@ namespace DocumentOrganizer
 
         private void RefreshTree(object sender, EventArgs e)
         {
-            DocumentNodeModified();
+            ApplySelectionFontStyle();
         }
 
         private void ToggleAndRefresh(object sender, EventArgs e)
         {
             previewCheckBox.Checked = !previewCheckBox.Checked;
-            DocumentNodeModified();
+            ApplySelectionFontStyle();
         }
 
 
