@@ -7,7 +7,7 @@ using App.Resources;
 
 namespace DocumentOrganizer
 {
-    public class DocumentTreeNode : TreeNode
+    public partial class DocumentTreeNode : TreeNode
     {
         public string Filepath = "";
         public string LinkFilepath = "";

@@ -13,6 +13,7 @@ namespace DocumentOrganizer
     public partial class ucZendaTraView : UserControl
     {
         List<DocumentTreeNode> lstSearchNodes = new List<DocumentTreeNode>();
+        List<string> searchResultFields = new List<string>();
 
         public ucZendaTraView()
         {
@@ -54,6 +55,7 @@ namespace DocumentOrganizer
                 this.UseWaitCursor = true;
 
                 lstSearchNodes = new List<DocumentTreeNode>();
+                searchResultFields.Clear();
                 lvwSearchResult.Items.Clear();
                 if (tbSearch.Text.Trim() == String.Empty)
                 {
@@ -70,10 +72,10 @@ namespace DocumentOrganizer
 
                     lvwSearchResult.Visible = true;
 
-                    GetSearchNodes(((DocumentTreeNode)tvDocuments.Nodes[0]), tbSearch.Text);
+                    SearchNode((DocumentTreeNode)tvDocuments.Nodes[0], tbSearch.Text);
                     for (int i = 0; i < lstSearchNodes.Count; i++)
                     {
-                        lvwSearchResult.Items.Add(lstSearchNodes[i].Text, lstSearchNodes[i].ImageKey);
+                        lvwSearchResult.Items.Add(searchResultFields[i] + ": " + lstSearchNodes[i].Text, lstSearchNodes[i].ImageKey);
                         lvwSearchResult.Items[lvwSearchResult.Items.Count - 1].Tag = lstSearchNodes[i];
                     }
                 }
@@ -84,17 +86,69 @@ namespace DocumentOrganizer
             }
         }
 
-        private void GetSearchNodes(DocumentTreeNode parentNode, string searchString)
+        /// <summary>
+        /// Records a node at most once, for the first field that matches in the order Name,
+        /// Subject, Author, Keywords, then recurses into its children, so results come out in
+        /// depth-first pre-order. The first three checks are case-insensitive substring matches.
+        /// </summary>
+        void SearchNode(DocumentTreeNode node, string searchText)
         {
-            if (parentNode.Text.ToLower().IndexOf(searchString.ToLower()) >= 0)
+            if (node.Text.ToLower().IndexOf(searchText.ToLower()) >= 0)
             {
-                lstSearchNodes.Add(parentNode);
+                lstSearchNodes.Add(node);
+                searchResultFields.Add("Name");
             }
+            else
+                if (node.Subject.ToLower().IndexOf(searchText.ToLower()) >= 0)
+                {
+                    lstSearchNodes.Add(node);
+                    searchResultFields.Add("Subject");
+                }
+                else
+                    if (node.Author.ToLower().IndexOf(searchText.ToLower()) >= 0)
+                    {
+                        lstSearchNodes.Add(node);
+                        searchResultFields.Add("Author");
+                    }
+                    else
+                        if (node.Keywords != string.Empty)
+                        {
+                            // Keywords are separated by "||", and every search keyword must
+                            // exactly equal some node keyword after trimming and lowercasing. For
+                            // example, node keywords "Tax||Invoice" match the search
+                            // "invoice||tax" but not "inv". Search text made only of separators
+                            // yields no search keywords, so allFound stays true and any node with
+                            // keywords matches.
+                            string[] nodeKeywords = node.Keywords.ToLower().Split(new string[] { "||", }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] searchKeywords = searchText.ToLower().Split(new string[] { "||", }, StringSplitOptions.RemoveEmptyEntries);
 
-            for (int i = 0; i < parentNode.Nodes.Count; i++)
-            {
-                GetSearchNodes(((DocumentTreeNode)parentNode.Nodes[i]), searchString);
-            }
+                            bool allFound = true;
+                            for (int a = 0; a < searchKeywords.Length; a++)
+                            {
+                                bool found = false;
+                                for (int c = 0; c < nodeKeywords.Length; c++)
+                                    if (nodeKeywords[c].Trim() == searchKeywords[a].Trim())
+                                    {
+                                        found = true;
+                                        break;
+                                    }
+
+                                if (!found)
+                                {
+                                    allFound = false;
+                                    break;
+                                }
+                            }
+
+                            if (allFound)
+                            {
+                                lstSearchNodes.Add(node);
+                                searchResultFields.Add("Keywords");
+                            }
+                        }
+
+            for (int a = 0; a < node.Nodes.Count; a++)
+                SearchNode((DocumentTreeNode)node.Nodes[a], searchText);
         }
 
         private void ucZendaTraView_Load(object sender, EventArgs e)

@@ -405,7 +405,7 @@ namespace App.Resources
             element.AppendChild(keywordsElement);
 
             XmlNode authorElement = parentXmlNode.OwnerDocument.CreateElement(StringResources3.GetString(51120));
-            authorElement.InnerText = node.Subject;
+            authorElement.InnerText = node.Author;
             element.AppendChild(authorElement);
 
             XmlNode commentsElement = parentXmlNode.OwnerDocument.CreateElement(StringResources3.GetString(36456));
