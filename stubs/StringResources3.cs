@@ -2,6 +2,7 @@
  * Stand-in for the program's hidden string table (App.Resources.StringResources3). The real table
  * decrypts its strings from data that is not in the repository; this one gives the placeholder
  * "s<id>" for every id, except the ids listed below, whose use in the code needs another form.
+ * XPaths reach the elements the program writes under their placeholder names.
  */
 using System.Collections.Generic;
 
@@ -9,9 +10,46 @@ namespace App.Resources
 {
     static class StringResources3
     {
-        // ids whose use needs a form other than "s<id>", each with the line that needs it
         static readonly Dictionary<int, string> forms = new Dictionary<int, string>
         {
+            // file names appended to the settings folder
+            { 10130, "/s10130" },   // App/Resources/Program.cs:20,165,228,231,236
+            { 50729, "/s50729" },   // App/Resources/Program.cs:220,223,232
+            { 50764, "/s50764" },   // App/Resources/Program.cs:224
+            // new document path, relative to the data folder, in the folder 51171 it is written to
+            { 51201, "s51171/" },   // App/Resources/Program.cs:553 (folder made at 535)
+            // XPaths of the tree file
+            { 26629, "//s26629" },  // App/Resources/Program.cs:22,167
+            { 51222, "s51088" },    // App/Resources/Program.cs:614 (written as 51088 at 399)
+            { 51241, "s51103" },    // App/Resources/Program.cs:616 (written as 51103 at 403)
+            { 51262, "s51120" },    // App/Resources/Program.cs:618 (written as 51120 at 407)
+            { 51279, "s36456" },    // App/Resources/Program.cs:620 (written as 36456 at 411)
+            // color: three 3-digit components one character apart, read back at 0, 4 and 8
+            { 50217, "000" },       // App/Resources/Program.cs:429-433,443-447 (parsed at 664-666, 683-685)
+            { 3877, "," },          // App/Resources/Program.cs:430,432,444,446
+            // drag data: the tree drags its own DocumentTreeNode items
+            { 15558, "DocumentOrganizer.DocumentTreeNode" },  // frmMain.2.2.cs:462 (drag started at 446)
+            // all files and folders of a dropped or chosen folder, split at the path separator
+            { 15662, "*" },         // frmMain.3.2.cs:114, frmMain.5.2.cs:326, frmMain.6.2.cs:496
+            { 15669, "*" },         // frmMain.3.2.cs:115, frmMain.5.2.cs:327, frmMain.6.2.cs:497
+            { 10127, "/" },         // frmMain.3.2.cs:130, frmMain.5.2.cs:346, frmMain.6.2.cs:512
+            // file-dialog filters
+            { 10797, "s10797|*.*" },  // frmBackupToZip.cs:301
+            { 10884, "s10884|*.*" },  // frmBackupToZip.cs:310
+            { 16592, "s16592|*.*" },  // frmMain.7.2.cs:360
+            // function-key names, as frmOptions.cs:128 stores them (Constants._FUNCTIONKEYPREFIX + n)
+            { 16496, "F1" },        // frmMain.7.2.cs:73
+            { 16501, "F2" },        // frmMain.7.2.cs:77
+            { 16506, "F3" },        // frmMain.7.2.cs:82
+            { 16511, "F4" },        // frmMain.7.2.cs:87
+            { 16516, "F5" },        // frmMain.7.2.cs:92
+            { 16521, "F6" },        // frmMain.7.2.cs:97
+            { 16526, "F7" },        // frmMain.7.2.cs:102
+            { 16531, "F8" },        // frmMain.7.2.cs:107
+            { 16536, "F9" },        // frmMain.7.2.cs:112
+            { 16541, "F10" },       // frmMain.7.2.cs:117
+            { 16548, "F11" },       // frmMain.7.2.cs:122
+            { 16555, "F12" },       // frmMain.7.2.cs:127
         };
 
         public static string GetString(int id)

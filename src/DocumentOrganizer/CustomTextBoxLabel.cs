@@ -35,7 +35,7 @@ namespace DocumentOrganizer
             base.OnPaint(e);
             if (Text == "")
             {
-                e.Graphics.DrawString(StringResources.Translate(Caption), Font, Brushes.Gray, new PointF(0, 0));
+                e.Graphics.DrawString(StringResources.GetLocalizedString(Caption), Font, Brushes.Gray, new PointF(0, 0));
             }
             
         }

@@ -96,7 +96,7 @@ namespace DocumentOrganizer
                     string CurrentDir = Environment.CurrentDirectory;
                     try
                     {
-                        Environment.CurrentDirectory = AppPaths.BaseDirectory;
+                        Environment.CurrentDirectory = App.Configuration.UserSettings.DataFolder;
                         return System.IO.Path.GetFullPath(Filepath);
                     }
                     finally

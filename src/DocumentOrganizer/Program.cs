@@ -316,11 +316,11 @@ namespace DocumentOrganizer
             tvDocuments.NodeMouseClick += new TreeNodeMouseClickEventHandler(OnDocumentNodeClick);
             tvDocuments.MouseMove += new MouseEventHandler(FocusTreeWhenFindUnfocused);
 
-            // The settings are loaded here so that cnf_MinimizeOnStartup holds the stored value
+            // The settings are loaded here so that EnableSpellCheck holds the stored value
             // when it is read on the next line.
-            AppPaths.Load();
+            App.Configuration.UserSettings.LoadSettings();
 
-            if (AppPaths.cnf_MinimizeOnStartup)
+            if (App.Configuration.UserSettings.EnableSpellCheck)
             {
                 // The form is not yet shown, so setting WindowState here makes it appear minimized
                 // from the start instead of flashing open and then shrinking.

@@ -51,7 +51,7 @@ namespace DocumentOrganizer
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Image = global::App.Configuration.Icons.exit;
+            this.btnCancel.Image = global::App.Resources.Resources2.exit;
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -59,7 +59,7 @@ namespace DocumentOrganizer
             // 
             // btnOk
             // 
-            this.btnOk.Image = global::App.Configuration.Icons.check;
+            this.btnOk.Image = global::App.Resources.Resources2.check;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Name = "btnOk";
             this.btnOk.UseVisualStyleBackColor = true;

@@ -139,7 +139,7 @@ namespace DocumentOrganizer
                 openFileDialog1.FileName = "";
                 openFileDialog1.InitialDirectory = UserSettings.DataFolder;
             }
-            openFileDialog1.Filter = Dialogs.SubDocumentFileFilter;
+            openFileDialog1.Filter = App.Resources.FileHelper.DocumentFileFilter;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 txtUpdateDoc.Text = openFileDialog1.FileName;
@@ -471,12 +471,12 @@ namespace DocumentOrganizer
             // shows a message and leaves the dialog open.
             if (System.IO.File.Exists(txtUpdateDoc.Text) == false)
             {
-                Dialogs.ShowMessage(Strings.AutoRevertFileIsNotfound);
+                App.Resources.FileHelper.ShowWarning(Strings.AutoRevertFileIsNotfound);
                 return;
             }
             else if (dpUpdateDoc.Value.CompareTo(DateTime.Now) <= 0)
             {
-                Dialogs.ShowMessage(Strings.AutoRevertCurrentDateIsEarlier);
+                App.Resources.FileHelper.ShowWarning(Strings.AutoRevertCurrentDateIsEarlier);
                 return;
             }
             // The computation must run before DialogResult is set, since setting it on a modal
@@ -493,7 +493,7 @@ namespace DocumentOrganizer
             string f = System.IO.Path.Combine(dir, BackupFile);
             if (System.IO.File.Exists(f) == false)
             {
-                Dialogs.ShowMessage(Strings.AutoRevertBackupFileIsNotfound);
+                App.Resources.FileHelper.ShowWarning(Strings.AutoRevertBackupFileIsNotfound);
                 return;
             }
             // The backup opens with whatever program the shell associates with its extension.

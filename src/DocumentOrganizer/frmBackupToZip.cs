@@ -56,11 +56,11 @@ namespace DocumentOrganizer
 
                         // we need to process all the files to find the full path for each
                         XmlDocument docExtracted = new XmlDocument();
-                        docExtracted.Load(extractDir + "\\" + UserSettings.Settings.XmlSettings.DefaultDatabaseFile);
+                        docExtracted.Load(extractDir + "\\" + Path.GetFileName(StringResources3.GetString(10130)));
                         String[] files = Directory.GetFiles(extractDir);
                         for (int i = 0; i < files.Length; i++)
                         {
-                            if (files[i] != UserSettings.Settings.XmlSettings.DefaultDatabaseFile)  // This is the index file and we will not have a corresponding node for it
+                            if (files[i] != Path.GetFileName(StringResources3.GetString(10130)))  // This is the index file and we will not have a corresponding node for it
                             {
                                 // We will need to set the FullFilepath attribute for all files in this directory
                                 XmlNode curNode = docExtracted.SelectSingleNode("DocumentIndexFile/TreeNode[@ZipBackupFilename = '" + XPathEscaper.EscapeXPathValue(Path.GetFileName(files[i])) + "']");
@@ -93,8 +93,8 @@ namespace DocumentOrganizer
 
                         // Update the XML file to restore paths
 
-                        docExtracted.Save(extractDir + "\\" + UserSettings.Settings.XmlSettings.DefaultDatabaseFile);
-                        File.Copy(extractDir + "\\" + UserSettings.Settings.XmlSettings.DefaultDatabaseFile, Path.Combine(AppPaths.ZipStagingFolder, UserSettings.Settings.XmlSettings.DefaultDatabaseFile), true); // Overwrite it if it exists
+                        docExtracted.Save(extractDir + "\\" + Path.GetFileName(StringResources3.GetString(10130)));
+                        File.Copy(extractDir + "\\" + Path.GetFileName(StringResources3.GetString(10130)), Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))), true); // Overwrite it if it exists
 
                         FileHelper.ShowError(StringResources3.GetString(10294));
                         #endregion
@@ -108,15 +108,15 @@ namespace DocumentOrganizer
                     {
                         #region Restore to Chosen Directory
 
-                        zip.ExtractAll(AppPaths.BaseDirectory, ExtractExistingFileAction.OverwriteSilently);
+                        zip.ExtractAll(App.Configuration.UserSettings.DataFolder, ExtractExistingFileAction.OverwriteSilently);
 
                         // we need to process all the files to find the full path for each
                         XmlDocument docExtracted = new XmlDocument();
-                        docExtracted.Load(Path.Combine(AppPaths.BaseDirectory, UserSettings.Settings.XmlSettings.DefaultDatabaseFile));
-                        String[] files = Directory.GetFiles(AppPaths.BaseDirectory);
+                        docExtracted.Load(Path.Combine(App.Configuration.UserSettings.DataFolder, Path.GetFileName(StringResources3.GetString(10130))));
+                        String[] files = Directory.GetFiles(App.Configuration.UserSettings.DataFolder);
                         for (int i = 0; i < files.Length; i++)
                         {
-                            if (files[i] != UserSettings.Settings.XmlSettings.DefaultDatabaseFile)  // This is the index file and we will not have a corresponding node for it
+                            if (files[i] != Path.GetFileName(StringResources3.GetString(10130)))  // This is the index file and we will not have a corresponding node for it
                             {
                                 // We will need to set the FullFilepath attribute for all files in this directory
                                 XmlNode curNode = docExtracted.SelectSingleNode("DocumentIndexFile/TreeNode[@ZipBackupFilename = '" + XPathEscaper.EscapeXPathValue(Path.GetFileName(files[i])) + "']");
@@ -137,13 +137,13 @@ namespace DocumentOrganizer
 
                         // Set the database path to our new target restore location.
                         XmlNode databasePathNode = docExtracted.SelectSingleNode("DocumentIndexFile/TreeNode[@NodeType='VirtualRoot']");
-                        databasePathNode.Attributes["DatabasePath"].Value = AppPaths.BaseDirectory;
+                        databasePathNode.Attributes["DatabasePath"].Value = App.Configuration.UserSettings.DataFolder;
 
                         // Find any existing database file and remove it
-                        File.Delete(Path.Combine(AppPaths.ZipStagingFolder, UserSettings.Settings.XmlSettings.DefaultDatabaseFile));  
+                        File.Delete(Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))));  
 
                         // Resave the database to the user settings directory
-                        docExtracted.Save(Path.Combine(AppPaths.ZipStagingFolder, UserSettings.Settings.XmlSettings.DefaultDatabaseFile));
+                        docExtracted.Save(Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))));
 
                         FileHelper.ShowError(StringResources3.GetString(10294));
 
@@ -212,7 +212,7 @@ namespace DocumentOrganizer
                 // Save all before adding the XML file to be zipped up
                 frmMain.Instance.btnSaveAll_Click(null, null);
                 // Add the XML file itself
-                zip.AddFile(Path.Combine(AppPaths.ZipStagingFolder, UserSettings.Settings.XmlSettings.DefaultDatabaseFile), "");
+                zip.AddFile(Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))), "");
                 zip.Save(txtZipFile.Text);
             }
             finally

@@ -45,7 +45,7 @@ namespace DocumentOrganizer
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Image = Icons.exit;
+            this.btnCancel.Image = App.Resources.Resources2.exit;
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -53,7 +53,7 @@ namespace DocumentOrganizer
             // 
             // btnGoTo
             // 
-            this.btnGoTo.Image = Icons.check;
+            this.btnGoTo.Image = App.Resources.Resources2.check;
             resources.ApplyResources(this.btnGoTo, "btnGoTo");
             this.btnGoTo.Name = "btnGoTo";
             this.btnGoTo.UseVisualStyleBackColor = true;

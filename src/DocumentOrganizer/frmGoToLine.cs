@@ -46,7 +46,7 @@ namespace DocumentOrganizer
 
             if (lineNumber < 1 || lineNumber > (1 + frmMain.Instance.txtDocument.GetLineFromCharIndex(frmMain.Instance.txtDocument.Text.Length)))
             {
-                Dialogs.ShowError(Strings.LineNumberMustBeGreaterThanZero);
+                App.Resources.FileHelper.ShowError(Strings.LineNumberMustBeGreaterThanZero);
                 return;
             }
 
@@ -59,7 +59,7 @@ namespace DocumentOrganizer
             int columnNumber = (int)nudColumn.Value;
             if (columnNumber > columnsInLine)
             {
-                Dialogs.ShowError(StringResources.GetLocalizedString(Strings.TheNumberOfColumnsInLinePluric) +
+                App.Resources.FileHelper.ShowError(StringResources.GetLocalizedString(Strings.TheNumberOfColumnsInLinePluric) +
                     Strings.TheMaximumNumberOfColumnsIs + columnsInLine);
                 // Resets the column to the widest allowed value before the dialog stays open.
                 nudColumn.Value = columnsInLine;

@@ -171,7 +171,7 @@ namespace DocumentOrganizer
         {
             // The file name is cleared so no earlier choice is preselected, and CheckFileExists
             // limits the pick to existing files.
-            this.openFileDialog1.Filter = Dialogs.SubDocumentFileFilter;
+            this.openFileDialog1.Filter = App.Resources.FileHelper.DocumentFileFilter;
             this.openFileDialog1.FileName = string.Empty;
             this.openFileDialog1.CheckFileExists = true;
 
@@ -188,7 +188,7 @@ namespace DocumentOrganizer
             // LastSelectedNode are cleared, so nothing held for the old file stays attached.
             if (textBox2.Text.Trim().ToLower() != theNode.FullFilepath.Trim().ToLower())
             {
-                theNode.Filepath = Dialogs.CombinePath(UserSettings.DataFolder, textBox2.Text);
+                theNode.Filepath = App.Resources.FileHelper.GetPathRelativeToFolder(UserSettings.DataFolder, textBox2.Text);
                 theNode.Rtf = null;
                 frmMain.Instance.LastSelectedNode = null;
             }
@@ -197,7 +197,7 @@ namespace DocumentOrganizer
             // path change above is already applied by then.
             if (textBox7.Text.Trim() == string.Empty)
             {
-                Dialogs.ShowMessage(StringTable.GetString(14487));
+                App.Resources.FileHelper.ShowWarning(StringTable.GetString(14487));
             }
             else
             {
@@ -420,12 +420,12 @@ namespace DocumentOrganizer
             label16.Name = StringTable.GetString(14988);
             resources.ApplyResources(btnClose, StringTable.GetString(849));
             btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            btnClose.Image = (System.Drawing.Image)Icons.exit;
+            btnClose.Image = (System.Drawing.Image)App.Resources.Resources2.exit;
             btnClose.Name = StringTable.GetString(849);
             btnClose.UseVisualStyleBackColor = true;
             btnClose.Click += new EventHandler(this.btnClose_Click);
             resources.ApplyResources(btnOk, StringTable.GetString(838));
-            btnOk.Image = (System.Drawing.Image)Icons.check;
+            btnOk.Image = (System.Drawing.Image)App.Resources.Resources2.check;
             btnOk.Name = StringTable.GetString(838);
             btnOk.UseVisualStyleBackColor = true;
             btnOk.Click += new EventHandler(this.btnOk_Click);

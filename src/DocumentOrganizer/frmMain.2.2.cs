@@ -173,43 +173,43 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// Lets the user pick an existing file and links it into the tree. The file is not copied;
-        /// only its path relative to AppPaths.BaseDirectory is stored.
+        /// only its path relative to App.Configuration.UserSettings.DataFolder is stored.
         /// </summary>
         private void AddDocument(object sender, EventArgs e)
         {
             openDocumentDialog.Filter = FileHelper.DocumentFileFilter;
             openDocumentDialog.FileName = "";
-            openDocumentDialog.InitialDirectory = AppPaths.BaseDirectory;
+            openDocumentDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             if (openDocumentDialog.ShowDialog() == DialogResult.OK)
             {
                 DocumentTreeNode New = new DocumentTreeNode();
                 New.IsDocument = true;
                 New.Text = Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
                 New.Title = Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
-                New.Filepath = FileHelper.MakeRelativePath(AppPaths.BaseDirectory, openDocumentDialog.FileName);
+                New.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
                 // The checks run in order and the first match wins, so a file that passes several
                 // tests gets only the earliest flag. A plain document match adds nothing beyond
                 // IsDocument, and an unmatched file becomes IsGeneric.
-                if (FileHelper.IsDocumentExtension(openDocumentDialog.FileName) == true)
+                if (FileHelper.IsTextDocument(openDocumentDialog.FileName) == true)
                 {
                 }
-                else if (FileHelper.IsHTMLExtension(openDocumentDialog.FileName) == true)
+                else if (FileHelper.IsFileWebpage(openDocumentDialog.FileName) == true)
                 {
                     New.IsWebpage = true;
                 }
-                else if (FileHelper.IsPDFExtension(openDocumentDialog.FileName) == true)
+                else if (FileHelper.IsFilePdfDocument(openDocumentDialog.FileName) == true)
                 {
                     New.IsPdfDocument = true;
                 }
-                else if (FileHelper.IsActivityCalendarExtension(openDocumentDialog.FileName) == true)
+                else if (FileHelper.IsFileActivityCalendar(openDocumentDialog.FileName) == true)
                 {
                     New.IsActivityCalendar = true;
                 }
-                else if (FileHelper.IsNoteCalendarExtension(openDocumentDialog.FileName) == true)
+                else if (FileHelper.IsFileNoteCalendar(openDocumentDialog.FileName) == true)
                 {
                     New.IsNoteCalendar = true;
                 }
-                else if (FileHelper.IsWordExtension(openDocumentDialog.FileName) == true)
+                else if (FileHelper.IsFileMicrosoftWordDocument(openDocumentDialog.FileName) == true)
                 {
                     New.IsMicrosoftWordDocument = true;
                 }
@@ -262,16 +262,16 @@ namespace DocumentOrganizer
         /// </summary>
         private void AddSubDocument2(object sender, EventArgs e)
         {
-            saveFileDialog.Filter = FileHelper.FileFilter;
+            saveFileDialog.Filter = FileHelper.DocumentFileFilter;
             saveFileDialog.FileName = "";
-            saveFileDialog.InitialDirectory = AppPaths.BaseDirectory;
+            saveFileDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 DocumentTreeNode New = new DocumentTreeNode();
                 New.IsSubDocument = true;
                 New.Text = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
                 New.Title = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
-                New.Filepath = FileHelper.MakeRelativePath(AppPaths.BaseDirectory, saveFileDialog.FileName);
+                New.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, saveFileDialog.FileName);
                 // The writer is opened with append set to false and disposed at once, which leaves
                 // a zero-length file at FullFilepath.
                 StreamWriter writer = new StreamWriter(New.FullFilepath, false, Encoding.Default);
@@ -329,17 +329,17 @@ namespace DocumentOrganizer
         }
 
         /// <summary>
-        /// Sets the font for the whole editor and stores it in AppPaths.DocumentFont, which the
+        /// Sets the font for the whole editor and stores it in App.Configuration.UserSettings.DefaultFont, which the
         /// dialog reads next time as its starting value.
         /// </summary>
         private void ChangeDefaultFont(object sender, EventArgs e)
         {
             FontDialog dialog = new FontDialog();
-            dialog.Font = AppPaths.DocumentFont;
+            dialog.Font = App.Configuration.UserSettings.DefaultFont;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 txtDocument.Font = dialog.Font;
-                AppPaths.DocumentFont = dialog.Font;
+                App.Configuration.UserSettings.DefaultFont = dialog.Font;
             }
         }
 

@@ -38,40 +38,40 @@ namespace DocumentOrganizer
 									newNode.IsDocument = true;
 									newNode.Text = Path.GetFileNameWithoutExtension(droppedPaths[i]);
 									newNode.Title = Path.GetFileNameWithoutExtension(droppedPaths[i]);
-									newNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, droppedPaths[i]);
+									newNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, droppedPaths[i]);
 
 									check = FileHelper.IsTextDocument(droppedPaths[i]);
 									if (!check)
 									{
-										check = FileHelper.IsMhtFile(droppedPaths[i]);
+										check = FileHelper.IsFileWebpage(droppedPaths[i]);
 										if (check)
 										{
 											newNode.IsWebpage = true;
 										}
 										else
 										{
-											check = FileHelper.IsPdf(droppedPaths[i]);
+											check = FileHelper.IsFilePdfDocument(droppedPaths[i]);
 											if (check)
 											{
 												newNode.IsPdfDocument = true;
 											}
 											else
 											{
-												check = FileHelper.IsActivityDragDropDocument(droppedPaths[i]);
+												check = FileHelper.IsFileActivityCalendar(droppedPaths[i]);
 												if (check)
 												{
 													newNode.IsActivityCalendar = true;
 												}
 												else
 												{
-													check = FileHelper.IsNoteDragDropDocument(droppedPaths[i]);
+													check = FileHelper.IsFileNoteCalendar(droppedPaths[i]);
 													if (check)
 													{
 														newNode.IsNoteCalendar = true;
 													}
 													else
 													{
-														check = FileHelper.IsMicrosoftWordDocument(droppedPaths[i]);
+														check = FileHelper.IsFileMicrosoftWordDocument(droppedPaths[i]);
 														if (check)
 														{
 															newNode.IsMicrosoftWordDocument = true;
@@ -161,7 +161,7 @@ namespace DocumentOrganizer
 												{
 													string extension = Path.GetExtension(files[k]);
 													string directoryName = Path.GetDirectoryName(files[k]);
-													check = FileHelper.SupportedFilesReading.ToLower().IndexOf(extension.ToLower()) >= 0;
+													check = FileHelper.SupportedExtensions.ToLower().IndexOf(extension.ToLower()) >= 0;
 													if (check)
 													{
 														check = folderPaths.IndexOf(directoryName) >= 0;
@@ -172,11 +172,11 @@ namespace DocumentOrganizer
 															fileNode.IsDocument = true;
 															fileNode.Text = Path.GetFileNameWithoutExtension(files[k]);
 															fileNode.Title = Path.GetFileNameWithoutExtension(files[k]);
-															fileNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, files[k]);
-															fileNode.IsWebpage = FileHelper.IsMhtFile(files[k]);
-															fileNode.IsPdfDocument = FileHelper.IsPdf(files[k]);
-															fileNode.IsMicrosoftWordDocument = FileHelper.IsMicrosoftWordDocument(files[k]);
-															fileNode.IsGeneric = FileHelper.IsRegularFile(files[k]);
+															fileNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, files[k]);
+															fileNode.IsWebpage = FileHelper.IsFileWebpage(files[k]);
+															fileNode.IsPdfDocument = FileHelper.IsFilePdfDocument(files[k]);
+															fileNode.IsMicrosoftWordDocument = FileHelper.IsFileMicrosoftWordDocument(files[k]);
+															fileNode.IsGeneric = FileHelper.IsFileGeneric(files[k]);
 															containerNode.Nodes.Add(fileNode);
 														}
 													}

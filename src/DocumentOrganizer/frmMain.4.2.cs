@@ -67,7 +67,7 @@ namespace DocumentOrganizer
                 }
                 this.LoadingDocument = true;
                 node = (DocumentTreeNode)e.Node;
-                this.txtDocument.Font = AppPaths.DefaultDocumentFont;
+                this.txtDocument.Font = App.Configuration.UserSettings.DefaultFont;
                 node.LoadedSuccessfully = false;
                 this.chkEncrypt.Checked = node.IsEncrypted;
                 if (chkEncrypt.Checked)
@@ -96,12 +96,12 @@ namespace DocumentOrganizer
                                 {
                                     try
                                     {
-                                        if (FileHelper.DocumentPassword == string.Empty)
+                                        if (FileHelper.EncryptionPassword == string.Empty)
                                         {
                                             frmEncryptionPassword frmEncryption = new frmEncryptionPassword();
                                             if (frmEncryption.ShowDialog() == DialogResult.OK)
                                             {
-                                                FileHelper.DocumentPassword = frmEncryption.txtEncryptionPassword.Text;
+                                                FileHelper.EncryptionPassword = frmEncryption.txtEncryptionPassword.Text;
                                             }
                                             else
                                             {
@@ -109,17 +109,17 @@ namespace DocumentOrganizer
                                                 return;
                                             }
                                         }
-                                        if (FileHelper.DocumentPassword == string.Empty)
+                                        if (FileHelper.EncryptionPassword == string.Empty)
                                         {
                                             FileHelper.ShowError(StringResources3.GetString(15695));
                                             return;
                                         }
-                                        decrypted = EncryptedFileHelper.Decrypt(str, FileHelper.DocumentPassword);
+                                        decrypted = EncryptedFileHelper.Decrypt(str, FileHelper.EncryptionPassword);
                                     }
                                     catch (Exception)
                                     {
                                         FileHelper.ShowError(StringResources3.GetString(15695));
-                                        FileHelper.DocumentPassword = "";
+                                        FileHelper.EncryptionPassword = "";
                                         return;
                                     }
                                     str = decrypted;
@@ -201,12 +201,12 @@ namespace DocumentOrganizer
                                 {
                                     try
                                     {
-                                        if (FileHelper.DocumentPassword == string.Empty)
+                                        if (FileHelper.EncryptionPassword == string.Empty)
                                         {
                                             frmEncryptionPassword frmEncryption = new frmEncryptionPassword();
                                             if (frmEncryption.ShowDialog() == DialogResult.OK)
                                             {
-                                                AppPaths.DocumentPassword = frmEncryption.txtEncryptionPassword.Text;
+                                                FileHelper.EncryptionPassword = frmEncryption.txtEncryptionPassword.Text;
                                             }
                                             else
                                             {
@@ -214,17 +214,17 @@ namespace DocumentOrganizer
                                                 return;
                                             }
                                         }
-                                        if (FileHelper.DocumentPassword == string.Empty)
+                                        if (FileHelper.EncryptionPassword == string.Empty)
                                         {
                                             FileHelper.ShowError(StringResources3.GetString(15695));
                                             return;
                                         }
-                                        file = EncryptedFileHelper.Decrypt(file, FileHelper.DocumentPassword);
+                                        file = EncryptedFileHelper.Decrypt(file, FileHelper.EncryptionPassword);
                                     }
                                     catch (Exception)
                                     {
                                         FileHelper.ShowError(StringResources3.GetString(15695));
-                                        FileHelper.DocumentPassword = "";
+                                        FileHelper.EncryptionPassword = "";
                                         return;
                                     }
                                 }
@@ -480,7 +480,7 @@ namespace DocumentOrganizer
                     }
                     if (!node.IsDirty && (node.Text == string.Empty))
                     {
-                        this.txtDocument.Font = AppPaths.DefaultDocumentFont;
+                        this.txtDocument.Font = App.Configuration.UserSettings.DefaultFont;
                     }
                     this.LoadingDocument = false;
                 }

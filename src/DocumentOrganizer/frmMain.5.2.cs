@@ -121,7 +121,7 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// Runs on every change of chkEncrypt.Checked, including changes made in code. Turning
-        /// encryption on requires a non-empty AppPaths.Password; turning it off never asks for one.
+        /// encryption on requires a non-empty App.Configuration.UserSettings.LastFile; turning it off never asks for one.
         /// </summary>
         public void chkEncrypt_CheckedChanged(object sender, EventArgs e)
         {
@@ -129,7 +129,7 @@ namespace DocumentOrganizer
             if (tvDocuments.SelectedNode == null) return;
             if (chkEncrypt.Checked)
             {
-                if (AppPaths.Password == "")
+                if (App.Configuration.UserSettings.LastFile == "")
                 {
                     // The user is shown an error and sent to the options form preset for password
                     // entry before encryption can be applied.
@@ -140,7 +140,7 @@ namespace DocumentOrganizer
                     // The password is read again because the options dialog may have set it; if it
                     // is still empty, the box is unchecked and this call stops without touching
                     // the node.
-                    if (AppPaths.Password == "")
+                    if (App.Configuration.UserSettings.LastFile == "")
                     {
                         chkEncrypt.Checked = false;
                         return;
@@ -275,20 +275,20 @@ namespace DocumentOrganizer
         /// selected node even when that node is not a folder.
         /// </summary>
         private void OnAddSubDocumentClick(object sender, System.EventArgs e) {
-            openDocumentDialog.Filter = FileHelper.FileFilter;
+            openDocumentDialog.Filter = FileHelper.DocumentFileFilter;
             // Clearing FileName keeps the previous choice from being prefilled; CheckFileExists
             // limits the dialog to files that already exist.
             openDocumentDialog.FileName = "";
-            openDocumentDialog.InitialDirectory = AppPaths.BaseDirectory;
+            openDocumentDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             openDocumentDialog.CheckFileExists = true;
             if(openDocumentDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 DocumentTreeNode docTreeNode = new DocumentTreeNode();
                 docTreeNode.IsSubDocument = true;
                 docTreeNode.Text = System.IO.Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
                 docTreeNode.Title = System.IO.Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
-                // The stored path is relative to AppPaths.BaseDirectory, while Text and Title use
+                // The stored path is relative to App.Configuration.UserSettings.DataFolder, while Text and Title use
                 // only the file name without extension.
-                docTreeNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, openDocumentDialog.FileName);
+                docTreeNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
                 DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
                 int i = parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
@@ -376,7 +376,7 @@ namespace DocumentOrganizer
                             // ReferenceFileExtFilters, so any extension that occurs inside the
                             // filter text passes. A file with no extension has an empty extension,
                             // and IndexOf of an empty string returns 0, so it passes too.
-                            if(FileHelper.ReferenceFileExtFilters.ToLower().IndexOf(fileExt.ToLower()) >= 0) {
+                            if(FileHelper.SupportedExtensions.ToLower().IndexOf(fileExt.ToLower()) >= 0) {
                                 // The lookup is an exact string match on the file's directory;
                                 // files whose folder is not in pathList are skipped.
                                 if(pathList.IndexOf(folderName) >= 0) {
@@ -385,7 +385,7 @@ namespace DocumentOrganizer
                                     docTreeNodeSub.IsDocument = true;
                                     docTreeNodeSub.Text = System.IO.Path.GetFileNameWithoutExtension(allPathFiles[i]);
                                     docTreeNodeSub.Title = System.IO.Path.GetFileNameWithoutExtension(allPathFiles[i]);
-                                    docTreeNodeSub.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, allPathFiles[i]);
+                                    docTreeNodeSub.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, allPathFiles[i]);
                                     // Each type flag is set independently by its FileHelper test
                                     // on the full path, so the node's kind follows the file
                                     // itself.
@@ -460,7 +460,7 @@ namespace DocumentOrganizer
         private void OnNewActivityCalendarClick(object sender, System.EventArgs e) {
             saveFileDialog.Filter = FileHelper.FilterFilesActivityCalendar;
             saveFileDialog.FileName = "";
-            saveFileDialog.InitialDirectory = AppPaths.BaseDirectory;
+            saveFileDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             if(saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 DocumentTreeNode docTreeNode = new DocumentTreeNode();
                 docTreeNode.IsActivityCalendar = true;
@@ -468,7 +468,7 @@ namespace DocumentOrganizer
                 // work.cal and the second gives work.
                 docTreeNode.Text = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName));
                 docTreeNode.Title = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName));
-                docTreeNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, saveFileDialog.FileName);
+                docTreeNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, saveFileDialog.FileName);
                 // Filepath must be set first because the file is created at FullFilepath. Opening
                 // with append false replaces an existing file with an empty one.
                 using(StreamWriter w = new StreamWriter(docTreeNode.FullFilepath, false, Encoding.Default)) { }
@@ -490,13 +490,13 @@ namespace DocumentOrganizer
         private void OnNewNoteCalendarClick(object sender, System.EventArgs e) {
             saveFileDialog.Filter = FileHelper.FilterFilesNoteCalendar;
             saveFileDialog.FileName = "";
-            saveFileDialog.InitialDirectory = AppPaths.BaseDirectory;
+            saveFileDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             if(saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 DocumentTreeNode docTreeNode = new DocumentTreeNode();
                 docTreeNode.IsNoteCalendar = true;
                 docTreeNode.Text = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName));
                 docTreeNode.Title = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName));
-                docTreeNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, saveFileDialog.FileName);
+                docTreeNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, saveFileDialog.FileName);
                 using(StreamWriter w = new StreamWriter(docTreeNode.FullFilepath, false, Encoding.Default)) { }
                 DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
                 if(!parentNode.IsFolder) {

@@ -28,7 +28,7 @@ namespace DocumentOrganizer
 						{
 							if (node.Rtf == null)
 							{
-								string rtf = WordDocumentReader.ReadRtf(node.FullFilepath);
+								string rtf = OpenXML.ConvertWordDocumentToRtf(node.FullFilepath);
 								if (node.IsEncrypted)
 								{
 									try
@@ -356,7 +356,7 @@ namespace DocumentOrganizer
 				
 				subDocument.Text = System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
 				subDocument.Title = System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
-				subDocument.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, saveFileDialog.FileName);
+				subDocument.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, saveFileDialog.FileName);
 				
 				using (System.IO.StreamWriter writer = new System.IO.StreamWriter(subDocument.FullFilepath, false, System.Text.Encoding.Default))
 				{
@@ -434,21 +434,21 @@ namespace DocumentOrganizer
 						
 						documentNode.Text = System.IO.Path.GetFileNameWithoutExtension(FILEPATH);
 						documentNode.Title = System.IO.Path.GetFileNameWithoutExtension(FILEPATH);
-						documentNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, FILEPATH);
+						documentNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, FILEPATH);
 
-						if (FileHelper.IsRichTextFile(FILEPATH))
+						if (FileHelper.IsTextDocument(FILEPATH))
 						{
 
 						}
-						else if (FileHelper.IsWebpageFile(FILEPATH))
+						else if (FileHelper.IsFileWebpage(FILEPATH))
 						{
 							documentNode.IsWebpage = true;
 						}
-						else if (FileHelper.IsPdfFile(FILEPATH))
+						else if (FileHelper.IsFilePdfDocument(FILEPATH))
 						{
 							documentNode.IsPdfDocument = true;
 						}
-						else if (FileHelper.IsWordFile(FILEPATH))
+						else if (FileHelper.IsFileMicrosoftWordDocument(FILEPATH))
 						{
 							documentNode.IsMicrosoftWordDocument = true;
 						}
@@ -559,14 +559,14 @@ namespace DocumentOrganizer
 
 											documentNode.Text = System.IO.Path.GetFileNameWithoutExtension(files[index]);
 											documentNode.Title = System.IO.Path.GetFileNameWithoutExtension(files[index]);
-											documentNode.Filepath = FileHelper.GetRelativePath(AppPaths.BaseDirectory, files[index]);
+											documentNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, files[index]);
 
-											documentNode.IsWebpage = FileHelper.IsWebpageFile(files[index]);
-											documentNode.IsPdfDocument = FileHelper.IsPdfFile(files[index]);
-											documentNode.IsNoteCalendar = FileHelper.IsNoteCalendarFile(files[index]);
-											documentNode.IsActivityCalendar = FileHelper.IsActivityCalendarFile(files[index]);
-											documentNode.IsMicrosoftWordDocument = FileHelper.IsWordFile(files[index]);
-											documentNode.IsGeneric = FileHelper.IsGenericFile(files[index]);
+											documentNode.IsWebpage = FileHelper.IsFileWebpage(files[index]);
+											documentNode.IsPdfDocument = FileHelper.IsFilePdfDocument(files[index]);
+											documentNode.IsNoteCalendar = FileHelper.IsFileNoteCalendar(files[index]);
+											documentNode.IsActivityCalendar = FileHelper.IsFileActivityCalendar(files[index]);
+											documentNode.IsMicrosoftWordDocument = FileHelper.IsFileMicrosoftWordDocument(files[index]);
+											documentNode.IsGeneric = FileHelper.IsFileGeneric(files[index]);
 
 											int childIndex = parentNode.Nodes.Add(documentNode);
 										}

@@ -13,7 +13,7 @@ namespace DocumentOrganizer
 		{
 			openDocumentDialog.Filter = FileHelper.WordDocumentsFilter;
 			openDocumentDialog.FileName = "";
-			openDocumentDialog.InitialDirectory = AppPaths.BaseDirectory;
+			openDocumentDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
 
 			if (openDocumentDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -21,13 +21,13 @@ namespace DocumentOrganizer
 				node.IsDocument = true;
 				node.Text = Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
 				node.Title = Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
-				node.Filepath = FileHelper.GetPathRelativeToFolder(AppPaths.BaseDirectory, openDocumentDialog.FileName);
+				node.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
 
-				if (FileHelper.IsPlainTextDocument(openDocumentDialog.FileName))
+				if (FileHelper.IsTextDocument(openDocumentDialog.FileName))
 				{
 				}
 				else
-					if(FileHelper.IsMicrosoftWordDocument(openDocumentDialog.FileName))
+					if(FileHelper.IsFileMicrosoftWordDocument(openDocumentDialog.FileName))
 				{
 					node.IsMicrosoftWordDocument = true;
 				}
@@ -48,139 +48,139 @@ namespace DocumentOrganizer
 		public bool RegisterHotKey()
 		{
 			ModifierKeys modifiers = DocumentOrganizer.ModifierKeys.None;
-			if (AppPaths.HotkeyAlt)
+			if (App.Configuration.UserSettings.UseDarkTheme)
 			{
 				modifiers = modifiers | DocumentOrganizer.ModifierKeys.Alt;
 			}
-			if (AppPaths.HotkeyShift)
+			if (App.Configuration.UserSettings.ConfirmDelete)
 			{
 				modifiers = modifiers | DocumentOrganizer.ModifierKeys.Shift;
 			}
-			if (AppPaths.HotkeyCtrl)
+			if (App.Configuration.UserSettings.ShowStatusBar)
 			{
 				modifiers = modifiers | DocumentOrganizer.ModifierKeys.Control;
 			}
-			if (AppPaths.HotkeyWin)
+			if (App.Configuration.UserSettings.ShowLineNumbers)
 			{
 				modifiers = modifiers | DocumentOrganizer.ModifierKeys.Win;
 			}
-			if (AppPaths.HotkeyKey == "" && !AppPaths.HotkeyAlt && !AppPaths.HotkeyCtrl && !AppPaths.HotkeyShift && !AppPaths.HotkeyWin)
+			if (App.Configuration.UserSettings.DefaultAuthor == "" && !App.Configuration.UserSettings.UseDarkTheme && !App.Configuration.UserSettings.ShowStatusBar && !App.Configuration.UserSettings.ConfirmDelete && !App.Configuration.UserSettings.ShowLineNumbers)
 			{
 				// Do nothing
 			} else
 			{
 				Keys key = Keys.None;
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16496))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16496))
 				{
 					key = Keys.F1;
 				} else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16501))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16501))
 				{
 					key = Keys.F2;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16506))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16506))
 				{
 					key = Keys.F3;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16511))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16511))
 				{
 					key = Keys.F4;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16516))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16516))
 				{
 					key = Keys.F5;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16521))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16521))
 				{
 					key = Keys.F6;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16526))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16526))
 				{
 					key = Keys.F7;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16531))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16531))
 				{
 					key = Keys.F8;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16536))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16536))
 				{
 					key = Keys.F9;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16541))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16541))
 				{
 					key = Keys.F10;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16548))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16548))
 				{
 					key = Keys.F11;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16555))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16555))
 				{
 					key = Keys.F12;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16562))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16562))
 				{
 					key = Keys.D0;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16565))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16565))
 				{
 					key = Keys.D1;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16568))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16568))
 				{
 					key = Keys.D2;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16571))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16571))
 				{
 					key = Keys.D3;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16574))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16574))
 				{
 					key = Keys.D4;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16577))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16577))
 				{
 					key = Keys.D5;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16580))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16580))
 				{
 					key = Keys.D6;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16583))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16583))
 				{
 					key = Keys.D7;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16586))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16586))
 				{
 					key = Keys.D8;
 				}
 				else
-				if (AppPaths.HotkeyKey == StringResources3.GetString(16589))
+				if (App.Configuration.UserSettings.DefaultAuthor == StringResources3.GetString(16589))
 				{
 					key = Keys.D9;
 				}
 				else
 				{
-					char c = AppPaths.HotkeyKey[0];
+					char c = App.Configuration.UserSettings.DefaultAuthor[0];
 					key = (Keys)(byte)c;
 				}
 
@@ -460,7 +460,7 @@ namespace DocumentOrganizer
 		{
 			openDocumentDialog.Filter = FileHelper.AvailableFilter;
 			openDocumentDialog.FileName = "";
-			openDocumentDialog.InitialDirectory = AppPaths.BaseDirectory;
+			openDocumentDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
 
 			if (openDocumentDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -468,9 +468,9 @@ namespace DocumentOrganizer
 				node.IsDocument = true;
 				node.Text = Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
 				node.Title = Path.GetFileNameWithoutExtension(openDocumentDialog.FileName);
-				node.Filepath = FileHelper.GetPathRelativeToFolder(AppPaths.BaseDirectory, openDocumentDialog.FileName);
+				node.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
 
-				if (FileHelper.IsImage(openDocumentDialog.FileName))
+				if (FileHelper.IsImageExtension(openDocumentDialog.FileName))
 				{
 					node.IsImage = true;
 				}

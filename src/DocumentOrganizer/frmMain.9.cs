@@ -40,7 +40,7 @@ namespace DocumentOrganizer
                 ctiTray.Text = FileHelper.AssemblyProduct;
 
                 // Logon
-                if (AppPaths.HasPassword && FILEPATH == string.Empty)
+                if (App.Configuration.UserSettings.AutoSave && FILEPATH == string.Empty)
                 {
                     // With a logon password set and no path to import, the window starts hidden.
                     // Because of that, the expand step below is skipped and documentsLoaded stays
@@ -54,8 +54,8 @@ namespace DocumentOrganizer
                 }
 
                 //do encryption first
-                if (AppPaths.EncryptionEnabled
-                    && AppPaths.EncryptionPassword != string.Empty)
+                if (App.Configuration.UserSettings.ShowGrid
+                    && App.Configuration.UserSettings.LastFile != string.Empty)
                 {
                     //get password
                     frmEncryptionPassword frm = new frmEncryptionPassword();
@@ -70,7 +70,7 @@ namespace DocumentOrganizer
                 initialized = true;
 
                 //Set font for text editor
-                txtDocument.Font = AppPaths.DefaultFont;
+                txtDocument.Font = App.Configuration.UserSettings.DefaultFont;
                 // Image indexes follow the order of the Add calls, and the trailing comments give
                 // the index each image gets. Inserting or reordering an entry shifts every index
                 // after it.
@@ -116,28 +116,28 @@ namespace DocumentOrganizer
 
                 // The stored tree font is used only when a font name is saved. Otherwise the
                 // designer font stays in place.
-                if (AppPaths.TreeViewFont != string.Empty)
+                if (App.Configuration.UserSettings.ProjectName != string.Empty)
                 {
                     // The style flags are ORed together. For example, bold and underline set gives
                     // FontStyle.Bold | FontStyle.Underline, and no flags set leaves it Regular.
                     FontStyle _FontStyle = System.Drawing.FontStyle.Regular;
-                    if (AppPaths.TreeFontStyleBold)
+                    if (App.Configuration.UserSettings.ShowRulers)
                     {
                         _FontStyle |= FontStyle.Bold;
                     }
-                    if (AppPaths.TreeFontStyleItalic)
+                    if (App.Configuration.UserSettings.WordWrap)
                     {
                         _FontStyle |= FontStyle.Italic;
                     }
-                    if (AppPaths.TreeFontStyleUnderline)
+                    if (App.Configuration.UserSettings.ShowPageBreaks)
                     {
                         _FontStyle |= FontStyle.Underline;
                     }
-                    Font _Font = new System.Drawing.Font(AppPaths.TreeViewFont, AppPaths.TreeViewSize, _FontStyle);
+                    Font _Font = new System.Drawing.Font(App.Configuration.UserSettings.ProjectName, App.Configuration.UserSettings.ZoomLevel, _FontStyle);
                     tvDocuments.Font = _Font;
                 }
 
-                tvDocuments.ForeColor = AppPaths.TreeViewForegroundColor;
+                tvDocuments.ForeColor = App.Configuration.UserSettings.BackgroundColor;
 
                 // Word wrap and its menu check mark are read from the same setting, so they start
                 // in agreement.
@@ -210,18 +210,18 @@ namespace DocumentOrganizer
         /// </summary>
         public void ctiAddDocument_Click(object sender, System.EventArgs e)
         {
-            saveFileDialog.Filter = FileHelper.FileFilter;
+            saveFileDialog.Filter = FileHelper.DocumentFileFilter;
             saveFileDialog.FileName = "";
-            saveFileDialog.InitialDirectory = AppPaths.BaseDirectory;
+            saveFileDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 DocumentTreeNode dtn = new DocumentTreeNode();
                 dtn.IsDocument = true;
                 dtn.Text = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
                 dtn.Title = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
-                // The node keeps the path relative to AppPaths.BaseDirectory, not the absolute
+                // The node keeps the path relative to App.Configuration.UserSettings.DataFolder, not the absolute
                 // path the dialog returned.
-                dtn.Filepath = FileHelper.RelativePathFrom(AppPaths.BaseDirectory, saveFileDialog.FileName);
+                dtn.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, saveFileDialog.FileName);
 
                 //Create empty file
                 using (System.IO.StreamWriter sw = new System.IO.StreamWriter(dtn.FullFilepath, false, System.Text.Encoding.Default))
@@ -348,7 +348,7 @@ namespace DocumentOrganizer
             if (TreePersistence.HasUnsavedChanges())
             {
                 DialogResult _DialogResult = System.Windows.Forms.DialogResult.None;
-                if (AppPaths.UserPreferencesDialog == false)
+                if (App.Configuration.UserSettings.UserPreferencesDialog == false)
                 {
                     _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(14604)), StringResources.GetLocalizedString(StringResources3.GetString(14691)), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (_DialogResult == System.Windows.Forms.DialogResult.Cancel)
@@ -359,11 +359,11 @@ namespace DocumentOrganizer
                         return;
                     }
                 }
-                if (AppPaths.UserPreferencesDialog == false && _DialogResult == System.Windows.Forms.DialogResult.No)
+                if (App.Configuration.UserSettings.UserPreferencesDialog == false && _DialogResult == System.Windows.Forms.DialogResult.No)
                 {
                     TreePersistence.SaveTree(false);
                 }
-                else if ((AppPaths.UserPreferencesDialog == true || _DialogResult == System.Windows.Forms.DialogResult.Yes))
+                else if ((App.Configuration.UserSettings.UserPreferencesDialog == true || _DialogResult == System.Windows.Forms.DialogResult.Yes))
                 {
                     TreePersistence.SaveTree(true);
                 }
@@ -398,15 +398,15 @@ namespace DocumentOrganizer
                     {
                         // Asks for the encryption password only when none is stored yet, and keeps
                         // the entry for later saves.
-                        if (AppPaths.EncryptionPassword == string.Empty)
+                        if (App.Configuration.UserSettings.LastFile == string.Empty)
                         {
                             frmEncryptionPassword frmEncryptionPass = new frmEncryptionPassword();
                             if (frmEncryptionPass.ShowDialog() == DialogResult.OK)
                             {
-                                AppPaths.EncryptionPassword = frmEncryptionPass.txtEncryptionPassword.Text;
+                                App.Configuration.UserSettings.LastFile = frmEncryptionPass.txtEncryptionPassword.Text;
                             }
                         }
-                        if (AppPaths.EncryptionPassword == string.Empty)
+                        if (App.Configuration.UserSettings.LastFile == string.Empty)
                         {
                             FileHelper.ShowError(StringResources3.GetString(14720) + dtn.FullFilepath);
                         }
@@ -415,7 +415,7 @@ namespace DocumentOrganizer
                             // The key passed to Encrypt is the stored password run through
                             // EncryptedFileHelper.Decrypt with a resource string, not the stored
                             // value itself.
-                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(AppPaths.EncryptionPassword, StringResources3.GetString(12312)));
+                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
                         }
 
                     }

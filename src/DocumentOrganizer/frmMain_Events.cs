@@ -18,7 +18,7 @@ namespace DocumentOrganizer
         {
             openDocumentDialog.Filter = FileHelper.AllFilesFilter;
             openDocumentDialog.FileName = "";
-            openDocumentDialog.InitialDirectory = AppPaths.BaseDirectory;
+            openDocumentDialog.InitialDirectory = App.Configuration.UserSettings.DataFolder;
             if (openDocumentDialog.ShowDialog() == DialogResult.OK)
             {
                 DocumentTreeNode fileNode = new DocumentTreeNode();
@@ -27,7 +27,7 @@ namespace DocumentOrganizer
                 fileNode.IsFileLink = true;
                 fileNode.Text = Path.GetFileName(openDocumentDialog.FileName);
                 fileNode.Title = Path.GetFileName(openDocumentDialog.FileName);
-                fileNode.Filepath = FileHelper.BuildRelativePath(AppPaths.BaseDirectory, openDocumentDialog.FileName);
+                fileNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
 
                 DocumentTreeNode parent = (DocumentTreeNode)tvDocuments.SelectedNode;
                 if (!parent.IsFolder)
@@ -44,7 +44,7 @@ namespace DocumentOrganizer
 
         private void AddFolderLink(object sender, EventArgs e)
         {
-            openFolderDialog.SelectedPath = AppPaths.BaseDirectory;
+            openFolderDialog.SelectedPath = App.Configuration.UserSettings.DataFolder;
             if (openFolderDialog.ShowDialog() == DialogResult.OK)
             {
                 DocumentTreeNode folderNode = new DocumentTreeNode();
@@ -53,7 +53,7 @@ namespace DocumentOrganizer
                 folderNode.IsFolderLink = true;
                 folderNode.Text = Path.GetFileName(openFolderDialog.SelectedPath);
                 folderNode.Title = Path.GetFileName(openFolderDialog.SelectedPath);
-                folderNode.Filepath = FileHelper.BuildRelativePath(AppPaths.BaseDirectory, openFolderDialog.SelectedPath);
+                folderNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openFolderDialog.SelectedPath);
 
                 DocumentTreeNode parent = (DocumentTreeNode)tvDocuments.SelectedNode;
                 while (!parent.IsFolder && !parent.IsFolderLink)
@@ -204,7 +204,7 @@ namespace DocumentOrganizer
 
         private void ConfirmClearDocuments(object sender, EventArgs e)
         {
-            DialogResult dr = FileHelper.ConfirmYesNo(StringResources.GetLocalizedString("Are you sure you want to delete all data?"), StringResources.GetLocalizedString("Delete ALL Data"));
+            DialogResult dr = FileHelper.ConfirmMessage(StringResources.GetLocalizedString("Are you sure you want to delete all data?"), StringResources.GetLocalizedString("Delete ALL Data"));
             if (dr == DialogResult.Yes)
             {
                 tvDocuments.SelectedNode = tvDocuments.Nodes[0];

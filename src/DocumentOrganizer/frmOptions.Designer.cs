@@ -77,7 +77,7 @@ namespace DocumentOrganizer
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Image = global::App.Configuration.Icons.exit;
+            this.btnCancel.Image = global::App.Resources.Resources2.exit;
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -85,7 +85,7 @@ namespace DocumentOrganizer
             // 
             // btnOK
             // 
-            this.btnOK.Image = global::App.Configuration.Icons.check;
+            this.btnOK.Image = global::App.Resources.Resources2.check;
             resources.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;

@@ -140,19 +140,19 @@ namespace DocumentOrganizer
                 // below and compared with what was typed.
                 if (UserSettings.LastFile != string.Empty)
                 {
-                    if (txtOldPassword.Text != Cipher.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH))
+                    if (txtOldPassword.Text != EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH))
                     {
-                        Dialogs.ShowMessage(Constants._BADPASSWORD);
+                        App.Resources.FileHelper.ShowWarning(Constants._BADPASSWORD);
                         return;
                     }
                 }
                 if (txtEncryptionPassword.Text != txtConfirmPassword.Text)
                 {
-                    Dialogs.ShowMessage(Constants._BADPASSWORDMATCH);
+                    App.Resources.FileHelper.ShowWarning(Constants._BADPASSWORDMATCH);
                     return;
                 }
                 // Answering anything but Yes returns with the form still open and nothing saved.
-                if (Dialogs.ShowMessageYesNo(Constants._PASSWORDWARNING, StringResources.GetLocalizedString(Constants._PASSWORDWARNINGCAPTION)) != DialogResult.Yes) { return; }
+                if (App.Resources.FileHelper.ConfirmMessage(Constants._PASSWORDWARNING, StringResources.GetLocalizedString(Constants._PASSWORDWARNINGCAPTION)) != DialogResult.Yes) { return; }
 
                 // Storing an empty value makes the check above skip the old-password comparison on
                 // the next change.
@@ -160,14 +160,14 @@ namespace DocumentOrganizer
                     UserSettings.LastFile = "";
                 else
 
-                    UserSettings.LastFile = Cipher.Encrypt(txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
+                    UserSettings.LastFile = EncryptedFileHelper.Encrypt(txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
             }
 
             // This runs on every OK, not only after the folder was changed, so a stored folder
             // that no longer exists must be replaced before anything further is saved.
             if (!Directory.Exists(txtRootFolder.Text))
             {
-                Dialogs.ShowMessage(Constants._BADROOTFOLDER);
+                App.Resources.FileHelper.ShowWarning(Constants._BADROOTFOLDER);
                 return;
             }
 
@@ -201,7 +201,7 @@ namespace DocumentOrganizer
 
                 if (key == null)
                 {
-                    Dialogs.ShowMessage(Constants._HANDLEREGISTRYERROR);
+                    App.Resources.FileHelper.ShowWarning(Constants._HANDLEREGISTRYERROR);
                     return;
                 }
 
@@ -250,7 +250,7 @@ namespace DocumentOrganizer
             {
                 // Any exception in the try block, including one from the font or colour steps,
                 // skips setting DialogResult, so the form stays open.
-                Dialogs.ShowError(Constants._REGISTRYACCESSERROR);
+                App.Resources.FileHelper.ShowError(Constants._REGISTRYACCESSERROR);
             }
            
             return;
@@ -292,7 +292,7 @@ namespace DocumentOrganizer
                 // application then exits without saving the other options on this form.
                 File.Copy(dlgOpenFileDialog.FileName, UserSettings.SettingsFolder + Constants._OPTIONSFILE, true);
                 ImportedSettingsFile = true;
-                Dialogs.ShowMessage(Constants._OKTORESTARTAPP);
+                App.Resources.FileHelper.ShowWarning(Constants._OKTORESTARTAPP);
                 Application.Exit();
             }
         }
@@ -300,7 +300,7 @@ namespace DocumentOrganizer
         {
             try
             {
-                if (Dialogs.ShowMessageYesNo(Constants._DELETEALLDATA, Constants._WARNING) == DialogResult.Yes)
+                if (App.Resources.FileHelper.ConfirmMessage(Constants._DELETEALLDATA, Constants._WARNING) == DialogResult.Yes)
                 {
                     // The reset rebuilds the user file from the template in the application
                     // folder: it empties the first child of the root, stamps two attributes on it,
@@ -330,16 +330,16 @@ namespace DocumentOrganizer
                     doc.Save(UserSettings.SettingsFolder + Constants._OPTIONSFILE);
 
                     frmMain.Instance.tvDocuments.Nodes.Clear();
-                    TreeStorage.LoadDocumentTree();
+                    App.Resources.TreePersistence.LoadTree();
                     // This assumes LoadDocumentTree left at least one node; otherwise the cast or
                     // the index throws and the catch below reports it.
-                    TreeStorage.ExpandNodes((DocumentTreeNode)frmMain.Instance.tvDocuments.Nodes[0]);
-                    Dialogs.ShowMessage(Constants._NORESTARTASERTSCLEARED);
+                    App.Resources.TreePersistence.ExpandAll((DocumentTreeNode)frmMain.Instance.tvDocuments.Nodes[0]);
+                    App.Resources.FileHelper.ShowWarning(Constants._NORESTARTASERTSCLEARED);
                 }
             }
             catch (Exception ex )
             {
-                Dialogs.ShowError(ex);
+                App.Resources.FileHelper.ShowWarning(ex);
             }
         }
         private void btnFontSelect_Click(object sender, EventArgs e)

@@ -318,6 +318,7 @@ namespace DocumentOrganizer
 
 				label13.Text = totalMissedMonths.ToString ();
 			}
+			CalculateDayCounts ();
 		}
 
 		/// <summary>
@@ -524,10 +525,11 @@ namespace DocumentOrganizer
 			sb.AppendLine ();
 			for(int i = 0; i < lstSelectedDates.Count; i++)
 			{
-				sb.AppendLine ((lstSelectedDates[i].ToShortDateString ()));
+				sb.AppendLine ((lstSelectedDates[i].ToShortDateString ()) + @"\par");
 			}
+			sb.AppendLine ("}");
 
-			frm.txtList.Text = sb.ToString ();
+			frm.txtList.Rtf = sb.ToString ();
 			frm.Show ();
 		}
 
@@ -547,6 +549,8 @@ namespace DocumentOrganizer
 				calMonth4.faMonthView.SelectedDateRange.Clear ();
 				calMonth5.faMonthView.SelectedDateRange.Clear ();
 				calMonth6.faMonthView.SelectedDateRange.Clear ();
+				DocumentNode.IsDirty = true;
+				CalculateStats ();
 				this.Invalidate ();
 			}
 		}

@@ -91,7 +91,7 @@ namespace DocumentOrganizer
 			PaintImage(e.Graphics, MainImageArgs);
 		}
 
-		private void PaintImage(Graphics graphics, ImageArgs args)
+		internal void PaintImage(Graphics graphics, ImageArgs args)
 		{
 			if (args == null)
 			{
@@ -299,7 +299,7 @@ namespace DocumentOrganizer
 		{
 			try
 			{
-				if (!FileHelper.FileExists(filepath))
+				if (!File.Exists(filepath))
 				{
 					FileHelper.ShowError(StringResources.GetLocalizedString(StringResources3.GetString(53324)) + filepath);
 					return;
@@ -417,7 +417,7 @@ namespace DocumentOrganizer
 			e.Graphics.DrawImage(args.bmp, new Rectangle((int)left, (int)(top + 5f * font.Height), width, height));
 			e.Graphics.DrawString(StringResources.GetLocalizedString(StringResources3.GetString(36456)) + StringResources3.GetString(14920) + args.Comments, font, Brushes.Black, new RectangleF(e.MarginBounds.Left, e.MarginBounds.Bottom - 4 * font.Height, e.MarginBounds.Width, 4 * font.Height));
 			Font footerFont = new Font(FontFamily.GenericSansSerif, 8f);
-			e.Graphics.DrawString(FileHelper.ApplicationName + StringResources3.GetString(53401), footerFont, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * footerFont.Height, e.MarginBounds.Width, 2 * footerFont.Height));
+			e.Graphics.DrawString(FileHelper.AssemblyTitle + StringResources3.GetString(53401), footerFont, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * footerFont.Height, e.MarginBounds.Width, 2 * footerFont.Height));
 		}
 
 		private void tiMainRotateRight_Click(object sender, EventArgs e)
@@ -889,6 +889,14 @@ namespace DocumentOrganizer
 			}
 		}
 
+		private void picMain_MouseUp(object sender, MouseEventArgs e)
+		{
+			if (MainImageArgs != null)
+			{
+				MainImageArgs.MovingPicture = false;
+			}
+		}
+
 		private void tiMainRuler_Click(object sender, EventArgs e)
 		{
 			tiMainRuler.Checked = !tiMainRuler.Checked;
@@ -1297,6 +1305,7 @@ namespace DocumentOrganizer
 			picMain.MouseMove += new System.Windows.Forms.MouseEventHandler(picMain_MouseMove);
 			picMain.MouseClick += new System.Windows.Forms.MouseEventHandler(picMain_MouseClick);
 			picMain.MouseDown += new System.Windows.Forms.MouseEventHandler(picMain_MouseDown);
+			picMain.MouseUp += new System.Windows.Forms.MouseEventHandler(picMain_MouseUp);
 			picMain.Paint += new System.Windows.Forms.PaintEventHandler(picMain_Paint);
 			tiMainSave.Enabled = false;
 			tiMainSave.Name = "tiMainSave";
@@ -1320,31 +1329,31 @@ namespace DocumentOrganizer
 			tiMainRotate.Text = "Rotate";
 			tiMainRotateRight.Name = "tiMainRotateRight";
 			tiMainRotateRight.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateRight.Text = "Rotate Left";
+			tiMainRotateRight.Text = "Crop";
 			tiMainRotateRight.Click += new System.EventHandler(tiMainRotateRight_Click);
 			toolStripSeparator22.Name = "toolStripSeparator22";
 			toolStripSeparator22.Size = new System.Drawing.Size(158, 6);
 			tiMainRotateLeft.Name = "tiMainRotateLeft";
 			tiMainRotateLeft.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateLeft.Text = "Rotate Right";
+			tiMainRotateLeft.Text = "Flip Horizontal";
 			tiMainRotateLeft.Click += new System.EventHandler(tiMainRotateLeft_Click);
 			tiMainRotateLeft180.Name = "tiMainRotateLeft180";
 			tiMainRotateLeft180.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateLeft180.Text = "Rotate 180";
+			tiMainRotateLeft180.Text = "Flip Vertical";
 			tiMainRotateLeft180.Click += new System.EventHandler(tiMainRotateLeft180_Click);
 			toolStripSeparator23.Name = "toolStripSeparator23";
 			toolStripSeparator23.Size = new System.Drawing.Size(158, 6);
 			tiMainRotateFlipX.Name = "tiMainRotateFlipX";
 			tiMainRotateFlipX.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateFlipX.Text = "Flip Horizontal";
+			tiMainRotateFlipX.Text = "Rotate Right";
 			tiMainRotateFlipX.Click += new System.EventHandler(tiMainRotateFlipX_Click);
 			tiMainRotateFlipNone.Name = "tiMainRotateFlipNone";
 			tiMainRotateFlipNone.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateFlipNone.Text = "Flip Vertical";
+			tiMainRotateFlipNone.Text = "Rotate Left";
 			tiMainRotateFlipNone.Click += new System.EventHandler(tiMainRotateFlipNone_Click);
 			tiMainRotateFlipY.Name = "tiMainRotateFlipY";
 			tiMainRotateFlipY.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateFlipY.Text = "Mirror Image";
+			tiMainRotateFlipY.Text = "Rotate 180";
 			tiMainRotateFlipY.Click += new System.EventHandler(tiMainRotateFlipY_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems2 = tiMainTools.DropDownItems;
 			System.Windows.Forms.ToolStripItem[] toolStripItems3 = new System.Windows.Forms.ToolStripItem[5] { tiMainToolsBrightnessContrast, tiMainToolsZoomLock, tiMainToolsNormalize, tiMainFullscreen, tiMainToolsBlackWhite };
@@ -1354,7 +1363,7 @@ namespace DocumentOrganizer
 			tiMainTools.Text = "Tools";
 			tiMainToolsBrightnessContrast.Name = "tiMainToolsBrightnessContrast";
 			tiMainToolsBrightnessContrast.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsBrightnessContrast.Text = "Brightness && Contrast";
+			tiMainToolsBrightnessContrast.Text = "Zoom";
 			tiMainToolsBrightnessContrast.Click += new System.EventHandler(tiMainToolsBrightnessContrast_Click);
 			tiMainToolsZoomLock.Name = "tiMainToolsZoomLock";
 			tiMainToolsZoomLock.Size = new System.Drawing.Size(185, 22);
@@ -1362,7 +1371,7 @@ namespace DocumentOrganizer
 			tiMainToolsZoomLock.Click += new System.EventHandler(tiMainToolsZoomLock_Click);
 			tiMainToolsNormalize.Name = "tiMainToolsNormalize";
 			tiMainToolsNormalize.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsNormalize.Text = "Normalize Colors";
+			tiMainToolsNormalize.Text = "Fit to Window";
 			tiMainToolsNormalize.Click += new System.EventHandler(tiMainToolsNormalize_Click);
 			tiMainFullscreen.Name = "tiMainFullscreen";
 			tiMainFullscreen.Size = new System.Drawing.Size(185, 22);
@@ -1370,7 +1379,7 @@ namespace DocumentOrganizer
 			tiMainFullscreen.Click += new System.EventHandler(tiMainFullscreen_Click);
 			tiMainToolsBlackWhite.Name = "tiMainToolsBlackWhite";
 			tiMainToolsBlackWhite.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsBlackWhite.Text = "Black && White";
+			tiMainToolsBlackWhite.Text = "Actual Size";
 			tiMainToolsBlackWhite.Click += new System.EventHandler(tiMainToolsBlackWhite_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems3 = tiMainEffects.DropDownItems;
 			System.Windows.Forms.ToolStripItem[] toolStripItems4 = new System.Windows.Forms.ToolStripItem[4] { tiMainEffectsNormalBackground, tiMainEffectsInvertBackground, tiMainEffectsUnsharpMask, tiMainEffectsSepiaBackground };
@@ -1380,7 +1389,7 @@ namespace DocumentOrganizer
 			tiMainEffects.Text = "Effects";
 			tiMainEffectsNormalBackground.Name = "tiMainEffectsNormalBackground";
 			tiMainEffectsNormalBackground.Size = new System.Drawing.Size(185, 22);
-			tiMainEffectsNormalBackground.Text = "Normal Background";
+			tiMainEffectsNormalBackground.Text = "Brightness && Contrast";
 			tiMainEffectsNormalBackground.Click += new System.EventHandler(tiMainEffectsNormalBackground_Click);
 			tiMainEffectsInvertBackground.Name = "tiMainEffectsInvertBackground";
 			tiMainEffectsInvertBackground.Size = new System.Drawing.Size(185, 22);
@@ -1388,11 +1397,11 @@ namespace DocumentOrganizer
 			tiMainEffectsInvertBackground.Click += new System.EventHandler(tiMainEffectsInvertBackground_Click);
 			tiMainEffectsUnsharpMask.Name = "tiMainEffectsUnsharpMask";
 			tiMainEffectsUnsharpMask.Size = new System.Drawing.Size(185, 22);
-			tiMainEffectsUnsharpMask.Text = "Sharper ";
+			tiMainEffectsUnsharpMask.Text = "Black && White";
 			tiMainEffectsUnsharpMask.Click += new System.EventHandler(tiMainEffectsUnsharpMask_Click);
 			tiMainEffectsSepiaBackground.Name = "tiMainEffectsSepiaBackground";
 			tiMainEffectsSepiaBackground.Size = new System.Drawing.Size(185, 22);
-			tiMainEffectsSepiaBackground.Text = "Old Paper";
+			tiMainEffectsSepiaBackground.Text = "Sharper";
 			tiMainEffectsSepiaBackground.Click += new System.EventHandler(tiMainEffectsSepiaBackground_Click);
 			tiMainReload.Name = "tiMainReload";
 			tiMainReload.Size = new System.Drawing.Size(165, 22);
@@ -1407,11 +1416,11 @@ namespace DocumentOrganizer
 			tiMainPrintPreview.Click += new System.EventHandler(tiMainPrintPreview_Click);
 			tiMainPrint.Name = "tiMainPrint";
 			tiMainPrint.Size = new System.Drawing.Size(165, 22);
-			tiMainPrint.Text = "Print ";
+			tiMainPrint.Text = "Print Setup";
 			tiMainPrint.Click += new System.EventHandler(tiMainPrint_Click);
 			tiMainClose.Name = "tiMainClose";
 			tiMainClose.Size = new System.Drawing.Size(165, 22);
-			tiMainClose.Text = "Exit";
+			tiMainClose.Text = "Print";
 			tiMainClose.Click += new System.EventHandler(tiMainClose_Click);
 			tiMainRuler.Name = "tiMainRuler";
 			tiMainRuler.Size = new System.Drawing.Size(165, 22);

@@ -90,6 +90,12 @@ namespace DocumentOrganizer
         private List<List<TextBox>>
             lstTextBox = new List<List<TextBox>>();
 
+        /// <summary>
+        /// The 8:00 hour label and its position, set by CreateTextBoxes for the scroll on Load.
+        /// </summary>
+        private ActivityLabelTotals scroll = null;
+        private int scrollTo = 0;
+
         #region Primary Class Members
         /// <summary>
         /// This is the DateTime value (without time) associated with the currently-
@@ -123,6 +129,10 @@ namespace DocumentOrganizer
         public ucNoteCalendar()
         {
             InitializeComponent();
+
+            // Built here rather than on Load: a hidden control loads only when first shown, after
+            // the first ParseXml has already filled the hour boxes.
+            CreateTextBoxes();
 
             this.Invalidate();
 
@@ -159,6 +169,10 @@ namespace DocumentOrganizer
         /// </summary>
         public void ParseXml(string xml)
         {
+            // The lists still hold the calendar shown before; this one starts from its own days.
+            lstDayXml.Clear();
+            lstDayXmlDates.Clear();
+
             //If demo version, show Nov 1 instead of today
             if (DocumentNode.IsDemo)
             {
@@ -210,7 +224,7 @@ namespace DocumentOrganizer
 
             xmlDoc.LoadXml(xml);
 
-            XmlNodeList xmlDayNodes = xmlDoc.SelectNodes("//n:day");
+            XmlNodeList xmlDayNodes = xmlDoc.SelectNodes("//n:day", NoteNamespaces(xmlDoc));
 
             for (int ix = 0; ix < xmlDayNodes.Count; ix++)
             {
@@ -292,7 +306,10 @@ namespace DocumentOrganizer
 
         private void ucNoteCalendar_Load(object sender, EventArgs e)
         {
-            CreateTextBoxes();
+            // Label positions are read during the loop, before the prototypes are removed; the
+            // scroll needs the handle, which a hidden control gets only when first shown.
+            flpMain.VerticalScroll.Value = scrollTo;
+            flpMain.ScrollControlIntoView(scroll);
             flpMain.Focus();
         }
 
@@ -348,11 +365,8 @@ namespace DocumentOrganizer
         /// </summary>
         private void CreateTextBoxes()
         {
-            // Built once on Load; each of the 24 passes adds an hour label, three boxes and a
+            // Built once by the constructor; each of the 24 passes adds an hour label, three boxes and a
             // separator, copying size and look from the designer prototypes.
-            ActivityLabelTotals scroll = null;
-            int scrollTo = 0;
-
             for (int day = 0; day < 24; day++)
             {
                 //Add this container to the "super" container
@@ -429,10 +443,6 @@ namespace DocumentOrganizer
             flpMain.Controls.Remove(txtTime);
             flpMain.Controls.Remove(txtProject);
             flpMain.Controls.Remove(niceLinePrototype);
-
-            // Label positions are read during the loop, before the prototypes are removed.
-            flpMain.VerticalScroll.Value = scrollTo;
-            flpMain.ScrollControlIntoView(scroll);
         }// CreateTextBoxes
 
         private void txt_TextChanged(object sender, EventArgs e)
@@ -622,12 +632,12 @@ namespace DocumentOrganizer
                 xmlDoc.LoadXml(thisXml);
 
                 //External message entry
-                XmlNode xmlMessage = xmlDoc.SelectSingleNode("//n:day");
+                XmlNode xmlMessage = xmlDoc.SelectSingleNode("//n:day", NoteNamespaces(xmlDoc));
 
-                this.txtMessage.Text = xmlMessage.InnerText;
+                this.txtMessage.Text = MessageText(xmlMessage);
 
                 //ActivityTextBoxes
-                XmlNodeList xmlEntries = xmlDoc.SelectNodes("//n:entry");
+                XmlNodeList xmlEntries = xmlDoc.SelectNodes("//n:entry", NoteNamespaces(xmlDoc));
                 for (int ix = 0; ix < xmlEntries.Count; ix++)
                 {
                     // The entry's n and m attributes index straight back into lstTextBox as
@@ -643,6 +653,27 @@ namespace DocumentOrganizer
                 _BeingLoaded = false;
             }
         }// CalendarDayChanged
+
+        /// <summary>
+        /// Binds the n prefix of the XPath queries to the note calendar namespace; without a namespace
+        /// manager a prefixed query throws.
+        /// </summary>
+        private static XmlNamespaceManager NoteNamespaces(XmlDocument xmlDoc)
+        {
+            XmlNamespaceManager ns = new XmlNamespaceManager(xmlDoc.NameTable);
+            ns.AddNamespace("n", "http://www.org.com/notecalendar");
+            return ns;
+        }// NoteNamespaces
+
+        /// <summary>
+        /// The message is the text directly inside n:day; its InnerText would add the text of the
+        /// n:entry children.
+        /// </summary>
+        private static string MessageText(XmlNode xmlDay)
+        {
+            XmlNode text = xmlDay.SelectSingleNode("text()");
+            return text == null ? "" : text.Value;
+        }// MessageText
 
         /// <summary>
         /// Clears every hour box; the message box is handled by the caller.
@@ -745,7 +776,7 @@ namespace DocumentOrganizer
         private void btnClear_Click(object sender, EventArgs e)
         {
             // Clears only the day being edited, not the whole calendar.
-            if(FileHelper.ConfirmMessage("Notes Calendar", "Do you want to clear all your entries?") == DialogResult.Yes)
+            if(FileHelper.ConfirmMessage("Do you want to clear all your entries?", "Notes Calendar") == DialogResult.Yes)
             {
                 this.txtMessage.Text = "";
 
@@ -797,15 +828,15 @@ namespace DocumentOrganizer
                     xmlDoc.LoadXml(tmpStr);
 
                     //External message entry
-                    XmlNode xmlMessage = xmlDoc.SelectSingleNode("//n:day");
+                    XmlNode xmlMessage = xmlDoc.SelectSingleNode("//n:day", NoteNamespaces(xmlDoc));
 
-                    if (xmlMessage.InnerText != string.Empty)
+                    if (MessageText(xmlMessage) != string.Empty)
                     {
-                        strResult.AppendLine(xmlMessage.InnerText);
+                        strResult.AppendLine(MessageText(xmlMessage));
                     }// if
 
                     //ActivityTextBoxes
-                    XmlNodeList xmlEntries = xmlDoc.SelectNodes("//n:entry");
+                    XmlNodeList xmlEntries = xmlDoc.SelectNodes("//n:entry", NoteNamespaces(xmlDoc));
                     for (int ix = 0; ix < xmlEntries.Count; ix++)
                     {
                         int jx = int.Parse(xmlEntries[ix].Attributes["n"].Value);

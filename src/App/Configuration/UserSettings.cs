@@ -94,7 +94,7 @@ namespace App.Configuration
 
                 // Both attributes must already exist on the node, since GetNamedItem is used
                 // without a null check.
-                attNode.Attributes.GetNamedItem(StringTable.GetString(52463)).Value = value.FontFamily.ToString();
+                attNode.Attributes.GetNamedItem(StringTable.GetString(52463)).Value = value.FontFamily.Name;
                 attNode.Attributes.GetNamedItem(StringTable.GetString(52484)).Value = value.Size.ToString(culture);
 
                 // Writes to disk at once; this setter does not call LoadSettings.
@@ -1218,6 +1218,35 @@ namespace App.Configuration
                 }
                 SettingsDocument.Save();
                 LoadSettings();
+            }
+        }
+
+        /// <summary>
+        /// Read only, uncached: true means the tree is saved on closing without asking first. It has
+        /// no string-table entry, so it is kept under its own element name; a missing element or
+        /// unparsable text gives false.
+        /// </summary>
+        public static bool UserPreferencesDialog
+        {
+            get
+            {
+                XmlNode transNode = SettingsDocument.doc.SelectSingleNode("//UserPreferencesDialog");
+
+                if (transNode != null)
+                {
+                    try
+                    {
+                        return bool.Parse(transNode.InnerText);
+                    }
+                    catch
+                    {
+                        return false;
+                    }
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
 

@@ -14,7 +14,7 @@ namespace App.Resources
 
         public static void LoadTree()
         {
-            string stagingFolder = AppPaths.ZipStagingFolder;
+            string stagingFolder = App.Configuration.UserSettings.SettingsFolder;
             SettingsXml = new XmlHelper();
             SettingsXml.FilePath = stagingFolder +
                 StringResources3.GetString(10130);
@@ -161,7 +161,7 @@ namespace App.Resources
 
                 XmlDocument treeDocument = new XmlDocument();
                 treeDocument.XmlResolver = null;
-                treeDocument.Load(AppPaths.ZipStagingFolder +
+                treeDocument.Load(App.Configuration.UserSettings.SettingsFolder +
                     StringResources3.GetString(10130));
                 XmlNode rootNode = treeDocument.SelectSingleNode(
                     StringResources3.GetString(26629));
@@ -216,23 +216,23 @@ namespace App.Resources
                         rootNode, saveContents);
                 }
 
-                if (File.Exists(AppPaths.ZipStagingFolder +
+                if (File.Exists(App.Configuration.UserSettings.SettingsFolder +
                     StringResources3.GetString(50729)))
                 {
-                    File.Copy(AppPaths.ZipStagingFolder +
+                    File.Copy(App.Configuration.UserSettings.SettingsFolder +
                         StringResources3.GetString(50729),
-                        AppPaths.ZipStagingFolder + StringResources3.GetString(50764), true);
+                        App.Configuration.UserSettings.SettingsFolder + StringResources3.GetString(50764), true);
                 }
 
-                if (File.Exists(AppPaths.ZipStagingFolder +
+                if (File.Exists(App.Configuration.UserSettings.SettingsFolder +
                     StringResources3.GetString(10130)))
                 {
-                    File.Copy(AppPaths.ZipStagingFolder +
+                    File.Copy(App.Configuration.UserSettings.SettingsFolder +
                         StringResources3.GetString(10130),
-                        AppPaths.ZipStagingFolder + StringResources3.GetString(50729), true);
+                        App.Configuration.UserSettings.SettingsFolder + StringResources3.GetString(50729), true);
                 }
 
-                treeDocument.Save(AppPaths.ZipStagingFolder +
+                treeDocument.Save(App.Configuration.UserSettings.SettingsFolder +
                     StringResources3.GetString(10130));
             }
             finally
@@ -363,11 +363,11 @@ namespace App.Resources
                     {
                         if (encryptedText != null)
                         {
-                            WordDocumentWriter.Save(node, encryptedText);
+                            RtfComBridge.OpenRtfDocument(node, encryptedText);
                         }
                         else
                         {
-                            WordDocumentWriter.Save(node);
+                            RtfComBridge.OpenRtfDocument(node);
                         }
                     }
                     else
@@ -500,24 +500,24 @@ namespace App.Resources
                 {
                     // If the document is encrypted, ask for the
                     // password when none is known yet.
-                    if (AppPaths.EncryptionPassword == string.Empty)
+                    if (App.Configuration.UserSettings.LastFile == string.Empty)
                     {
                         frmEncryptionPassword passwordForm = new frmEncryptionPassword();
                         if (passwordForm.DialogResult == DialogResult.OK)
                         {
-                            AppPaths.EncryptionPassword =
+                            App.Configuration.UserSettings.LastFile =
                                 passwordForm.txtEncryptionPassword.Text;
                         }
                     }
 
-                    if (AppPaths.EncryptionPassword == string.Empty)
+                    if (App.Configuration.UserSettings.LastFile == string.Empty)
                     {
                         FileHelper.ShowError(StringResources3.GetString(14720) + node.FullFilepath);
                     }
                     else
                     {
                         encryptedText = EncryptedFileHelper.Encrypt(node.Rtf,
-                            EncryptedFileHelper.Decrypt(AppPaths.EncryptionPassword, StringResources3.GetString(12312)));
+                            EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
                     }
                 }
                 catch (Exception)
@@ -532,7 +532,7 @@ namespace App.Resources
 
         private static string GenerateNewFilepath()
         {
-            string folder = Path.Combine(AppPaths.BaseDirectory, StringResources3.GetString(51171));
+            string folder = Path.Combine(App.Configuration.UserSettings.DataFolder, StringResources3.GetString(51171));
 
             if (!Directory.Exists(folder))
             {

@@ -269,14 +269,14 @@ namespace App.Resources
                 }
                 catch
                 {
-                    ComType = Type.GetTypeFromProgID(StringResources3.GetString(56872));
+                    ComType = WordProcessor.GetTypeFromProgID(StringResources3.GetString(56872));
                     ComInstance = Activator.CreateInstance(ComType);
                 }
             }
             else
             {
                 // Creating the instance from the ProgID starts a new automation server.
-                ComType = Type.GetTypeFromProgID(StringResources3.GetString(56872));
+                ComType = WordProcessor.GetTypeFromProgID(StringResources3.GetString(56872));
                 ComInstance = Activator.CreateInstance(ComType);
             }
         }

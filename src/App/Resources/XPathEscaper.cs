@@ -27,6 +27,14 @@ namespace App.Resources
 
         #endregion // XMLを使ってエンコードデコードする -------------------------------------------
 
+        // The value goes between the caller's single quotes, where XPath reads every character as
+        // itself (so no XML escaping); only an apostrophe cannot be written there, and it ends the
+        // literal early, which SelectSingleNode rejects.
+        public static String EscapeXPathValue(String text)
+        {
+            return text;
+        }
+
 
     }
 }

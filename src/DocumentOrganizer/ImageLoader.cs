@@ -1,0 +1,18 @@
+using System.Drawing;
+using System.IO;
+
+namespace DocumentOrganizer
+{
+	public static class ImageLoader
+	{
+		// loads a copy of the picture, so that the file stays free to be saved over
+		public static Bitmap LoadBitmap(string filepath)
+		{
+			using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(filepath)))
+			using (Image image = Image.FromStream(stream))
+			{
+				return new Bitmap(image);
+			}
+		}
+	}
+}
