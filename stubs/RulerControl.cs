@@ -127,11 +127,6 @@ namespace Lyquidity.UtilityLibrary.Controls
 			double pixelsPerDivision = PixelsPerUnit() * unitsPerInterval / Divisions;
 			Pen pen = new Pen(ForeColor);
 			Brush brush = new SolidBrush(ForeColor);
-			StringFormat format = new StringFormat();
-			if (!horizontal && VerticalNumbers)
-			{
-				format.FormatFlags = StringFormatFlags.DirectionVertical;
-			}
 			for (int i = 0; i * pixelsPerDivision <= length; i++)
 			{
 				int position = (int)(i * pixelsPerDivision);
@@ -162,11 +157,19 @@ namespace Lyquidity.UtilityLibrary.Controls
 					string number = (StartValue + i / Divisions * unitsPerInterval).ToString();
 					if (horizontal)
 					{
-						graphics.DrawString(number, Font, brush, position + 1, 0, format);
+						graphics.DrawString(number, Font, brush, position + 1, 0);
+					}
+					else if (VerticalNumbers)
+					{
+						// turned a quarter clockwise, read from top to bottom
+						graphics.TranslateTransform(depth, position + 1);
+						graphics.RotateTransform(90);
+						graphics.DrawString(number, Font, brush, 0, 0);
+						graphics.ResetTransform();
 					}
 					else
 					{
-						graphics.DrawString(number, Font, brush, 0, position + 1, format);
+						graphics.DrawString(number, Font, brush, 0, position + 1);
 					}
 				}
 			}

@@ -13,7 +13,10 @@ namespace App.Resources
         static readonly Dictionary<int, string> forms = new Dictionary<int, string>
         {
             // file names appended to the settings folder
-            { 10130, "/s10130" },   // App/Resources/Program.cs:20,165,228,231,236
+            // the tree file is the settings file: the options screen exports, imports and resets the
+            // settings through this name (Constants._OPTIONSFILE) and reloads the tree from it, and the
+            // settings file (StringTable 11579) is the one the first start copies from beside the program
+            { 10130, "/s11579" },   // App/Resources/Program.cs:20,165,228,231,236; frmOptions.cs:315
             { 50729, "/s50729" },   // App/Resources/Program.cs:220,223,232
             { 50764, "/s50764" },   // App/Resources/Program.cs:224
             // new document path, relative to the data folder, in the folder 51171 it is written to

@@ -1,7 +1,9 @@
 /*
  * Stand-in for user32 window messaging between processes: SendMessage with WM_COPYDATA,
- * PostMessage (also to HWND_BROADCAST), and the main window handle that Windows gives for a
- * process (Process.MainWindowHandle, always zero under Mono). Each process that calls Listen()
+ * PostMessage (also to HWND_BROADCAST), and what Windows tells of other processes: their main
+ * window handle (Process.MainWindowHandle, always zero under Mono) and their name (Mono names every
+ * other Mono process "mono-sgen" in Process.GetProcessesByName; here the name is that of the .exe
+ * on the process's command line). Each process that calls Listen()
  * accepts messages on a loopback port and files "<main window handle> <port>" under its process
  * id in a folder in the temp directory; the handle is written once one of its forms is visible.
  * A received message reaches the window's WndProc on its UI thread as a Message shaped like the
@@ -9,6 +11,7 @@
  * sender's cbData bytes.
  */
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -69,6 +72,30 @@ namespace DocumentOrganizer
         {
             Directory.CreateDirectory(Folder);
             File.WriteAllText(Path.Combine(Folder, Process.GetCurrentProcess().Id.ToString()), hWnd.ToInt64() + " " + port);
+        }
+
+        public static Process[] GetProcessesByName(string processName)
+        {
+            List<Process> found = new List<Process>();
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    foreach (string arg in File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0'))
+                    {
+                        if (arg.EndsWith(".exe") && Path.GetFileNameWithoutExtension(arg) == processName)
+                        {
+                            found.Add(process);
+                            break;
+                        }
+                    }
+                }
+                catch (IOException)
+                {
+                    // The process has ended meanwhile.
+                }
+            }
+            return found.ToArray();
         }
 
         public static IntPtr GetMainWindowHandle(Process process)

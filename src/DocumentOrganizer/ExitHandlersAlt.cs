@@ -1,7 +1,8 @@
 /*
- * Runs when the process exits.
+ * Process exit handler registered by AppLauncher.Main; the same as FileHelper's.
  */
 using System;
+using App.Resources;
 
 namespace DocumentOrganizer
 {
@@ -9,6 +10,7 @@ namespace DocumentOrganizer
     {
         public static void CurrentDomain_ProcessExit(object sender, EventArgs e)
         {
+            FileHelper.CurrentDomain_ProcessExit(sender, e);
         }
     }
 }

@@ -1,5 +1,6 @@
 /*
- * Shows and logs every exception that no code catches.
+ * Shows every exception that no code catches and writes it, with its stack trace, to the error
+ * output. An exception on the window thread leaves the program running.
  */
 using System;
 using System.Threading;
@@ -24,13 +25,13 @@ namespace DocumentOrganizer
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            ShowError(e.ExceptionObject as Exception);
+            ShowError((Exception)e.ExceptionObject);
         }
 
         private static void ShowError(Exception ex)
         {
-            Console.Error.WriteLine(ex);
-            MessageBox.Show(ex.ToString());
+            Console.Error.WriteLine(ex.ToString());
+            FileHelper.ShowError(ex.Message);
         }
     }
 }

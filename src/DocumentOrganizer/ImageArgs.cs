@@ -85,16 +85,15 @@ namespace DocumentOrganizer
 			}
 		}
 
-		// after the picture itself changed (rotated, cropped): new sizes, scrollbars and info
 		public void SetDimensions()
 		{
 			SetScrollbars();
-			TxtInfo.Text = Path.GetFileName(Filepath) + "  " + bmp.Width + " x " + bmp.Height;
 		}
 
-		// shown size from the scale, offsets kept inside the picture, scrollbars to match
+		// shown size from the scale, offsets kept inside the picture, scrollbars and info to match
 		public void SetScrollbars()
 		{
+			TxtInfo.Text = Path.GetFileName(Filepath) + "  " + bmp.Width + " x " + bmp.Height;
 			fWidth = bmp.Width * Scale;
 			fHeight = bmp.Height * Scale;
 			Width = (int)fWidth;

@@ -12,7 +12,7 @@ namespace DocumentOrganizer
         /// <summary>
         /// The hidden window that receives WM_HOTKEY.
         /// </summary>
-        private class Window : NativeWindow, IDisposable
+        private class Window : Control
         {
             private static int WM_HOTKEY = 0x0312;
 
@@ -20,9 +20,8 @@ namespace DocumentOrganizer
 
             public Window()
             {
-                CreateParams cp = new CreateParams();
-                cp.Caption = "";
-                this.CreateHandle(cp);
+                this.Visible = false;
+                this.CreateHandle();
             }
 
             protected override void WndProc(ref Message m)
@@ -38,11 +37,6 @@ namespace DocumentOrganizer
                     if (KeyPressed != null)
                         KeyPressed(this, new KeyPressedEventArgs(modifier, key));
                 }
-            }
-
-            public void Dispose()
-            {
-                this.DestroyHandle();
             }
         }
 

@@ -307,8 +307,10 @@ namespace DocumentOrganizer
         private void ucNoteCalendar_Load(object sender, EventArgs e)
         {
             // Label positions are read during the loop, before the prototypes are removed; the
-            // scroll needs the handle, which a hidden control gets only when first shown.
-            flpMain.VerticalScroll.Value = scrollTo;
+            // scroll needs the handle, which a hidden control gets only when first shown. The
+            // scroll bar's range may not be set yet, so the position is set through
+            // AutoScrollPosition, which keeps it within range.
+            flpMain.AutoScrollPosition = new Point(0, scrollTo);
             flpMain.ScrollControlIntoView(scroll);
             flpMain.Focus();
         }
@@ -365,8 +367,8 @@ namespace DocumentOrganizer
         /// </summary>
         private void CreateTextBoxes()
         {
-            // Built once by the constructor; each of the 24 passes adds an hour label, three boxes and a
-            // separator, copying size and look from the designer prototypes.
+            // Built once by the constructor; each of the 24 passes adds an hour label, three boxes
+            // and a separator, copying size and look from the designer prototypes.
             for (int day = 0; day < 24; day++)
             {
                 //Add this container to the "super" container

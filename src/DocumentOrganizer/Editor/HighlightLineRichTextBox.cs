@@ -1,5 +1,7 @@
 /*
- * The document box: a RichTextBox that marks the line holding the caret.
+ * The document box: a RichTextBox that marks the line holding the caret in the last highlight back
+ * colour, as a frame when the DrawHighlightRectangle option is set, otherwise as a see-through band
+ * over the text. The mark is drawn after the box has painted itself and follows the caret.
  */
 using System;
 using System.Drawing;
@@ -9,5 +11,49 @@ namespace DocumentOrganizer.Editor
 {
     public class HighlightLineRichTextBox : RichTextBox
     {
+        private const int WM_PAINT = 0x000F;
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+
+            if (m.Msg == WM_PAINT)
+            {
+                Color color = Properties.Settings.Default.LastHighlightBackColor;
+                int index = GetFirstCharIndexOfCurrentLine();
+                Point top = GetPositionFromCharIndex(index);
+                int line = GetLineFromCharIndex(index);
+                int next = GetFirstCharIndexFromLine(line + 1);
+                // The last line ends where the box's font height says.
+                int height = next < 0 ? Font.Height : GetPositionFromCharIndex(next).Y - top.Y;
+                Rectangle rect = new Rectangle(0, top.Y, ClientSize.Width - 1, height - 1);
+
+                using (Graphics g = CreateGraphics())
+                {
+                    if (Properties.Settings.Default.DrawHighlightRectangle)
+                    {
+                        using (Pen pen = new Pen(color))
+                            g.DrawRectangle(pen, rect);
+                    }
+                    else
+                    {
+                        using (Brush brush = new SolidBrush(Color.FromArgb(96, color)))
+                            g.FillRectangle(brush, rect);
+                    }
+                }
+            }
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            Invalidate();
+        }
+
+        protected override void OnVScroll(EventArgs e)
+        {
+            base.OnVScroll(e);
+            Invalidate();
+        }
     }
 }

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DocumentOrganizer.Tests
+{
+    /// <summary>
+    /// Starts the main window the way AppLauncher does, in a profile folder of its own, and
+    /// reaches the window's handlers and fields by name.
+    /// </summary>
+    public static class TestApp
+    {
+        public static readonly string Profile = Path.Combine(Path.GetTempPath(), "do-tests-" + Guid.NewGuid().ToString("N"));
+
+        static TestApp()
+        {
+            Environment.SetEnvironmentVariable("HOME", Profile);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Profile, "data"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Profile, "config"));
+            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+        }
+
+        /// <summary>A first start: no settings, no tree, no documents.</summary>
+        public static frmMain Start()
+        {
+            if (Directory.Exists(Profile)) Directory.Delete(Profile, true);
+            Directory.CreateDirectory(Profile);
+            return Restart();
+        }
+
+        /// <summary>A later start that reads what the earlier ones wrote.</summary>
+        public static frmMain Restart()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+            ResetStatics(typeof(global::App.Configuration.UserSettings));
+            global::App.Resources.FileHelper.EncryptionPassword = "";
+            frmMain.Instance = null;
+            frmMain main = new frmMain();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>Closes the window as its close box does and answers the save question.</summary>
+        public static void Close(frmMain main, DialogResult answer = DialogResult.Yes)
+        {
+            OnDialog<Form>(f => f.DialogResult = answer);
+            main.Close();
+            Application.DoEvents();
+        }
+
+        static void ResetStatics(Type type)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            {
+                if (field.IsInitOnly || field.IsLiteral) continue;
+                if (field.FieldType == typeof(int)) field.SetValue(null, -1);
+                else if (!field.FieldType.IsValueType) field.SetValue(null, null);
+            }
+        }
+
+        public static string DataFolder { get { return global::App.Configuration.UserSettings.DataFolder; } }
+
+        /// <summary>Runs a handler or method of the window (or any object) by name.</summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            object result = method.Invoke(target is Type ? null : target, args);
+            Application.DoEvents();
+            return result;
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            Type type = target.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Answers the next modal window of type T that opens (a dialog or a message box) with the
+        /// action, which sets its fields and its DialogResult.
+        /// </summary>
+        public static void OnDialog<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && !(f is frmMain));
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        public static DocumentTreeNode Root(frmMain main)
+        {
+            return (DocumentTreeNode)main.tvDocuments.Nodes[0];
+        }
+    }
+}
