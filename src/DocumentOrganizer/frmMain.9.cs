@@ -64,6 +64,7 @@ namespace DocumentOrganizer
                     {
                         Application.Exit();
                     }
+                    FileHelper.EncryptionPassword = frm.txtEncryptionPassword.Text;
                 }
 
                 //Everything has loaded
@@ -403,7 +404,7 @@ namespace DocumentOrganizer
                             frmEncryptionPassword frmEncryptionPass = new frmEncryptionPassword();
                             if (frmEncryptionPass.ShowDialog() == DialogResult.OK)
                             {
-                                App.Configuration.UserSettings.LastFile = frmEncryptionPass.txtEncryptionPassword.Text;
+                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, StringResources3.GetString(12312));
                             }
                         }
                         if (App.Configuration.UserSettings.LastFile == string.Empty)

@@ -195,9 +195,9 @@ namespace DocumentOrganizer
 
             try
             {
-                // OpenSubKey with writable true returns null when the key does not exist, which is
-                // handled next.
-                key = key.OpenSubKey(Constants._STARTUPREGISTRY, true);
+                // CreateSubKey opens the key writable and creates it when it does not exist yet (a
+                // fresh Mono registry has no Run key); a null key is still handled next.
+                key = key.CreateSubKey(Constants._STARTUPREGISTRY);
 
                 if (key == null)
                 {
@@ -228,7 +228,7 @@ namespace DocumentOrganizer
                 {
                     // The font is stored as separate settings and also applied to the tree at
                     // once.
-                    UserSettings.ProjectName = dlgFont.Font.FontFamily.ToString();
+                    UserSettings.ProjectName = dlgFont.Font.FontFamily.Name;
                     UserSettings.ZoomLevel = dlgFont.Font.Size;
                     UserSettings.ShowRulers = dlgFont.Font.Bold;
                     UserSettings.WordWrap = dlgFont.Font.Italic;

@@ -384,6 +384,11 @@ namespace DocumentOrganizer
 
 		private void tiMainPrintPreview_Click(object sender, EventArgs e)
 		{
+			if (!docMain.PrinterSettings.IsValid)
+			{
+				PrinterStandIn.Preview(docMain);
+				return;
+			}
 			PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog();
 			printPreviewDialog.Document = docMain;
 			printPreviewDialog.ShowDialog();
@@ -391,6 +396,11 @@ namespace DocumentOrganizer
 
 		private void tiMainPrint_Click(object sender, EventArgs e)
 		{
+			if (!docMain.PrinterSettings.IsValid)
+			{
+				PrinterStandIn.PageSetup(docMain);
+				return;
+			}
 			PrintDialog printDialog = new PrintDialog();
 			printDialog.Document = docMain;
 			printDialog.ShowDialog();
@@ -553,6 +563,11 @@ namespace DocumentOrganizer
 
 		private void tiMainClose_Click(object sender, EventArgs e)
 		{
+			if (!docMain.PrinterSettings.IsValid)
+			{
+				PrinterStandIn.Print(docMain);
+				return;
+			}
 			PrintDialog printDialog = new PrintDialog();
 			printDialog.Document = docMain;
 			if (printDialog.ShowDialog() == DialogResult.OK)

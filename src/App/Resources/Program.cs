@@ -503,10 +503,10 @@ namespace App.Resources
                     if (App.Configuration.UserSettings.LastFile == string.Empty)
                     {
                         frmEncryptionPassword passwordForm = new frmEncryptionPassword();
-                        if (passwordForm.DialogResult == DialogResult.OK)
+                        if (passwordForm.ShowDialog() == DialogResult.OK)
                         {
                             App.Configuration.UserSettings.LastFile =
-                                passwordForm.txtEncryptionPassword.Text;
+                                EncryptedFileHelper.Encrypt(passwordForm.txtEncryptionPassword.Text, StringResources3.GetString(12312));
                         }
                     }
 

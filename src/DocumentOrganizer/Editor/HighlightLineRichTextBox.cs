@@ -19,10 +19,19 @@ namespace DocumentOrganizer.Editor
 
             if (m.Msg == WM_PAINT)
             {
+                int line;
+                try
+                {
+                    line = GetLineFromCharIndex(SelectionStart);
+                }
+                catch (NullReferenceException)
+                {
+                    // Mono's box has no caret until a selection is made after its text was
+                    // replaced; that paint goes without the mark.
+                    return;
+                }
                 Color color = Properties.Settings.Default.LastHighlightBackColor;
-                int index = GetFirstCharIndexOfCurrentLine();
-                Point top = GetPositionFromCharIndex(index);
-                int line = GetLineFromCharIndex(index);
+                Point top = GetPositionFromCharIndex(GetFirstCharIndexFromLine(line));
                 int next = GetFirstCharIndexFromLine(line + 1);
                 // The last line ends where the box's font height says.
                 int height = next < 0 ? Font.Height : GetPositionFromCharIndex(next).Y - top.Y;

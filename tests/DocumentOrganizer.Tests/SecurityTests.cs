@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+using App.Configuration;
+
+namespace DocumentOrganizer.Tests
+{
+    /// <summary>Encryption, passwords, options, document info and settings (issue 8).</summary>
+    public class SecurityTests
+    {
+        static Timer answering;
+
+        /// <summary>
+        /// Answers the modal windows that open from now on, in order, one action each (dialogs,
+        /// message boxes, file and font dialogs). Returns the texts of the message boxes answered.
+        /// </summary>
+        static List<string> Answer(params Action<Form>[] actions)
+        {
+            if (answering != null) answering.Dispose();
+            List<string> said = new List<string>();
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(actions);
+            HashSet<Form> seen = new HashSet<Form>();
+            answering = new Timer();
+            answering.Interval = 50;
+            answering.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is frmMain) && !seen.Contains(f));
+                if (form == null || queue.Count == 0) return;
+                seen.Add(form);
+                if (form.GetType().Name == "MessageBoxForm") said.Add(TestApp.Get<string>(form, "msgbox_text"));
+                Action<Form> action = queue.Dequeue();
+                form.BeginInvoke(new Action(() => action(form)));
+            };
+            answering.Start();
+            return said;
+        }
+
+        static void Yes(Form box) { box.DialogResult = DialogResult.Yes; }
+
+        static Action<Form> Password(string password)
+        {
+            return f => { ((frmEncryptionPassword)f).txtEncryptionPassword.Text = password; f.DialogResult = DialogResult.OK; };
+        }
+
+        /// <summary>Types a new password (and the old one) into frmOptions and presses OK.</summary>
+        static Action<Form> NewPassword(string password, string old = "")
+        {
+            return f =>
+            {
+                frmOptions options = (frmOptions)f;
+                options.txtOldPassword.Text = old;
+                options.txtEncryptionPassword.Text = password;
+                options.txtConfirmPassword.Text = password;
+                TestApp.Get<Button>(options, "btnOK").PerformClick();
+            };
+        }
+
+        static T Control<T>(Form form, string name) { return TestApp.Get<T>(form, name); }
+
+        /// <summary>Answers a file dialog with the path, as typing it and pressing its button does.</summary>
+        static Action<Form> Choose(FileDialog dialog, string path)
+        {
+            return f => { TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path; TestApp.Get<Button>(dialog, "openSaveButton").PerformClick(); };
+        }
+
+        /// <summary>Presses OK in a font or colour dialog.</summary>
+        static Action<Form> Ok(CommonDialog dialog)
+        {
+            return f => TestApp.Get<Button>(dialog, "okButton").PerformClick();
+        }
+
+        /// <summary>A new document from the add-document item, its file named in the save dialog.</summary>
+        static DocumentTreeNode AddDocument(frmMain main, string name, string text)
+        {
+            Answer(Choose(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), Path.Combine(TestApp.DataFolder, name + ".rtf")));
+            main.ctiAddDocument_Click(null, EventArgs.Empty);
+            main.txtDocument.Text = text;
+            TestApp.Call(main, "CaptureDocumentText", null, EventArgs.Empty);
+            return (DocumentTreeNode)main.tvDocuments.SelectedNode;
+        }
+
+        /// <summary>Ticks encryption (ctiEncrypt) with no password set: options open to set one.</summary>
+        static List<string> Encrypt(frmMain main, string password)
+        {
+            List<string> said = Answer(Yes, NewPassword(password), Yes);
+            TestApp.Call(main, "ToggleEncryptCheckBox", null, EventArgs.Empty);
+            return said;
+        }
+
+        static void Open(frmMain main, DocumentTreeNode node)
+        {
+            main.tvDocuments.SelectedNode = node;
+            main.PerformTreeViewNodeClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void EncryptAsksForAPasswordInOptionsAndSavesTheFileEncryptedUntilUnticked()
+        {
+            frmMain main = TestApp.Start();
+            DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
+
+            List<string> said = Encrypt(main, "pw1");
+            Assert.Equal(new[] { "s16366", Constants._PASSWORDWARNING }, said);
+            Assert.True(node.IsEncrypted);
+            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            string disk = File.ReadAllText(node.FullFilepath);
+            Assert.DoesNotContain("Secret", disk);
+            Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(disk, "pw1"));
+
+            TestApp.Call(main, "ToggleEncryptCheckBox", null, EventArgs.Empty);
+            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            Assert.False(node.IsEncrypted);
+            Assert.Contains("Secret text", File.ReadAllText(node.FullFilepath));
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void AfterARestartAnEncryptedNodeOpensWithTheRightPasswordOnly()
+        {
+            frmMain main = TestApp.Start();
+            DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
+            Encrypt(main, "pw1");
+            TestApp.Close(main);
+            Assert.DoesNotContain("Secret", File.ReadAllText(node.FullFilepath));
+
+            main = TestApp.Restart();
+            node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];
+            List<string> said = Answer(Password("wrong"), Yes);
+            Open(main, node);
+            Assert.Equal(new[] { "s15695" }, said);
+            Assert.Null(node.Rtf);
+            Assert.DoesNotContain("Secret", main.txtDocument.Text);
+
+            Answer(Password("pw1"));
+            Open(main, node);
+            Assert.Equal("Secret text", main.txtDocument.Text.TrimEnd());
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void WithEncryptDataSetTheStartAsksForThePasswordAndOpeningUsesIt()
+        {
+            frmMain main = TestApp.Start();
+            DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
+            Encrypt(main, "pw1");
+            Answer(f => { Control<CheckBox>(f, "cbxEncryptData").Checked = true; Control<Button>(f, "btnOK").PerformClick(); });
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Close(main);
+
+            // The start's dialog takes the password; a second one (a wrong answer) must not come.
+            Answer(Password("pw1"), Password("wrong"), Yes);
+            main = TestApp.Restart();
+            Open(main, (DocumentTreeNode)TestApp.Root(main).Nodes[0]);
+            Assert.Equal("Secret text", main.txtDocument.Text.TrimEnd());
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void SavingAnEncryptedNodeWithNoStoredPasswordAsksForOneAndKeepsItEncrypted()
+        {
+            frmMain main = TestApp.Start();
+            DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
+            node.IsEncrypted = true;   // as a tree brings it when no password is stored
+            node.IsDirty = true;
+
+            Answer(Password("pw2"));
+            main.btnSaveAll_Click(null, EventArgs.Empty);
+            Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw2"));
+            Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+
+            UserSettings.LastFile = "";
+            node.IsDirty = true;
+            Answer(Password("pw3"));
+            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw3"));
+            Assert.Equal("pw3", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void ChangingThePasswordNeedsTheOldOneAndTheSameConfirmation()
+        {
+            frmMain main = TestApp.Start();
+            List<string> said = Answer(NewPassword("pw1"), Yes);
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            string stored = UserSettings.LastFile;
+
+            said = Answer(NewPassword("pw2", "bad"), Yes,
+                f => { ((frmOptions)f).txtConfirmPassword.Text = "other"; ((frmOptions)f).txtOldPassword.Text = "pw1"; Control<Button>(f, "btnOK").PerformClick(); }, Yes,
+                f => f.DialogResult = DialogResult.Cancel);
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            Assert.Equal(new[] { Constants._BADPASSWORD, Constants._BADPASSWORDMATCH }, said);
+            Assert.Equal(stored, UserSettings.LastFile);
+
+            Answer(NewPassword("pw2", "pw1"), Yes);
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void OptionsOkAppliesAndSavesThemForTheNextStart()
+        {
+            frmMain main = TestApp.Start();
+            string folder = Path.Combine(TestApp.Profile, "Papers");
+            Directory.CreateDirectory(folder);
+            Font font = new Font(FontFamily.GenericSerif, 12, FontStyle.Bold);
+            frmOptions options = null;
+            Answer(f =>
+            {
+                options = (frmOptions)f;
+                options.txtRootFolder.Text = folder;
+                Control<CheckBox>(f, "cbxAutomaticallyRunAtStartup").Checked = true;
+                Control<CheckBox>(f, "cbxMinimizeToTray").Checked = true;
+                Control<CheckBox>(f, "cbxLockDocumentsOnCreation").Checked = true;
+                Control<CheckBox>(f, "cbxHotKeyModifier1").Checked = true;
+                ComboBox hotKey = Control<ComboBox>(f, "cmbHotKey");
+                hotKey.SelectedIndex = hotKey.FindStringExact("K");
+                Control<FontDialog>(f, "dlgFont").Font = font;
+                Control<Button>(f, "btnFontSelect").PerformClick();
+                Control<ColorDialog>(f, "dlgFontColor").Color = Color.DarkRed;
+                Control<Button>(f, "btnFontColor").PerformClick();
+                Control<Button>(f, "btnOK").PerformClick();
+            }, f => Ok(Control<FontDialog>(options, "dlgFont"))(f), f => Ok(Control<ColorDialog>(options, "dlgFontColor"))(f));
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            Assert.NotNull(Registry.CurrentUser.OpenSubKey(Constants._STARTUPREGISTRY).GetValue(Constants._DOCUOPPROGRAM));
+            Assert.True(DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments);
+            Assert.True(main.tvDocuments.Font.Bold);
+            TestApp.Close(main);
+
+            main = TestApp.Restart();
+            Assert.StartsWith(folder, TestApp.DataFolder);
+            Assert.Equal(font.FontFamily.Name, main.tvDocuments.Font.Name);
+            Assert.Equal(12, main.tvDocuments.Font.Size);
+            Assert.True(main.tvDocuments.Font.Bold);
+            Assert.Equal(Color.DarkRed.ToArgb(), main.tvDocuments.ForeColor.ToArgb());
+            Answer(f =>
+            {
+                Assert.True(Control<CheckBox>(f, "cbxAutomaticallyRunAtStartup").Checked);
+                Assert.True(Control<CheckBox>(f, "cbxHotKeyModifier1").Checked);
+                Assert.Equal("K", Control<ComboBox>(f, "cmbHotKey").Text);
+                f.DialogResult = DialogResult.Cancel;
+            });
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void OptionsExportAndResetTheSettingsFile()
+        {
+            frmMain main = TestApp.Start();
+            Answer(f => { ((frmEditName)f).txtName.Text = "Letters"; f.DialogResult = DialogResult.OK; });
+            main.ctiFolderAdd_Click(null, null);
+            main.btnSaveAll_Click(null, EventArgs.Empty);
+            string settings = UserSettings.SettingsFolder + Constants._OPTIONSFILE;
+            string saved = File.ReadAllText(settings);
+            string exported = Path.Combine(TestApp.Profile, "exported.xml");
+            Form options = null;
+            List<string> said = Answer(f =>
+            {
+                options = f;
+                Control<Button>(f, "btnExportOptionsFile").PerformClick();
+                Control<Button>(f, "btnClearData").PerformClick();
+                f.DialogResult = DialogResult.Cancel;
+            }, f => Choose(Control<SaveFileDialog>(options, "dlgSaveImportSettingsFile"), exported)(f), Yes, Yes);
+            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+
+            Assert.Equal(saved, File.ReadAllText(exported));
+            Assert.Equal(new[] { Constants._DELETEALLDATA, Constants._NORESTARTASERTSCLEARED }, said);
+            Assert.Empty(TestApp.Root(main).Nodes);
+            Assert.DoesNotContain("Letters", File.ReadAllText(settings));
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void InfoShowsCountsAndItsEditsReachTheNodeAndSurviveSaveAll()
+        {
+            frmMain main = TestApp.Start();
+            DocumentTreeNode node = AddDocument(main, "Diary", "one two\nthree");
+            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            string lines = null, words = null, size = null, created = null;
+            Answer(f =>
+            {
+                lines = Control<TextBox>(f, "textBox12").Text;
+                words = Control<TextBox>(f, "textBox13").Text;
+                size = Control<TextBox>(f, "textBox1").Text;
+                created = Control<TextBox>(f, "textBox8").Text;
+                Control<TextBox>(f, "textBox7").Text = "Journal";
+                Control<TextBox>(f, "textBox4").Text = "Days";
+                Control<TextBox>(f, "textBox9").Text = "life";
+                Control<TextBox>(f, "textBox15").Text = "Me";
+                Control<TextBox>(f, "textBox14").Text = "Kept daily";
+                Control<Button>(f, "btnOk").PerformClick();
+            });
+            TestApp.Call(main, "ShowDocumentInfo", null, EventArgs.Empty);
+            Assert.Equal("2", lines);
+            Assert.Equal("2", words);
+            Assert.EndsWith("KB", size);
+            Assert.NotEmpty(created);
+            Assert.Equal("Journal", node.Text);
+            main.btnSaveAll_Click(null, EventArgs.Empty);
+            TestApp.Close(main, DialogResult.No);
+
+            main = TestApp.Restart();
+            node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];
+            Assert.Equal(new[] { "Journal", "Days", "life", "Me", "Kept daily" }, new[] { node.Title, node.Subject, node.Keywords, node.Author, node.Comments });
+            TestApp.Close(main);
+        }
+    }
+}

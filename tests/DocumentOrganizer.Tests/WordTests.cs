@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Xunit;
+
+namespace DocumentOrganizer.Tests
+{
+    public class WordTests
+    {
+        /// <summary>Answers the next file dialog with path, as a user typing it and pressing Open.</summary>
+        internal static void AnswerFile(FileDialog dialog, string path)
+        {
+            TestApp.OnDialog<Form>(f =>
+            {
+                Console.WriteLine("DLG " + f.GetType() + " " + f.Text);
+                TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        /// <summary>Writes a .docx whose one paragraph holds a plain, a bold and an italic run.</summary>
+        static string MakeDocx(string name)
+        {
+            Directory.CreateDirectory(TestApp.DataFolder);
+            string path = Path.Combine(TestApp.DataFolder, name);
+            using (WordprocessingDocument document = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                document.AddMainDocumentPart().Document = new Document(new Body(new Paragraph(
+                    new Run(new Text("Plain ") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }),
+                    new Run(new RunProperties(new Bold()), new Text("Strong")),
+                    new Run(new RunProperties(new Italic()), new Text("Slanted")))));
+            }
+            return path;
+        }
+
+        static frmMain LinkWordDocument(string path)
+        {
+            frmMain main = TestApp.Start();
+            AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), path);
+            Console.WriteLine("OPEN " + path);
+            TestApp.Call(main, "OpenDocumentClick", null, EventArgs.Empty);
+            Console.WriteLine("OPENED " + TestApp.Get<OpenFileDialog>(main, "openDocumentDialog").FileName);
+            return main;
+        }
+
+        static bool IsFormatted(RichTextBox box, string word, FontStyle style)
+        {
+            box.Select(box.Text.IndexOf(word), word.Length);
+            return box.SelectionFont.Style.HasFlag(style);
+        }
+
+        [Fact]
+        public void ClickingAWordDocumentShowsItsTextWithBoldAndItalic()
+        {
+            string path = MakeDocx("letter.docx");
+            frmMain main = LinkWordDocument(path);
+
+            DocumentTreeNode node = (DocumentTreeNode)main.tvDocuments.SelectedNode;
+            Console.WriteLine("DBG " + node.Text + " " + node.Filepath + " " + node.IsMicrosoftWordDocument + " [" + main.txtDocument.Text + "]");
+            Assert.True(node.IsMicrosoftWordDocument);
+            Assert.Equal("Plain StrongSlanted", main.txtDocument.Text.TrimEnd());
+            Assert.True(IsFormatted(main.txtDocument, "Strong", FontStyle.Bold));
+            Assert.True(IsFormatted(main.txtDocument, "Slanted", FontStyle.Italic));
+            Assert.False(IsFormatted(main.txtDocument, "Plain", FontStyle.Bold));
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void SavingAnEditedWordDocumentWritesTheDocxForTheNextStart()
+        {
+            string path = MakeDocx("letter.docx");
+            frmMain main = LinkWordDocument(path);
+            main.txtDocument.Focus();
+            main.txtDocument.Select(main.txtDocument.TextLength, 0);
+            main.txtDocument.SelectedText = " Added";
+            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+
+            using (WordprocessingDocument document = WordprocessingDocument.Open(path, false))
+            {
+                Body body = document.MainDocumentPart.Document.Body;
+                Assert.Contains("Added", body.InnerText);
+                Assert.NotNull(body.Descendants<Run>().First(r => r.InnerText.Contains("Strong")).RunProperties.Bold);
+            }
+            TestApp.Close(main);
+
+            main = TestApp.Restart();
+            main.tvDocuments.SelectedNode = TestApp.Root(main).Nodes[0];
+            Application.DoEvents();
+            Assert.Contains("Added", main.txtDocument.Text);
+            Assert.True(IsFormatted(main.txtDocument, "Strong", FontStyle.Bold));
+            TestApp.Close(main);
+        }
+    }
+}
