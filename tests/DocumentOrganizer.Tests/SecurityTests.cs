@@ -17,7 +17,8 @@ namespace DocumentOrganizer.Tests
 
         /// <summary>
         /// Answers the modal windows that open from now on, in order, one action each (dialogs,
-        /// message boxes, file and font dialogs). Returns the texts of the message boxes answered.
+        /// message boxes, file and font dialogs); any window beyond them is cancelled. Returns what
+        /// was answered: a message box's text, another window's type name.
         /// </summary>
         static List<string> Answer(params Action<Form>[] actions)
         {
@@ -30,14 +31,20 @@ namespace DocumentOrganizer.Tests
             answering.Tick += delegate
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is frmMain) && !seen.Contains(f));
-                if (form == null || queue.Count == 0) return;
+                if (form == null) return;
                 seen.Add(form);
-                if (form.GetType().Name == "MessageBoxForm") said.Add(TestApp.Get<string>(form, "msgbox_text"));
-                Action<Form> action = queue.Dequeue();
+                said.Add(form.GetType().Name == "MessageBoxForm" ? TestApp.Get<string>(form, "msgbox_text") : form.GetType().Name);
+                Action<Form> action = queue.Count > 0 ? queue.Dequeue() : f => f.DialogResult = DialogResult.Cancel;
                 form.BeginInvoke(new Action(() => action(form)));
             };
             answering.Start();
             return said;
+        }
+
+        static void Close(frmMain main)
+        {
+            answering.Dispose();
+            TestApp.Close(main);
         }
 
         static void Yes(Form box) { box.DialogResult = DialogResult.Yes; }
@@ -77,7 +84,7 @@ namespace DocumentOrganizer.Tests
         /// <summary>A new document from the add-document item, its file named in the save dialog.</summary>
         static DocumentTreeNode AddDocument(frmMain main, string name, string text)
         {
-            Answer(Choose(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), Path.Combine(TestApp.DataFolder, name + ".rtf")));
+            Answer(Choose(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), Path.Combine(TestApp.DataFolder, name + Guid.NewGuid().ToString("N") + ".rtf")));
             main.ctiAddDocument_Click(null, EventArgs.Empty);
             main.txtDocument.Text = text;
             TestApp.Call(main, "CaptureDocumentText", null, EventArgs.Empty);
@@ -106,7 +113,7 @@ namespace DocumentOrganizer.Tests
             DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
 
             List<string> said = Encrypt(main, "pw1");
-            Assert.Equal(new[] { "s16366", Constants._PASSWORDWARNING }, said);
+            Assert.Equal(new[] { "s16366", "frmOptions", Constants._PASSWORDWARNING }, said);
             Assert.True(node.IsEncrypted);
             TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
             string disk = File.ReadAllText(node.FullFilepath);
@@ -117,7 +124,7 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
             Assert.False(node.IsEncrypted);
             Assert.Contains("Secret text", File.ReadAllText(node.FullFilepath));
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -126,21 +133,21 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
             Encrypt(main, "pw1");
-            TestApp.Close(main);
+            Close(main);
             Assert.DoesNotContain("Secret", File.ReadAllText(node.FullFilepath));
 
+            // The start opens the node selected at the close.
+            List<string> said = Answer(Password("wrong"), Yes);
             main = TestApp.Restart();
             node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];
-            List<string> said = Answer(Password("wrong"), Yes);
-            Open(main, node);
-            Assert.Equal(new[] { "s15695" }, said);
+            Assert.Equal(new[] { "frmEncryptionPassword", "s15695" }, said);
             Assert.Null(node.Rtf);
             Assert.DoesNotContain("Secret", main.txtDocument.Text);
 
             Answer(Password("pw1"));
             Open(main, node);
             Assert.Equal("Secret text", main.txtDocument.Text.TrimEnd());
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -151,14 +158,14 @@ namespace DocumentOrganizer.Tests
             Encrypt(main, "pw1");
             Answer(f => { Control<CheckBox>(f, "cbxEncryptData").Checked = true; Control<Button>(f, "btnOK").PerformClick(); });
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
-            TestApp.Close(main);
+            Close(main);
 
-            // The start's dialog takes the password; a second one (a wrong answer) must not come.
-            Answer(Password("pw1"), Password("wrong"), Yes);
+            // The start asks once; opening the node selected at the close uses that password.
+            List<string> said = Answer(Password("pw1"));
             main = TestApp.Restart();
-            Open(main, (DocumentTreeNode)TestApp.Root(main).Nodes[0]);
+            Assert.Equal(new[] { "frmEncryptionPassword" }, said);
             Assert.Equal("Secret text", main.txtDocument.Text.TrimEnd());
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -180,7 +187,7 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw3"));
             Assert.Equal("pw3", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -191,18 +198,22 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
             string stored = UserSettings.LastFile;
 
-            said = Answer(NewPassword("pw2", "bad"), Yes,
-                f => { ((frmOptions)f).txtConfirmPassword.Text = "other"; ((frmOptions)f).txtOldPassword.Text = "pw1"; Control<Button>(f, "btnOK").PerformClick(); }, Yes,
-                f => f.DialogResult = DialogResult.Cancel);
+            said = Answer(f =>
+            {
+                NewPassword("pw2", "bad")(f);
+                ((frmOptions)f).txtOldPassword.Text = "pw1";
+                ((frmOptions)f).txtConfirmPassword.Text = "other";
+                Control<Button>(f, "btnOK").PerformClick();
+                f.DialogResult = DialogResult.Cancel;
+            }, Yes, Yes);
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
-            Assert.Equal(new[] { Constants._BADPASSWORD, Constants._BADPASSWORDMATCH }, said);
+            Assert.Equal(new[] { "frmOptions", Constants._BADPASSWORD, Constants._BADPASSWORDMATCH }, said);
             Assert.Equal(stored, UserSettings.LastFile);
 
             Answer(NewPassword("pw2", "pw1"), Yes);
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
             Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -233,7 +244,7 @@ namespace DocumentOrganizer.Tests
             Assert.NotNull(Registry.CurrentUser.OpenSubKey(Constants._STARTUPREGISTRY).GetValue(Constants._DOCUOPPROGRAM));
             Assert.True(DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments);
             Assert.True(main.tvDocuments.Font.Bold);
-            TestApp.Close(main);
+            Close(main);
 
             main = TestApp.Restart();
             Assert.StartsWith(folder, TestApp.DataFolder);
@@ -249,7 +260,7 @@ namespace DocumentOrganizer.Tests
                 f.DialogResult = DialogResult.Cancel;
             });
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -276,7 +287,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(new[] { Constants._DELETEALLDATA, Constants._NORESTARTASERTSCLEARED }, said);
             Assert.Empty(TestApp.Root(main).Nodes);
             Assert.DoesNotContain("Letters", File.ReadAllText(settings));
-            TestApp.Close(main);
+            Close(main);
         }
 
         [Fact]
@@ -306,12 +317,13 @@ namespace DocumentOrganizer.Tests
             Assert.NotEmpty(created);
             Assert.Equal("Journal", node.Text);
             main.btnSaveAll_Click(null, EventArgs.Empty);
+            answering.Dispose();
             TestApp.Close(main, DialogResult.No);
 
             main = TestApp.Restart();
             node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];
             Assert.Equal(new[] { "Journal", "Days", "life", "Me", "Kept daily" }, new[] { node.Title, node.Subject, node.Keywords, node.Author, node.Comments });
-            TestApp.Close(main);
+            Close(main);
         }
     }
 }

@@ -12,12 +12,21 @@ namespace DocumentOrganizer.Tests
 {
     public class WordTests
     {
-        /// <summary>Answers the next file dialog with path, as a user typing it and pressing Open.</summary>
+        /// <summary>
+        /// Answers the next file dialog with path, as a user typing it and pressing Open. A modal
+        /// form shown first takes any answer still pending from an earlier close that asked nothing.
+        /// </summary>
         internal static void AnswerFile(FileDialog dialog, string path)
         {
+            using (Form drain = new Form())
+            {
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += delegate { timer.Dispose(); drain.Close(); };
+                drain.Shown += delegate { timer.Start(); };
+                drain.ShowDialog();
+            }
             TestApp.OnDialog<Form>(f =>
             {
-                Console.WriteLine("DLG " + f.GetType() + " " + f.Text);
                 TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
             });
@@ -42,9 +51,7 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), path);
-            Console.WriteLine("OPEN " + path);
             TestApp.Call(main, "OpenDocumentClick", null, EventArgs.Empty);
-            Console.WriteLine("OPENED " + TestApp.Get<OpenFileDialog>(main, "openDocumentDialog").FileName);
             return main;
         }
 
@@ -61,7 +68,6 @@ namespace DocumentOrganizer.Tests
             frmMain main = LinkWordDocument(path);
 
             DocumentTreeNode node = (DocumentTreeNode)main.tvDocuments.SelectedNode;
-            Console.WriteLine("DBG " + node.Text + " " + node.Filepath + " " + node.IsMicrosoftWordDocument + " [" + main.txtDocument.Text + "]");
             Assert.True(node.IsMicrosoftWordDocument);
             Assert.Equal("Plain StrongSlanted", main.txtDocument.Text.TrimEnd());
             Assert.True(IsFormatted(main.txtDocument, "Strong", FontStyle.Bold));
