@@ -40,6 +40,7 @@ namespace DocumentOrganizer.Tests
             ResetStatics(typeof(global::App.Configuration.UserSettings));
             global::App.Resources.FileHelper.EncryptionPassword = "";
             frmMain.Instance = null;
+            StartWatchdog();
             frmMain main = new frmMain();
             main.Show();
             Application.DoEvents();
@@ -52,6 +53,34 @@ namespace DocumentOrganizer.Tests
             OnDialog<Form>(f => f.DialogResult = answer);
             main.Close();
             Application.DoEvents();
+        }
+
+        [ThreadStatic] static Timer watchdog;
+        static readonly System.Collections.Generic.Dictionary<Form, DateTime> seen = new System.Collections.Generic.Dictionary<Form, DateTime>();
+
+        /// <summary>
+        /// Cancels a modal window that nothing answered within 20 seconds, so that a test that
+        /// fails to answer a dialog fails instead of waiting for ever.
+        /// </summary>
+        static void StartWatchdog()
+        {
+            if (watchdog != null) return;
+            watchdog = new Timer();
+            watchdog.Interval = 500;
+            watchdog.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    if (!seen.ContainsKey(form)) seen[form] = DateTime.Now;
+                    else if (DateTime.Now - seen[form] > TimeSpan.FromSeconds(20))
+                    {
+                        Console.Error.WriteLine("watchdog: cancelled an unanswered " + form.GetType().Name);
+                        seen.Remove(form);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            watchdog.Start();
         }
 
         static void ResetStatics(Type type)
