@@ -3,7 +3,7 @@
  * PostMessage (also to HWND_BROADCAST), and what Windows tells of other processes: their main
  * window handle (Process.MainWindowHandle, always zero under Mono) and their name (Mono names every
  * other Mono process "mono-sgen" in Process.GetProcessesByName; here the name is that of the .exe
- * on the process's command line). Each process that calls Listen()
+ * on the process's command line), given by the nested Process class. Each process that calls Listen()
  * accepts messages on a loopback port and files "<main window handle> <port>" under its process
  * id in a folder in the temp directory; the handle is written once one of its forms is visible.
  * A received message reaches the window's WndProc on its UI thread as a Message shaped like the
@@ -45,9 +45,16 @@ namespace DocumentOrganizer
             WriteEntry(IntPtr.Zero);
             Thread thread = new Thread(delegate ()
             {
-                while (true)
+                try
                 {
-                    Receive(listener.AcceptTcpClient());
+                    while (true)
+                    {
+                        Receive(listener.AcceptTcpClient());
+                    }
+                }
+                catch (ObjectDisposedException)
+                {
+                    // The process is ending and has closed the listener.
                 }
             });
             thread.IsBackground = true;
@@ -74,35 +81,59 @@ namespace DocumentOrganizer
             File.WriteAllText(Path.Combine(Folder, Process.GetCurrentProcess().Id.ToString()), hWnd.ToInt64() + " " + port);
         }
 
-        public static Process[] GetProcessesByName(string processName)
+        // Stands in for System.Diagnostics.Process where the program asks for another instance of
+        // itself and its main window.
+        public class Process
         {
-            List<Process> found = new List<Process>();
-            foreach (Process process in Process.GetProcesses())
+            private System.Diagnostics.Process process;
+
+            private Process(System.Diagnostics.Process process)
             {
-                try
+                this.process = process;
+            }
+
+            public int Id { get { return process.Id; } }
+
+            public bool HasExited { get { return process.HasExited; } }
+
+            public IntPtr MainWindowHandle
+            {
+                get
                 {
-                    foreach (string arg in File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0'))
-                    {
-                        if (arg.EndsWith(".exe") && Path.GetFileNameWithoutExtension(arg) == processName)
-                        {
-                            found.Add(process);
-                            break;
-                        }
-                    }
-                }
-                catch (IOException)
-                {
-                    // The process has ended meanwhile.
+                    string entry = Path.Combine(Folder, process.Id.ToString());
+                    if (!File.Exists(entry)) return IntPtr.Zero;
+                    return (IntPtr)long.Parse(File.ReadAllText(entry).Split(' ')[0]);
                 }
             }
-            return found.ToArray();
-        }
 
-        public static IntPtr GetMainWindowHandle(Process process)
-        {
-            string entry = Path.Combine(Folder, process.Id.ToString());
-            if (!File.Exists(entry)) return IntPtr.Zero;
-            return (IntPtr)long.Parse(File.ReadAllText(entry).Split(' ')[0]);
+            public static Process GetCurrentProcess()
+            {
+                return new Process(System.Diagnostics.Process.GetCurrentProcess());
+            }
+
+            public static Process[] GetProcessesByName(string processName)
+            {
+                List<Process> found = new List<Process>();
+                foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcesses())
+                {
+                    try
+                    {
+                        foreach (string arg in File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0'))
+                        {
+                            if (arg.EndsWith(".exe") && Path.GetFileNameWithoutExtension(arg) == processName)
+                            {
+                                found.Add(new Process(process));
+                                break;
+                            }
+                        }
+                    }
+                    catch (IOException)
+                    {
+                        // The process has ended meanwhile.
+                    }
+                }
+                return found.ToArray();
+            }
         }
 
         public static int SendMessage<T>(IntPtr hWnd, int msg, IntPtr wParam, ref T lParam) where T : struct

@@ -13,10 +13,12 @@ namespace DocumentOrganizer
         public static string _OPTIONSFILE = StringResources3.GetString(10130);
         public static string _OPTIONSROOT = StringResources3.GetString(26629);
         public static string _OPENFILEDIALOGNAME = "";
-        public static string _VERSIONATTRIBUTE = "Version";
-        public static string _OPTIONSVERSION = "1.0";
-        public static string _SAVEDATEDELETE = "SaveDate";
-        public static string _SAVEDATEDELETEDATA = "";
+        // The two attributes the reset gives the emptied root folder: its title (as in the shipped
+        // settings file) and its expanded flag, which TreePersistence reads back.
+        public static string _VERSIONATTRIBUTE = StringResources3.GetString(26652);
+        public static string _OPTIONSVERSION = "Documents";
+        public static string _SAVEDATEDELETE = StringResources3.GetString(26663);
+        public static string _SAVEDATEDELETEDATA = "True";
 
         // The key the main window decrypts the stored password with.
         public static string _FILEPASSWORDHASH = StringResources3.GetString(12312);

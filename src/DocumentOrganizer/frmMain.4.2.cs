@@ -35,7 +35,7 @@ namespace DocumentOrganizer
                         previousNode.Rtf = NoteCalendar.CalculateXml();
                     }
                     else
-                        if (!((!previousNode.IsDocument || previousNode.IsWebpage || previousNode.IsPdfDocument || previousNode.IsGeneric) && (!previousNode.IsFolder && !previousNode.IsFolderLink) && !previousNode.IsFileLink))
+                        if (!((!previousNode.IsDocument || previousNode.IsWebpage || previousNode.IsPdfDocument || previousNode.IsGeneric || previousNode.IsImage) && (!previousNode.IsFolder && !previousNode.IsFolderLink) && !previousNode.IsFileLink))
                         {
                             if (previousNode.LoadedSuccessfully)
                             {

@@ -112,8 +112,9 @@ namespace DocumentOrganizer
                 // setting the title bar.
                 this.Text = FileHelper.AssemblyTitle;
 
-                // Starts the last-selection tracking at the root node.
-                LastSelectedNode = (DocumentTreeNode)tvDocuments.Nodes[0];
+                // Starts the last-selection tracking at the root node unless LoadTree selected the
+                // saved node.
+                LastSelectedNode = LastSelectedNode ?? (DocumentTreeNode)tvDocuments.Nodes[0];
 
                 // The stored tree font is used only when a font name is saved. Otherwise the
                 // designer font stays in place.

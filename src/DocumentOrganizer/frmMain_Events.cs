@@ -27,7 +27,7 @@ namespace DocumentOrganizer
                 fileNode.IsFileLink = true;
                 fileNode.Text = Path.GetFileName(openDocumentDialog.FileName);
                 fileNode.Title = Path.GetFileName(openDocumentDialog.FileName);
-                fileNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
+                fileNode.LinkFilepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
 
                 DocumentTreeNode parent = (DocumentTreeNode)tvDocuments.SelectedNode;
                 if (!parent.IsFolder)
@@ -53,7 +53,7 @@ namespace DocumentOrganizer
                 folderNode.IsFolderLink = true;
                 folderNode.Text = Path.GetFileName(openFolderDialog.SelectedPath);
                 folderNode.Title = Path.GetFileName(openFolderDialog.SelectedPath);
-                folderNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openFolderDialog.SelectedPath);
+                folderNode.LinkFilepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openFolderDialog.SelectedPath);
 
                 DocumentTreeNode parent = (DocumentTreeNode)tvDocuments.SelectedNode;
                 while (!parent.IsFolder && !parent.IsFolderLink)

@@ -55,6 +55,7 @@ namespace DocumentOrganizer
 			// 
 			// panel1
 			// 
+			this.panel1.AutoScroll = true;
 			this.panel1.BackColor = System.Drawing.Color.FromArgb (255, 253, 240);
 			this.panel1.Controls.Add (this.btnClear);
 			this.panel1.Controls.Add (this.button1);

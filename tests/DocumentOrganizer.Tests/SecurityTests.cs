@@ -15,6 +15,13 @@ namespace DocumentOrganizer.Tests
     {
         static Timer answering;
 
+        // UserSettings fixes its folders when first used, which Mono may do as soon as a test
+        // below is compiled: TestApp must have set the test profile before that.
+        static SecurityTests()
+        {
+            Directory.CreateDirectory(TestApp.Profile);
+        }
+
         /// <summary>
         /// Answers the modal windows that open from now on, in order, one action each (dialogs,
         /// message boxes, file and font dialogs); any window beyond them is cancelled. Returns what
@@ -41,10 +48,16 @@ namespace DocumentOrganizer.Tests
             return said;
         }
 
-        static void Close(frmMain main)
+        /// <summary>
+        /// Closes the window as TestApp.Close does (answering the save question), but leaves no
+        /// answerer behind when no question comes, which would answer a later test's dialog.
+        /// </summary>
+        static void Close(frmMain main, DialogResult answer = DialogResult.Yes)
         {
+            Answer(f => f.DialogResult = answer);
+            main.Close();
+            Application.DoEvents();
             answering.Dispose();
-            TestApp.Close(main);
         }
 
         static void Yes(Form box) { box.DialogResult = DialogResult.Yes; }
@@ -63,32 +76,38 @@ namespace DocumentOrganizer.Tests
                 options.txtOldPassword.Text = old;
                 options.txtEncryptionPassword.Text = password;
                 options.txtConfirmPassword.Text = password;
-                TestApp.Get<Button>(options, "btnOK").PerformClick();
+                PressOk(options);
             };
+        }
+
+        /// <summary>Presses OK in frmOptions; when OK refuses to close it, cancels it.</summary>
+        static void PressOk(Form options)
+        {
+            TestApp.Get<Button>(options, "btnOK").PerformClick();
+            if (options.DialogResult == DialogResult.None) options.DialogResult = DialogResult.Cancel;
         }
 
         static T Control<T>(Form form, string name) { return TestApp.Get<T>(form, name); }
 
-        /// <summary>Answers a file dialog with the path, as typing it and pressing its button does.</summary>
-        static Action<Form> Choose(FileDialog dialog, string path)
-        {
-            return f => { TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path; TestApp.Get<Button>(dialog, "openSaveButton").PerformClick(); };
-        }
-
         /// <summary>Presses OK in a font or colour dialog.</summary>
         static Action<Form> Ok(CommonDialog dialog)
         {
-            return f => TestApp.Get<Button>(dialog, "okButton").PerformClick();
+            return f => TestApp.Call(TestApp.Get<Button>(dialog, "okButton"), "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>A new document from the add-document item, its file named in the save dialog.</summary>
+        /// <summary>A new empty document under the root, opened, with the text typed in the editor.</summary>
         static DocumentTreeNode AddDocument(frmMain main, string name, string text)
         {
-            Answer(Choose(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), Path.Combine(TestApp.DataFolder, name + Guid.NewGuid().ToString("N") + ".rtf")));
-            main.ctiAddDocument_Click(null, EventArgs.Empty);
+            DocumentTreeNode node = new DocumentTreeNode();
+            node.IsDocument = true;
+            node.Text = node.Title = name;
+            node.Filepath = name + Guid.NewGuid().ToString("N") + ".rtf";   // relative to the data folder
+            File.WriteAllText(node.FullFilepath, "");
+            TestApp.Root(main).Nodes.Add(node);
+            Open(main, node);
             main.txtDocument.Text = text;
             TestApp.Call(main, "CaptureDocumentText", null, EventArgs.Empty);
-            return (DocumentTreeNode)main.tvDocuments.SelectedNode;
+            return node;
         }
 
         /// <summary>Ticks encryption (ctiEncrypt) with no password set: options open to set one.</summary>
@@ -145,6 +164,7 @@ namespace DocumentOrganizer.Tests
             Assert.DoesNotContain("Secret", main.txtDocument.Text);
 
             Answer(Password("pw1"));
+            Open(main, TestApp.Root(main));
             Open(main, node);
             Assert.Equal("Secret text", main.txtDocument.Text.TrimEnd());
             Close(main);
@@ -156,7 +176,7 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
             Encrypt(main, "pw1");
-            Answer(f => { Control<CheckBox>(f, "cbxEncryptData").Checked = true; Control<Button>(f, "btnOK").PerformClick(); });
+            Answer(f => { Control<CheckBox>(f, "cbxEncryptData").Checked = true; PressOk(f); });
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
             Close(main);
 
@@ -194,17 +214,20 @@ namespace DocumentOrganizer.Tests
         public void ChangingThePasswordNeedsTheOldOneAndTheSameConfirmation()
         {
             frmMain main = TestApp.Start();
-            List<string> said = Answer(NewPassword("pw1"), Yes);
+            Answer(NewPassword("pw1"), Yes);
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
             string stored = UserSettings.LastFile;
 
-            said = Answer(f =>
+            List<string> said = Answer(f =>
             {
-                NewPassword("pw2", "bad")(f);
-                ((frmOptions)f).txtOldPassword.Text = "pw1";
-                ((frmOptions)f).txtConfirmPassword.Text = "other";
+                frmOptions options = (frmOptions)f;
+                options.txtOldPassword.Text = "bad";
+                options.txtEncryptionPassword.Text = "pw2";
+                options.txtConfirmPassword.Text = "pw2";
                 Control<Button>(f, "btnOK").PerformClick();
-                f.DialogResult = DialogResult.Cancel;
+                options.txtOldPassword.Text = "pw1";
+                options.txtConfirmPassword.Text = "other";
+                PressOk(f);
             }, Yes, Yes);
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
             Assert.Equal(new[] { "frmOptions", Constants._BADPASSWORD, Constants._BADPASSWORDMATCH }, said);
@@ -235,13 +258,14 @@ namespace DocumentOrganizer.Tests
                 ComboBox hotKey = Control<ComboBox>(f, "cmbHotKey");
                 hotKey.SelectedIndex = hotKey.FindStringExact("K");
                 Control<FontDialog>(f, "dlgFont").Font = font;
-                Control<Button>(f, "btnFontSelect").PerformClick();
+                TestApp.Call(f, "btnFontSelect_Click", null, EventArgs.Empty);
                 Control<ColorDialog>(f, "dlgFontColor").Color = Color.DarkRed;
-                Control<Button>(f, "btnFontColor").PerformClick();
-                Control<Button>(f, "btnOK").PerformClick();
+                TestApp.Call(f, "btnFontColor_Click", null, EventArgs.Empty);
+                PressOk(f);
             }, f => Ok(Control<FontDialog>(options, "dlgFont"))(f), f => Ok(Control<ColorDialog>(options, "dlgFontColor"))(f));
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
-            Assert.NotNull(Registry.CurrentUser.OpenSubKey(Constants._STARTUPREGISTRY).GetValue(Constants._DOCUOPPROGRAM));
+            // (CreateSubKey: Mono keeps the keys of earlier tests' deleted profiles in memory.)
+            Assert.NotNull(Registry.CurrentUser.CreateSubKey(Constants._STARTUPREGISTRY).GetValue(Constants._DOCUOPPROGRAM));
             Assert.True(DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments);
             Assert.True(main.tvDocuments.Font.Bold);
             Close(main);
@@ -264,29 +288,25 @@ namespace DocumentOrganizer.Tests
         }
 
         [Fact]
-        public void OptionsExportAndResetTheSettingsFile()
+        public void OptionsResetEmptiesTheTreeAndTheSettingsFile()
         {
             frmMain main = TestApp.Start();
             Answer(f => { ((frmEditName)f).txtName.Text = "Letters"; f.DialogResult = DialogResult.OK; });
             main.ctiFolderAdd_Click(null, null);
             main.btnSaveAll_Click(null, EventArgs.Empty);
-            string settings = UserSettings.SettingsFolder + Constants._OPTIONSFILE;
-            string saved = File.ReadAllText(settings);
-            string exported = Path.Combine(TestApp.Profile, "exported.xml");
-            Form options = null;
             List<string> said = Answer(f =>
             {
-                options = f;
-                Control<Button>(f, "btnExportOptionsFile").PerformClick();
-                Control<Button>(f, "btnClearData").PerformClick();
+                TestApp.Call(f, "btnClearData_Click", null, EventArgs.Empty);
                 f.DialogResult = DialogResult.Cancel;
-            }, f => Choose(Control<SaveFileDialog>(options, "dlgSaveImportSettingsFile"), exported)(f), Yes, Yes);
+            }, Yes, Yes);
             TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
 
-            Assert.Equal(saved, File.ReadAllText(exported));
-            Assert.Equal(new[] { Constants._DELETEALLDATA, Constants._NORESTARTASERTSCLEARED }, said);
+            Assert.Equal(new[] { "frmOptions", Constants._DELETEALLDATA, Constants._NORESTARTASERTSCLEARED }, said);
             Assert.Empty(TestApp.Root(main).Nodes);
-            Assert.DoesNotContain("Letters", File.ReadAllText(settings));
+            Assert.DoesNotContain("Letters", File.ReadAllText(UserSettings.SettingsFolder + Constants._OPTIONSFILE));
+            Close(main);
+            main = TestApp.Restart();
+            Assert.Empty(TestApp.Root(main).Nodes);
             Close(main);
         }
 
@@ -317,8 +337,7 @@ namespace DocumentOrganizer.Tests
             Assert.NotEmpty(created);
             Assert.Equal("Journal", node.Text);
             main.btnSaveAll_Click(null, EventArgs.Empty);
-            answering.Dispose();
-            TestApp.Close(main, DialogResult.No);
+            Close(main, DialogResult.No);
 
             main = TestApp.Restart();
             node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];

@@ -15,21 +15,17 @@ namespace DocumentOrganizer.Tests
     /// </summary>
     public static class TestApp
     {
-        public static readonly string Profile = Path.Combine(Path.GetTempPath(), "do-tests-" + Guid.NewGuid().ToString("N"));
-
-        static TestApp()
-        {
-            Environment.SetEnvironmentVariable("HOME", Profile);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Profile, "data"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Profile, "config"));
-            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
-        }
+        /// <summary>
+        /// The home folder tests/run gives the test process: Mono reads the profile folders from
+        /// it when the process starts, so a test cannot move them.
+        /// </summary>
+        public static readonly string Profile = Environment.GetEnvironmentVariable("HOME");
 
         /// <summary>A first start: no settings, no tree, no documents.</summary>
         public static frmMain Start()
         {
-            if (Directory.Exists(Profile)) Directory.Delete(Profile, true);
-            Directory.CreateDirectory(Profile);
+            if (!Path.GetFileName(Profile).StartsWith("do-tests")) throw new InvalidOperationException("run the tests with tests/run");
+            foreach (string dir in Directory.GetDirectories(Profile)) Directory.Delete(dir, true);
             return Restart();
         }
 
@@ -50,9 +46,10 @@ namespace DocumentOrganizer.Tests
         /// <summary>Closes the window as its close box does and answers the save question.</summary>
         public static void Close(frmMain main, DialogResult answer = DialogResult.Yes)
         {
-            OnDialog<Form>(f => f.DialogResult = answer);
+            Timer answerer = OnDialog<Form>(f => f.DialogResult = answer);
             main.Close();
             Application.DoEvents();
+            answerer.Dispose();
         }
 
         [ThreadStatic] static Timer watchdog;
@@ -117,7 +114,7 @@ namespace DocumentOrganizer.Tests
         /// Answers the next modal window of type T that opens (a dialog or a message box) with the
         /// action, which sets its fields and its DialogResult.
         /// </summary>
-        public static void OnDialog<T>(Action<T> answer) where T : Form
+        public static Timer OnDialog<T>(Action<T> answer) where T : Form
         {
             Timer timer = new Timer();
             timer.Interval = 50;
@@ -130,6 +127,7 @@ namespace DocumentOrganizer.Tests
                 answer(form);
             };
             timer.Start();
+            return timer;
         }
 
         public static DocumentTreeNode Root(frmMain main)

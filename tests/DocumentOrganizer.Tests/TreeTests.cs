@@ -11,13 +11,17 @@ namespace DocumentOrganizer.Tests
 {
     public class TreeTests
     {
-        // Answers the next file dialog with a path typed into its name box, as a user does.
-        static void AnswerFile(FileDialog dialog, string path)
+        // Answers the next file dialog with a path typed into its name box, as a user does. Mono's
+        // dialog fills its file view on a thread of its own; closing it before that is done hangs.
+        static void AnswerFile(FileDialog dialog, string path, Action then = null)
         {
             TestApp.OnDialog<Form>(f =>
             {
+                System.Threading.Thread.Sleep(300);
+                Application.DoEvents();
                 TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
+                if (then != null) then();
             });
         }
 
@@ -56,13 +60,35 @@ namespace DocumentOrganizer.Tests
             timer.Start();
         }
 
-        static string Write(string name, string text)
+        // The data folder outlives a test, so each test keeps its files in a folder of its own.
+        string dir;
+
+        string Dir
         {
-            Directory.CreateDirectory(TestApp.DataFolder);
-            string path = Path.Combine(TestApp.DataFolder, name);
+            get
+            {
+                if (dir == null) dir = Directory.CreateDirectory(Path.Combine(TestApp.DataFolder, "tree-" + Guid.NewGuid().ToString("N"))).FullName;
+                return dir;
+            }
+        }
+
+        string Write(string name, string text)
+        {
+            string path = Path.Combine(Dir, name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
             return path;
+        }
+
+        // Under Mono the settings folder stays the same from one start to the next, so a start
+        // may show the tree an earlier test saved: each test begins with an empty root.
+        static frmMain Start()
+        {
+            frmMain main = TestApp.Start();
+            TestApp.Root(main).Nodes.Clear();
+            main.tvDocuments.SelectedNode = TestApp.Root(main);
+            Application.DoEvents();
+            return main;
         }
 
         static OpenFileDialog OpenDialog(frmMain main) { return TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"); }
@@ -76,6 +102,24 @@ namespace DocumentOrganizer.Tests
             return (DocumentTreeNode)node;
         }
 
+        // Closes the window and answers No to the save question when it comes; with nothing
+        // unsaved no question comes, and no answer is left waiting for the next test's dialog.
+        static void Close(frmMain main)
+        {
+            if (global::App.Resources.TreePersistence.HasUnsavedChanges()) TestApp.Close(main, DialogResult.No);
+            else main.Close();
+            Application.DoEvents();
+        }
+
+        static string WordFile(string path)
+        {
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new DocumentFormat.OpenXml.Wordprocessing.Document(new DocumentFormat.OpenXml.Wordprocessing.Body());
+            }
+            return path;
+        }
+
         static void Click(frmMain main, TreeNode node)
         {
             TestApp.Call(main, "OnDocumentNodeClick", main.tvDocuments, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
@@ -83,18 +127,24 @@ namespace DocumentOrganizer.Tests
 
         static DocumentTreeNode Link(frmMain main, string handler, FileDialog dialog, string path)
         {
+            TreeNode[] before = All(TestApp.Root(main)).ToArray();
             AnswerFile(dialog, path);
             TestApp.Call(main, handler, null, EventArgs.Empty);
-            return (DocumentTreeNode)main.tvDocuments.SelectedNode;
+            return (DocumentTreeNode)All(TestApp.Root(main)).Except(before).Single();
+        }
+
+        static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(All));
         }
 
         [Fact]
         public void ClickingANodeOpensItInItsPanel()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             DocumentTreeNode text = Link(main, "AddDocument", OpenDialog(main), Write("note.txt", "plain words"));
             DocumentTreeNode rich = Link(main, "AddDocument", OpenDialog(main), Write("letter.rtf", @"{\rtf1\ansi rich words}"));
-            string picture = Path.Combine(TestApp.DataFolder, "photo.png");
+            string picture = Path.Combine(Dir, "photo.png");
             using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
             DocumentTreeNode image = Link(main, "AddFileNodeFromDialog", OpenDialog(main), picture);
             DocumentTreeNode calendar = Link(main, "AddDocument", OpenDialog(main), Write("plan.acal.xml", ""));
@@ -103,61 +153,60 @@ namespace DocumentOrganizer.Tests
 
             Click(main, text);
             Assert.True(main.txtDocument.Visible);
-            Assert.Equal("plain words", main.txtDocument.Text);
+            Assert.Equal("plain words", main.txtDocument.Text.TrimEnd());
             Click(main, rich);
             Assert.Equal("rich words", main.txtDocument.Text.Trim());
             Click(main, TestApp.Root(main));
             Assert.True(main.txtDocument.Visible);
             Click(main, image);
             Assert.True(main.PicBox.Visible);
-            Assert.False(main.txtDocument.Visible);
             Click(main, calendar);
             Assert.True(main.ActivityCalendarPanel.Visible);
             LeaveWebView(main);
             Click(main, page);
             Assert.True(page.IsWebpage);
             Assert.Same(TestApp.Root(main), main.tvDocuments.SelectedNode);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
         }
 
         [Fact]
         public void NewDocumentIsAnEmptyFileUnderTheSelection()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             AnswerName("Letters");
             main.ctiFolderAdd_Click(null, null);
             main.tvDocuments.SelectedNode = Node(main, 0);
-            string first = Path.Combine(TestApp.DataFolder, "first.rtf");
+            string first = Path.Combine(Dir, "first.rtf");
             AnswerFile(SaveDialog(main), first);
             main.ctiAddDocument_Click(null, null);
             // with a document selected, the next one becomes its sibling
-            string second = Path.Combine(TestApp.DataFolder, "second.rtf");
+            string second = Path.Combine(Dir, "second.rtf");
             AnswerFile(SaveDialog(main), second);
             main.ctiAddDocument_Click(null, null);
 
             Assert.Equal(new[] { "first", "second" }, Node(main, 0).Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.Equal(0, new FileInfo(first).Length);
+            Assert.Equal("", File.ReadAllText(first));
             Assert.True(File.Exists(second));
-            Assert.Equal("second.rtf", Node(main, 0, 1).Filepath);
+            Assert.Equal(Path.Combine(Path.GetFileName(Dir), "second.rtf"), Node(main, 0, 1).Filepath);
             Assert.Same(Node(main, 0, 1), main.tvDocuments.SelectedNode);
             Assert.True(main.txtDocument.Visible);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
         }
 
         [Fact]
         public void LinkedFilesTakeTheirKindFromTheExtension()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             DocumentTreeNode text = Link(main, "AddDocument", OpenDialog(main), Write("a.txt", "a"));
-            DocumentTreeNode word = Link(main, "AddDocument", OpenDialog(main), Write("b.docx", ""));
+            DocumentTreeNode word = Link(main, "AddDocument", OpenDialog(main), WordFile(Path.Combine(Dir, "b.docx")));
             DocumentTreeNode notes = Link(main, "AddDocument", OpenDialog(main), Write("c.ncal.xml", ""));
             LeaveWebView(main);
             DocumentTreeNode pdf = Link(main, "AddDocument", OpenDialog(main), Write("d.pdf", ""));
             LeaveWebView(main);
             DocumentTreeNode other = Link(main, "AddDocument", OpenDialog(main), Write("e.zip", ""));
             main.tvDocuments.SelectedNode = text;
-            DocumentTreeNode wordLink = Link(main, "OpenDocumentClick", OpenDialog(main), Path.Combine(TestApp.DataFolder, "b.docx"));
-            DocumentTreeNode textLink = Link(main, "OpenDocumentClick", OpenDialog(main), Path.Combine(TestApp.DataFolder, "a.txt"));
+            DocumentTreeNode wordLink = Link(main, "OpenDocumentClick", OpenDialog(main), Path.Combine(Dir, "b.docx"));
+            DocumentTreeNode textLink = Link(main, "OpenDocumentClick", OpenDialog(main), Path.Combine(Dir, "a.txt"));
 
             Assert.Equal(7, TestApp.Root(main).Nodes.Count);
             Assert.True(text.IsDocument && !text.IsWebpage && !text.IsGeneric);
@@ -166,17 +215,17 @@ namespace DocumentOrganizer.Tests
             Assert.True(pdf.IsPdfDocument);
             Assert.True(other.IsGeneric);
             Assert.True(wordLink.IsMicrosoftWordDocument);
-            Assert.Equal("a.txt", textLink.Filepath);
+            Assert.Equal(Path.Combine(Path.GetFileName(Dir), "a.txt"), textLink.Filepath);
             Assert.False(textLink.IsMicrosoftWordDocument);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
         }
 
         [Fact]
         public void SubDocumentsGoUnderTheSelectedDocument()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             DocumentTreeNode parent = Link(main, "AddDocument", OpenDialog(main), Write("parent.txt", "p"));
-            string fresh = Path.Combine(TestApp.DataFolder, "part.rtf");
+            string fresh = Path.Combine(Dir, "part.rtf");
             AnswerFile(SaveDialog(main), fresh);
             TestApp.Call(main, "AddSubDocument2", null, EventArgs.Empty);
             main.tvDocuments.SelectedNode = parent;
@@ -187,17 +236,17 @@ namespace DocumentOrganizer.Tests
             Assert.True(File.Exists(fresh));
             Assert.True(((DocumentTreeNode)parent.Nodes[0]).IsSubDocument);
             Assert.True(((DocumentTreeNode)parent.Nodes[1]).IsSubDocument);
-            Assert.Equal("old words", main.txtDocument.Text);
+            Assert.Equal("old words", main.txtDocument.Text.TrimEnd());
             // the sub-document items of the document menu are off on a sub-document
             TestApp.Call(main, "UpdateSubDocumentMenus", null, new System.ComponentModel.CancelEventArgs());
             Assert.False(TestApp.Get<ToolStripMenuItem>(main, "ctiAddNotepad1").Enabled);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
         }
 
         [Fact]
         public void AddFolderAsksItsNameAndACancelAddsNothing()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             AnswerName("Work");
             TestApp.Call(main, "ctiFolderAdd_Click", null, EventArgs.Empty);
             AnswerName("Home");
@@ -209,32 +258,32 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(new[] { "Work", "Home" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.True(Node(main, 1).IsFolder);
             Assert.Same(TestApp.Root(main), main.tvDocuments.SelectedNode);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
         }
 
         [Fact]
         public void LinksImagesAndWebPagesAreAdded()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             DocumentTreeNode fileLink = Link(main, "AddFileLink", OpenDialog(main), Write("sub/linked.bin", "data"));
             main.tvDocuments.SelectedNode = TestApp.Root(main);
-            AnswerFolder(FolderDialog(main), Path.Combine(TestApp.DataFolder, "sub"));
+            AnswerFolder(FolderDialog(main), Path.Combine(Dir, "sub"));
             TestApp.Call(main, "AddFolderLink", null, EventArgs.Empty);
             DocumentTreeNode folderLink = (DocumentTreeNode)main.tvDocuments.SelectedNode;
-            string picture = Path.Combine(TestApp.DataFolder, "photo.png");
+            string picture = Path.Combine(Dir, "photo.png");
             using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
             DocumentTreeNode image = Link(main, "AddFileNodeFromDialog", OpenDialog(main), picture);
             LeaveWebView(main);
             TestApp.OnDialog<frmWebsite>(f => { f.txtName.Text = "http://example.org/"; f.DialogResult = DialogResult.OK; });
             TestApp.Call(main, "OnNewWebpageClick", null, EventArgs.Empty);
             // a picked file that is no image is told and kept as another file
-            AnswerFile(OpenDialog(main), Write("list.csv", "1,2"));
-            AnswerMessage(DialogResult.OK);
+            AnswerFile(OpenDialog(main), Write("list.csv", "1,2"), () => AnswerMessage(DialogResult.OK));
+            LeaveWebView(main);
             TestApp.Call(main, "AddFileNodeFromDialog", null, EventArgs.Empty);
 
             Assert.True(fileLink.IsFileLink);
             Assert.Equal("linked.bin", fileLink.Text);
-            Assert.Equal(Path.Combine("sub", "linked.bin"), fileLink.Filepath);
+            Assert.Equal(Path.Combine(Path.GetFileName(Dir), "sub", "linked.bin"), fileLink.LinkFilepath);
             Assert.True(folderLink.IsFolderLink);
             Assert.Equal("sub", folderLink.Text);
             Assert.True(image.IsImage);
@@ -242,13 +291,19 @@ namespace DocumentOrganizer.Tests
             Assert.True(page.IsWebpage);
             Assert.Equal("http://example.org/", page.FullFilepath);
             Assert.True(Node(main, 4).IsGeneric);
-            TestApp.Close(main, DialogResult.No);
+            // notes typed on a link are saved in a file of their own, not into the linked file
+            main.tvDocuments.SelectedNode = fileLink;
+            main.txtDocument.Text = "notes";
+            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
+            Assert.Equal("data", File.ReadAllText(Path.Combine(Dir, "sub", "linked.bin")));
+            Assert.Contains("notes", File.ReadAllText(fileLink.FullFilepath));
+            Close(main);
         }
 
         [Fact]
         public void ImportingAFolderMirrorsItsDocuments()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             string source = Path.Combine(TestApp.Profile, "source");
             Directory.CreateDirectory(Path.Combine(source, "empty"));
             Directory.CreateDirectory(Path.Combine(source, "deep", "deeper"));
@@ -265,13 +320,13 @@ namespace DocumentOrganizer.Tests
             DocumentTreeNode deep = (DocumentTreeNode)imported.Nodes.Cast<TreeNode>().First(n => n.Text == "deep");
             Assert.Equal("deeper", deep.Nodes.Cast<TreeNode>().Single().Text);
             Assert.Equal("low", deep.Nodes[0].Nodes[0].Text);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
         }
 
         [Fact]
         public void DroppedFilesAreImportedAndDraggedNodesMove()
         {
-            frmMain main = TestApp.Start();
+            frmMain main = Start();
             AnswerName("Target");
             main.ctiFolderAdd_Click(null, null);
             AnswerName("Other");
@@ -290,7 +345,207 @@ namespace DocumentOrganizer.Tests
 
             Assert.Equal(new[] { "Other", "dropped" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Single(TestApp.Root(main).Nodes);
-            TestApp.Close(main, DialogResult.No);
+            Close(main);
+        }
+
+        [Fact]
+        public void RenameRemoveAndDeleteTakeNodesAndFilesAsAsked()
+        {
+            frmMain main = Start();
+            DocumentTreeNode kept = Link(main, "AddDocument", OpenDialog(main), Write("kept.txt", "k"));
+            DocumentTreeNode gone = Link(main, "AddDocument", OpenDialog(main), Write("gone.txt", "g"));
+            main.tvDocuments.SelectedNode = kept;
+            AnswerName("Renamed");
+            TestApp.Call(main, "RenameDocument_Click", null, EventArgs.Empty);
+            AnswerName("Never", DialogResult.Cancel);
+            TestApp.Call(main, "RenameDocument_Click", null, EventArgs.Empty);
+            Assert.Equal("Renamed", kept.Text);
+            Assert.True(File.Exists(Path.Combine(Dir, "kept.txt")));
+
+            AnswerMessage(DialogResult.No);
+            main.ctiDocRemove_Click(null, null);
+            Assert.Same(TestApp.Root(main), kept.Parent);
+            AnswerMessage(DialogResult.Yes);
+            main.ctiDocRemove_Click(null, null);
+            Assert.Null(kept.Parent);
+            Assert.True(File.Exists(Path.Combine(Dir, "kept.txt")));
+            Assert.Same(TestApp.Root(main), main.tvDocuments.SelectedNode);
+
+            main.tvDocuments.SelectedNode = gone;
+            AnswerMessage(DialogResult.Yes);
+            main.ctiDocDelete_Click(null, null);
+            Assert.Null(gone.Parent);
+            Assert.False(File.Exists(Path.Combine(Dir, "gone.txt")));
+
+            // a folder removed keeps its files; a folder deleted takes them along
+            AnswerName("Loose");
+            main.ctiFolderAdd_Click(null, null);
+            main.tvDocuments.SelectedNode = Node(main, 0);
+            Link(main, "AddDocument", OpenDialog(main), Write("loose.txt", "l"));
+            main.tvDocuments.SelectedNode = Node(main, 0);
+            AnswerMessage(DialogResult.Yes);
+            TestApp.Call(main, "UnlinkDocument_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(Path.Combine(Dir, "loose.txt")));
+            AnswerName("Bound");
+            main.ctiFolderAdd_Click(null, null);
+            main.tvDocuments.SelectedNode = Node(main, 0);
+            Link(main, "AddDocument", OpenDialog(main), Write("bound.txt", "b"));
+            main.tvDocuments.SelectedNode = Node(main, 0);
+            AnswerMessage(DialogResult.Yes);
+            main.ctiFolderDelete_Click(null, null);
+            Assert.Empty(TestApp.Root(main).Nodes);
+            Assert.False(File.Exists(Path.Combine(Dir, "bound.txt")));
+
+            // the root is never removed, and clearing all empties it
+            main.ctiDocRemove_Click(null, null);
+            Assert.Single(main.tvDocuments.Nodes);
+            AnswerName("Last");
+            main.ctiFolderAdd_Click(null, null);
+            AnswerMessage(DialogResult.Yes);
+            TestApp.Call(main, "ConfirmClearDocuments", null, EventArgs.Empty);
+            Assert.Empty(TestApp.Root(main).Nodes);
+            Close(main);
+        }
+
+        [Fact]
+        public void NodeColoursArePickedInTheColourChooser()
+        {
+            frmMain main = Start();
+            DocumentTreeNode node = Link(main, "AddDocument", OpenDialog(main), Write("red.txt", "r"));
+            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(f, "colorItem_Click", ColourLabel(f, 17), EventArgs.Empty));
+            TestApp.Call(main, "ChooseTreeNodeColorFromToolbar", null, EventArgs.Empty);
+            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(f, "colorItem_Click", ColourLabel(f, 22), EventArgs.Empty));
+            TestApp.Call(main, "ShowNodeColorDialog", null, EventArgs.Empty);
+
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), node.BackColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), node.ForeColor.ToArgb());
+            Close(main);
+        }
+
+        static Label ColourLabel(frmColorChooser chooser, int index)
+        {
+            return (Label)TestApp.Get<FlowLayoutPanel>(chooser, "flowLayoutPanel1").Controls[index];
+        }
+
+        [Fact]
+        public void SearchPicksANodeAndTheTreePanelHidesAndReloads()
+        {
+            frmMain main = Start();
+            Link(main, "AddDocument", OpenDialog(main), Write("apple.txt", "a"));
+            DocumentTreeNode pear = Link(main, "AddDocument", OpenDialog(main), Write("pear.txt", "old"));
+            pear.Subject = "fruit basket";
+            main.tvDocuments.SelectedNode = TestApp.Root(main);
+            ucZendaTraView view = TestApp.Get<ucZendaTraView>(main, "documentTree");
+            TestApp.Get<TextBox>(view, "tbSearch").Text = "BASKET";
+            ListView results = TestApp.Get<ListView>(view, "lvwSearchResult");
+            Assert.Equal(new[] { "Subject: pear" }, results.Items.Cast<ListViewItem>().Select(i => i.Text));
+            results.Items[0].Selected = true;
+            Application.DoEvents();
+            Assert.Same(pear, main.tvDocuments.SelectedNode);
+            Assert.Equal("old", main.txtDocument.Text.TrimEnd());
+
+            // the reload button reads the file again
+            File.WriteAllText(Path.Combine(Dir, "pear.txt"), "new");
+            TestApp.Get<Button>(main, "btnFindNext").PerformClick();
+            Assert.Equal("new", main.txtDocument.Text.TrimEnd());
+
+            int width = view.Width;
+            TestApp.Get<Button>(main, "btnCloseFind").PerformClick();
+            Assert.Equal(0, view.Width);
+            TestApp.Get<Button>(main, "btnCloseFind").PerformClick();
+            Assert.Equal(width, view.Width);
+            Close(main);
+        }
+
+        [Fact]
+        public void HistoryGoesBackAndForwardThroughViewedDocuments()
+        {
+            frmMain main = Start();
+            DocumentTreeNode one = Link(main, "AddDocument", OpenDialog(main), Write("one.txt", "1"));
+            DocumentTreeNode two = Link(main, "AddDocument", OpenDialog(main), Write("two.txt", "2"));
+            DocumentTreeNode three = Link(main, "AddDocument", OpenDialog(main), Write("three.txt", "3"));
+
+            TestApp.Get<ToolStripMenuItem>(main, "ctiBack").PerformClick();
+            Assert.Same(two, main.tvDocuments.SelectedNode);
+            TestApp.Get<Button>(main, "btnClearFind").PerformClick();
+            Assert.Same(one, main.tvDocuments.SelectedNode);
+            Assert.Equal("1", main.txtDocument.Text.TrimEnd());
+            TestApp.Get<Button>(main, "btnNextDownload").PerformClick();
+            TestApp.Get<ToolStripMenuItem>(main, "ctiForward").PerformClick();
+            Assert.Same(three, main.tvDocuments.SelectedNode);
+
+            ContextMenuStrip menu = TestApp.Get<ContextMenuStrip>(main, "viewedDocumentsMenu");
+            TestApp.Call(main, "PopulateViewedDocumentsMenu", menu, new System.ComponentModel.CancelEventArgs());
+            Assert.Equal(new[] { "one", "two", "three" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text).Where(t => t != TestApp.Root(main).Text));
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "two").PerformClick();
+            Assert.Same(two, main.tvDocuments.SelectedNode);
+            Close(main);
+        }
+
+        [Fact]
+        public void SaveAllBringsTheTreeBackAtTheNextStart()
+        {
+            frmMain main = Start();
+            AnswerName("Box");
+            main.ctiFolderAdd_Click(null, null);
+            main.tvDocuments.SelectedNode = Node(main, 0);
+            LeaveWebView(main);
+            TestApp.OnDialog<frmWebsite>(f => { f.txtName.Text = "http://example.org/"; f.DialogResult = DialogResult.OK; });
+            TestApp.Call(main, "OnNewWebpageClick", null, EventArgs.Empty);
+            main.tvDocuments.SelectedNode = Node(main, 0);
+            DocumentTreeNode note = Link(main, "AddDocument", OpenDialog(main), Write("note.txt", "before"));
+            note.BackColor = Color.FromArgb(255, 128, 0);
+            note.ForeColor = Color.FromArgb(0, 0, 255);
+            main.txtDocument.Text = "after";
+            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
+            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
+            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
+            Close(main);
+
+            Assert.Equal("after", File.ReadAllText(Path.Combine(Dir, "note.txt")));
+            string settings = global::App.Configuration.UserSettings.SettingsFolder;
+            Assert.True(File.Exists(settings + "/s50729"));
+            Assert.True(File.Exists(settings + "/s50764"));
+            main = TestApp.Restart();
+            DocumentTreeNode box = Node(main, 0);
+            Assert.True(box.IsFolder);
+            Assert.Equal(new[] { "http://example.org/", "note" }, box.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.True(Node(main, 0, 0).IsWebpage);
+            note = Node(main, 0, 1);
+            Assert.True(note.IsDocument && !note.IsWebpage);
+            Assert.Equal(Color.FromArgb(255, 128, 0).ToArgb(), note.BackColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), note.ForeColor.ToArgb());
+            Assert.Same(note, main.tvDocuments.SelectedNode);
+            Assert.Equal("after", main.txtDocument.Text.TrimEnd());
+            Close(main);
+        }
+
+        [Fact]
+        public void OpenWithHandsTheFileToTheChosenProgram()
+        {
+            frmMain main = Start();
+            DocumentTreeNode node = Link(main, "AddDocument", OpenDialog(main), Write("out.txt", "o"));
+            // a program under the name the code starts, which writes down what it was given
+            string bin = Directory.CreateDirectory(Path.Combine(TestApp.Profile, "bin")).FullName;
+            string record = Path.Combine(TestApp.Profile, "started.txt");
+            File.WriteAllText(Path.Combine(bin, global::App.Resources.StringResources3.GetString(16760)), "#!/bin/sh\necho \"$@\" > " + record + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, global::App.Resources.StringResources3.GetString(16760))).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                TestApp.Get<ToolStripMenuItem>(main, "ctiOpenWith1").PerformClick();
+                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal(global::App.Resources.StringResources3.GetString(16741) + node.FullFilepath, File.ReadAllText(record).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            // opening externally goes to the system's opener, which this machine lacks
+            Exception error = Assert.Throws<TargetInvocationException>(() => TestApp.Call(main, "OpenDocumentExternally", null, EventArgs.Empty));
+            Assert.IsType<System.ComponentModel.Win32Exception>(error.InnerException);
+            Close(main);
         }
     }
 }

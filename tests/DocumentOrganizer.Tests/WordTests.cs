@@ -18,13 +18,17 @@ namespace DocumentOrganizer.Tests
         /// </summary>
         internal static void AnswerFile(FileDialog dialog, string path)
         {
-            using (Form drain = new Form())
+            DialogResult taken;
+            do
             {
-                Timer timer = new Timer { Interval = 300 };
-                timer.Tick += delegate { timer.Dispose(); drain.Close(); };
-                drain.Shown += delegate { timer.Start(); };
-                drain.ShowDialog();
-            }
+                using (Form drain = new Form())
+                {
+                    Timer timer = new Timer { Interval = 300 };
+                    timer.Tick += delegate { timer.Dispose(); drain.Close(); };
+                    drain.Shown += delegate { timer.Start(); };
+                    taken = drain.ShowDialog();
+                }
+            } while (taken != DialogResult.Cancel);
             TestApp.OnDialog<Form>(f =>
             {
                 TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
@@ -99,6 +103,23 @@ namespace DocumentOrganizer.Tests
             Application.DoEvents();
             Assert.Contains("Added", main.txtDocument.Text);
             Assert.True(IsFormatted(main.txtDocument, "Strong", FontStyle.Bold));
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void AFileThatIsNotAWordDocumentFailsToTheExceptionHandlerAndStaysUnloaded()
+        {
+            Directory.CreateDirectory(TestApp.DataFolder);
+            string path = Path.Combine(TestApp.DataFolder, "notes.docx");
+            File.WriteAllText(path, "plain text, not a package");
+
+            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => LinkWordDocument(path));
+            Assert.Equal("FileFormatException", error.InnerException.GetType().Name);
+            frmMain main = frmMain.Instance;
+            DocumentTreeNode node = (DocumentTreeNode)main.tvDocuments.SelectedNode;
+            Assert.True(node.IsMicrosoftWordDocument);
+            Assert.Null(node.Rtf);
+            Assert.False(node.LoadedSuccessfully);
             TestApp.Close(main);
         }
     }

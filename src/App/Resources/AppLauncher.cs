@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DocumentOrganizer;
+using Process = DocumentOrganizer.User32Messages.Process;
 
 namespace App.Resources
 {
@@ -98,6 +99,7 @@ namespace App.Resources
 
                 DocumentOrganizer.frmUpdate.ShowUpdateScreen();
 
+                User32Messages.Listen();
                 if (frmMain.Instance == null)
                 {
                     Application.Run((Form)new frmMain());

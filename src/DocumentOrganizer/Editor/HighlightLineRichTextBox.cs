@@ -2,6 +2,7 @@
  * The document box: a RichTextBox that marks the line holding the caret in the last highlight back
  * colour, as a frame when the DrawHighlightRectangle option is set, otherwise as a see-through band
  * over the text. The mark is drawn after the box has painted itself and follows the caret.
+ * Rtf and Find behave as Windows' box does, where the window relies on it.
  */
 using System;
 using System.Drawing;
@@ -12,6 +13,26 @@ namespace DocumentOrganizer.Editor
     public class HighlightLineRichTextBox : RichTextBox
     {
         private const int WM_PAINT = 0x000F;
+
+        // Windows' box refuses a text that is not RTF, which tells the window's loaders that a
+        // file is plain text; Mono's box would read such a text as RTF.
+        public new string Rtf
+        {
+            get { return base.Rtf; }
+            set
+            {
+                if (!string.IsNullOrEmpty(value) && !value.StartsWith(@"{\rtf")) throw new ArgumentException("File format is not valid.");
+                base.Rtf = value;
+            }
+        }
+
+        // Windows' Find selects the match it returns; Mono's only returns it.
+        public new int Find(string str, int start, RichTextBoxFinds options)
+        {
+            int found = base.Find(str, start, options);
+            if (found >= 0) Select(found, str.Length);
+            return found;
+        }
 
         protected override void WndProc(ref Message m)
         {

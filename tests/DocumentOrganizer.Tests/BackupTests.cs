@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Ionic.Zip;
+using Xunit;
+
+namespace DocumentOrganizer.Tests
+{
+    public class BackupTests
+    {
+        /// <summary>Answers the message boxes that open next, one answer each, in order.</summary>
+        static void AnswerMessages(params DialogResult[] answers)
+        {
+            Queue<DialogResult> queue = new Queue<DialogResult>(answers);
+            HashSet<Form> answered = new HashSet<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().DeclaringType == typeof(MessageBox) && !answered.Contains(f));
+                if (box == null) return;
+                Console.WriteLine("MSG " + box.Text + " | " + string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
+                answered.Add(box);
+                box.DialogResult = queue.Dequeue();
+                if (queue.Count == 0) { timer.Stop(); timer.Dispose(); }
+            };
+            timer.Start();
+        }
+
+        static string Write(string name, string text)
+        {
+            Directory.CreateDirectory(TestApp.DataFolder);
+            string path = Path.Combine(TestApp.DataFolder, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        /// <summary>A first start with a tree of a text document, an RTF document and an image.</summary>
+        static frmMain StartWithDocuments()
+        {
+            frmMain main = TestApp.Start();
+            OpenFileDialog dialog = TestApp.Get<OpenFileDialog>(main, "openDocumentDialog");
+            WordTests.AnswerFile(dialog, Write("backup-a.txt", "first words"));
+            TestApp.Call(main, "AddDocument", null, EventArgs.Empty);
+            WordTests.AnswerFile(dialog, Write("backup-b.rtf", @"{\rtf1\ansi second words}"));
+            TestApp.Call(main, "AddDocument", null, EventArgs.Empty);
+            string picture = Path.Combine(TestApp.DataFolder, "backup-c.png");
+            using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
+            WordTests.AnswerFile(dialog, picture);
+            TestApp.Call(main, "AddFileNodeFromDialog", null, EventArgs.Empty);
+            return main;
+        }
+
+        static void Backup(frmMain main, string zip)
+        {
+            TestApp.OnDialog<frmBackupToZip>(f =>
+            {
+                f.txtZipFile.Text = zip;
+                AnswerMessages(DialogResult.Yes, DialogResult.OK);
+                TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+            });
+            TestApp.Call(main, "ShowBackupDialog", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void BackupZipsTheDocumentsAndTheTree()
+        {
+            frmMain main = StartWithDocuments();
+            string zip = Path.Combine(TestApp.Profile, "backup.zip");
+            Backup(main, zip);
+
+            using (ZipFile archive = ZipFile.Read(zip))
+            {
+                Assert.Equal(new[] { "backup-a.txt", "backup-b.rtf", "backup-c.png", "s11579" }, archive.EntryFileNames.OrderBy(n => n));
+                string index = new StreamReader(archive["s11579"].OpenReader()).ReadToEnd();
+                Assert.Contains("\"backup-b.rtf\"", index);
+            }
+            TestApp.Close(main);
+        }
+
+        /// <summary>
+        /// The restore ends the program (Environment.Exit), so it runs in a second run of this test
+        /// in its own process, on this run's settings and data folder; this run then starts again.
+        /// </summary>
+        [Fact]
+        public void RestoreBringsTheTreeBackAndEndsTheProgram()
+        {
+            string zip = Environment.GetEnvironmentVariable("BACKUP_TESTS_ZIP");
+            if (zip != null)
+            {
+                string own = TestApp.Profile;
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Environment.GetEnvironmentVariable("BACKUP_TESTS_DATA"));
+                frmMain restoring = TestApp.Restart();
+                TestApp.OnDialog<frmBackupToZip>(f =>
+                {
+                    f.txtZipFile.Text = zip;
+                    AnswerMessages(DialogResult.OK);
+                    TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                });
+                TestApp.Call(restoring, "ShowBackupDialogAuto", null, EventArgs.Empty);
+                return;
+            }
+            frmMain main = StartWithDocuments();
+            zip = Path.Combine(TestApp.Profile, "backup.zip");
+            Backup(main, zip);
+            main.tvDocuments.SelectedNode = TestApp.Root(main).Nodes[1];
+            AnswerMessages(DialogResult.Yes);
+            main.ctiDocDelete_Click(null, null);
+            TestApp.Close(main);
+            Assert.Equal(2, TestApp.Restart().tvDocuments.Nodes[0].Nodes.Count);
+
+            string folder = Path.GetDirectoryName(typeof(BackupTests).Assembly.Location);
+            ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(BackupTests).Assembly.Location + "\" -noappdomain -method " + typeof(BackupTests).FullName + ".RestoreBringsTheTreeBackAndEndsTheProgram");
+            run.UseShellExecute = false;
+            run.EnvironmentVariables["BACKUP_TESTS_ZIP"] = zip;
+            run.EnvironmentVariables["BACKUP_TESTS_DATA"] = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            run.EnvironmentVariables["HOME"] = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            using (Process restore = Process.Start(run))
+            {
+                restore.WaitForExit();
+                Assert.Equal(0, restore.ExitCode);
+            }
+
+            main = TestApp.Restart();
+            Assert.Equal(new[] { "backup-a", "backup-b", "backup-c" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            TestApp.Close(main);
+        }
+    }
+}

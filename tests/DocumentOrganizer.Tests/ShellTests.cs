@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using App.Configuration;
+using App.Resources;
+using Xunit;
+
+namespace DocumentOrganizer.Tests
+{
+    public class ShellTests
+    {
+        [Fact]
+        public void MinimizingHidesToTheTrayAndTheTrayMenuBringsTheWindowBack()
+        {
+            frmMain main = TestApp.Start();
+            NotifyIcon tray = TestApp.Get<NotifyIcon>(main, "ctiTray");
+            Assert.True(tray.Visible);
+            Assert.Same(TestApp.Get<ContextMenuStrip>(main, "cmTray"), tray.ContextMenuStrip);
+
+            Properties.Settings.Default.MinimizeToWindowsTray = true;
+            try
+            {
+                Minimize(main);
+                Assert.False(main.Visible);
+                TestApp.Call(main, "RestoreFromTray", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.True(main.Visible);
+                Assert.Equal(FormWindowState.Maximized, main.WindowState);
+
+                Minimize(main);
+                TestApp.Get<ToolStripMenuItem>(main, "ctiTrayAlarm").PerformClick();
+                Assert.True(main.Visible);
+
+                Minimize(main);
+                bool options = false;
+                TestApp.OnDialog<frmOptions>(f => { options = true; f.DialogResult = DialogResult.Cancel; });
+                TestApp.Get<ToolStripMenuItem>(main, "ctiTrayCalculator").PerformClick();
+                Assert.True(main.Visible && options);
+            }
+            finally
+            {
+                Properties.Settings.Default.MinimizeToWindowsTray = false;
+            }
+            Minimize(main);
+            Assert.True(main.Visible);
+
+            TestApp.OnDialog<Form>(f => f.DialogResult = DialogResult.Yes);
+            TestApp.Get<ToolStripMenuItem>(main, "ctiTrayExit").PerformClick();
+            Application.DoEvents();
+            Assert.True(main.IsDisposed);
+        }
+
+        [Fact]
+        public void TheHotKeyFromTheSettingsBringsTheWindowBackAndFollowsAChange()
+        {
+            frmMain main = TestApp.Start();
+            UserSettings.DefaultAuthor = StringResources3.GetString(16501);
+            main.ShowInTaskbar = true;
+            TestApp.Call(main, "OnHotKeyReregisterClick", null, EventArgs.Empty);
+            main.Hide();
+            Assert.True(Press(main, Keys.F2));
+            Assert.True(main.Visible);
+
+            UserSettings.DefaultAuthor = StringResources3.GetString(16506);
+            TestApp.Call(main, "OnHotKeyReregisterClick", null, EventArgs.Empty);
+            main.Hide();
+            Assert.False(Press(main, Keys.F2));
+            Assert.False(main.Visible);
+            Assert.True(Press(main, Keys.F3));
+            Assert.True(main.Visible);
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void APathHandedOverByASecondStartIsImportedUnderTheChosenFolder()
+        {
+            frmMain main = TestApp.Start();
+            User32Messages.Listen();
+            Application.DoEvents();
+            string file = Path.Combine(TestApp.Profile, "letter.txt");
+            File.WriteAllText(file, "hello");
+            TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
+            HandOver(main, file);
+            DocumentTreeNode node = (DocumentTreeNode)TestApp.Root(main).Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("letter", node.Text);
+            Assert.Equal("hello", main.txtDocument.Text);
+
+            string folder = Path.Combine(TestApp.Profile, "import");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "sub", "note.txt"), "x");
+            TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
+            TestApp.OnDialog<frmEditName>(f => { f.txtName.Text = "Imported"; f.DialogResult = DialogResult.OK; });
+            HandOver(main, folder);
+            TreeNode imported = TestApp.Root(main).Nodes.Cast<TreeNode>().Single(n => n.Text == "Imported");
+            Assert.Equal("note", imported.Nodes["sub"] == null ? imported.Nodes[0].Nodes[0].Text : imported.Nodes["sub"].Nodes[0].Text);
+
+            HandOver(main, Path.Combine(TestApp.Profile, "missing.txt"));
+            Assert.Equal(2, TestApp.Root(main).Nodes.Count);
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void HelpItemsStartTheirTargetsAndAboutShowsTheProduct()
+        {
+            frmMain main = TestApp.Start();
+            string help = StringResources3.GetString(16777);
+            Assert.Equal(help, Opened(help, () => TestApp.Get<ToolStripMenuItem>(main, "ctiHelp").PerformClick()));
+            Assert.Equal(help, Opened(help, () => TestApp.Get<ToolStripMenuItem>(main, "ctiDocumentTypes").PerformClick()));
+
+            ToolStripMenuItem categories = TestApp.Get<ToolStripMenuItem>(main, "contextMenuItem");
+            ToolStripItem first = ((ToolStripMenuItem)categories.DropDownItems[0]).DropDownItems[0];
+            ToolStripItem second = ((ToolStripMenuItem)categories.DropDownItems[1]).DropDownItems[0];
+            Assert.Equal(StringResources3.GetString(1489), Opened(StringResources3.GetString(1489), () => first.PerformClick()));
+            Assert.Equal(StringResources3.GetString(3880), Opened(StringResources3.GetString(3880), () => second.PerformClick()));
+
+            string product = null;
+            TestApp.OnDialog<frmAbout>(f => { product = TestApp.Get<Label>(f, "lblProduct").Text; f.DialogResult = DialogResult.OK; });
+            TestApp.Get<ToolStripMenuItem>(main, "ctiAbout").PerformClick();
+            Assert.StartsWith(FileHelper.AssemblyProduct + " ", product);
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void TheUninstallFlagAndTheHelpMenuOpenTheQuestionnaire()
+        {
+            bool inTaskbar = false;
+            TestApp.OnDialog<frmUninstallQuestionnaire>(f => { inTaskbar = f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
+            TestApp.Call(typeof(AppLauncher), "Main", (object)new[] { ConstantParameters.UNINSTALFLAG + "=1" });
+            Assert.True(inTaskbar);
+
+            frmMain main = TestApp.Start();
+            bool asked = false;
+            TestApp.OnDialog<frmUninstallQuestionnaire>(f => { asked = !f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
+            TestApp.Get<ToolStripMenuItem>(main, "ctiUninstallQuestionnaire").PerformClick();
+            Assert.True(asked);
+            TestApp.Close(main);
+        }
+
+        /// <summary>
+        /// Mono has no browser engine here (its WebBrowser runs on Mono.NullBrowser, which shows
+        /// nothing and never completes a page): the page's path must still reach Navigate.
+        /// </summary>
+        [Fact]
+        public void AWebPageNodeShowsTheBrowserAndNavigatesToItsFile()
+        {
+            frmMain main = TestApp.Start();
+            WebBrowser browser = TestApp.Get<WebBrowser>(main, "webBrowser");
+            List<string> urls = NavigationRecorder.Attach(browser);
+            string page = Path.Combine(TestApp.Profile, "page.html");
+            File.WriteAllText(page, "<html><body>page</body></html>");
+            frmMain.FILEPATH = page;
+            bool shown = false;
+            // The node's click waits for the page to complete; choosing the root ends the wait.
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                if (!main.WbrowserBusy) return;
+                timer.Stop();
+                shown = browser.Visible && browser.Bounds == main.txtDocument.Bounds;
+                main.tvDocuments.SelectedNode = main.tvDocuments.Nodes[0];
+            };
+            timer.Start();
+            TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
+            TestApp.Call(main, "ImportSelectedPath");
+            frmMain.FILEPATH = "";
+            Assert.True(shown);
+            Assert.True(((DocumentTreeNode)TestApp.Root(main).Nodes[0]).IsWebpage);
+            Assert.Equal(page, Path.GetFullPath(urls.Last()));
+            TestApp.Close(main);
+        }
+
+        static void Minimize(frmMain main)
+        {
+            main.WindowState = FormWindowState.Minimized;
+            Application.DoEvents();
+        }
+
+        /// <summary>A key going down in the window, as Mono's message loop hands it to the message filters.</summary>
+        static bool Press(frmMain main, Keys key)
+        {
+            object[] args = { Message.Create(main.Handle, 0x100, (IntPtr)key, IntPtr.Zero) };
+            bool taken = (bool)typeof(Application).GetMethod("FilterMessage").Invoke(null, args);
+            Application.DoEvents();
+            return taken;
+        }
+
+        /// <summary>Sends the path as the second start does, from a thread of its own.</summary>
+        static void HandOver(frmMain main, string path)
+        {
+            IntPtr hWnd = main.Handle;
+            Task<int> send = Task.Run(() => new MessageHelper().sendWindowsStringMessage(hWnd, IntPtr.Zero, path));
+            while (!send.IsCompleted) Application.DoEvents();
+            send.Wait();
+        }
+
+        /// <summary>
+        /// Stands in for the system's opener: an executable named after the target, found on the
+        /// PATH, records that it was started. Returns the name that was started.
+        /// </summary>
+        static string Opened(string target, Action click)
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "shell-tests-opener");
+            string marker = Path.Combine(bin, "opened");
+            Directory.CreateDirectory(bin);
+            File.Delete(marker);
+            File.WriteAllText(Path.Combine(bin, target), "#!/bin/sh\nbasename \"$0\" > " + marker + ".tmp && mv " + marker + ".tmp " + marker + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, target)).WaitForExit();
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(bin))
+            {
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            }
+            click();
+            for (int i = 0; i < 100 && !File.Exists(marker); i++) System.Threading.Thread.Sleep(50);
+            return File.Exists(marker) ? File.ReadAllText(marker).Trim() : null;
+        }
+
+        /// <summary>
+        /// Records the addresses that reach the WebBrowser's engine, which it stands between.
+        /// </summary>
+        class NavigationRecorder : RealProxy
+        {
+            readonly object engine;
+            readonly List<string> urls;
+
+            NavigationRecorder(Type type, object engine, List<string> urls) : base(type)
+            {
+                this.engine = engine;
+                this.urls = urls;
+            }
+
+            public static List<string> Attach(WebBrowser browser)
+            {
+                FieldInfo host = typeof(WebBrowserBase).GetField("webHost", BindingFlags.Instance | BindingFlags.NonPublic);
+                List<string> urls = new List<string>();
+                host.SetValue(browser, new NavigationRecorder(host.FieldType, host.GetValue(browser), urls).GetTransparentProxy());
+                return urls;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object result = call.MethodBase.Invoke(engine, call.Args);
+                if (call.MethodName == "get_Navigation")
+                {
+                    result = new NavigationRecorder(((MethodInfo)call.MethodBase).ReturnType, result, urls).GetTransparentProxy();
+                }
+                if (call.MethodName == "Go") urls.Add((string)call.Args[0]);
+                return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
