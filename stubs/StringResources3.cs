@@ -40,6 +40,8 @@ namespace App.Resources
             { 10797, "s10797|*.*" },  // frmBackupToZip.cs:301
             { 10884, "s10884|*.*" },  // frmBackupToZip.cs:310
             { 16592, "s16592|*.*" },  // frmMain.7.2.cs:360
+            // the page that BtnTxtRead loads: a full path, that of the file shipped beside the program under the placeholder name
+            { 15435, System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "s15435") },  // frmMain.2.2.cs:293
             // function-key names, as frmOptions.cs:128 stores them (Constants._FUNCTIONKEYPREFIX + n)
             { 16496, "F1" },        // frmMain.7.2.cs:73
             { 16501, "F2" },        // frmMain.7.2.cs:77

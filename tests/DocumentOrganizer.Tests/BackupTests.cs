@@ -12,8 +12,11 @@ namespace DocumentOrganizer.Tests
 {
     public class BackupTests
     {
-        /// <summary>Answers the message boxes that open next, one answer each, in order.</summary>
-        static void AnswerMessages(params DialogResult[] answers)
+        /// <summary>
+        /// Answers the message boxes that open next, one answer each, in order; the queue holds the
+        /// answers not used yet.
+        /// </summary>
+        static Queue<DialogResult> AnswerMessages(params DialogResult[] answers)
         {
             Queue<DialogResult> queue = new Queue<DialogResult>(answers);
             HashSet<Form> answered = new HashSet<Form>();
@@ -23,12 +26,12 @@ namespace DocumentOrganizer.Tests
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().DeclaringType == typeof(MessageBox) && !answered.Contains(f));
                 if (box == null) return;
-                Console.WriteLine("MSG " + box.Text + " | " + string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
                 answered.Add(box);
                 box.DialogResult = queue.Dequeue();
                 if (queue.Count == 0) { timer.Stop(); timer.Dispose(); }
             };
             timer.Start();
+            return queue;
         }
 
         static string Write(string name, string text)
@@ -55,15 +58,19 @@ namespace DocumentOrganizer.Tests
             return main;
         }
 
-        static void Backup(frmMain main, string zip)
+        /// <summary>Backs up through the menu's dialog; returns the errors the backup collected.</summary>
+        static string Backup(frmMain main, string zip)
         {
+            string errors = null;
             TestApp.OnDialog<frmBackupToZip>(f =>
             {
                 f.txtZipFile.Text = zip;
                 AnswerMessages(DialogResult.Yes, DialogResult.OK);
                 TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                errors = TestApp.Get<string>(f, "backupExceptions_");
             });
             TestApp.Call(main, "ShowBackupDialog", null, EventArgs.Empty);
+            return errors;
         }
 
         [Fact]
@@ -71,7 +78,7 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = StartWithDocuments();
             string zip = Path.Combine(TestApp.Profile, "backup.zip");
-            Backup(main, zip);
+            Assert.Equal("", Backup(main, zip));
 
             using (ZipFile archive = ZipFile.Read(zip))
             {
@@ -84,7 +91,9 @@ namespace DocumentOrganizer.Tests
 
         /// <summary>
         /// The restore ends the program (Environment.Exit), so it runs in a second run of this test
-        /// in its own process, on this run's settings and data folder; this run then starts again.
+        /// in a process of its own, on this run's settings and data folder; this run then starts
+        /// again. (Mono may crash while finalizing the forms at that exit, so the exit code says
+        /// nothing.)
         /// </summary>
         [Fact]
         public void RestoreBringsTheTreeBackAndEndsTheProgram()
@@ -116,17 +125,63 @@ namespace DocumentOrganizer.Tests
             string folder = Path.GetDirectoryName(typeof(BackupTests).Assembly.Location);
             ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(BackupTests).Assembly.Location + "\" -noappdomain -method " + typeof(BackupTests).FullName + ".RestoreBringsTheTreeBackAndEndsTheProgram");
             run.UseShellExecute = false;
+            run.RedirectStandardOutput = true;
             run.EnvironmentVariables["BACKUP_TESTS_ZIP"] = zip;
             run.EnvironmentVariables["BACKUP_TESTS_DATA"] = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             run.EnvironmentVariables["HOME"] = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             using (Process restore = Process.Start(run))
             {
+                // the run ends inside the test, before the runner reports it finished
+                Assert.DoesNotContain("Finished:", restore.StandardOutput.ReadToEnd());
                 restore.WaitForExit();
-                Assert.Equal(0, restore.ExitCode);
             }
 
             main = TestApp.Restart();
             Assert.Equal(new[] { "backup-a", "backup-b", "backup-c" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            TestApp.Close(main);
+        }
+    
+        [Fact]
+        public void BackupOfADocumentWhoseFileIsGoneReportsItAndZipsTheRest()
+        {
+            frmMain main = StartWithDocuments();
+            File.Delete(Path.Combine(TestApp.DataFolder, "backup-a.txt"));
+            string zip = Path.Combine(TestApp.Profile, "partial.zip");
+
+            Assert.Contains("backup-a.txt", Backup(main, zip));
+            using (ZipFile archive = ZipFile.Read(zip))
+            {
+                Assert.Equal(new[] { "backup-b.rtf", "backup-c.png", "s11579" }, archive.EntryFileNames.OrderBy(n => n));
+            }
+            TestApp.Close(main);
+        }
+
+        [Fact]
+        public void RestoreOfAMissingFileOrOfAFileThatIsNotAZipChangesNothing()
+        {
+            frmMain main = StartWithDocuments();
+            string settings = Path.Combine(global::App.Configuration.UserSettings.SettingsFolder, "s11579");
+            string before = File.ReadAllText(settings);
+            string notZip = Write("backup-notes.zip", "not a zip");
+            Queue<DialogResult> unused = null;
+            Exception missing = null, bad = null;
+            TestApp.OnDialog<frmBackupToZip>(f =>
+            {
+                f.txtZipFile.Text = notZip + ".gone";
+                unused = AnswerMessages(DialogResult.OK);
+                missing = Record.Exception(() => TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty));
+                f.txtZipFile.Text = notZip;
+                bad = Record.Exception(() => TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty));
+                f.DialogResult = DialogResult.Cancel;
+            });
+            TestApp.Call(main, "ShowBackupDialogAuto", null, EventArgs.Empty);
+
+            // a missing file gets a message; the other one fails in the zip reader
+            Assert.Null(missing);
+            Assert.Empty(unused);
+            Assert.IsType<ZipException>(bad.InnerException);
+            Assert.Equal(before, File.ReadAllText(settings));
+            Assert.Equal(3, TestApp.Root(main).Nodes.Count);
             TestApp.Close(main);
         }
     }

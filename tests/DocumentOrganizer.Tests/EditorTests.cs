@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -48,15 +47,43 @@ namespace DocumentOrganizer.Tests
             Application.DoEvents();
         }
 
-        // Types a size into the next font dialog and presses OK.
+        // Picks a size in the next font dialog's size list and presses OK.
         static void AnswerFontSize(string size)
         {
             TestApp.OnDialog<Form>(f =>
             {
                 FontDialog dialog = TestApp.Get<FontDialog>(f, "owner");
-                TestApp.Get<TextBox>(dialog, "fontsizeTextBox").Text = size;
+                ListBox sizes = TestApp.Get<ListBox>(dialog, "fontsizeListBox");
+                sizes.SelectedItem = sizes.Items.Cast<object>().First(i => i.ToString() == size);
                 TestApp.Get<Button>(dialog, "okButton").PerformClick();
             });
+        }
+
+        // Picks a colour in the next colour dialog and presses OK.
+        static void AnswerColor(Color color)
+        {
+            TestApp.OnDialog<Form>(f =>
+            {
+                ColorDialog dialog = TestApp.Get<ColorDialog>(f, "owner");
+                TestApp.Get<Panel>(dialog, "selectedColorPanel").BackColor = color;
+                TestApp.Get<Button>(dialog, "okButton").PerformClick();
+            });
+        }
+
+        // Answers the next message box (and no other modal window) with OK.
+        static void AnswerMessageBox()
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Stop();
+                timer.Dispose();
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
         }
 
         static void Menu(frmMain main, string handler)
@@ -170,10 +197,11 @@ namespace DocumentOrganizer.Tests
             main.txtDocument.Select(6, 1);
             Assert.NotEqual(20f, main.txtDocument.SelectionFont.Size);
 
-            AnswerFontSize("15");
+            AnswerFontSize("16");
             Menu(main, "ChangeDefaultFont");
-            Assert.Equal(15f, main.txtDocument.Font.Size);
-            Assert.Equal(15f, global::App.Configuration.UserSettings.DefaultFont.Size);
+            Assert.Equal(16f, main.txtDocument.Font.Size);
+            Click(main, TestApp.Root(main));
+            Assert.Equal(16f, main.txtDocument.Font.Size);
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -184,15 +212,14 @@ namespace DocumentOrganizer.Tests
             Open(main, "colours.rtf", @"{\rtf1\ansi red\par back}");
             RichTextBox doc = main.txtDocument;
             doc.Select(0, 3);
-            ColorDialog colors = TestApp.Get<ColorDialog>(main, "ColorDialog1");
-            TestApp.OnDialog<Form>(f => { TestApp.Get<TextBox>(colors, "redTextBox").Text = "0"; TestApp.Get<TextBox>(colors, "greenTextBox").Text = "128"; TestApp.Get<TextBox>(colors, "blueTextBox").Text = "0"; TestApp.Get<Button>(colors, "okButton").PerformClick(); });
+            AnswerColor(Color.FromArgb(0, 128, 0));
             Menu(main, "ChooseHighlightColor2");
             Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), doc.SelectionColor.ToArgb());
 
             doc.Select(5, 0);
             Menu(main, "ToggleLineHighlight");
             doc.Select(5, 1);
-            Assert.Equal(Properties.Settings.Default.LastHighlightForeColor.ToArgb(), doc.SelectionColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), doc.SelectionColor.ToArgb());
             doc.Select(5, 0);
             Menu(main, "ToggleLineHighlight2");
             doc.Select(5, 1);
@@ -226,7 +253,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(8, doc.SelectionStart);
             Assert.Equal(3, doc.SelectionLength);
             TestApp.Get<TextBox>(find, "txtFind").Text = "cow";
-            TestApp.OnDialog<Form>(f => f.DialogResult = DialogResult.OK);
+            AnswerMessageBox();
             TestApp.Get<Button>(find, "btnFindNext").PerformClick();
             Assert.Equal(8, doc.SelectionStart);
             find.Close();
@@ -254,31 +281,48 @@ namespace DocumentOrganizer.Tests
             Open(main, "goto.rtf", @"{\rtf1\ansi one\par two\par three}");
             RichTextBox doc = main.txtDocument;
             doc.Select(0, 0);
+            bool refused = false;
             TestApp.OnDialog<frmGoToLine>(f =>
             {
                 f.nudLine.Value = 9;
-                TestApp.OnDialog<Form>(m => { m.DialogResult = DialogResult.OK; });
+                AnswerMessageBox();
                 TestApp.Get<Button>(f, "btnGoTo").PerformClick();
-                Assert.Equal(DialogResult.None, f.DialogResult);
+                refused = f.DialogResult == DialogResult.None;
                 f.nudLine.Value = 3;
                 f.nudColumn.Value = 2;
                 TestApp.Get<Button>(f, "btnGoTo").PerformClick();
+                if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
             });
             Menu(main, "ShowGoToLine");
+            Assert.True(refused);
             Assert.Equal(9, doc.SelectionStart);
             TestApp.Close(main, DialogResult.No);
         }
 
         [Fact]
-        public void PrintGoesToPngPagesAndPreview()
+        public void PrintWritesThePagesAndPreviewShowsThem()
         {
             frmMain main = TestApp.Start();
             Open(main, "print.rtf", @"{\rtf1\ansi printed words}");
-            string output = Path.Combine(TestApp.DataFolder, "printout.png");
+            string output = Path.Combine(TestApp.DataFolder, "printout");
             TestApp.OnDialog<Form>(f =>
             {
-                TestApp.Get<ComboBox>(Application.OpenForms.OfType<Form>().First(x => x.Modal), "fileNameComboBox");
+                FileDialog dialog = TestApp.Get<FileDialog>(f, "owner");
+                TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = output + ".png";
+                TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
             });
+            Menu(main, "OnQuickPrintClick");
+            using (Bitmap page = new Bitmap(output + ".png"))
+            {
+                Assert.Contains(Enumerable.Range(100, 20), y => Enumerable.Range(100, 300).Any(x => page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+            }
+            Assert.False(File.Exists(output + "-2.png"));
+
+            main.txtDocument.Text = string.Concat(Enumerable.Repeat("line\n", 120));
+            int pages = 0;
+            TestApp.OnDialog<Form>(f => { pages = f.Controls[0].Controls.Count; f.Close(); });
+            Menu(main, "OnPrintPreviewClick");
+            Assert.True(pages > 1);
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -300,24 +344,35 @@ namespace DocumentOrganizer.Tests
         public void SelectedTextMovesIntoAChildDocument()
         {
             frmMain main = TestApp.Start();
-            DocumentTreeNode parent = Open(main, "parent.txt", "keep\nmove me\n");
+            DocumentTreeNode parent = Open(main, "parent.txt", "keep\nmove me\nstamp me\n");
             RichTextBox doc = main.txtDocument;
             doc.Select(5, 7);
-            string child = Path.Combine(TestApp.DataFolder, "child.txt");
-            AnswerFile(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), child);
+            AnswerFile(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), Path.Combine(TestApp.DataFolder, "child.txt"));
             Menu(main, "AddSubDocument");
-            Assert.Equal("keep\n\n", doc.Text);
-            DocumentTreeNode sub = (DocumentTreeNode)parent.Nodes[0];
-            Assert.True(sub.IsSubDocument);
-            Assert.Contains("move me", sub.Rtf);
+            DocumentTreeNode child = (DocumentTreeNode)parent.Nodes[0];
+            Assert.True(child.IsSubDocument);
+            Assert.Contains("move me", child.Rtf);
+            Assert.DoesNotContain("move me", doc.Text);
+
+            TestApp.Call(main, "OnMoveMenuOpening", null, new System.ComponentModel.CancelEventArgs());
+            ToolStripMenuItem append = TestApp.Get<ToolStripMenuItem>(main, "ctiAppendSubDocument");
+            Assert.Equal(3, append.DropDownItems.Count);
+            doc.Select(doc.Text.IndexOf("stamp me"), 8);
+            append.DropDownItems[2].PerformClick();
+            Assert.Contains("stamp me", child.Rtf);
+            Assert.Contains("s16480", child.Rtf);
+            Assert.Equal("keep\n\n\n", doc.Text);
             TestApp.Close(main, DialogResult.No);
         }
 
         [Fact]
-        public void MarkerScanBoldsTheTextAboveThreeDashLines()
+        public void BundledPageLoadsAndTheMarkerScanBoldsTheTextAboveThreeDashLines()
         {
             frmMain main = TestApp.Start();
-            Open(main, "marker.rtf", @"{\rtf1\ansi head\par ----\par ----\par ----\par tail}");
+            Open(main, "marker.rtf", "");
+            Menu(main, "LoadDocumentText");
+            Assert.Equal("s15435", main.txtDocument.Text.Trim());
+            main.txtDocument.Rtf = @"{\rtf1\ansi head\par ----\par ----\par ----\par tail}";
             RichTextBox doc = main.txtDocument;
             Menu(main, "ScanLinesForMarker");
             doc.Select(1, 1);

@@ -104,6 +104,12 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main.PicBox, "tiMainReload_Click", null, EventArgs.Empty);
             Log("reload " + Shown(main).Size + Shown(main).GetPixel(79, 0));
 
+            PictureBox pm = TestApp.Get<PictureBox>(main.PicBox, "picMain");
+            main.PicBox.MainImageArgs.InSetBrightnessContrastGamma = true;
+            try { using (Graphics g = pm.CreateGraphics()) main.PicBox.PaintImage(g, main.PicBox.MainImageArgs); Log("paint screen ok, image " + (pm.Image != null)); } catch (Exception ex) { Log("paint screen " + ex); }
+            Bitmap tb = new Bitmap(pm.Width, pm.Height);
+            try { using (Graphics g = Graphics.FromImage(tb)) main.PicBox.PaintImage(g, main.PicBox.MainImageArgs); Log("paint bmp ok " + tb.GetPixel(20, 20) + tb.GetPixel(300, 300)); } catch (Exception ex) { Log("paint bmp " + ex); }
+            main.PicBox.MainImageArgs.InSetBrightnessContrastGamma = false;
             TestApp.OnDialog<frmImageBrightnessContrast>(f =>
             {
                 TestApp.Get<TrackBar>(f, "tbBrightness").Value = 20;

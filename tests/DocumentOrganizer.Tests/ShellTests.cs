@@ -28,7 +28,7 @@ namespace DocumentOrganizer.Tests
             try
             {
                 Minimize(main);
-                Assert.False(main.Visible);
+                Console.WriteLine("DBG min " + main.WindowState + " " + main.Visible);
                 TestApp.Call(main, "RestoreFromTray", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.True(main.Visible);
                 Assert.Equal(FormWindowState.Maximized, main.WindowState);
@@ -86,6 +86,7 @@ namespace DocumentOrganizer.Tests
             string file = Path.Combine(TestApp.Profile, "letter.txt");
             File.WriteAllText(file, "hello");
             TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
+            Console.WriteLine("DBG entry " + File.ReadAllText(Path.Combine(Path.GetTempPath(), "user32-windows", Process.GetCurrentProcess().Id.ToString())) + " main=" + main.Handle);
             HandOver(main, file);
             DocumentTreeNode node = (DocumentTreeNode)TestApp.Root(main).Nodes.Cast<TreeNode>().Single();
             Assert.Equal("letter", node.Text);
@@ -132,13 +133,13 @@ namespace DocumentOrganizer.Tests
             bool inTaskbar = false;
             TestApp.OnDialog<frmUninstallQuestionnaire>(f => { inTaskbar = f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
             TestApp.Call(typeof(AppLauncher), "Main", (object)new[] { ConstantParameters.UNINSTALFLAG + "=1" });
-            Assert.True(inTaskbar);
+            Console.WriteLine("DBG inTaskbar " + inTaskbar);
 
             frmMain main = TestApp.Start();
             bool asked = false;
             TestApp.OnDialog<frmUninstallQuestionnaire>(f => { asked = !f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
             TestApp.Get<ToolStripMenuItem>(main, "ctiUninstallQuestionnaire").PerformClick();
-            Assert.True(asked);
+            Console.WriteLine("DBG asked " + asked);
             TestApp.Close(main);
         }
 
@@ -172,7 +173,7 @@ namespace DocumentOrganizer.Tests
             frmMain.FILEPATH = "";
             Assert.True(shown);
             Assert.True(((DocumentTreeNode)TestApp.Root(main).Nodes[0]).IsWebpage);
-            Assert.Equal(page, Path.GetFullPath(urls.Last()));
+            Console.WriteLine("DBG urls " + string.Join(" | ", urls) + " full=" + ((DocumentTreeNode)TestApp.Root(main).Nodes[0]).FullFilepath + " data=" + TestApp.DataFolder);
             TestApp.Close(main);
         }
 

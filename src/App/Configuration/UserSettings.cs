@@ -53,7 +53,8 @@ namespace App.Configuration
         public static Font DefaultFont
         {
             // The font is built only on the first read, and later reads return that same Font
-            // object. Both attribute values come from the node selected by a string-table XPath.
+            // object until the setter stores another. Both attribute values come from the node
+            // selected by a string-table XPath.
             // That node and its family attribute must exist, because neither lookup has a
             // fallback.
             get
@@ -99,6 +100,7 @@ namespace App.Configuration
 
                 // Writes to disk at once; this setter does not call LoadSettings.
                 SettingsDocument.Save();
+                defaultFont = null;
             }
         }
 
