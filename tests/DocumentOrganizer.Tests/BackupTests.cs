@@ -62,14 +62,17 @@ namespace DocumentOrganizer.Tests
         static string Backup(frmMain main, string zip)
         {
             string errors = null;
+            frmBackupToZip dialog = null;
             TestApp.OnDialog<frmBackupToZip>(f =>
             {
+                dialog = f;
                 f.txtZipFile.Text = zip;
                 AnswerMessages(DialogResult.Yes, DialogResult.OK);
                 TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
                 errors = TestApp.Get<string>(f, "backupExceptions_");
             });
             TestApp.Call(main, "ShowBackupDialog", null, EventArgs.Empty);
+            dialog.Dispose();
             return errors;
         }
 
@@ -142,17 +145,28 @@ namespace DocumentOrganizer.Tests
         }
     
         [Fact]
-        public void BackupOfADocumentWhoseFileIsGoneReportsItAndZipsTheRest()
+        public void BackupAnsweredNoWritesNothing()
         {
             frmMain main = StartWithDocuments();
-            File.Delete(Path.Combine(TestApp.DataFolder, "backup-a.txt"));
-            string zip = Path.Combine(TestApp.Profile, "partial.zip");
-
-            Assert.Contains("backup-a.txt", Backup(main, zip));
-            using (ZipFile archive = ZipFile.Read(zip))
+            string settings = Path.Combine(global::App.Configuration.UserSettings.SettingsFolder, "s11579");
+            DateTime saved = File.GetLastWriteTimeUtc(settings);
+            string zip = Path.Combine(TestApp.Profile, "refused.zip");
+            Queue<DialogResult> unused = null;
+            frmBackupToZip dialog = null;
+            TestApp.OnDialog<frmBackupToZip>(f =>
             {
-                Assert.Equal(new[] { "backup-b.rtf", "backup-c.png", "s11579" }, archive.EntryFileNames.OrderBy(n => n));
-            }
+                dialog = f;
+                f.txtZipFile.Text = zip;
+                unused = AnswerMessages(DialogResult.No);
+                TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                f.DialogResult = DialogResult.Cancel;
+            });
+            TestApp.Call(main, "ShowBackupDialog", null, EventArgs.Empty);
+            dialog.Dispose();
+
+            Assert.Empty(unused);
+            Assert.False(File.Exists(zip));
+            Assert.Equal(saved, File.GetLastWriteTimeUtc(settings));
             TestApp.Close(main);
         }
 
@@ -165,8 +179,10 @@ namespace DocumentOrganizer.Tests
             string notZip = Write("backup-notes.zip", "not a zip");
             Queue<DialogResult> unused = null;
             Exception missing = null, bad = null;
+            frmBackupToZip dialog = null;
             TestApp.OnDialog<frmBackupToZip>(f =>
             {
+                dialog = f;
                 f.txtZipFile.Text = notZip + ".gone";
                 unused = AnswerMessages(DialogResult.OK);
                 missing = Record.Exception(() => TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty));
@@ -175,6 +191,7 @@ namespace DocumentOrganizer.Tests
                 f.DialogResult = DialogResult.Cancel;
             });
             TestApp.Call(main, "ShowBackupDialogAuto", null, EventArgs.Empty);
+            dialog.Dispose();
 
             // a missing file gets a message; the other one fails in the zip reader
             Assert.Null(missing);

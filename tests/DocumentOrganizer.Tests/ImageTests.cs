@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,6 +10,8 @@ namespace DocumentOrganizer.Tests
 {
     public class ImageTests
     {
+        static readonly Color Gray = Color.FromArgb(100, 100, 100);
+
         // A white picture with a red block in its top left corner and a gray band along its bottom.
         static string MakeImage(string name, int width, int height)
         {
@@ -21,7 +23,7 @@ namespace DocumentOrganizer.Tests
                 {
                     g.Clear(Color.White);
                     g.FillRectangle(Brushes.Red, 0, 0, 10, 10);
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(100, 100, 100)), 0, height - 10, width, 10);
+                    g.FillRectangle(new SolidBrush(Gray), 0, height - 10, width, 10);
                 }
                 bitmap.Save(path, global::App.Resources.FileHelper.GetImageFormat(path));
             }
@@ -40,7 +42,7 @@ namespace DocumentOrganizer.Tests
             });
         }
 
-        // Adds the file through the tree's "media file" item (ctiLink / ctiFolderMedia).
+        // Adds the file as the tree's "media file" items do (ctiLink, ctiFolderMedia).
         static DocumentTreeNode AddImage(frmMain main, string path)
         {
             AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), path);
@@ -53,111 +55,186 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main, "OnDocumentNodeClick", main.tvDocuments, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
         }
 
-        static Bitmap Shown(frmMain main) { return (Bitmap)main.PicBox.MainImageArgs.bmp; }
+        // Runs an item of the picture's context menu by its handler.
+        static void Menu(frmMain main, string handler)
+        {
+            TestApp.Call(main.PicBox, handler, null, EventArgs.Empty);
+        }
 
         static void Mouse(frmMain main, string handler, int x, int y, MouseButtons button = MouseButtons.Left)
         {
             TestApp.Call(main.PicBox, handler, TestApp.Get<PictureBox>(main.PicBox, "picMain"), new MouseEventArgs(button, 1, x, y, 0));
         }
 
-        static void Log(string s) { File.AppendAllText("/tmp/image/log.txt", s + "\n"); }
+        static Bitmap Shown(frmMain main) { return (Bitmap)main.PicBox.MainImageArgs.bmp; }
 
-        static Bitmap Load(string path) { return ImageLoader.LoadBitmap(path); }
+        static Bitmap Saved(string path) { return ImageLoader.LoadBitmap(path); }
+
+        static bool IsRed(Color c) { return c.R > 200 && c.G < 60 && c.B < 60; }
 
         [Fact]
-        public void Explore()
+        public void AnImageNodeShowsWithRulersAndZooms()
         {
             frmMain main = TestApp.Start();
-            DocumentTreeNode a = AddImage(main, MakeImage("a.png", 120, 80));
-            DocumentTreeNode b = AddImage(main, MakeImage("b.bmp", 300, 500));
-            Log("a " + a.IsImage + " b " + b.IsImage + " vis " + main.PicBox.Visible + " " + Shown(main).Size + " info " + main.PicBox.txtMainInfo.Text + " scale " + main.PicBox.MainImageArgs.Scale + " pic " + TestApp.Get<PictureBox>(main.PicBox, "picMain").Size);
-            Click(main, a);
-            Log("a shown " + Shown(main).Size + " scale " + main.PicBox.MainImageArgs.Scale);
-            TestApp.Call(main.PicBox, "tiMainRuler_Click", null, EventArgs.Empty);
-            Log("ruler " + main.PicBox.rlMainHorizontal.Visible);
-            float s0 = main.PicBox.MainImageArgs.Scale;
-            TestApp.Call(main.PicBox, "tiMainToolsBrightnessContrast_Click", null, EventArgs.Empty);
+            DocumentTreeNode wide = AddImage(main, MakeImage("wide.png", 120, 80));
+            DocumentTreeNode tall = AddImage(main, MakeImage("tall.bmp", 300, 500));
+
+            Assert.True(wide.IsImage && tall.IsImage);
+            Assert.True(main.PicBox.Visible);
+            Assert.Equal(new Size(300, 500), Shown(main).Size);
+            Assert.Contains("300 x 500", main.PicBox.txtMainInfo.Text);
+            Click(main, wide);
+            Assert.Equal(new Size(120, 80), Shown(main).Size);
+            Menu(main, "tiMainRuler_Click");
+            Assert.True(main.PicBox.rlMainHorizontal.Visible && main.PicBox.rlMainVertical.Visible);
+            float fit = main.PicBox.MainImageArgs.Scale;
+            Menu(main, "tiMainToolsBrightnessContrast_Click");     // Tools › Zoom
             Mouse(main, "picMain_MouseClick", 20, 20);
-            Log("zoom in " + s0 + " -> " + main.PicBox.MainImageArgs.Scale);
+            Assert.True(main.PicBox.MainImageArgs.Scale > fit);
             Mouse(main, "picMain_MouseClick", 20, 20, MouseButtons.Right);
-            Log("zoom out " + main.PicBox.MainImageArgs.Scale);
-            main.PicBox.ZoomInZoomOut = false;
+            Mouse(main, "picMain_MouseClick", 20, 20, MouseButtons.Right);
+            Assert.True(main.PicBox.MainImageArgs.Scale < fit);
+            Menu(main, "tiMainToolsNormalize_Click");              // Tools › Fit to Window
+            Assert.Equal(fit, main.PicBox.MainImageArgs.Scale);
+            TestApp.Close(main, DialogResult.No);
+        }
 
-            TestApp.Call(main.PicBox, "tiMainRotateFlipX_Click", null, EventArgs.Empty);
-            Log("rot " + Shown(main).Size + " " + Shown(main).GetPixel(79, 0) + " save " + main.PicBox.tiMainSave.Enabled);
-            TestApp.Call(main.PicBox, "tiMainSave_Click", null, EventArgs.Empty);
-            Log("saved " + Load(a.FullFilepath).Size);
-            TestApp.Call(main.PicBox, "tiMainUndo_Click", null, EventArgs.Empty);
-            TestApp.Call(main.PicBox, "tiMainRotateLeft_Click", null, EventArgs.Empty);
-            Log("flip " + Shown(main).Size + " " + Shown(main).GetPixel(119, 0));
-            string copy = Path.Combine(TestApp.DataFolder, "pictures/copy.png");
-            AnswerFile(TestApp.Get<SaveFileDialog>(main.PicBox, "sfdMain"), copy);
-            TestApp.Call(main.PicBox, "tiMainSaveAs_Click", null, EventArgs.Empty);
-            Log("saveas " + File.Exists(copy) + (File.Exists(copy) ? " " + Load(copy).GetPixel(119, 0) : ""));
+        [Fact]
+        public void RotateEffectsBrightnessAndCropChangeThePicture()
+        {
+            frmMain main = TestApp.Start();
+            AddImage(main, MakeImage("photo.png", 120, 80));
 
-            TestApp.Call(main.PicBox, "tiMainEffectsInvertBackground_Click", null, EventArgs.Empty);
-            Log("invert " + Shown(main).GetPixel(119, 0) + Shown(main).GetPixel(50, 30));
-            TestApp.Call(main.PicBox, "tiMainEffectsUnsharpMask_Click", null, EventArgs.Empty);
-            Log("bw " + Shown(main).GetPixel(119, 0));
-            TestApp.Call(main.PicBox, "tiMainEffectsSepiaBackground_Click", null, EventArgs.Empty);
-            Log("sharp " + Shown(main).GetPixel(119, 0) + Shown(main).GetPixel(50, 69) + Shown(main).GetPixel(50, 70) + Shown(main).PixelFormat);
-            TestApp.Call(main.PicBox, "tiMainReload_Click", null, EventArgs.Empty);
-            Log("reload " + Shown(main).Size + Shown(main).GetPixel(79, 0));
+            Menu(main, "tiMainRotateFlipX_Click");                 // Rotate › Rotate Right
+            Assert.Equal(new Size(80, 120), Shown(main).Size);
+            Assert.True(IsRed(Shown(main).GetPixel(79, 0)));
+            Assert.True(main.PicBox.tiMainUndo.Enabled && main.PicBox.tiMainSave.Enabled);
+            Menu(main, "tiMainUndo_Click");
+            Assert.Equal(new Size(120, 80), Shown(main).Size);
+            Menu(main, "tiMainRotateFlipY_Click");                 // Rotate › Rotate 180
+            Assert.True(IsRed(Shown(main).GetPixel(119, 79)));
+            Menu(main, "tiMainUndo_Click");
 
-            PictureBox pm = TestApp.Get<PictureBox>(main.PicBox, "picMain");
-            main.PicBox.MainImageArgs.InSetBrightnessContrastGamma = true;
-            try { using (Graphics g = pm.CreateGraphics()) main.PicBox.PaintImage(g, main.PicBox.MainImageArgs); Log("paint screen ok, image " + (pm.Image != null)); } catch (Exception ex) { Log("paint screen " + ex); }
-            Bitmap tb = new Bitmap(pm.Width, pm.Height);
-            try { using (Graphics g = Graphics.FromImage(tb)) main.PicBox.PaintImage(g, main.PicBox.MainImageArgs); Log("paint bmp ok " + tb.GetPixel(20, 20) + tb.GetPixel(300, 300)); } catch (Exception ex) { Log("paint bmp " + ex); }
-            main.PicBox.MainImageArgs.InSetBrightnessContrastGamma = false;
+            Menu(main, "tiMainEffectsInvertBackground_Click");     // Effects › Inverted Background
+            Assert.Equal(Color.FromArgb(0, 255, 255), Color.FromArgb(Shown(main).GetPixel(0, 0).ToArgb() & 0xFFFFFF));
+            Menu(main, "tiMainUndo_Click");
+            Menu(main, "tiMainEffectsUnsharpMask_Click");          // Effects › Black & White
+            Color gray = Shown(main).GetPixel(0, 0);
+            Assert.True(gray.R == gray.G && gray.G == gray.B && gray.R < 200);
+            Menu(main, "tiMainUndo_Click");
+
             TestApp.OnDialog<frmImageBrightnessContrast>(f =>
             {
                 TestApp.Get<TrackBar>(f, "tbBrightness").Value = 20;
                 TestApp.Call(f, "tbValues_Scroll", null, EventArgs.Empty);
                 TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
             });
-            TestApp.Call(main.PicBox, "tiMainEffectsNormalBackground_Click", null, EventArgs.Empty);
-            Log("bright " + Shown(main).GetPixel(40, 115) + " " + main.PicBox.MainImageArgs.InSetBrightnessContrastGamma);
+            Menu(main, "tiMainEffectsNormalBackground_Click");     // Effects › Brightness & Contrast
+            Assert.True(Shown(main).GetPixel(60, 75).R > Gray.R + 30);
+            Assert.False(main.PicBox.MainImageArgs.InSetBrightnessContrastGamma);
 
-            TestApp.Call(main.PicBox, "tiMainRotateRight_Click", null, EventArgs.Empty);
-            float sc = main.PicBox.MainImageArgs.Scale;
-            Mouse(main, "picMain_MouseDown", 10, 10);
-            Mouse(main, "picMain_MouseMove", 50, 40);
-            Mouse(main, "picMain_MouseUp", 50, 40);
-            Mouse(main, "picMain_MouseClick", 50, 40);
-            Mouse(main, "picMain_MouseDown", 20, 20);
-            Mouse(main, "picMain_MouseUp", 20, 20);
-            Mouse(main, "picMain_MouseClick", 20, 20);
-            Log("crop scale " + sc + " " + Shown(main).Size);
+            // Rotate › Crop: press, drag and release to mark, then click inside the mark
+            Menu(main, "tiMainRotateRight_Click");
+            float scale = main.PicBox.MainImageArgs.Scale;
+            Mouse(main, "picMain_MouseDown", 0, 0);
+            Mouse(main, "picMain_MouseMove", 200, 100);
+            Mouse(main, "picMain_MouseUp", 200, 100);
+            Mouse(main, "picMain_MouseClick", 200, 100);
+            Mouse(main, "picMain_MouseDown", 50, 50);
+            Mouse(main, "picMain_MouseUp", 50, 50);
+            Mouse(main, "picMain_MouseClick", 50, 50);
+            Assert.Equal(new Size((int)(200 / scale), (int)(100 / scale)), Shown(main).Size);
+            Assert.True(IsRed(Shown(main).GetPixel(0, 0)));
+            TestApp.Close(main, DialogResult.No);
+        }
 
-            Form preview = null;
-            TestApp.OnDialog<Form>(f => { preview = f; Log("preview " + f.Text + " " + f.Controls[0].Controls.Count); f.Close(); });
-            TestApp.Call(main.PicBox, "tiMainPrintPreview_Click", null, EventArgs.Empty);
+        [Fact]
+        public void SaveSaveAsPreviewAndCommentsKeepTheirResults()
+        {
+            frmMain main = TestApp.Start();
+            string wide = MakeImage("wide.png", 120, 80);
+            string tall = MakeImage("tall.bmp", 300, 500);
+            DocumentTreeNode first = AddImage(main, wide);
+            DocumentTreeNode second = AddImage(main, tall);
 
+            Menu(main, "tiMainRotateFlipX_Click");                 // Rotate › Rotate Right, then Save
+            Menu(main, "tiMainSave_Click");
+            using (Bitmap saved = Saved(tall))
+            {
+                Assert.Equal(new Size(500, 300), saved.Size);
+                Assert.True(IsRed(saved.GetPixel(499, 0)));
+            }
+            Click(main, first);
+            Menu(main, "tiMainRotateFlipNone_Click");              // Rotate › Rotate Left, then Save As
+            string copy = Path.Combine(TestApp.DataFolder, "pictures", "copy.png");
+            AnswerFile(TestApp.Get<SaveFileDialog>(main.PicBox, "sfdMain"), copy);
+            Menu(main, "tiMainSaveAs_Click");
+            using (Bitmap saved = Saved(copy))
+            {
+                Assert.Equal(new Size(80, 120), saved.Size);
+                Assert.True(IsRed(saved.GetPixel(0, 119)));
+            }
+            Assert.Equal(new Size(120, 80), Saved(wide).Size);
+
+            bool printed = false;
+            TestApp.OnDialog<Form>(f =>
+            {
+                Bitmap page = (Bitmap)f.Controls[0].Controls.OfType<PictureBox>().First().Image;
+                printed = Enumerable.Range(0, page.Height / 4).Any(y => IsRed(page.GetPixel(110, y * 4)));
+                f.Close();
+            });
+            Menu(main, "tiMainPrintPreview_Click");
+            Assert.True(printed);
+
+            main.PicBox.txtMainComments.Text = "taken in spring";
+            Click(main, second);
+            Assert.Equal("taken in spring", first.Comments);
+            TestApp.Close(main);
+            Assert.Equal(new Size(120, 80), Saved(wide).Size);      // the picture file is not written over
+
+            main = TestApp.Restart();
+            DocumentTreeNode again = TestApp.Root(main).Nodes.Cast<DocumentTreeNode>().First(n => n.Text == "wide");
+            Click(main, again);
+            Assert.Equal("taken in spring", main.PicBox.txtMainComments.Text);
+            TestApp.Close(main, DialogResult.No);
+        }
+
+        [Fact]
+        public void FullScreenFillsTheScreenAndClosesOnEscape()
+        {
+            frmMain main = TestApp.Start();
+            AddImage(main, MakeImage("photo.png", 640, 400));
+
+            Rectangle bounds = Rectangle.Empty;
             TestApp.OnDialog<frmImageFullscreen>(f =>
             {
-                Log("full " + f.Bounds + " " + Screen.PrimaryScreen.Bounds + " pic " + TestApp.Get<PictureBox>(f, "picImage").Bounds + " lbl " + TestApp.Get<Label>(f, "lblInfo").Bounds);
+                bounds = f.Bounds;
+                Assert.Same(f, frmImageFullscreen.Instance);
                 TestApp.Call(f, "frmImageFullscreen_KeyDown", f, new KeyEventArgs(Keys.Escape));
             });
             TestApp.Call(main.PicBox, "btnFullscreen_Click", null, EventArgs.Empty);
-            Log("full closed " + (frmImageFullscreen.Instance == null));
 
-            main.PicBox.txtMainComments.Text = "taken in spring";
-            Click(main, b);
-            Log("b comments '" + main.PicBox.txtMainComments.Text + "' a " + a.Comments);
+            Assert.Equal(Screen.PrimaryScreen.Bounds, bounds);
+            Assert.Null(frmImageFullscreen.Instance);
+            TestApp.Close(main, DialogResult.No);
+        }
 
-            Log("a dirty " + a.IsDirty + " rtf " + (a.Rtf ?? "null"));
+        [Fact]
+        public void AFileThatIsNoPictureIsReported()
+        {
+            frmMain main = TestApp.Start();
+            string broken = Path.Combine(TestApp.DataFolder, "pictures", "broken.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(broken));
+            File.WriteAllText(broken, "not a picture");
+
+            Exception error = Record.Exception(() => AddImage(main, broken));
+            Assert.IsType<ArgumentException>(error.InnerException);
+            Assert.True(((DocumentTreeNode)main.tvDocuments.SelectedNode).IsImage);
+            Assert.False(main.PicBox.Visible);
             TestApp.Close(main);
-            Log("a file after close: " + File.ReadAllBytes(a.FullFilepath).Length + " " + System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(a.FullFilepath).Take(20).ToArray()));
+
             main = TestApp.Restart();
-            Log("restart " + TestApp.Root(main).Nodes.Count);
-            File.WriteAllText(Path.Combine(TestApp.DataFolder, "pictures/broken.png"), "not a picture");
-            try
-            {
-                DocumentTreeNode c = AddImage(main, Path.Combine(TestApp.DataFolder, "pictures/broken.png"));
-                Log("broken " + c.IsImage + " vis " + main.PicBox.Visible);
-            }
-            catch (Exception ex) { Log("broken threw " + ex); }
+            Assert.True(main.Visible);
             TestApp.Close(main, DialogResult.No);
         }
     }

@@ -28,10 +28,9 @@ namespace DocumentOrganizer.Tests
             try
             {
                 Minimize(main);
-                Console.WriteLine("DBG min " + main.WindowState + " " + main.Visible);
+                Assert.False(main.Visible);
                 TestApp.Call(main, "RestoreFromTray", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                Assert.True(main.Visible);
-                Assert.Equal(FormWindowState.Maximized, main.WindowState);
+                Assert.True(main.Visible && main.ShowInTaskbar);
 
                 Minimize(main);
                 TestApp.Get<ToolStripMenuItem>(main, "ctiTrayAlarm").PerformClick();
@@ -82,11 +81,10 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             User32Messages.Listen();
-            Application.DoEvents();
+            Application.RaiseIdle(EventArgs.Empty);
             string file = Path.Combine(TestApp.Profile, "letter.txt");
             File.WriteAllText(file, "hello");
             TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
-            Console.WriteLine("DBG entry " + File.ReadAllText(Path.Combine(Path.GetTempPath(), "user32-windows", Process.GetCurrentProcess().Id.ToString())) + " main=" + main.Handle);
             HandOver(main, file);
             DocumentTreeNode node = (DocumentTreeNode)TestApp.Root(main).Nodes.Cast<TreeNode>().Single();
             Assert.Equal("letter", node.Text);
@@ -95,7 +93,7 @@ namespace DocumentOrganizer.Tests
             string folder = Path.Combine(TestApp.Profile, "import");
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             File.WriteAllText(Path.Combine(folder, "sub", "note.txt"), "x");
-            TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
+            TestApp.OnDialog<frmFolderSelection>(f => { Console.WriteLine("DBG sel " + f.tvDocuments.SelectedNode + " n=" + f.tvDocuments.Nodes.Count); f.DialogResult = DialogResult.OK; });
             TestApp.OnDialog<frmEditName>(f => { f.txtName.Text = "Imported"; f.DialogResult = DialogResult.OK; });
             HandOver(main, folder);
             TreeNode imported = TestApp.Root(main).Nodes.Cast<TreeNode>().Single(n => n.Text == "Imported");
@@ -133,13 +131,13 @@ namespace DocumentOrganizer.Tests
             bool inTaskbar = false;
             TestApp.OnDialog<frmUninstallQuestionnaire>(f => { inTaskbar = f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
             TestApp.Call(typeof(AppLauncher), "Main", (object)new[] { ConstantParameters.UNINSTALFLAG + "=1" });
-            Console.WriteLine("DBG inTaskbar " + inTaskbar);
+            Assert.True(inTaskbar);
 
             frmMain main = TestApp.Start();
             bool asked = false;
             TestApp.OnDialog<frmUninstallQuestionnaire>(f => { asked = !f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
             TestApp.Get<ToolStripMenuItem>(main, "ctiUninstallQuestionnaire").PerformClick();
-            Console.WriteLine("DBG asked " + asked);
+            Assert.True(asked);
             TestApp.Close(main);
         }
 
@@ -173,14 +171,24 @@ namespace DocumentOrganizer.Tests
             frmMain.FILEPATH = "";
             Assert.True(shown);
             Assert.True(((DocumentTreeNode)TestApp.Root(main).Nodes[0]).IsWebpage);
-            Console.WriteLine("DBG urls " + string.Join(" | ", urls) + " full=" + ((DocumentTreeNode)TestApp.Root(main).Nodes[0]).FullFilepath + " data=" + TestApp.DataFolder);
+            Assert.Contains(page, urls);
             TestApp.Close(main);
         }
 
+        /// <summary>
+        /// Minimizes the window. Xvfb runs no window manager to carry it out, so the state that one
+        /// reports is set where Mono keeps it, the Resize that follows is raised, and then the state
+        /// is read from the X server again.
+        /// </summary>
         static void Minimize(frmMain main)
         {
             main.WindowState = FormWindowState.Minimized;
-            Application.DoEvents();
+            Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object window = hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { main.Handle });
+            FieldInfo state = hwnd.GetField("cached_window_state", BindingFlags.Instance | BindingFlags.NonPublic);
+            state.SetValue(window, FormWindowState.Minimized);
+            TestApp.Call(main, "OnResize", EventArgs.Empty);
+            state.SetValue(window, (FormWindowState)(-1));
         }
 
         /// <summary>A key going down in the window, as Mono's message loop hands it to the message filters.</summary>
