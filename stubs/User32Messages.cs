@@ -203,7 +203,15 @@ namespace DocumentOrganizer
                 {
                     Application.OpenForms[0].Invoke((MethodInvoker)delegate ()
                     {
-                        result = Dispatch(hWnd, msg, wParam, lParam, data);
+                        try
+                        {
+                            result = Dispatch(hWnd, msg, wParam, lParam, data);
+                        }
+                        catch (TargetInvocationException e)
+                        {
+                            // As from the window's message loop, the program's handler gets it.
+                            Application.OnThreadException(e.InnerException);
+                        }
                     });
                 }
                 new BinaryWriter(client.GetStream()).Write(result);

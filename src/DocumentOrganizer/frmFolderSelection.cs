@@ -31,6 +31,14 @@ namespace DocumentOrganizer
 			}
 		}
 
+		// Mono destroys the windows of a closed dialog, and a TreeView that has lost its window
+		// reports no chosen node; the tree is taken out of the form first, so the caller can read it.
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			Controls.Remove(tvDocuments);
+			base.OnFormClosed(e);
+		}
+
 		private TreeNode CopyNode(TreeNode node)
 		{
 			TreeNode copy = new TreeNode(node.Text, node.ImageIndex, node.SelectedImageIndex);

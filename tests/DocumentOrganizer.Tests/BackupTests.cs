@@ -94,9 +94,8 @@ namespace DocumentOrganizer.Tests
 
         /// <summary>
         /// The restore ends the program (Environment.Exit), so it runs in a second run of this test
-        /// in a process of its own, on this run's settings and data folder; this run then starts
-        /// again. (Mono may crash while finalizing the forms at that exit, so the exit code says
-        /// nothing.)
+        /// in a process of its own, in the same profile; this run then starts again. (Mono may
+        /// crash while finalizing the forms at that exit, so the exit code says nothing.)
         /// </summary>
         [Fact]
         public void RestoreBringsTheTreeBackAndEndsTheProgram()
@@ -104,8 +103,6 @@ namespace DocumentOrganizer.Tests
             string zip = Environment.GetEnvironmentVariable("BACKUP_TESTS_ZIP");
             if (zip != null)
             {
-                string own = TestApp.Profile;
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Environment.GetEnvironmentVariable("BACKUP_TESTS_DATA"));
                 frmMain restoring = TestApp.Restart();
                 TestApp.OnDialog<frmBackupToZip>(f =>
                 {
@@ -129,13 +126,13 @@ namespace DocumentOrganizer.Tests
             ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(BackupTests).Assembly.Location + "\" -noappdomain -method " + typeof(BackupTests).FullName + ".RestoreBringsTheTreeBackAndEndsTheProgram");
             run.UseShellExecute = false;
             run.RedirectStandardOutput = true;
+            run.RedirectStandardError = true;
             run.EnvironmentVariables["BACKUP_TESTS_ZIP"] = zip;
-            run.EnvironmentVariables["BACKUP_TESTS_DATA"] = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            run.EnvironmentVariables["HOME"] = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             using (Process restore = Process.Start(run))
             {
                 // the run ends inside the test, before the runner reports it finished
                 Assert.DoesNotContain("Finished:", restore.StandardOutput.ReadToEnd());
+                restore.StandardError.ReadToEnd();
                 restore.WaitForExit();
             }
 
@@ -143,7 +140,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(new[] { "backup-a", "backup-b", "backup-c" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
             TestApp.Close(main);
         }
-    
+
         [Fact]
         public void BackupAnsweredNoWritesNothing()
         {

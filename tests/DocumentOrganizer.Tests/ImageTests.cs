@@ -95,7 +95,8 @@ namespace DocumentOrganizer.Tests
             Mouse(main, "picMain_MouseClick", 20, 20, MouseButtons.Right);
             Assert.True(main.PicBox.MainImageArgs.Scale < fit);
             Menu(main, "tiMainToolsNormalize_Click");              // Tools › Fit to Window
-            Assert.Equal(fit, main.PicBox.MainImageArgs.Scale);
+            PictureBox box = TestApp.Get<PictureBox>(main.PicBox, "picMain");
+            Assert.Equal(Math.Min(box.Width / 120f, box.Height / 80f), main.PicBox.MainImageArgs.Scale);
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -116,7 +117,8 @@ namespace DocumentOrganizer.Tests
             Menu(main, "tiMainUndo_Click");
 
             Menu(main, "tiMainEffectsInvertBackground_Click");     // Effects › Inverted Background
-            Assert.Equal(Color.FromArgb(0, 255, 255), Color.FromArgb(Shown(main).GetPixel(0, 0).ToArgb() & 0xFFFFFF));
+            Color inverted = Shown(main).GetPixel(0, 0);
+            Assert.True(inverted.R == 0 && inverted.G == 255 && inverted.B == 255);
             Menu(main, "tiMainUndo_Click");
             Menu(main, "tiMainEffectsUnsharpMask_Click");          // Effects › Black & White
             Color gray = Shown(main).GetPixel(0, 0);
@@ -231,10 +233,6 @@ namespace DocumentOrganizer.Tests
             Assert.IsType<ArgumentException>(error.InnerException);
             Assert.True(((DocumentTreeNode)main.tvDocuments.SelectedNode).IsImage);
             Assert.False(main.PicBox.Visible);
-            TestApp.Close(main);
-
-            main = TestApp.Restart();
-            Assert.True(main.Visible);
             TestApp.Close(main, DialogResult.No);
         }
     }

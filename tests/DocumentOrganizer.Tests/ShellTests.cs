@@ -86,21 +86,27 @@ namespace DocumentOrganizer.Tests
             File.WriteAllText(file, "hello");
             TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
             HandOver(main, file);
-            DocumentTreeNode node = (DocumentTreeNode)TestApp.Root(main).Nodes.Cast<TreeNode>().Single();
-            Assert.Equal("letter", node.Text);
+            Assert.Equal("letter", TestApp.Root(main).Nodes.Cast<TreeNode>().Single().Text);
             Assert.Equal("hello", main.txtDocument.Text);
 
             string folder = Path.Combine(TestApp.Profile, "import");
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             File.WriteAllText(Path.Combine(folder, "sub", "note.txt"), "x");
-            TestApp.OnDialog<frmFolderSelection>(f => { Console.WriteLine("DBG sel " + f.tvDocuments.SelectedNode + " n=" + f.tvDocuments.Nodes.Count); f.DialogResult = DialogResult.OK; });
+            TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
             TestApp.OnDialog<frmEditName>(f => { f.txtName.Text = "Imported"; f.DialogResult = DialogResult.OK; });
             HandOver(main, folder);
-            TreeNode imported = TestApp.Root(main).Nodes.Cast<TreeNode>().Single(n => n.Text == "Imported");
-            Assert.Equal("note", imported.Nodes["sub"] == null ? imported.Nodes[0].Nodes[0].Text : imported.Nodes["sub"].Nodes[0].Text);
+            TreeNode imported = TestApp.Root(main).Nodes[1];
+            Assert.Equal("Imported", imported.Text);
+            Assert.Equal("note", imported.Nodes[0].Nodes[0].Text);
+
+            // A document chosen as the place: the file goes into the document's folder.
+            File.WriteAllText(file.Replace("letter", "reply"), "re");
+            TestApp.OnDialog<frmFolderSelection>(f => { f.tvDocuments.SelectedNode = f.tvDocuments.Nodes[0].Nodes[0]; f.DialogResult = DialogResult.OK; });
+            HandOver(main, file.Replace("letter", "reply"));
+            Assert.Equal(new[] { "letter", "Imported", "reply" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
 
             HandOver(main, Path.Combine(TestApp.Profile, "missing.txt"));
-            Assert.Equal(2, TestApp.Root(main).Nodes.Count);
+            Assert.Equal(3, TestApp.Root(main).Nodes.Count);
             TestApp.Close(main);
         }
 

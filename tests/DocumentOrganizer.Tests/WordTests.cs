@@ -12,23 +12,9 @@ namespace DocumentOrganizer.Tests
 {
     public class WordTests
     {
-        /// <summary>
-        /// Answers the next file dialog with path, as a user typing it and pressing Open. A modal
-        /// form shown first takes any answer still pending from an earlier close that asked nothing.
-        /// </summary>
+        /// <summary>Answers the next file dialog with path, as a user typing it and pressing Open.</summary>
         internal static void AnswerFile(FileDialog dialog, string path)
         {
-            DialogResult taken;
-            do
-            {
-                using (Form drain = new Form())
-                {
-                    Timer timer = new Timer { Interval = 300 };
-                    timer.Tick += delegate { timer.Dispose(); drain.Close(); };
-                    drain.Shown += delegate { timer.Start(); };
-                    taken = drain.ShowDialog();
-                }
-            } while (taken != DialogResult.Cancel);
             TestApp.OnDialog<Form>(f =>
             {
                 TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
@@ -51,12 +37,10 @@ namespace DocumentOrganizer.Tests
             return path;
         }
 
-        static frmMain LinkWordDocument(string path)
+        static void LinkWordDocument(frmMain main, string path)
         {
-            frmMain main = TestApp.Start();
             AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), path);
             TestApp.Call(main, "OpenDocumentClick", null, EventArgs.Empty);
-            return main;
         }
 
         static bool IsFormatted(RichTextBox box, string word, FontStyle style)
@@ -68,8 +52,9 @@ namespace DocumentOrganizer.Tests
         [Fact]
         public void ClickingAWordDocumentShowsItsTextWithBoldAndItalic()
         {
+            frmMain main = TestApp.Start();
             string path = MakeDocx("letter.docx");
-            frmMain main = LinkWordDocument(path);
+            LinkWordDocument(main, path);
 
             DocumentTreeNode node = (DocumentTreeNode)main.tvDocuments.SelectedNode;
             Assert.True(node.IsMicrosoftWordDocument);
@@ -83,8 +68,9 @@ namespace DocumentOrganizer.Tests
         [Fact]
         public void SavingAnEditedWordDocumentWritesTheDocxForTheNextStart()
         {
+            frmMain main = TestApp.Start();
             string path = MakeDocx("letter.docx");
-            frmMain main = LinkWordDocument(path);
+            LinkWordDocument(main, path);
             main.txtDocument.Focus();
             main.txtDocument.Select(main.txtDocument.TextLength, 0);
             main.txtDocument.SelectedText = " Added";
@@ -109,13 +95,13 @@ namespace DocumentOrganizer.Tests
         [Fact]
         public void AFileThatIsNotAWordDocumentFailsToTheExceptionHandlerAndStaysUnloaded()
         {
+            frmMain main = TestApp.Start();
             Directory.CreateDirectory(TestApp.DataFolder);
             string path = Path.Combine(TestApp.DataFolder, "notes.docx");
             File.WriteAllText(path, "plain text, not a package");
 
-            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => LinkWordDocument(path));
+            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => LinkWordDocument(main, path));
             Assert.Equal("FileFormatException", error.InnerException.GetType().Name);
-            frmMain main = frmMain.Instance;
             DocumentTreeNode node = (DocumentTreeNode)main.tvDocuments.SelectedNode;
             Assert.True(node.IsMicrosoftWordDocument);
             Assert.Null(node.Rtf);
