@@ -60,7 +60,6 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             UserSettings.DefaultAuthor = StringResources3.GetString(16501);
-            main.ShowInTaskbar = true;
             TestApp.Call(main, "OnHotKeyReregisterClick", null, EventArgs.Empty);
             main.Hide();
             Assert.True(Press(main, Keys.F2));

@@ -12,13 +12,23 @@ namespace DocumentOrganizer.Tests
 {
     public class WordTests
     {
-        /// <summary>Answers the next file dialog with path, as a user typing it and pressing Open.</summary>
+        /// <summary>
+        /// Answers the next file dialog with path, as a user typing it and pressing Open, once the
+        /// dialog has listed its folder (Mono's dialog lists it on a thread of its own).
+        /// </summary>
         internal static void AnswerFile(FileDialog dialog, string path)
         {
             TestApp.OnDialog<Form>(f =>
             {
-                TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
+                Timer later = new Timer();
+                later.Interval = 300;
+                later.Tick += delegate
+                {
+                    later.Dispose();
+                    TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
+                };
+                later.Start();
             });
         }
 
