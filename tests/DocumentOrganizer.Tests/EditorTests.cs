@@ -43,6 +43,7 @@ namespace DocumentOrganizer.Tests
         // Types at the caret, as the keyboard does.
         static void Type(frmMain main, string text)
         {
+            main.txtDocument.Focus();
             main.txtDocument.SelectedText = text;
             Application.DoEvents();
         }

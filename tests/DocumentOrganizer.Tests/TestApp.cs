@@ -36,6 +36,7 @@ namespace DocumentOrganizer.Tests
             ResetStatics(typeof(global::App.Configuration.UserSettings));
             global::App.Resources.FileHelper.EncryptionPassword = "";
             frmMain.Instance = null;
+            frmMain.FILEPATH = "";
             StartWatchdog();
             frmMain main = new frmMain();
             main.Show();
