@@ -37,6 +37,8 @@ namespace DocumentOrganizer.Tests
             global::App.Resources.FileHelper.EncryptionPassword = "";
             frmMain.Instance = null;
             frmMain.FILEPATH = "";
+            foreach (Timer pending in answerers.ToArray()) pending.Dispose();
+            answerers.Clear();
             StartWatchdog();
             frmMain main = new frmMain();
             main.Show();
@@ -115,9 +117,16 @@ namespace DocumentOrganizer.Tests
         /// Answers the next modal window of type T that opens (a dialog or a message box) with the
         /// action, which sets its fields and its DialogResult.
         /// </summary>
+        [ThreadStatic] static System.Collections.Generic.List<Timer> pendingAnswerers;
+        static System.Collections.Generic.List<Timer> answerers
+        {
+            get { return pendingAnswerers ?? (pendingAnswerers = new System.Collections.Generic.List<Timer>()); }
+        }
+
         public static Timer OnDialog<T>(Action<T> answer) where T : Form
         {
             Timer timer = new Timer();
+            answerers.Add(timer);
             timer.Interval = 50;
             timer.Tick += delegate
             {
@@ -125,6 +134,7 @@ namespace DocumentOrganizer.Tests
                 if (form == null) return;
                 timer.Stop();
                 timer.Dispose();
+                answerers.Remove(timer);
                 answer(form);
             };
             timer.Start();
