@@ -331,7 +331,7 @@ namespace DocumentOrganizer
 
                     frmMain.Instance.tvDocuments.Nodes.Clear();
                     App.Resources.TreePersistence.LoadTree();
-                    // This assumes LoadDocumentTree left at least one node; otherwise the cast or
+                    // This assumes LoadTree left at least one node; otherwise the cast or
                     // the index throws and the catch below reports it.
                     App.Resources.TreePersistence.ExpandAll((DocumentTreeNode)frmMain.Instance.tvDocuments.Nodes[0]);
                     App.Resources.FileHelper.ShowWarning(Constants._NORESTARTASERTSCLEARED);
