@@ -12,9 +12,9 @@ namespace DocumentOrganizer.Tests
 {
     public class CalendarTests
     {
-        // Creates a calendar through its menu handler, answering the save dialog with a file in
+        // Creates a calendar through its menu item, answering the save dialog with a file in
         // the data folder; the new node is selected and its panel shown.
-        static DocumentTreeNode New(frmMain main, string handler, string file)
+        static DocumentTreeNode New(frmMain main, string item, string file)
         {
             Directory.CreateDirectory(TestApp.DataFolder);
             main.tvDocuments.SelectedNode = TestApp.Root(main);
@@ -24,7 +24,7 @@ namespace DocumentOrganizer.Tests
                 TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = Path.Combine(TestApp.DataFolder, file);
                 TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
             });
-            TestApp.Call(main, handler, null, EventArgs.Empty);
+            TestApp.Click(main, item);
             return (DocumentTreeNode)main.tvDocuments.SelectedNode;
         }
 
@@ -66,7 +66,7 @@ namespace DocumentOrganizer.Tests
         public void NoteCalendarKeepsNotesAndClearedDaysAcrossRestarts()
         {
             frmMain main = TestApp.Start();
-            Assert.True(New(main, "OnNewNoteCalendarClick", "Notes.ncal.xml").IsNoteCalendar);
+            Assert.True(New(main, "ctiPasteMedia", "Notes.ncal.xml").IsNoteCalendar);
             ucNoteCalendar calendar = main.NoteCalendar;
             FACalendarMonthView thisMonth = TestApp.Get<FACalendarMonthView>(calendar, "calThisMonth");
             FACalendarMonthView nextMonth = TestApp.Get<FACalendarMonthView>(calendar, "calNextMonth");
@@ -86,7 +86,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal("meeting", hours[8][0].Text);
             Assert.Equal(new[] { 3, 5 }, Marked(thisMonth));
             Assert.Equal(new[] { 10 }, Marked(nextMonth));
-            TestApp.Call(calendar, "btnMenuOptionPrint_Click", null, EventArgs.Empty);
+            TestApp.Click(calendar, "btnDisplay");
             Assert.Contains("tenth", DateList());
             TestApp.Close(main);
 
@@ -98,7 +98,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(new[] { 3, 5 }, Marked(thisMonth));
             Click(thisMonth, 5);
             TestApp.OnDialog<Form>(f => f.DialogResult = DialogResult.Yes);
-            TestApp.Call(calendar, "btnClear_Click", null, EventArgs.Empty);
+            TestApp.Click(calendar, "btnClear");
             Assert.Equal(new[] { 3 }, Marked(thisMonth));
             Select(main, null);
             TestApp.Close(main);
@@ -119,7 +119,7 @@ namespace DocumentOrganizer.Tests
         public void ActivityCalendarKeepsMarkedDaysAcrossRestarts()
         {
             frmMain main = TestApp.Start();
-            Assert.True(New(main, "OnNewActivityCalendarClick", "Gym.acal.xml").IsActivityCalendar);
+            Assert.True(New(main, "ctiPasteFromClipboard", "Gym.acal.xml").IsActivityCalendar);
             ucActivityCalendarPanel panel = main.ActivityCalendarPanel;
             FACalendarMonthView lastMonth = TestApp.Get<ucActivityCalendar>(panel, "calMonth1").faMonthView;
             FACalendarMonthView thisMonth = TestApp.Get<ucActivityCalendar>(panel, "calMonth2").faMonthView;
@@ -137,12 +137,12 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(DateTime.Now.Subtract(first).Days.ToString(), TestApp.Get<Label>(panel, "label12").Text);
 
             // The arrows move all six months by three.
-            TestApp.Call(panel, "button7_Click", null, EventArgs.Empty);
+            TestApp.Click(panel, "button7");
             Assert.Equal(first.AddMonths(2).Month, lastMonth.Month);
             Assert.Empty(lastMonth.SelectedDateRange);
-            TestApp.Call(panel, "button5_Click", null, EventArgs.Empty);
+            TestApp.Click(panel, "button5");
             Assert.Equal(2, lastMonth.SelectedDateRange.Count);
-            TestApp.Call(panel, "button1_Click", null, EventArgs.Empty);
+            TestApp.Click(panel, "button1");
             Assert.Contains(first.ToShortDateString(), DateList());
             TestApp.Close(main);
 
@@ -161,7 +161,7 @@ namespace DocumentOrganizer.Tests
             panel = main.ActivityCalendarPanel;
             Assert.Equal(new[] { first.AddMonths(-1).AddDays(3), first }, panel.lstSelectedDates);
             TestApp.OnDialog<Form>(f => f.DialogResult = DialogResult.Yes);
-            TestApp.Call(panel, "btnClear_Click", null, EventArgs.Empty);
+            TestApp.Click(panel, "btnClear");
             Assert.Empty(panel.lstSelectedDates);
             Assert.Empty(TestApp.Get<ucActivityCalendar>(panel, "calMonth1").faMonthView.SelectedDateRange);
             TestApp.Close(main);

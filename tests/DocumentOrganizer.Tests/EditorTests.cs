@@ -31,7 +31,7 @@ namespace DocumentOrganizer.Tests
         static DocumentTreeNode Open(frmMain main, string name, string text)
         {
             AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), Write(name, text));
-            TestApp.Call(main, "AddDocument", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiAddFile");
             return (DocumentTreeNode)main.tvDocuments.SelectedNode;
         }
 
@@ -87,11 +87,6 @@ namespace DocumentOrganizer.Tests
             timer.Start();
         }
 
-        static void Menu(frmMain main, string handler)
-        {
-            TestApp.Call(main, handler, null, EventArgs.Empty);
-        }
-
         static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
         {
             foreach (Control c in parent.Controls)
@@ -118,7 +113,7 @@ namespace DocumentOrganizer.Tests
             Click(main, note);
             Assert.Equal("first line and more", main.txtDocument.Text);
             Type(main, "!");
-            Menu(main, "SaveCurrentDocument_Click");
+            TestApp.Click(main, "ctiDocSave");
             Assert.Equal("first line and more!", File.ReadAllText(Path.Combine(TestApp.DataFolder, "note.txt")));
             Assert.False(note.IsDirty);
             TestApp.Close(main, DialogResult.No);
@@ -132,24 +127,24 @@ namespace DocumentOrganizer.Tests
             RichTextBox doc = main.txtDocument;
             doc.Select(doc.TextLength, 0);
             Type(main, "xyz");
-            Menu(main, "UndoEdit");
+            TestApp.Click(main, "ctiUndo");
             Assert.Equal("one\ntwo\nthree", doc.Text);
             doc.Select(5, 0);
-            Menu(main, "CopyCurrentLine");
+            TestApp.Click(main, "ctiCopy");
             Assert.Equal("two\n", Clipboard.GetText());
             doc.Select(1, 0);
-            Menu(main, "CutCurrentLine");
+            TestApp.Click(main, "ctiCut");
             Assert.Equal("two\nthree", doc.Text);
             doc.Select(doc.TextLength, 0);
-            Menu(main, "PasteClipboardFiles");
+            TestApp.Click(main, "ctiPaste");
             Assert.Equal("two\nthreeone\n", doc.Text);
             doc.Select(0, 0);
-            Menu(main, "DeleteSelection");
+            TestApp.Click(main, "ctiDelete");
             Assert.Equal("wo\nthreeone\n", doc.Text);
             doc.Select(1, 0);
-            Menu(main, "DeleteCurrentLine");
+            TestApp.Click(main, "ctiDeleteLine");
             Assert.Equal("threeone\n", doc.Text);
-            Menu(main, "SelectAllText");
+            TestApp.Click(main, "ctiSelectAll");
             Assert.Equal("threeone\n", doc.SelectedText);
             TestApp.Close(main, DialogResult.No);
         }
@@ -161,10 +156,10 @@ namespace DocumentOrganizer.Tests
             Open(main, "styles.rtf", @"{\rtf1\ansi plain\par other}");
             RichTextBox doc = main.txtDocument;
             doc.Select(8, 0);
-            Menu(main, "ToggleBold_Click");
-            Menu(main, "ToggleItalic_Click");
-            Menu(main, "ToggleUnderline_Click");
-            Menu(main, "ToggleAndRefresh");
+            TestApp.Click(main, "ctiBold");
+            TestApp.Click(main, "ctiItalic");
+            TestApp.Click(main, "ctiUnderline");
+            TestApp.Click(main, "ctiStrikethrough");
             doc.Select(6, 1);
             Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, doc.SelectionFont.Style);
             doc.Select(2, 1);
@@ -175,10 +170,9 @@ namespace DocumentOrganizer.Tests
             Assert.True(TestApp.Get<CheckBox>(main, "markerCheckBox").Checked);
             Assert.True(TestApp.Get<CheckBox>(main, "chkItalic").Checked);
 
-            Menu(main, "OnToggleTwoCheckedChanged");
+            TestApp.Click(main, "ctiAlignCenter");
             Assert.Equal(HorizontalAlignment.Center, doc.SelectionAlignment);
-            CheckBox right = TestApp.Get<CheckBox>(main, "chkToggleOne");
-            TestApp.Call(main, "SelectExclusiveListStyle", right, EventArgs.Empty);
+            TestApp.Click(main, "chkToggleOne");
             Assert.Equal(HorizontalAlignment.Right, doc.SelectionAlignment);
             Assert.False(TestApp.Get<CheckBox>(main, "chkToggleTwo").Checked);
             doc.Select(2, 0);
@@ -193,13 +187,13 @@ namespace DocumentOrganizer.Tests
             Open(main, "fonts.rtf", @"{\rtf1\ansi some words}");
             main.txtDocument.Select(0, 4);
             AnswerFontSize("20");
-            Menu(main, "ChangeSelectionFont");
+            TestApp.Click(main, "ctiFont");
             Assert.Equal(20f, main.txtDocument.SelectionFont.Size);
             main.txtDocument.Select(6, 1);
             Assert.NotEqual(20f, main.txtDocument.SelectionFont.Size);
 
             AnswerFontSize("16");
-            Menu(main, "ChangeDefaultFont");
+            TestApp.Click(main, "ctiReferencedDocuments");
             Assert.Equal(16f, main.txtDocument.Font.Size);
             Click(main, TestApp.Root(main));
             Assert.Equal(16f, main.txtDocument.Font.Size);
@@ -214,25 +208,25 @@ namespace DocumentOrganizer.Tests
             RichTextBox doc = main.txtDocument;
             doc.Select(0, 3);
             AnswerColor(Color.FromArgb(0, 128, 0));
-            Menu(main, "ChooseHighlightColor2");
+            TestApp.Click(main, "ctiColor");
             Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), doc.SelectionColor.ToArgb());
 
             doc.Select(5, 0);
-            Menu(main, "ToggleLineHighlight");
+            TestApp.Click(main, "ctiHighlight");
             doc.Select(5, 1);
             Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), doc.SelectionColor.ToArgb());
             doc.Select(5, 0);
-            Menu(main, "ToggleLineHighlight2");
+            TestApp.Click(main, "ctiHighlightLine");
             doc.Select(5, 1);
             Assert.Equal(Properties.Settings.Default.LastHighlightBackColor.ToArgb(), doc.SelectionBackColor.ToArgb());
             doc.Select(5, 0);
-            Menu(main, "ToggleLineHighlight2");
+            TestApp.Click(main, "ctiHighlightLine");
             doc.Select(5, 1);
             Assert.Equal(Color.White.ToArgb(), doc.SelectionBackColor.ToArgb());
 
             doc.Select(0, 3);
-            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(f, "colorItem_Click", Find<FlowLayoutPanel>(f).Controls[17], EventArgs.Empty));
-            Menu(main, "ChooseHighlightColor");
+            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(Find<FlowLayoutPanel>(f).Controls[17], "OnClick", EventArgs.Empty));
+            TestApp.Click(main, "ctiHighlightColor");
             Assert.Equal(Color.Red.ToArgb(), doc.SelectionBackColor.ToArgb());
             Assert.Equal(Color.Red.ToArgb(), Properties.Settings.Default.LastHighlightBackColor.ToArgb());
             TestApp.Close(main, DialogResult.No);
@@ -245,7 +239,7 @@ namespace DocumentOrganizer.Tests
             Open(main, "find.rtf", @"{\rtf1\ansi cat dog cat}");
             RichTextBox doc = main.txtDocument;
             doc.Select(0, 0);
-            Menu(main, "ShowFindDialog");
+            TestApp.Click(main, "ctiFind");
             frmFind find = frmFind.Instance;
             TestApp.Get<TextBox>(find, "txtFind").Text = "cat";
             TestApp.Get<Button>(find, "btnFindNext").PerformClick();
@@ -259,7 +253,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(8, doc.SelectionStart);
             find.Close();
 
-            Menu(main, "ShowReplaceDialog");
+            TestApp.Click(main, "ctiReplace");
             frmFind replace = frmFind.Instance;
             TestApp.Get<TextBox>(replace, "txtFind").Text = "cat";
             TestApp.Get<TextBox>(replace, "txtReplace").Text = "cats";
@@ -269,7 +263,7 @@ namespace DocumentOrganizer.Tests
 
             doc.Select(0, 0);
             main.txtFind.Text = "dog";
-            TestApp.Call(main, "FindNextOnEnter", main.txtFind, new KeyPressEventArgs((char)13));
+            TestApp.Call(main.txtFind, "OnKeyPress", new KeyPressEventArgs((char)13));
             Assert.Equal(5, doc.SelectionStart);
             Assert.Equal(3, doc.SelectionLength);
             TestApp.Close(main, DialogResult.No);
@@ -294,7 +288,7 @@ namespace DocumentOrganizer.Tests
                 TestApp.Get<Button>(f, "btnGoTo").PerformClick();
                 if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
             });
-            Menu(main, "ShowGoToLine");
+            TestApp.Click(main, "ctiGoTo");
             Assert.True(refused);
             Assert.Equal(9, doc.SelectionStart);
             TestApp.Close(main, DialogResult.No);
@@ -312,7 +306,7 @@ namespace DocumentOrganizer.Tests
                 TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = output + ".png";
                 TestApp.Get<Button>(dialog, "openSaveButton").PerformClick();
             });
-            Menu(main, "OnQuickPrintClick");
+            TestApp.Click(main, "ctiPrint");
             using (Bitmap page = new Bitmap(output + ".png"))
             {
                 Assert.Contains(Enumerable.Range(100, 20), y => Enumerable.Range(100, 300).Any(x => page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
@@ -322,7 +316,7 @@ namespace DocumentOrganizer.Tests
             main.txtDocument.Text = string.Concat(Enumerable.Repeat("line\n", 120));
             int pages = 0;
             TestApp.OnDialog<Form>(f => { pages = f.Controls[0].Controls.Count; f.Close(); });
-            Menu(main, "OnPrintPreviewClick");
+            TestApp.Click(main, "ctiPrint1");
             Assert.True(pages > 1);
             TestApp.Close(main, DialogResult.No);
         }
@@ -332,12 +326,12 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             bool before = main.txtDocument.WordWrap;
-            Menu(main, "ToggleWordWrap");
+            TestApp.Click(main, "wordWrapMenuItem");
             Assert.Equal(!before, main.txtDocument.WordWrap);
             TestApp.Close(main, DialogResult.No);
             main = TestApp.Restart();
             Assert.Equal(!before, main.txtDocument.WordWrap);
-            Menu(main, "ToggleWordWrap");
+            TestApp.Click(main, "wordWrapMenuItem");
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -349,17 +343,19 @@ namespace DocumentOrganizer.Tests
             RichTextBox doc = main.txtDocument;
             doc.Select(5, 7);
             AnswerFile(TestApp.Get<SaveFileDialog>(main, "saveFileDialog"), Path.Combine(TestApp.DataFolder, "child.txt"));
-            Menu(main, "AddSubDocument");
+            TestApp.Click(main, "ctiNewSubDocument");
             DocumentTreeNode child = (DocumentTreeNode)parent.Nodes[0];
             Assert.True(child.IsSubDocument);
             Assert.Contains("move me", child.Rtf);
             Assert.DoesNotContain("move me", doc.Text);
 
-            TestApp.Call(main, "OnMoveMenuOpening", null, new System.ComponentModel.CancelEventArgs());
+            ContextMenuStrip menu = TestApp.Get<ContextMenuStrip>(main, "cmPictures");
+            menu.Show(Point.Empty);
             ToolStripMenuItem append = TestApp.Get<ToolStripMenuItem>(main, "ctiAppendSubDocument");
             Assert.Equal(3, append.DropDownItems.Count);
             doc.Select(doc.Text.IndexOf("stamp me"), 8);
             append.DropDownItems[2].PerformClick();
+            menu.Close();
             Assert.Contains("stamp me", child.Rtf);
             Assert.Contains("s16480", child.Rtf);
             Assert.Equal("keep\n\n\n", doc.Text);
@@ -371,11 +367,12 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             Open(main, "marker.rtf", "");
-            Menu(main, "LoadDocumentText");
+            // the button is hidden, so its click is raised
+            TestApp.Call(TestApp.Get<Button>(main, "BtnTxtRead"), "OnClick", EventArgs.Empty);
             Assert.Equal("s15435", main.txtDocument.Text.Trim());
             main.txtDocument.Rtf = @"{\rtf1\ansi head\par ----\par ----\par ----\par tail}";
             RichTextBox doc = main.txtDocument;
-            Menu(main, "ScanLinesForMarker");
+            TestApp.Click(main, "ctiResetProperties");
             doc.Select(1, 1);
             Assert.True(doc.SelectionFont.Bold);
             doc.Select(doc.TextLength - 2, 1);

@@ -46,7 +46,7 @@ namespace DocumentOrganizer.Tests
         static DocumentTreeNode AddImage(frmMain main, string path)
         {
             AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), path);
-            TestApp.Call(main, "AddFileNodeFromDialog", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiLink");
             return (DocumentTreeNode)main.tvDocuments.SelectedNode;
         }
 
@@ -55,15 +55,10 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main, "OnDocumentNodeClick", main.tvDocuments, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
         }
 
-        // Runs an item of the picture's context menu by its handler.
-        static void Menu(frmMain main, string handler)
+        // Raises the picture's mouse event (OnMouseDown, OnMouseMove, OnMouseUp, OnMouseClick) at x, y.
+        static void Mouse(frmMain main, string raise, int x, int y, MouseButtons button = MouseButtons.Left)
         {
-            TestApp.Call(main.PicBox, handler, null, EventArgs.Empty);
-        }
-
-        static void Mouse(frmMain main, string handler, int x, int y, MouseButtons button = MouseButtons.Left)
-        {
-            TestApp.Call(main.PicBox, handler, TestApp.Get<PictureBox>(main.PicBox, "picMain"), new MouseEventArgs(button, 1, x, y, 0));
+            TestApp.Call(TestApp.Get<PictureBox>(main.PicBox, "picMain"), raise, new MouseEventArgs(button, 1, x, y, 0));
         }
 
         static Bitmap Shown(frmMain main) { return (Bitmap)main.PicBox.MainImageArgs.bmp; }
@@ -85,16 +80,16 @@ namespace DocumentOrganizer.Tests
             Assert.Contains("300 x 500", main.PicBox.txtMainInfo.Text);
             Click(main, wide);
             Assert.Equal(new Size(120, 80), Shown(main).Size);
-            Menu(main, "tiMainRuler_Click");
+            TestApp.Click(main.PicBox, "tiMainRuler");
             Assert.True(main.PicBox.rlMainHorizontal.Visible && main.PicBox.rlMainVertical.Visible);
             float fit = main.PicBox.MainImageArgs.Scale;
-            Menu(main, "tiMainToolsBrightnessContrast_Click");     // Tools › Zoom
-            Mouse(main, "picMain_MouseClick", 20, 20);
+            TestApp.Click(main.PicBox, "tiMainToolsBrightnessContrast");     // Tools › Zoom
+            Mouse(main, "OnMouseClick", 20, 20);
             Assert.True(main.PicBox.MainImageArgs.Scale > fit);
-            Mouse(main, "picMain_MouseClick", 20, 20, MouseButtons.Right);
-            Mouse(main, "picMain_MouseClick", 20, 20, MouseButtons.Right);
+            Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);
+            Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);
             Assert.True(main.PicBox.MainImageArgs.Scale < fit);
-            Menu(main, "tiMainToolsNormalize_Click");              // Tools › Fit to Window
+            TestApp.Click(main.PicBox, "tiMainToolsNormalize");              // Tools › Fit to Window
             PictureBox box = TestApp.Get<PictureBox>(main.PicBox, "picMain");
             Assert.Equal(Math.Min(box.Width / 120f, box.Height / 80f), main.PicBox.MainImageArgs.Scale);
             TestApp.Close(main, DialogResult.No);
@@ -106,45 +101,45 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             AddImage(main, MakeImage("photo.png", 120, 80));
 
-            Menu(main, "tiMainRotateFlipX_Click");                 // Rotate › Rotate Right
+            TestApp.Click(main.PicBox, "tiMainRotateFlipX");                 // Rotate › Rotate Right
             Assert.Equal(new Size(80, 120), Shown(main).Size);
             Assert.True(IsRed(Shown(main).GetPixel(79, 0)));
             Assert.True(main.PicBox.tiMainUndo.Enabled && main.PicBox.tiMainSave.Enabled);
-            Menu(main, "tiMainUndo_Click");
+            TestApp.Click(main.PicBox, "tiMainUndo");
             Assert.Equal(new Size(120, 80), Shown(main).Size);
-            Menu(main, "tiMainRotateFlipY_Click");                 // Rotate › Rotate 180
+            TestApp.Click(main.PicBox, "tiMainRotateFlipY");                 // Rotate › Rotate 180
             Assert.True(IsRed(Shown(main).GetPixel(119, 79)));
-            Menu(main, "tiMainUndo_Click");
+            TestApp.Click(main.PicBox, "tiMainUndo");
 
-            Menu(main, "tiMainEffectsInvertBackground_Click");     // Effects › Inverted Background
+            TestApp.Click(main.PicBox, "tiMainEffectsInvertBackground");     // Effects › Inverted Background
             Color inverted = Shown(main).GetPixel(0, 0);
             Assert.True(inverted.R == 0 && inverted.G == 255 && inverted.B == 255);
-            Menu(main, "tiMainUndo_Click");
-            Menu(main, "tiMainEffectsUnsharpMask_Click");          // Effects › Black & White
+            TestApp.Click(main.PicBox, "tiMainUndo");
+            TestApp.Click(main.PicBox, "tiMainEffectsUnsharpMask");          // Effects › Black & White
             Color gray = Shown(main).GetPixel(0, 0);
             Assert.True(gray.R == gray.G && gray.G == gray.B && gray.R < 200);
-            Menu(main, "tiMainUndo_Click");
+            TestApp.Click(main.PicBox, "tiMainUndo");
 
             TestApp.OnDialog<frmImageBrightnessContrast>(f =>
             {
                 TestApp.Get<TrackBar>(f, "tbBrightness").Value = 20;
-                TestApp.Call(f, "tbValues_Scroll", null, EventArgs.Empty);
-                TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                TestApp.Call(TestApp.Get<TrackBar>(f, "tbBrightness"), "OnScroll", EventArgs.Empty);
+                TestApp.Click(f, "btnOK");
             });
-            Menu(main, "tiMainEffectsNormalBackground_Click");     // Effects › Brightness & Contrast
+            TestApp.Click(main.PicBox, "tiMainEffectsNormalBackground");     // Effects › Brightness & Contrast
             Assert.True(Shown(main).GetPixel(60, 75).R > Gray.R + 30);
             Assert.False(main.PicBox.MainImageArgs.InSetBrightnessContrastGamma);
 
             // Rotate › Crop: press, drag and release to mark, then click inside the mark
-            Menu(main, "tiMainRotateRight_Click");
+            TestApp.Click(main.PicBox, "tiMainRotateRight");
             float scale = main.PicBox.MainImageArgs.Scale;
-            Mouse(main, "picMain_MouseDown", 0, 0);
-            Mouse(main, "picMain_MouseMove", 200, 100);
-            Mouse(main, "picMain_MouseUp", 200, 100);
-            Mouse(main, "picMain_MouseClick", 200, 100);
-            Mouse(main, "picMain_MouseDown", 50, 50);
-            Mouse(main, "picMain_MouseUp", 50, 50);
-            Mouse(main, "picMain_MouseClick", 50, 50);
+            Mouse(main, "OnMouseDown", 0, 0);
+            Mouse(main, "OnMouseMove", 200, 100);
+            Mouse(main, "OnMouseUp", 200, 100);
+            Mouse(main, "OnMouseClick", 200, 100);
+            Mouse(main, "OnMouseDown", 50, 50);
+            Mouse(main, "OnMouseUp", 50, 50);
+            Mouse(main, "OnMouseClick", 50, 50);
             Assert.Equal(new Size((int)(200 / scale), (int)(100 / scale)), Shown(main).Size);
             Assert.True(IsRed(Shown(main).GetPixel(0, 0)));
             TestApp.Close(main, DialogResult.No);
@@ -159,18 +154,18 @@ namespace DocumentOrganizer.Tests
             DocumentTreeNode first = AddImage(main, wide);
             DocumentTreeNode second = AddImage(main, tall);
 
-            Menu(main, "tiMainRotateFlipX_Click");                 // Rotate › Rotate Right, then Save
-            Menu(main, "tiMainSave_Click");
+            TestApp.Click(main.PicBox, "tiMainRotateFlipX");                 // Rotate › Rotate Right, then Save
+            TestApp.Click(main.PicBox, "tiMainSave");
             using (Bitmap saved = Saved(tall))
             {
                 Assert.Equal(new Size(500, 300), saved.Size);
                 Assert.True(IsRed(saved.GetPixel(499, 0)));
             }
             Click(main, first);
-            Menu(main, "tiMainRotateFlipNone_Click");              // Rotate › Rotate Left, then Save As
+            TestApp.Click(main.PicBox, "tiMainRotateFlipNone");              // Rotate › Rotate Left, then Save As
             string copy = Path.Combine(TestApp.DataFolder, "pictures", "copy.png");
             AnswerFile(TestApp.Get<SaveFileDialog>(main.PicBox, "sfdMain"), copy);
-            Menu(main, "tiMainSaveAs_Click");
+            TestApp.Click(main.PicBox, "tiMainSaveAs");
             using (Bitmap saved = Saved(copy))
             {
                 Assert.Equal(new Size(80, 120), saved.Size);
@@ -185,7 +180,7 @@ namespace DocumentOrganizer.Tests
                 printed = Enumerable.Range(0, page.Height / 4).Any(y => IsRed(page.GetPixel(110, y * 4)));
                 f.Close();
             });
-            Menu(main, "tiMainPrintPreview_Click");
+            TestApp.Click(main.PicBox, "tiMainPrintPreview");
             Assert.True(printed);
 
             main.PicBox.txtMainComments.Text = "taken in spring";
@@ -212,9 +207,9 @@ namespace DocumentOrganizer.Tests
             {
                 bounds = f.Bounds;
                 Assert.Same(f, frmImageFullscreen.Instance);
-                TestApp.Call(f, "frmImageFullscreen_KeyDown", f, new KeyEventArgs(Keys.Escape));
+                TestApp.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Escape));
             });
-            TestApp.Call(main.PicBox, "btnFullscreen_Click", null, EventArgs.Empty);
+            TestApp.Click(main.PicBox, "btnFullscreen");
 
             Assert.Equal(Screen.PrimaryScreen.Bounds, bounds);
             Assert.Null(frmImageFullscreen.Instance);
@@ -230,7 +225,7 @@ namespace DocumentOrganizer.Tests
             File.WriteAllText(broken, "not a picture");
 
             Exception error = Record.Exception(() => AddImage(main, broken));
-            Assert.IsType<ArgumentException>(error.InnerException);
+            Assert.IsType<ArgumentException>(error);
             Assert.True(((DocumentTreeNode)main.tvDocuments.SelectedNode).IsImage);
             Assert.False(main.PicBox.Visible);
             TestApp.Close(main, DialogResult.No);

@@ -106,15 +106,15 @@ namespace DocumentOrganizer.Tests
             TestApp.Root(main).Nodes.Add(node);
             Open(main, node);
             main.txtDocument.Text = text;
-            TestApp.Call(main, "CaptureDocumentText", null, EventArgs.Empty);
+            TestApp.Call(main.txtDocument, "OnLeave", EventArgs.Empty);
             return node;
         }
 
-        /// <summary>Ticks encryption (ctiEncrypt) with no password set: options open to set one.</summary>
+        /// <summary>Clicks Encrypt (ctiEncrypt) with no password set: options open to set one.</summary>
         static List<string> Encrypt(frmMain main, string password)
         {
             List<string> said = Answer(Yes, NewPassword(password), Yes);
-            TestApp.Call(main, "ToggleEncryptCheckBox", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiEncrypt");
             return said;
         }
 
@@ -134,13 +134,13 @@ namespace DocumentOrganizer.Tests
             List<string> said = Encrypt(main, "pw1");
             Assert.Equal(new[] { "s16366", "frmOptions", Constants._PASSWORDWARNING }, said);
             Assert.True(node.IsEncrypted);
-            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiDocSave");
             string disk = File.ReadAllText(node.FullFilepath);
             Assert.DoesNotContain("Secret", disk);
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(disk, "pw1"));
 
-            TestApp.Call(main, "ToggleEncryptCheckBox", null, EventArgs.Empty);
-            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiEncrypt");
+            TestApp.Click(main, "ctiDocSave");
             Assert.False(node.IsEncrypted);
             Assert.Contains("Secret text", File.ReadAllText(node.FullFilepath));
             Close(main);
@@ -177,7 +177,7 @@ namespace DocumentOrganizer.Tests
             DocumentTreeNode node = AddDocument(main, "Diary", "Secret text");
             Encrypt(main, "pw1");
             Answer(f => { Control<CheckBox>(f, "cbxEncryptData").Checked = true; PressOk(f); });
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
             Close(main);
 
             // The start asks once; opening the node selected at the close uses that password.
@@ -197,14 +197,14 @@ namespace DocumentOrganizer.Tests
             node.IsDirty = true;
 
             Answer(Password("pw2"));
-            main.btnSaveAll_Click(null, EventArgs.Empty);
+            TestApp.Click(main, "ctiSaveAll");
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw2"));
             Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
 
             UserSettings.LastFile = "";
             node.IsDirty = true;
             Answer(Password("pw3"));
-            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiDocSave");
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw3"));
             Assert.Equal("pw3", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
             Close(main);
@@ -215,7 +215,7 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             Answer(NewPassword("pw1"), Yes);
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
             string stored = UserSettings.LastFile;
 
             List<string> said = Answer(f =>
@@ -229,12 +229,12 @@ namespace DocumentOrganizer.Tests
                 options.txtConfirmPassword.Text = "other";
                 PressOk(f);
             }, Yes, Yes);
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
             Assert.Equal(new[] { "frmOptions", Constants._BADPASSWORD, Constants._BADPASSWORDMATCH }, said);
             Assert.Equal(stored, UserSettings.LastFile);
 
             Answer(NewPassword("pw2", "pw1"), Yes);
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
             Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
             Close(main);
         }
@@ -258,12 +258,12 @@ namespace DocumentOrganizer.Tests
                 ComboBox hotKey = Control<ComboBox>(f, "cmbHotKey");
                 hotKey.SelectedIndex = hotKey.FindStringExact("K");
                 Control<FontDialog>(f, "dlgFont").Font = font;
-                TestApp.Call(f, "btnFontSelect_Click", null, EventArgs.Empty);
+                TestApp.Click(f, "btnFontSelect");
                 Control<ColorDialog>(f, "dlgFontColor").Color = Color.DarkRed;
-                TestApp.Call(f, "btnFontColor_Click", null, EventArgs.Empty);
+                TestApp.Click(f, "btnFontColor");
                 PressOk(f);
             }, f => Ok(Control<FontDialog>(options, "dlgFont"))(f), f => Ok(Control<ColorDialog>(options, "dlgFontColor"))(f));
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
             // (CreateSubKey: Mono keeps the keys of earlier tests' deleted profiles in memory.)
             Assert.NotNull(Registry.CurrentUser.CreateSubKey(Constants._STARTUPREGISTRY).GetValue(Constants._DOCUOPPROGRAM));
             Assert.True(DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments);
@@ -283,7 +283,7 @@ namespace DocumentOrganizer.Tests
                 Assert.Equal("K", Control<ComboBox>(f, "cmbHotKey").Text);
                 f.DialogResult = DialogResult.Cancel;
             });
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
             Close(main);
         }
 
@@ -292,14 +292,14 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             Answer(f => { ((frmEditName)f).txtName.Text = "Letters"; f.DialogResult = DialogResult.OK; });
-            main.ctiFolderAdd_Click(null, null);
-            main.btnSaveAll_Click(null, EventArgs.Empty);
+            TestApp.Click(main, "ctiImportText");
+            TestApp.Click(main, "ctiSaveAll");
             List<string> said = Answer(f =>
             {
-                TestApp.Call(f, "btnClearData_Click", null, EventArgs.Empty);
+                TestApp.Click(f, "btnClearData");
                 f.DialogResult = DialogResult.Cancel;
             }, Yes, Yes);
-            TestApp.Call(main, "OnOptionsClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiCalendar");
 
             Assert.Equal(new[] { "frmOptions", Constants._DELETEALLDATA, Constants._NORESTARTASERTSCLEARED }, said);
             Assert.Empty(TestApp.Root(main).Nodes);
@@ -315,7 +315,7 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             DocumentTreeNode node = AddDocument(main, "Diary", "one two\nthree");
-            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiDocSave");
             string lines = null, words = null, size = null, created = null;
             Answer(f =>
             {
@@ -330,13 +330,13 @@ namespace DocumentOrganizer.Tests
                 Control<TextBox>(f, "textBox14").Text = "Kept daily";
                 Control<Button>(f, "btnOk").PerformClick();
             });
-            TestApp.Call(main, "ShowDocumentInfo", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiInfo");
             Assert.Equal("2", lines);
             Assert.Equal("2", words);
             Assert.EndsWith("KB", size);
             Assert.NotEmpty(created);
             Assert.Equal("Journal", node.Text);
-            main.btnSaveAll_Click(null, EventArgs.Empty);
+            TestApp.Click(main, "ctiSaveAll");
             Close(main, DialogResult.No);
 
             main = TestApp.Restart();

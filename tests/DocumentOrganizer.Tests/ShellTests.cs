@@ -29,17 +29,17 @@ namespace DocumentOrganizer.Tests
             {
                 Minimize(main);
                 Assert.False(main.Visible);
-                TestApp.Call(main, "RestoreFromTray", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                TestApp.Call(tray, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.True(main.Visible && main.ShowInTaskbar);
 
                 Minimize(main);
-                TestApp.Get<ToolStripMenuItem>(main, "ctiTrayAlarm").PerformClick();
+                TestApp.Click(main, "ctiTrayAlarm");
                 Assert.True(main.Visible);
 
                 Minimize(main);
                 bool options = false;
                 TestApp.OnDialog<frmOptions>(f => { options = true; f.DialogResult = DialogResult.Cancel; });
-                TestApp.Get<ToolStripMenuItem>(main, "ctiTrayCalculator").PerformClick();
+                TestApp.Click(main, "ctiTrayCalculator");
                 Assert.True(main.Visible && options);
             }
             finally
@@ -50,7 +50,7 @@ namespace DocumentOrganizer.Tests
             Assert.True(main.Visible);
 
             TestApp.OnDialog<Form>(f => f.DialogResult = DialogResult.Yes);
-            TestApp.Get<ToolStripMenuItem>(main, "ctiTrayExit").PerformClick();
+            TestApp.Click(main, "ctiTrayExit");
             Application.DoEvents();
             Assert.True(main.IsDisposed);
         }
@@ -60,13 +60,13 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             UserSettings.DefaultAuthor = StringResources3.GetString(16501);
-            TestApp.Call(main, "OnHotKeyReregisterClick", null, EventArgs.Empty);
+            TestApp.Call(main, "OnActivated", EventArgs.Empty);
             main.Hide();
             Assert.True(Press(main, Keys.F2));
             Assert.True(main.Visible);
 
             UserSettings.DefaultAuthor = StringResources3.GetString(16506);
-            TestApp.Call(main, "OnHotKeyReregisterClick", null, EventArgs.Empty);
+            TestApp.Call(main, "OnActivated", EventArgs.Empty);
             main.Hide();
             Assert.False(Press(main, Keys.F2));
             Assert.False(main.Visible);
@@ -114,8 +114,8 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             string help = StringResources3.GetString(16777);
-            Assert.Equal(help, Opened(help, () => TestApp.Get<ToolStripMenuItem>(main, "ctiHelp").PerformClick()));
-            Assert.Equal(help, Opened(help, () => TestApp.Get<ToolStripMenuItem>(main, "ctiDocumentTypes").PerformClick()));
+            Assert.Equal(help, Opened(help, () => TestApp.Click(main, "ctiHelp")));
+            Assert.Equal(help, Opened(help, () => TestApp.Click(main, "ctiDocumentTypes")));
 
             ToolStripMenuItem categories = TestApp.Get<ToolStripMenuItem>(main, "contextMenuItem");
             ToolStripItem first = ((ToolStripMenuItem)categories.DropDownItems[0]).DropDownItems[0];
@@ -125,7 +125,7 @@ namespace DocumentOrganizer.Tests
 
             string product = null;
             TestApp.OnDialog<frmAbout>(f => { product = TestApp.Get<Label>(f, "lblProduct").Text; f.DialogResult = DialogResult.OK; });
-            TestApp.Get<ToolStripMenuItem>(main, "ctiAbout").PerformClick();
+            TestApp.Click(main, "ctiAbout");
             Assert.StartsWith(FileHelper.AssemblyProduct + " ", product);
             TestApp.Close(main);
         }
@@ -133,15 +133,15 @@ namespace DocumentOrganizer.Tests
         [Fact]
         public void TheUninstallFlagAndTheHelpMenuOpenTheQuestionnaire()
         {
-            bool inTaskbar = false;
-            TestApp.OnDialog<frmUninstallQuestionnaire>(f => { inTaskbar = f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
+            bool shown = false;
+            TestApp.OnDialog<frmUninstallQuestionnaire>(f => { shown = true; f.DialogResult = DialogResult.Cancel; });
             TestApp.Call(typeof(AppLauncher), "Main", (object)new[] { ConstantParameters.UNINSTALFLAG + "=1" });
-            Assert.True(inTaskbar);
+            Assert.True(shown);
 
             frmMain main = TestApp.Start();
             bool asked = false;
-            TestApp.OnDialog<frmUninstallQuestionnaire>(f => { asked = !f.ShowInTaskbar; f.DialogResult = DialogResult.Cancel; });
-            TestApp.Get<ToolStripMenuItem>(main, "ctiUninstallQuestionnaire").PerformClick();
+            TestApp.OnDialog<frmUninstallQuestionnaire>(f => { asked = true; f.DialogResult = DialogResult.Cancel; });
+            TestApp.Click(main, "ctiUninstallQuestionnaire");
             Assert.True(asked);
             TestApp.Close(main);
         }

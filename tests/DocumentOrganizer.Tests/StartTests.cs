@@ -25,7 +25,7 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             TestApp.OnDialog<frmEditName>(f => { f.txtName.Text = "Letters"; f.DialogResult = DialogResult.OK; });
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             TestApp.Close(main);
 
             main = TestApp.Restart();

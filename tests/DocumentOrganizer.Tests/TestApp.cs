@@ -106,6 +106,37 @@ namespace DocumentOrganizer.Tests
             return result;
         }
 
+        /// <summary>
+        /// Clicks the menu item, context-menu item or button of that name as the user does: an item
+        /// must be enabled, a context menu opens first, so that its Opening handler sets its items, and
+        /// a button's tab comes to the front.
+        /// </summary>
+        public static void Click(object form, string name)
+        {
+            object control = Get<object>(form, name);
+            ToolStripItem item = control as ToolStripItem;
+            if (item == null)
+            {
+                for (Control page = (Control)control; page != null; page = page.Parent)
+                {
+                    if (page is TabPage) ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+                }
+                if (control is IButtonControl) ((IButtonControl)control).PerformClick();
+                else Call(control, "OnClick", EventArgs.Empty);
+                Application.DoEvents();
+                return;
+            }
+            ToolStripItem top = item;
+            while (top.OwnerItem != null) top = top.OwnerItem;
+            ContextMenuStrip menu = top.Owner as ContextMenuStrip;
+            if (menu != null) menu.Show(System.Drawing.Point.Empty);
+            Application.DoEvents();
+            Assert.True(item.Enabled, name + " is not enabled");
+            item.PerformClick();
+            if (menu != null) menu.Close();
+            Application.DoEvents();
+        }
+
         public static T Get<T>(object target, string name)
         {
             Type type = target.GetType();

@@ -125,11 +125,11 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main, "OnDocumentNodeClick", main.tvDocuments, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
         }
 
-        static DocumentTreeNode Link(frmMain main, string handler, FileDialog dialog, string path)
+        static DocumentTreeNode Link(frmMain main, string item, FileDialog dialog, string path)
         {
             TreeNode[] before = All(TestApp.Root(main)).ToArray();
             AnswerFile(dialog, path);
-            TestApp.Call(main, handler, null, EventArgs.Empty);
+            TestApp.Click(main, item);
             return (DocumentTreeNode)All(TestApp.Root(main)).Except(before).Single();
         }
 
@@ -142,14 +142,14 @@ namespace DocumentOrganizer.Tests
         public void ClickingANodeOpensItInItsPanel()
         {
             frmMain main = Start();
-            DocumentTreeNode text = Link(main, "AddDocument", OpenDialog(main), Write("note.txt", "plain words"));
-            DocumentTreeNode rich = Link(main, "AddDocument", OpenDialog(main), Write("letter.rtf", @"{\rtf1\ansi rich words}"));
+            DocumentTreeNode text = Link(main, "ctiAddFile", OpenDialog(main), Write("note.txt", "plain words"));
+            DocumentTreeNode rich = Link(main, "ctiAddFile", OpenDialog(main), Write("letter.rtf", @"{\rtf1\ansi rich words}"));
             string picture = Path.Combine(Dir, "photo.png");
             using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
-            DocumentTreeNode image = Link(main, "AddFileNodeFromDialog", OpenDialog(main), picture);
-            DocumentTreeNode calendar = Link(main, "AddDocument", OpenDialog(main), Write("plan.acal.xml", ""));
+            DocumentTreeNode image = Link(main, "ctiLink", OpenDialog(main), picture);
+            DocumentTreeNode calendar = Link(main, "ctiAddFile", OpenDialog(main), Write("plan.acal.xml", ""));
             LeaveWebView(main);
-            DocumentTreeNode page = Link(main, "AddDocument", OpenDialog(main), Write("page.html", "<html></html>"));
+            DocumentTreeNode page = Link(main, "ctiAddFile", OpenDialog(main), Write("page.html", "<html></html>"));
 
             Click(main, text);
             Assert.True(main.txtDocument.Visible);
@@ -174,15 +174,15 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = Start();
             AnswerName("Letters");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             main.tvDocuments.SelectedNode = Node(main, 0);
             string first = Path.Combine(Dir, "first.rtf");
             AnswerFile(SaveDialog(main), first);
-            main.ctiAddDocument_Click(null, null);
+            TestApp.Click(main, "ctiAddDocument");
             // with a document selected, the next one becomes its sibling
             string second = Path.Combine(Dir, "second.rtf");
             AnswerFile(SaveDialog(main), second);
-            main.ctiAddDocument_Click(null, null);
+            TestApp.Click(main, "ctiAddDocument");
 
             Assert.Equal(new[] { "first", "second" }, Node(main, 0).Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("", File.ReadAllText(first));
@@ -197,16 +197,16 @@ namespace DocumentOrganizer.Tests
         public void LinkedFilesTakeTheirKindFromTheExtension()
         {
             frmMain main = Start();
-            DocumentTreeNode text = Link(main, "AddDocument", OpenDialog(main), Write("a.txt", "a"));
-            DocumentTreeNode word = Link(main, "AddDocument", OpenDialog(main), WordFile(Path.Combine(Dir, "b.docx")));
-            DocumentTreeNode notes = Link(main, "AddDocument", OpenDialog(main), Write("c.ncal.xml", ""));
+            DocumentTreeNode text = Link(main, "ctiAddFile", OpenDialog(main), Write("a.txt", "a"));
+            DocumentTreeNode word = Link(main, "ctiAddFile", OpenDialog(main), WordFile(Path.Combine(Dir, "b.docx")));
+            DocumentTreeNode notes = Link(main, "ctiAddFile", OpenDialog(main), Write("c.ncal.xml", ""));
             LeaveWebView(main);
-            DocumentTreeNode pdf = Link(main, "AddDocument", OpenDialog(main), Write("d.pdf", ""));
+            DocumentTreeNode pdf = Link(main, "ctiAddFile", OpenDialog(main), Write("d.pdf", ""));
             LeaveWebView(main);
-            DocumentTreeNode other = Link(main, "AddDocument", OpenDialog(main), Write("e.zip", ""));
+            DocumentTreeNode other = Link(main, "ctiAddFile", OpenDialog(main), Write("e.zip", ""));
             main.tvDocuments.SelectedNode = text;
-            DocumentTreeNode wordLink = Link(main, "OpenDocumentClick", OpenDialog(main), Path.Combine(Dir, "b.docx"));
-            DocumentTreeNode textLink = Link(main, "OpenDocumentClick", OpenDialog(main), Path.Combine(Dir, "a.txt"));
+            DocumentTreeNode wordLink = Link(main, "ctiAddPicture", OpenDialog(main), Path.Combine(Dir, "b.docx"));
+            DocumentTreeNode textLink = Link(main, "ctiAddPicture", OpenDialog(main), Path.Combine(Dir, "a.txt"));
 
             Assert.Equal(7, TestApp.Root(main).Nodes.Count);
             Assert.True(text.IsDocument && !text.IsWebpage && !text.IsGeneric);
@@ -224,13 +224,13 @@ namespace DocumentOrganizer.Tests
         public void SubDocumentsGoUnderTheSelectedDocument()
         {
             frmMain main = Start();
-            DocumentTreeNode parent = Link(main, "AddDocument", OpenDialog(main), Write("parent.txt", "p"));
+            DocumentTreeNode parent = Link(main, "ctiAddFile", OpenDialog(main), Write("parent.txt", "p"));
             string fresh = Path.Combine(Dir, "part.rtf");
             AnswerFile(SaveDialog(main), fresh);
-            TestApp.Call(main, "AddSubDocument2", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiAddNotepad");
             main.tvDocuments.SelectedNode = parent;
             AnswerFile(OpenDialog(main), Write("old.txt", "old words"));
-            TestApp.Call(main, "OnAddSubDocumentClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiDownloadHTML");
 
             Assert.Equal(new[] { "part", "old" }, parent.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.True(File.Exists(fresh));
@@ -238,8 +238,9 @@ namespace DocumentOrganizer.Tests
             Assert.True(((DocumentTreeNode)parent.Nodes[1]).IsSubDocument);
             Assert.Equal("old words", main.txtDocument.Text.TrimEnd());
             // the sub-document items of the document menu are off on a sub-document
-            TestApp.Call(main, "UpdateSubDocumentMenus", null, new System.ComponentModel.CancelEventArgs());
+            TestApp.Get<ContextMenuStrip>(main, "cmDocument").Show(Point.Empty);
             Assert.False(TestApp.Get<ToolStripMenuItem>(main, "ctiAddNotepad1").Enabled);
+            TestApp.Get<ContextMenuStrip>(main, "cmDocument").Close();
             Close(main);
         }
 
@@ -248,12 +249,12 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = Start();
             AnswerName("Work");
-            TestApp.Call(main, "ctiFolderAdd_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiImportText");
             AnswerName("Home");
             TestApp.Get<Button>(TestApp.Get<ucZendaTraView>(main, "documentTree"), "btnFolderAdd").PerformClick();
             Application.DoEvents();
             AnswerName("Never", DialogResult.Cancel);
-            TestApp.Call(main, "ctiFolderAdd_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiImportText");
 
             Assert.Equal(new[] { "Work", "Home" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.True(Node(main, 1).IsFolder);
@@ -265,21 +266,21 @@ namespace DocumentOrganizer.Tests
         public void LinksImagesAndWebPagesAreAdded()
         {
             frmMain main = Start();
-            DocumentTreeNode fileLink = Link(main, "AddFileLink", OpenDialog(main), Write("sub/linked.bin", "data"));
+            DocumentTreeNode fileLink = Link(main, "ctiFolderAdd", OpenDialog(main), Write("sub/linked.bin", "data"));
             main.tvDocuments.SelectedNode = TestApp.Root(main);
             AnswerFolder(FolderDialog(main), Path.Combine(Dir, "sub"));
-            TestApp.Call(main, "AddFolderLink", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiFolderFolderLink");
             DocumentTreeNode folderLink = (DocumentTreeNode)main.tvDocuments.SelectedNode;
             string picture = Path.Combine(Dir, "photo.png");
             using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
-            DocumentTreeNode image = Link(main, "AddFileNodeFromDialog", OpenDialog(main), picture);
+            DocumentTreeNode image = Link(main, "ctiLink", OpenDialog(main), picture);
             LeaveWebView(main);
             TestApp.OnDialog<frmWebsite>(f => { f.txtName.Text = "http://example.org/"; f.DialogResult = DialogResult.OK; });
-            TestApp.Call(main, "OnNewWebpageClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiLink1");
             // a picked file that is no image is told and kept as another file
             AnswerFile(OpenDialog(main), Write("list.csv", "1,2"), () => AnswerMessage(DialogResult.OK));
             LeaveWebView(main);
-            TestApp.Call(main, "AddFileNodeFromDialog", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiLink");
 
             Assert.True(fileLink.IsFileLink);
             Assert.Equal("linked.bin", fileLink.Text);
@@ -294,7 +295,7 @@ namespace DocumentOrganizer.Tests
             // notes typed on a link are saved in a file of their own, not into the linked file
             main.tvDocuments.SelectedNode = fileLink;
             main.txtDocument.Text = "notes";
-            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiSaveAll");
             Assert.Equal("data", File.ReadAllText(Path.Combine(Dir, "sub", "linked.bin")));
             Assert.Contains("notes", File.ReadAllText(fileLink.FullFilepath));
             Close(main);
@@ -312,7 +313,7 @@ namespace DocumentOrganizer.Tests
             File.WriteAllText(Path.Combine(source, "deep", "skip.exe"), "x");
             AnswerFolder(FolderDialog(main), source);
             AnswerName("Imported");
-            TestApp.Call(main, "OnImportFolderClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiFileAction2");
 
             DocumentTreeNode imported = Node(main, 0);
             Assert.Equal("Imported", imported.Text);
@@ -328,9 +329,9 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = Start();
             AnswerName("Target");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             AnswerName("Other");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             main.Activate();
             DocumentTreeNode target = Node(main, 0);
             Cursor.Position = main.tvDocuments.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
@@ -352,57 +353,57 @@ namespace DocumentOrganizer.Tests
         public void RenameRemoveAndDeleteTakeNodesAndFilesAsAsked()
         {
             frmMain main = Start();
-            DocumentTreeNode kept = Link(main, "AddDocument", OpenDialog(main), Write("kept.txt", "k"));
-            DocumentTreeNode gone = Link(main, "AddDocument", OpenDialog(main), Write("gone.txt", "g"));
+            DocumentTreeNode kept = Link(main, "ctiAddFile", OpenDialog(main), Write("kept.txt", "k"));
+            DocumentTreeNode gone = Link(main, "ctiAddFile", OpenDialog(main), Write("gone.txt", "g"));
             main.tvDocuments.SelectedNode = kept;
             AnswerName("Renamed");
-            TestApp.Call(main, "RenameDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiFileAction1");
             AnswerName("Never", DialogResult.Cancel);
-            TestApp.Call(main, "RenameDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiFileAction1");
             Assert.Equal("Renamed", kept.Text);
             Assert.True(File.Exists(Path.Combine(Dir, "kept.txt")));
 
             AnswerMessage(DialogResult.No);
-            main.ctiDocRemove_Click(null, null);
+            TestApp.Click(main, "ctiDocRemove");
             Assert.Same(TestApp.Root(main), kept.Parent);
             AnswerMessage(DialogResult.Yes);
-            main.ctiDocRemove_Click(null, null);
+            TestApp.Click(main, "ctiDocRemove");
             Assert.Null(kept.Parent);
             Assert.True(File.Exists(Path.Combine(Dir, "kept.txt")));
             Assert.Same(TestApp.Root(main), main.tvDocuments.SelectedNode);
 
             main.tvDocuments.SelectedNode = gone;
             AnswerMessage(DialogResult.Yes);
-            main.ctiDocDelete_Click(null, null);
+            TestApp.Click(main, "ctiDocDelete");
             Assert.Null(gone.Parent);
             Assert.False(File.Exists(Path.Combine(Dir, "gone.txt")));
 
             // a folder removed keeps its files; a folder deleted takes them along
             AnswerName("Loose");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             main.tvDocuments.SelectedNode = Node(main, 0);
-            Link(main, "AddDocument", OpenDialog(main), Write("loose.txt", "l"));
+            Link(main, "ctiAddFile", OpenDialog(main), Write("loose.txt", "l"));
             main.tvDocuments.SelectedNode = Node(main, 0);
             AnswerMessage(DialogResult.Yes);
-            TestApp.Call(main, "UnlinkDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiFolderRemove");
             Assert.True(File.Exists(Path.Combine(Dir, "loose.txt")));
             AnswerName("Bound");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             main.tvDocuments.SelectedNode = Node(main, 0);
-            Link(main, "AddDocument", OpenDialog(main), Write("bound.txt", "b"));
+            Link(main, "ctiAddFile", OpenDialog(main), Write("bound.txt", "b"));
             main.tvDocuments.SelectedNode = Node(main, 0);
             AnswerMessage(DialogResult.Yes);
-            main.ctiFolderDelete_Click(null, null);
+            TestApp.Click(main, "ctiFolderDelete");
             Assert.Empty(TestApp.Root(main).Nodes);
             Assert.False(File.Exists(Path.Combine(Dir, "bound.txt")));
 
             // the root is never removed, and clearing all empties it
-            main.ctiDocRemove_Click(null, null);
+            TestApp.Click(main, "ctiFolderRemove");
             Assert.Single(main.tvDocuments.Nodes);
             AnswerName("Last");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             AnswerMessage(DialogResult.Yes);
-            TestApp.Call(main, "ConfirmClearDocuments", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiClearDocuments");
             Assert.Empty(TestApp.Root(main).Nodes);
             Close(main);
         }
@@ -411,11 +412,11 @@ namespace DocumentOrganizer.Tests
         public void NodeColoursArePickedInTheColourChooser()
         {
             frmMain main = Start();
-            DocumentTreeNode node = Link(main, "AddDocument", OpenDialog(main), Write("red.txt", "r"));
-            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(f, "colorItem_Click", ColourLabel(f, 17), EventArgs.Empty));
-            TestApp.Call(main, "ChooseTreeNodeColorFromToolbar", null, EventArgs.Empty);
-            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(f, "colorItem_Click", ColourLabel(f, 22), EventArgs.Empty));
-            TestApp.Call(main, "ShowNodeColorDialog", null, EventArgs.Empty);
+            DocumentTreeNode node = Link(main, "ctiAddFile", OpenDialog(main), Write("red.txt", "r"));
+            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(ColourLabel(f, 17), "OnClick", EventArgs.Empty));
+            TestApp.Click(main, "ctiOpenFile");
+            TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(ColourLabel(f, 22), "OnClick", EventArgs.Empty));
+            TestApp.Click(main, "ctiNodeTextColor1");
 
             Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), node.BackColor.ToArgb());
             Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), node.ForeColor.ToArgb());
@@ -431,8 +432,8 @@ namespace DocumentOrganizer.Tests
         public void SearchPicksANodeAndTheTreePanelHidesAndReloads()
         {
             frmMain main = Start();
-            Link(main, "AddDocument", OpenDialog(main), Write("apple.txt", "a"));
-            DocumentTreeNode pear = Link(main, "AddDocument", OpenDialog(main), Write("pear.txt", "old"));
+            Link(main, "ctiAddFile", OpenDialog(main), Write("apple.txt", "a"));
+            DocumentTreeNode pear = Link(main, "ctiAddFile", OpenDialog(main), Write("pear.txt", "old"));
             pear.Subject = "fruit basket";
             main.tvDocuments.SelectedNode = TestApp.Root(main);
             ucZendaTraView view = TestApp.Get<ucZendaTraView>(main, "documentTree");
@@ -446,13 +447,13 @@ namespace DocumentOrganizer.Tests
 
             // the reload button reads the file again
             File.WriteAllText(Path.Combine(Dir, "pear.txt"), "new");
-            TestApp.Get<Button>(main, "btnFindNext").PerformClick();
+            TestApp.Click(main, "btnFindNext");
             Assert.Equal("new", main.txtDocument.Text.TrimEnd());
 
             int width = view.Width;
-            TestApp.Get<Button>(main, "btnCloseFind").PerformClick();
+            TestApp.Click(main, "btnCloseFind");
             Assert.Equal(0, view.Width);
-            TestApp.Get<Button>(main, "btnCloseFind").PerformClick();
+            TestApp.Click(main, "btnCloseFind");
             Assert.Equal(width, view.Width);
             Close(main);
         }
@@ -461,21 +462,21 @@ namespace DocumentOrganizer.Tests
         public void HistoryGoesBackAndForwardThroughViewedDocuments()
         {
             frmMain main = Start();
-            DocumentTreeNode one = Link(main, "AddDocument", OpenDialog(main), Write("one.txt", "1"));
-            DocumentTreeNode two = Link(main, "AddDocument", OpenDialog(main), Write("two.txt", "2"));
-            DocumentTreeNode three = Link(main, "AddDocument", OpenDialog(main), Write("three.txt", "3"));
+            DocumentTreeNode one = Link(main, "ctiAddFile", OpenDialog(main), Write("one.txt", "1"));
+            DocumentTreeNode two = Link(main, "ctiAddFile", OpenDialog(main), Write("two.txt", "2"));
+            DocumentTreeNode three = Link(main, "ctiAddFile", OpenDialog(main), Write("three.txt", "3"));
 
-            TestApp.Get<ToolStripMenuItem>(main, "ctiBack").PerformClick();
+            TestApp.Click(main, "ctiBack");
             Assert.Same(two, main.tvDocuments.SelectedNode);
-            TestApp.Get<Button>(main, "btnClearFind").PerformClick();
+            TestApp.Click(main, "btnClearFind");
             Assert.Same(one, main.tvDocuments.SelectedNode);
             Assert.Equal("1", main.txtDocument.Text.TrimEnd());
-            TestApp.Get<Button>(main, "btnNextDownload").PerformClick();
-            TestApp.Get<ToolStripMenuItem>(main, "ctiForward").PerformClick();
+            TestApp.Click(main, "btnNextDownload");
+            TestApp.Click(main, "ctiForward");
             Assert.Same(three, main.tvDocuments.SelectedNode);
 
             ContextMenuStrip menu = TestApp.Get<ContextMenuStrip>(main, "viewedDocumentsMenu");
-            TestApp.Call(main, "PopulateViewedDocumentsMenu", menu, new System.ComponentModel.CancelEventArgs());
+            menu.Show(Point.Empty);
             Assert.Equal(new[] { "one", "two", "three" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text).Where(t => t != TestApp.Root(main).Text));
             menu.Items.Cast<ToolStripItem>().First(i => i.Text == "two").PerformClick();
             Assert.Same(two, main.tvDocuments.SelectedNode);
@@ -487,19 +488,19 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = Start();
             AnswerName("Box");
-            main.ctiFolderAdd_Click(null, null);
+            TestApp.Click(main, "ctiImportText");
             main.tvDocuments.SelectedNode = Node(main, 0);
             LeaveWebView(main);
             TestApp.OnDialog<frmWebsite>(f => { f.txtName.Text = "http://example.org/"; f.DialogResult = DialogResult.OK; });
-            TestApp.Call(main, "OnNewWebpageClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiLink1");
             main.tvDocuments.SelectedNode = Node(main, 0);
-            DocumentTreeNode note = Link(main, "AddDocument", OpenDialog(main), Write("note.txt", "before"));
+            DocumentTreeNode note = Link(main, "ctiAddFile", OpenDialog(main), Write("note.txt", "before"));
             note.BackColor = Color.FromArgb(255, 128, 0);
             note.ForeColor = Color.FromArgb(0, 0, 255);
             main.txtDocument.Text = "after";
-            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
-            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
-            TestApp.Call(main, "btnSaveAll_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiSaveAll");
+            TestApp.Click(main, "ctiSaveAll");
+            TestApp.Click(main, "ctiSaveAll");
             Close(main);
 
             Assert.Equal("after", File.ReadAllText(Path.Combine(Dir, "note.txt")));
@@ -524,7 +525,7 @@ namespace DocumentOrganizer.Tests
         public void OpenWithHandsTheFileToTheChosenProgram()
         {
             frmMain main = Start();
-            DocumentTreeNode node = Link(main, "AddDocument", OpenDialog(main), Write("out.txt", "o"));
+            DocumentTreeNode node = Link(main, "ctiAddFile", OpenDialog(main), Write("out.txt", "o"));
             // a program under the name the code starts, which writes down what it was given
             string bin = Directory.CreateDirectory(Path.Combine(TestApp.Profile, "bin")).FullName;
             string record = Path.Combine(TestApp.Profile, "started.txt");
@@ -534,7 +535,7 @@ namespace DocumentOrganizer.Tests
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             try
             {
-                TestApp.Get<ToolStripMenuItem>(main, "ctiOpenWith1").PerformClick();
+                TestApp.Click(main, "ctiOpenWith1");
                 for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
                 Assert.Equal(global::App.Resources.StringResources3.GetString(16741) + node.FullFilepath, File.ReadAllText(record).Trim());
             }
@@ -543,8 +544,7 @@ namespace DocumentOrganizer.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
             }
             // opening externally goes to the system's opener, which this machine lacks
-            Exception error = Assert.Throws<TargetInvocationException>(() => TestApp.Call(main, "OpenDocumentExternally", null, EventArgs.Empty));
-            Assert.IsType<System.ComponentModel.Win32Exception>(error.InnerException);
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => TestApp.Click(main, "ctiOpenExternally1"));
             Close(main);
         }
     }

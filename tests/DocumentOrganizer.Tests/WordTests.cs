@@ -50,7 +50,7 @@ namespace DocumentOrganizer.Tests
         static void LinkWordDocument(frmMain main, string path)
         {
             AnswerFile(TestApp.Get<OpenFileDialog>(main, "openDocumentDialog"), path);
-            TestApp.Call(main, "OpenDocumentClick", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiAddPicture");
         }
 
         static bool IsFormatted(RichTextBox box, string word, FontStyle style)
@@ -84,7 +84,7 @@ namespace DocumentOrganizer.Tests
             main.txtDocument.Focus();
             main.txtDocument.Select(main.txtDocument.TextLength, 0);
             main.txtDocument.SelectedText = " Added";
-            TestApp.Call(main, "SaveCurrentDocument_Click", null, EventArgs.Empty);
+            TestApp.Click(main, "ctiDocSave");
 
             using (WordprocessingDocument document = WordprocessingDocument.Open(path, false))
             {
@@ -110,8 +110,8 @@ namespace DocumentOrganizer.Tests
             string path = Path.Combine(TestApp.DataFolder, "notes.docx");
             File.WriteAllText(path, "plain text, not a package");
 
-            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => LinkWordDocument(main, path));
-            Assert.Equal("FileFormatException", error.InnerException.GetType().Name);
+            Exception error = Record.Exception(() => LinkWordDocument(main, path));
+            Assert.Equal("FileFormatException", error.GetType().Name);
             DocumentTreeNode node = (DocumentTreeNode)main.tvDocuments.SelectedNode;
             Assert.True(node.IsMicrosoftWordDocument);
             Assert.Null(node.Rtf);
