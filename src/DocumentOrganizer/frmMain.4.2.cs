@@ -407,12 +407,12 @@ namespace DocumentOrganizer
                                 else
                                     if (node.IsFileLink)
                                     {
-                                        this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15928)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                        this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15928)) + StringResources3.GetString(14920) + RelativeAbsolutePathConverter.ConvertRelativeToAbsolute(node.LinkFilepath);
                                     }
                                     else
                                         if (node.IsFolderLink)
                                         {
-                                            this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15347)) + StringResources3.GetString(14920) + node.FullFilepath;
+                                            this.Panel1.Text = StringResources.GetLocalizedString(StringResources3.GetString(15347)) + StringResources3.GetString(14920) + RelativeAbsolutePathConverter.ConvertRelativeToAbsolute(node.LinkFilepath);
                                         }
                                         else
                                             if (node.IsFolder)

@@ -498,7 +498,7 @@ namespace DocumentOrganizer
 			{
 				DocumentTreeNode currentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
 
-				Process.Start(currentNode.FullFilepath);
+				Process.Start(currentNode.IsFileLink || currentNode.IsFolderLink ? RelativeAbsolutePathConverter.ConvertRelativeToAbsolute(currentNode.LinkFilepath) : currentNode.FullFilepath);
 			}
 		}
 

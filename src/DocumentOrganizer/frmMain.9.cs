@@ -390,6 +390,11 @@ namespace DocumentOrganizer
                 {
                     return;
                 }
+                // A folder or link gets its notes file here, as TreePersistence.SaveNode gives it one.
+                if (dtn.Filepath == string.Empty)
+                {
+                    dtn.Filepath = TreePersistence.GenerateNewFilepath();
+                }
                 string strContents = null;
                 // For encrypted nodes the text is encrypted into strContents before writing. If no
                 // password can be obtained or encryption throws, an error naming the file is shown
@@ -501,7 +506,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn.IsDocument)
+                if (dtn.IsDocument || dtn.IsFolder || dtn.IsFolderLink || dtn.IsFileLink)
                 {
                     if (dtn.IsPlainTxt)
                     {

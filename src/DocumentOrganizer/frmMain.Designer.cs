@@ -411,6 +411,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiOpenExternally.Size = new System.Drawing.Size(265, 22);
             this.ctiOpenExternally.Text = global::App.Resources.StringResources3.GetString(18294);
+            this.ctiOpenExternally.Click += new System.EventHandler(this.OpenDocumentExternally);
             // 
             // ctiOpenWith
             // 
@@ -419,6 +420,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiOpenWith.Size = new System.Drawing.Size(265, 22);
             this.ctiOpenWith.Text = global::App.Resources.StringResources3.GetString(18332);
+            this.ctiOpenWith.Click += new System.EventHandler(this.OpenDocumentWith);
             // 
             // ctiSep3
             // 

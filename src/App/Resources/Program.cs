@@ -530,7 +530,7 @@ namespace App.Resources
         }
 
 
-        private static string GenerateNewFilepath()
+        internal static string GenerateNewFilepath()
         {
             string folder = Path.Combine(App.Configuration.UserSettings.DataFolder, StringResources3.GetString(51171));
 
