@@ -34,6 +34,7 @@ namespace DocumentOrganizer
         public static string _FONTSIZE = ", Size: ";
         public static string _FONTBOLD = ", Bold";
         public static string _FONTITALIC = ", Italic";
+        public static string _FONTUNDERLINE = ", Underline";
         public static string _FONTSTRIKE = ", Strikeout";
         public static string _FUNCTIONKEYPREFIX = "F";
 

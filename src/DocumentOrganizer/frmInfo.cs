@@ -123,16 +123,15 @@ namespace DocumentOrganizer
                     // The counts come from the text in the main window's editor, not from the file
                     // on disk, so unsaved edits are included.
                     string s = frmMain.Instance.txtDocument.Text;
-                    // Paragraphs are counted as CRLF pairs: "a\r\nb\r\nc" gives 2, and text with
-                    // only "\n" breaks gives 0.
-                    Regex r = new Regex(@"(\r\n)");
+                    // Each line that holds more than whitespace is one paragraph: "a\n\nb" gives 2.
+                    Regex r = new Regex(@"\S.*");
                     textBox11.Text = r.Matches(s).Count.ToString();
                     textBox12.Text = frmMain.Instance.txtDocument.Lines.Length.ToString();
 
-                    // A word counts only where whitespace comes before a run of ASCII letters or
-                    // digits. For example, " one two" gives 2, and a hyphen or accented letter
+                    // A word is a run of ASCII letters or digits at the start of the text or after
+                    // whitespace. For example, "one two" gives 2, and a hyphen or accented letter
                     // ends a run.
-                    r = new Regex(@"(\s[A-Za-z0-9]+)");
+                    r = new Regex(@"((^|\s)[A-Za-z0-9]+)");
                     textBox13.Text = r.Matches(s).Count.ToString();
                 }
             }

@@ -230,6 +230,16 @@ namespace DocumentOrganizer
                 {
                 }
 
+                // Encrypt all new files by default, if the option
+                // to lock all new documents is checked.
+                if (true == Properties.Settings.Default.LockAllNewDocuments)
+                {
+                    // With the lock setting on, the node starts out encrypted with empty rich
+                    // text.
+                    dtn.IsEncrypted = true;
+                    dtn.Rtf = "";
+                }
+
                 DocumentTreeNode parentDtn = (DocumentTreeNode)tvDocuments.SelectedNode;
                 // A non-folder selection is swapped for its parent, so the new document becomes
                 // that item's sibling.
@@ -546,6 +556,7 @@ namespace DocumentOrganizer
                 markerCheckBox.Checked = this.txtDocument.SelectionFont.Bold;
                 chkItalic.Checked = this.txtDocument.SelectionFont.Italic;
                 chkUnderline.Checked = this.txtDocument.SelectionFont.Underline;
+                previewCheckBox.Checked = this.txtDocument.SelectionFont.Strikeout;
                 chkBullets.Checked = this.txtDocument.SelectionBullet;
 
                 // Exactly one alignment box ends up checked: chkToggleTwo for Center,

@@ -96,7 +96,7 @@ namespace DocumentOrganizer
             if (frmMain.Instance.tvDocuments.Font.Italic)
                 s1 = s1 + Constants._FONTITALIC;
             if (frmMain.Instance.tvDocuments.Font.Underline)
-                s1 = s1 + Constants._FONTITALIC;
+                s1 = s1 + Constants._FONTUNDERLINE;
             if (frmMain.Instance.tvDocuments.Font.Strikeout)
                 s1 = s1 + Constants._FONTSTRIKE;
 
@@ -358,7 +358,7 @@ namespace DocumentOrganizer
                 if (dlgFont.Font.Italic)
                     s = s + Constants._FONTITALIC;
                 if (dlgFont.Font.Underline)
-                    s = s + Constants._FONTITALIC;
+                    s = s + Constants._FONTUNDERLINE;
                 if (dlgFont.Font.Strikeout)
                     s = s + Constants._FONTSTRIKE;
 

@@ -382,5 +382,22 @@ namespace DocumentOrganizer.Tests
             Assert.False(doc.SelectionFont.Bold);
             TestApp.Close(main, DialogResult.No);
         }
+
+        [Fact]
+        public void BoldAfterStrikethroughOnAnotherLineIsBoldOnly()
+        {
+            frmMain main = TestApp.Start();
+            Open(main, "strike.rtf", @"{\rtf1\ansi struck\par bold}");
+            RichTextBox doc = main.txtDocument;
+            doc.Select(1, 0);
+            TestApp.Get<ToolStripMenuItem>(main, "ctiStrikethrough").PerformClick();
+            doc.Select(8, 0);
+            TestApp.Get<ToolStripMenuItem>(main, "ctiBold").PerformClick();
+            doc.Select(8, 1);
+            Assert.Equal(FontStyle.Bold, doc.SelectionFont.Style);
+            doc.Select(1, 1);
+            Assert.Equal(FontStyle.Strikeout, doc.SelectionFont.Style);
+            TestApp.Close(main, DialogResult.No);
+        }
     }
 }

@@ -267,6 +267,7 @@ namespace DocumentOrganizer.Tests
             // (CreateSubKey: Mono keeps the keys of earlier tests' deleted profiles in memory.)
             Assert.NotNull(Registry.CurrentUser.CreateSubKey(Constants._STARTUPREGISTRY).GetValue(Constants._DOCUOPPROGRAM));
             Assert.True(DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments);
+            DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments = false;   // later tests' new documents stay plain
             Assert.True(main.tvDocuments.Font.Bold);
             Close(main);
 
@@ -332,7 +333,7 @@ namespace DocumentOrganizer.Tests
             });
             TestApp.Call(main, "ShowDocumentInfo", null, EventArgs.Empty);
             Assert.Equal("2", lines);
-            Assert.Equal("2", words);
+            Assert.Equal("3", words);
             Assert.EndsWith("KB", size);
             Assert.NotEmpty(created);
             Assert.Equal("Journal", node.Text);
@@ -342,6 +343,79 @@ namespace DocumentOrganizer.Tests
             main = TestApp.Restart();
             node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];
             Assert.Equal(new[] { "Journal", "Days", "life", "Me", "Kept daily" }, new[] { node.Title, node.Subject, node.Keywords, node.Author, node.Comments });
+            Close(main);
+        }
+
+        [Fact]
+        public void WithLockNewDocumentsOnANewDocumentIsSavedEncryptedAndOpensAfterThePassword()
+        {
+            frmMain main = TestApp.Start();
+            Answer(f => { Control<CheckBox>(f, "cbxLockDocumentsOnCreation").Checked = true; NewPassword("pw1")(f); }, Yes);
+            Control<ToolStripMenuItem>(main, "ctiCalendar").PerformClick();
+            try
+            {
+                string path = Path.Combine(TestApp.DataFolder, "Locked.rtf");
+                SaveFileDialog dialog = Control<SaveFileDialog>(main, "saveFileDialog");
+                Answer(f => { TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path; TestApp.Get<Button>(dialog, "openSaveButton").PerformClick(); });
+                main.tvDocuments.SelectedNode = TestApp.Root(main);
+                Control<ToolStripMenuItem>(main, "ctiAddDocument").PerformClick();
+                Assert.True(((DocumentTreeNode)main.tvDocuments.SelectedNode).IsEncrypted);
+                main.txtDocument.Focus();
+                main.txtDocument.SelectedText = "Locked text";
+                Control<ToolStripMenuItem>(main, "ctiDocSave").PerformClick();
+                Close(main);
+                Assert.DoesNotContain("Locked", File.ReadAllText(path));
+
+                List<string> said = Answer(Password("pw1"));
+                main = TestApp.Restart();
+                Assert.Equal(new[] { "frmEncryptionPassword" }, said);
+                Assert.Equal("Locked text", main.txtDocument.Text.TrimEnd());
+                Close(main);
+            }
+            finally
+            {
+                Properties.Settings.Default.LockAllNewDocuments = false;
+            }
+        }
+
+        [Fact]
+        public void InfoCountsTheWordsAndParagraphsOfTextWithNewlineBreaks()
+        {
+            frmMain main = TestApp.Start();
+            AddDocument(main, "Diary", "one two\nthree");
+            string paragraphs = null, words = null;
+            Answer(f =>
+            {
+                paragraphs = Control<TextBox>(f, "textBox11").Text;
+                words = Control<TextBox>(f, "textBox13").Text;
+                f.DialogResult = DialogResult.Cancel;
+            });
+            Control<ToolStripMenuItem>(main, "ctiInfo").PerformClick();
+            Assert.Equal("2", paragraphs);
+            Assert.Equal("3", words);
+            Close(main, DialogResult.No);
+        }
+
+        [Fact]
+        public void OptionsDescribeAnUnderlinedTreeFontAsUnderlined()
+        {
+            frmMain main = TestApp.Start();
+            frmOptions options = null;
+            string chosen = null, shown = null;
+            Answer(f =>
+            {
+                options = (frmOptions)f;
+                Control<TabControl>(f, "tabOptions").SelectedTab = Control<TabPage>(f, "tabFont");
+                Control<FontDialog>(f, "dlgFont").Font = new Font(FontFamily.GenericSerif, 12, FontStyle.Underline);
+                Control<Button>(f, "btnFontSelect").PerformClick();
+                chosen = Control<Label>(f, "lblCurrentFont").Text;
+                PressOk(f);
+            }, f => Ok(Control<FontDialog>(options, "dlgFont"))(f));
+            Control<ToolStripMenuItem>(main, "ctiCalendar").PerformClick();
+            Answer(f => { shown = Control<Label>(f, "lblCurrentFont").Text; f.DialogResult = DialogResult.Cancel; });
+            Control<ToolStripMenuItem>(main, "ctiCalendar").PerformClick();
+            Assert.EndsWith(Constants._FONTUNDERLINE, chosen);
+            Assert.EndsWith(Constants._FONTUNDERLINE, shown);
             Close(main);
         }
     }
