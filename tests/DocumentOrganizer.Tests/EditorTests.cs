@@ -387,9 +387,9 @@ namespace DocumentOrganizer.Tests
             Open(main, "strike.rtf", @"{\rtf1\ansi struck\par bold}");
             RichTextBox doc = main.txtDocument;
             doc.Select(1, 0);
-            TestApp.Get<ToolStripMenuItem>(main, "ctiStrikethrough").PerformClick();
+            TestApp.Click(main, "ctiStrikethrough");
             doc.Select(8, 0);
-            TestApp.Get<ToolStripMenuItem>(main, "ctiBold").PerformClick();
+            TestApp.Click(main, "ctiBold");
             doc.Select(8, 1);
             Assert.Equal(FontStyle.Bold, doc.SelectionFont.Style);
             doc.Select(1, 1);

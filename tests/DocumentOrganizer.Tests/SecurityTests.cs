@@ -245,8 +245,9 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             string folder = Path.Combine(TestApp.Profile, "Papers");
             Directory.CreateDirectory(folder);
-            Font font = new Font(FontFamily.GenericSerif, 12, FontStyle.Bold);
+            Font font = new Font(FontFamily.GenericSerif, 12, FontStyle.Bold | FontStyle.Underline);
             frmOptions options = null;
+            string chosen = null, shown = null;
             Answer(f =>
             {
                 options = (frmOptions)f;
@@ -259,6 +260,7 @@ namespace DocumentOrganizer.Tests
                 hotKey.SelectedIndex = hotKey.FindStringExact("K");
                 Control<FontDialog>(f, "dlgFont").Font = font;
                 TestApp.Click(f, "btnFontSelect");
+                chosen = Control<Label>(f, "lblCurrentFont").Text;
                 Control<ColorDialog>(f, "dlgFontColor").Color = Color.DarkRed;
                 TestApp.Click(f, "btnFontColor");
                 PressOk(f);
@@ -282,9 +284,12 @@ namespace DocumentOrganizer.Tests
                 Assert.True(Control<CheckBox>(f, "cbxAutomaticallyRunAtStartup").Checked);
                 Assert.True(Control<CheckBox>(f, "cbxHotKeyModifier1").Checked);
                 Assert.Equal("K", Control<ComboBox>(f, "cmbHotKey").Text);
+                shown = Control<Label>(f, "lblCurrentFont").Text;
                 f.DialogResult = DialogResult.Cancel;
             });
             TestApp.Click(main, "ctiCalendar");
+            Assert.EndsWith(Constants._FONTUNDERLINE, chosen);
+            Assert.EndsWith(Constants._FONTUNDERLINE, shown);
             Close(main);
         }
 
@@ -317,9 +322,10 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             DocumentTreeNode node = AddDocument(main, "Diary", "one two\nthree");
             TestApp.Click(main, "ctiDocSave");
-            string lines = null, words = null, size = null, created = null;
+            string paragraphs = null, lines = null, words = null, size = null, created = null;
             Answer(f =>
             {
+                paragraphs = Control<TextBox>(f, "textBox11").Text;
                 lines = Control<TextBox>(f, "textBox12").Text;
                 words = Control<TextBox>(f, "textBox13").Text;
                 size = Control<TextBox>(f, "textBox1").Text;
@@ -332,6 +338,7 @@ namespace DocumentOrganizer.Tests
                 Control<Button>(f, "btnOk").PerformClick();
             });
             TestApp.Click(main, "ctiInfo");
+            Assert.Equal("2", paragraphs);
             Assert.Equal("2", lines);
             Assert.Equal("3", words);
             Assert.EndsWith("KB", size);
@@ -351,18 +358,18 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = TestApp.Start();
             Answer(f => { Control<CheckBox>(f, "cbxLockDocumentsOnCreation").Checked = true; NewPassword("pw1")(f); }, Yes);
-            Control<ToolStripMenuItem>(main, "ctiCalendar").PerformClick();
+            TestApp.Click(main, "ctiCalendar");
             try
             {
                 string path = Path.Combine(TestApp.DataFolder, "Locked.rtf");
                 SaveFileDialog dialog = Control<SaveFileDialog>(main, "saveFileDialog");
                 Answer(f => { TestApp.Get<ComboBox>(dialog, "fileNameComboBox").Text = path; TestApp.Get<Button>(dialog, "openSaveButton").PerformClick(); });
                 main.tvDocuments.SelectedNode = TestApp.Root(main);
-                Control<ToolStripMenuItem>(main, "ctiAddDocument").PerformClick();
+                TestApp.Click(main, "ctiAddDocument");
                 Assert.True(((DocumentTreeNode)main.tvDocuments.SelectedNode).IsEncrypted);
                 main.txtDocument.Focus();
                 main.txtDocument.SelectedText = "Locked text";
-                Control<ToolStripMenuItem>(main, "ctiDocSave").PerformClick();
+                TestApp.Click(main, "ctiDocSave");
                 Close(main);
                 Assert.DoesNotContain("Locked", File.ReadAllText(path));
 
@@ -376,47 +383,6 @@ namespace DocumentOrganizer.Tests
             {
                 Properties.Settings.Default.LockAllNewDocuments = false;
             }
-        }
-
-        [Fact]
-        public void InfoCountsTheWordsAndParagraphsOfTextWithNewlineBreaks()
-        {
-            frmMain main = TestApp.Start();
-            AddDocument(main, "Diary", "one two\nthree");
-            string paragraphs = null, words = null;
-            Answer(f =>
-            {
-                paragraphs = Control<TextBox>(f, "textBox11").Text;
-                words = Control<TextBox>(f, "textBox13").Text;
-                f.DialogResult = DialogResult.Cancel;
-            });
-            Control<ToolStripMenuItem>(main, "ctiInfo").PerformClick();
-            Assert.Equal("2", paragraphs);
-            Assert.Equal("3", words);
-            Close(main, DialogResult.No);
-        }
-
-        [Fact]
-        public void OptionsDescribeAnUnderlinedTreeFontAsUnderlined()
-        {
-            frmMain main = TestApp.Start();
-            frmOptions options = null;
-            string chosen = null, shown = null;
-            Answer(f =>
-            {
-                options = (frmOptions)f;
-                Control<TabControl>(f, "tabOptions").SelectedTab = Control<TabPage>(f, "tabFont");
-                Control<FontDialog>(f, "dlgFont").Font = new Font(FontFamily.GenericSerif, 12, FontStyle.Underline);
-                Control<Button>(f, "btnFontSelect").PerformClick();
-                chosen = Control<Label>(f, "lblCurrentFont").Text;
-                PressOk(f);
-            }, f => Ok(Control<FontDialog>(options, "dlgFont"))(f));
-            Control<ToolStripMenuItem>(main, "ctiCalendar").PerformClick();
-            Answer(f => { shown = Control<Label>(f, "lblCurrentFont").Text; f.DialogResult = DialogResult.Cancel; });
-            Control<ToolStripMenuItem>(main, "ctiCalendar").PerformClick();
-            Assert.EndsWith(Constants._FONTUNDERLINE, chosen);
-            Assert.EndsWith(Constants._FONTUNDERLINE, shown);
-            Close(main);
         }
     }
 }

@@ -535,9 +535,13 @@ namespace DocumentOrganizer.Tests
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             try
             {
-                TestApp.Click(main, "ctiOpenWith1");
-                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
-                Assert.Equal(global::App.Resources.StringResources3.GetString(16741) + node.FullFilepath, File.ReadAllText(record).Trim());
+                foreach (string item in new[] { "ctiOpenWith", "ctiOpenWith1" })
+                {
+                    File.Delete(record);
+                    TestApp.Click(main, item);
+                    for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
+                    Assert.Equal(global::App.Resources.StringResources3.GetString(16741) + node.FullFilepath, File.ReadAllText(record).Trim());
+                }
             }
             finally
             {
@@ -545,31 +549,6 @@ namespace DocumentOrganizer.Tests
             }
             // opening externally goes to the system's opener, which this machine lacks
             Assert.Throws<System.ComponentModel.Win32Exception>(() => TestApp.Click(main, "ctiOpenExternally1"));
-            Close(main);
-        }
-
-        [Fact]
-        public void FileMenuOpenWithHandsTheFileToTheChosenProgram()
-        {
-            frmMain main = Start();
-            DocumentTreeNode node = Link(main, "AddDocument", OpenDialog(main), Write("out.txt", "o"));
-            string program = Path.Combine(Directory.CreateDirectory(Path.Combine(TestApp.Profile, "bin")).FullName, global::App.Resources.StringResources3.GetString(16760));
-            string record = Path.Combine(TestApp.Profile, "started.txt");
-            File.Delete(record);
-            File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > " + record + "\n");
-            Process.Start("chmod", "+x " + program).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(program) + ":" + path);
-            try
-            {
-                TestApp.Get<ToolStripMenuItem>(main, "ctiOpenWith").PerformClick();
-                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
-                Assert.Equal(global::App.Resources.StringResources3.GetString(16741) + node.FullFilepath, File.ReadAllText(record).Trim());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
             Close(main);
         }
 
@@ -582,19 +561,19 @@ namespace DocumentOrganizer.Tests
             Process.Start("chmod", "+x " + script).WaitForExit();
             ToolStripStatusLabel status = TestApp.Get<ToolStripStatusLabel>(main, "Panel1");
             AnswerFile(OpenDialog(main), script);
-            TestApp.Get<ToolStripMenuItem>(main, "ctiFolderAdd").PerformClick();
+            TestApp.Click(main, "ctiFolderAdd");
             DocumentTreeNode fileLink = (DocumentTreeNode)main.tvDocuments.SelectedNode;
             Assert.EndsWith(script, status.Text);
             main.tvDocuments.SelectedNode = TestApp.Root(main);
             AnswerFolder(FolderDialog(main), Path.Combine(Dir, "sub"));
-            TestApp.Get<ToolStripMenuItem>(main, "ctiFolderFolderLink").PerformClick();
+            TestApp.Click(main, "ctiFolderFolderLink");
             Assert.EndsWith(Path.Combine(Dir, "sub"), status.Text);
 
             main.tvDocuments.SelectedNode = fileLink;
             foreach (string item in new[] { "ctiOpenExternally", "ctiOpenExternally1" })
             {
                 File.Delete(marker);
-                TestApp.Get<ToolStripMenuItem>(main, item).PerformClick();
+                TestApp.Click(main, item);
                 for (int i = 0; i < 50 && !File.Exists(marker); i++) System.Threading.Thread.Sleep(100);
                 Assert.True(File.Exists(marker), item);
             }
@@ -606,11 +585,11 @@ namespace DocumentOrganizer.Tests
         {
             frmMain main = Start();
             AnswerName("Box");
-            TestApp.Get<ToolStripMenuItem>(main, "ctiImportText").PerformClick();
+            TestApp.Click(main, "ctiImportText");
             main.tvDocuments.SelectedNode = Node(main, 0);
             main.txtDocument.Focus();
             main.txtDocument.SelectedText = "folder notes";
-            TestApp.Get<ToolStripMenuItem>(main, "ctiDocSave").PerformClick();
+            TestApp.Click(main, "ctiDocSave");
             Assert.False(Node(main, 0).IsDirty);
             Assert.Contains("folder notes", File.ReadAllText(Node(main, 0).FullFilepath));
             Close(main);
