@@ -21,6 +21,8 @@ namespace App.Resources
             { 50764, "/s50764" },   // App/Resources/Program.cs:224
             // new document path, relative to the data folder, in the folder 51171 it is written to
             { 51201, "s51171/" },   // App/Resources/Program.cs:553 (folder made at 535)
+            // path, relative to the data folder, of a file restored into the data folder itself
+            { 10403, "" },          // frmBackupToZip.cs:130 (unpacked into the data folder at 111)
             // XPaths of the tree file
             { 26629, "//s26629" },  // App/Resources/Program.cs:22,167
             { 51222, "s51088" },    // App/Resources/Program.cs:614 (written as 51088 at 399)

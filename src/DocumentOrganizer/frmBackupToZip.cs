@@ -63,13 +63,13 @@ namespace DocumentOrganizer
                             if (files[i] != Path.GetFileName(StringResources3.GetString(10130)))  // This is the index file and we will not have a corresponding node for it
                             {
                                 // We will need to set the FullFilepath attribute for all files in this directory
-                                XmlNode curNode = docExtracted.SelectSingleNode("DocumentIndexFile/TreeNode[@ZipBackupFilename = '" + XPathEscaper.EscapeXPathValue(Path.GetFileName(files[i])) + "']");
+                                XmlNode curNode = docExtracted.SelectSingleNode(StringResources3.GetString(26629) + "//*[@" + StringResources3.GetString(10250) + " = '" + XPathEscaper.EscapeXPathValue(Path.GetFileName(files[i])) + "']");
 
                                 if (curNode != null)
                                 {
                                     // Get the backup filename
-                                    string ZipBackupFilename = curNode.Attributes.GetNamedItem("ZipBackupFilename").Value;
-                                    string FullFilepathOrig = curNode.Attributes.GetNamedItem("FullFilepathOrig").Value;
+                                    string ZipBackupFilename = curNode.Attributes.GetNamedItem(StringResources3.GetString(10250)).Value;
+                                    string FullFilepathOrig = curNode.Attributes.GetNamedItem(StringResources3.GetString(10285)).Value;
 
                                     // Convert the FullFilepathOrig (relative path) into an absolute path
                                     string AbsoluteFilepath = RelativeAbsolutePathConverter.ConvertRelativeToAbsolute(FullFilepathOrig);
@@ -86,7 +86,7 @@ namespace DocumentOrganizer
                                     File.Copy(files[i], AbsoluteFilepath, true);
                                     File.Delete(files[i]);
                                     // Remove the ZipBackupFilename attribute since the file has already been restored
-                                    curNode.Attributes["ZipBackupFilename"].Value = "";
+                                    curNode.Attributes[StringResources3.GetString(10250)].Value = "";
                                 }
                             }
                         }
@@ -119,25 +119,25 @@ namespace DocumentOrganizer
                             if (files[i] != Path.GetFileName(StringResources3.GetString(10130)))  // This is the index file and we will not have a corresponding node for it
                             {
                                 // We will need to set the FullFilepath attribute for all files in this directory
-                                XmlNode curNode = docExtracted.SelectSingleNode("DocumentIndexFile/TreeNode[@ZipBackupFilename = '" + XPathEscaper.EscapeXPathValue(Path.GetFileName(files[i])) + "']");
+                                XmlNode curNode = docExtracted.SelectSingleNode(StringResources3.GetString(26629) + "//*[@" + StringResources3.GetString(10250) + " = '" + XPathEscaper.EscapeXPathValue(Path.GetFileName(files[i])) + "']");
 
                                 if (curNode != null)
                                 {
                                     // Get the backup filename
-                                    string ZipBackupFilename = curNode.Attributes.GetNamedItem("ZipBackupFilename").Value;
+                                    string ZipBackupFilename = curNode.Attributes.GetNamedItem(StringResources3.GetString(10250)).Value;
 
                                     // Restore the original filepath
-                                    curNode.Attributes["FullFilepathOrig"].Value = StringResources3.GetString(10403) + ZipBackupFilename;
+                                    curNode.Attributes[StringResources3.GetString(10285)].Value = StringResources3.GetString(10403) + ZipBackupFilename;
 
                                     // Remove the ZipBackupFilename attribute since the file has already been restored
-                                    curNode.Attributes["ZipBackupFilename"].Value = "";
+                                    curNode.Attributes[StringResources3.GetString(10250)].Value = "";
                                 }
                             }
                         }
 
-                        // Set the database path to our new target restore location.
-                        XmlNode databasePathNode = docExtracted.SelectSingleNode("DocumentIndexFile/TreeNode[@NodeType='VirtualRoot']");
-                        databasePathNode.Attributes["DatabasePath"].Value = App.Configuration.UserSettings.DataFolder;
+                        // Keep the data folder, where the files were restored, in the restored settings.
+                        XmlNode databasePathNode = docExtracted.SelectSingleNode(App.Configuration.StringTable.GetString(11925));
+                        databasePathNode.Attributes[App.Configuration.StringTable.GetString(11950)].Value = App.Configuration.UserSettings.DataFolder;
 
                         // Find any existing database file and remove it
                         File.Delete(Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))));  
@@ -214,6 +214,7 @@ namespace DocumentOrganizer
                 // Add the XML file itself
                 zip.AddFile(Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))), "");
                 zip.Save(txtZipFile.Text);
+                backupSuccess_ = true;
             }
             finally
             {
@@ -248,17 +249,17 @@ namespace DocumentOrganizer
                             // Check the list of already used filenames and if we find the filename then change it
                             while (alreadyUsedFilenames.IndexOf(filenameToZipas.ToLower()) >= 0)
                             {
-                                int index_of_last_backslash = filenameToZipas.LastIndexOf("\\");
-                                filenameToZipas = filenameToZipas.Substring(0, index_of_last_backslash) + "\\" + num.ToString() + filenameToZipas.Substring(index_of_last_backslash);
+                                filenameToZipas = Path.GetFileNameWithoutExtension(curNode.FullFilepath) + num.ToString() + Path.GetExtension(curNode.FullFilepath);
 
                                 num = num + 1;
                             }
 
                             // Set the nodes zip filename
                             curNode.ZipBackupFilename = filenameToZipas;
+                            alreadyUsedFilenames.Add(filenameToZipas.ToLower());
 
-                            // Add the file to the zip file
-                            ZipEntry zipEntry = zip.AddFile(curNode.FullFilepath, ""); 
+                            // Add the file to the zip file under that name
+                            ZipEntry zipEntry = zip.AddEntry(filenameToZipas, File.ReadAllBytes(curNode.FullFilepath));
                         }
                     }
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using App.Resources;
 using Ionic.Zip;
 using Xunit;
 
@@ -12,6 +13,9 @@ namespace DocumentOrganizer.Tests
 {
     public class BackupTests
     {
+        /// <summary>The texts of the message boxes AnswerMessages answered, in order.</summary>
+        static readonly List<string> said = new List<string>();
+
         /// <summary>
         /// Answers the message boxes that open next, one answer each, in order; the queue holds the
         /// answers not used yet.
@@ -27,6 +31,7 @@ namespace DocumentOrganizer.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().DeclaringType == typeof(MessageBox) && !answered.Contains(f));
                 if (box == null) return;
                 answered.Add(box);
+                said.Add(TestApp.Get<string>(box, "msgbox_text"));
                 box.DialogResult = queue.Dequeue();
                 if (queue.Count == 0) { timer.Stop(); timer.Dispose(); }
             };
@@ -36,29 +41,46 @@ namespace DocumentOrganizer.Tests
 
         static string Write(string name, string text)
         {
-            Directory.CreateDirectory(TestApp.DataFolder);
             string path = Path.Combine(TestApp.DataFolder, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
             return path;
         }
 
-        /// <summary>A first start with a tree of a text document, an RTF document and an image.</summary>
+        static void Click(object form, string item)
+        {
+            object clicked = TestApp.Get<object>(form, item);
+            if (clicked is Button) ((Button)clicked).PerformClick(); else ((ToolStripItem)clicked).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A first start with a tree of a text document, an RTF document, two documents named
+        /// same.txt in two folders and an image, each added through the add-file menu items.
+        /// </summary>
         static frmMain StartWithDocuments()
         {
             frmMain main = TestApp.Start();
             OpenFileDialog dialog = TestApp.Get<OpenFileDialog>(main, "openDocumentDialog");
             WordTests.AnswerFile(dialog, Write("backup-a.txt", "first words"));
-            TestApp.Call(main, "AddDocument", null, EventArgs.Empty);
+            Click(main, "ctiAddFile");
             WordTests.AnswerFile(dialog, Write("backup-b.rtf", @"{\rtf1\ansi second words}"));
-            TestApp.Call(main, "AddDocument", null, EventArgs.Empty);
+            Click(main, "ctiAddFile");
+            WordTests.AnswerFile(dialog, Write("one/same.txt", "words in one"));
+            Click(main, "ctiAddFile");
+            WordTests.AnswerFile(dialog, Write("two/same.txt", "words in two"));
+            Click(main, "ctiAddFile");
             string picture = Path.Combine(TestApp.DataFolder, "backup-c.png");
             using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
             WordTests.AnswerFile(dialog, picture);
-            TestApp.Call(main, "AddFileNodeFromDialog", null, EventArgs.Empty);
+            Click(main, "ctiLink");
             return main;
         }
 
-        /// <summary>Backs up through the menu's dialog; returns the errors the backup collected.</summary>
+        /// <summary>
+        /// Backs up through the menu's dialog and closes it; returns the errors the backup
+        /// collected. The message it ends with is the last one in said.
+        /// </summary>
         static string Backup(frmMain main, string zip)
         {
             string errors = null;
@@ -68,12 +90,29 @@ namespace DocumentOrganizer.Tests
                 dialog = f;
                 f.txtZipFile.Text = zip;
                 AnswerMessages(DialogResult.Yes, DialogResult.OK);
-                TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                Click(f, "btnOK");
                 errors = TestApp.Get<string>(f, "backupExceptions_");
+                if (f.Visible) Click(f, "btnCancel");
             });
-            TestApp.Call(main, "ShowBackupDialog", null, EventArgs.Empty);
+            Click(main, "ctiBackup");
             dialog.Dispose();
             return errors;
+        }
+
+        static string[] Texts(frmMain main)
+        {
+            return TestApp.Root(main).Nodes.Cast<DocumentTreeNode>().Select(n => n.Text + ": " + File.ReadAllText(n.FullFilepath)).ToArray();
+        }
+
+        [Fact]
+        public void BackupReportsSuccessAndAnEmptyTargetFailure()
+        {
+            frmMain main = TestApp.Start();
+            Assert.Equal("", Backup(main, Path.Combine(TestApp.Profile, "empty.zip")));
+            Assert.Equal(StringResources3.GetString(10657), said.Last());
+            Backup(main, "");
+            Assert.Equal(StringResources3.GetString(10700), said.Last());
+            TestApp.Close(main);
         }
 
         [Fact]
@@ -85,20 +124,24 @@ namespace DocumentOrganizer.Tests
 
             using (ZipFile archive = ZipFile.Read(zip))
             {
-                Assert.Equal(new[] { "backup-a.txt", "backup-b.rtf", "backup-c.png", "s11579" }, archive.EntryFileNames.OrderBy(n => n));
+                Assert.Equal(new[] { "backup-a.txt", "backup-b.rtf", "backup-c.png", "s11579", "same.txt", "same2.txt" }, archive.EntryFileNames.OrderBy(n => n));
+                Assert.Equal("words in two", new StreamReader(archive["same2.txt"].OpenReader()).ReadToEnd());
                 string index = new StreamReader(archive["s11579"].OpenReader()).ReadToEnd();
-                Assert.Contains("\"backup-b.rtf\"", index);
+                Assert.Contains(StringResources3.GetString(10250) + "=\"same2.txt\"", index);
             }
             TestApp.Close(main);
         }
 
         /// <summary>
         /// The restore ends the program (Environment.Exit), so it runs in a second run of this test
-        /// in a process of its own, in the same profile; this run then starts again. (Mono may
-        /// crash while finalizing the forms at that exit, so the exit code says nothing.)
+        /// in a process of its own, in the same profile, with the option this run chose (the first
+        /// case that runs there restores and ends it); this run then starts again. (Mono may crash
+        /// while finalizing the forms at that exit, so the exit code says nothing.)
         /// </summary>
-        [Fact]
-        public void RestoreBringsTheTreeBackAndEndsTheProgram()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RestoreBringsBackEveryDocumentWithItsTextAtTheBackup(bool toDataFolder)
         {
             string zip = Environment.GetEnvironmentVariable("BACKUP_TESTS_ZIP");
             if (zip != null)
@@ -107,27 +150,34 @@ namespace DocumentOrganizer.Tests
                 TestApp.OnDialog<frmBackupToZip>(f =>
                 {
                     f.txtZipFile.Text = zip;
-                    AnswerMessages(DialogResult.OK);
-                    TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                    TestApp.Get<RadioButton>(f, "rbRestoreToChosenDir").Checked = Environment.GetEnvironmentVariable("BACKUP_TESTS_TO_DATA") == "True";
+                    AnswerMessages(Enumerable.Repeat(DialogResult.OK, 9).ToArray());
+                    Click(f, "btnOK");
                 });
-                TestApp.Call(restoring, "ShowBackupDialogAuto", null, EventArgs.Empty);
+                Click(restoring, "ctiAutoBackup");
                 return;
             }
             frmMain main = StartWithDocuments();
             zip = Path.Combine(TestApp.Profile, "backup.zip");
             Backup(main, zip);
+            string[] backedUp = Texts(main);
             main.tvDocuments.SelectedNode = TestApp.Root(main).Nodes[1];
             AnswerMessages(DialogResult.Yes);
-            main.ctiDocDelete_Click(null, null);
+            Click(main, "ctiDocDelete");
+            TestApp.Call(main, "OnDocumentNodeClick", main.tvDocuments, new TreeNodeMouseClickEventArgs(TestApp.Root(main).Nodes[2], MouseButtons.Left, 1, 0, 0));
+            main.txtDocument.Focus();
+            main.txtDocument.Text = "changed words";
+            Click(main, "ctiSaveAll");
             TestApp.Close(main);
-            Assert.Equal(2, TestApp.Restart().tvDocuments.Nodes[0].Nodes.Count);
+            Assert.Contains("same: changed words", Texts(TestApp.Restart()));
 
             string folder = Path.GetDirectoryName(typeof(BackupTests).Assembly.Location);
-            ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(BackupTests).Assembly.Location + "\" -noappdomain -method " + typeof(BackupTests).FullName + ".RestoreBringsTheTreeBackAndEndsTheProgram");
+            ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "xunit.console.exe") + "\" \"" + typeof(BackupTests).Assembly.Location + "\" -noappdomain -method " + typeof(BackupTests).FullName + ".RestoreBringsBackEveryDocumentWithItsTextAtTheBackup");
             run.UseShellExecute = false;
             run.RedirectStandardOutput = true;
             run.RedirectStandardError = true;
             run.EnvironmentVariables["BACKUP_TESTS_ZIP"] = zip;
+            run.EnvironmentVariables["BACKUP_TESTS_TO_DATA"] = toDataFolder.ToString();
             using (Process restore = Process.Start(run))
             {
                 // the run ends inside the test, before the runner reports it finished
@@ -137,7 +187,7 @@ namespace DocumentOrganizer.Tests
             }
 
             main = TestApp.Restart();
-            Assert.Equal(new[] { "backup-a", "backup-b", "backup-c" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(backedUp, Texts(main));
             TestApp.Close(main);
         }
 
@@ -155,10 +205,10 @@ namespace DocumentOrganizer.Tests
                 dialog = f;
                 f.txtZipFile.Text = zip;
                 unused = AnswerMessages(DialogResult.No);
-                TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty);
-                f.DialogResult = DialogResult.Cancel;
+                Click(f, "btnOK");
+                Click(f, "btnCancel");
             });
-            TestApp.Call(main, "ShowBackupDialog", null, EventArgs.Empty);
+            Click(main, "ctiBackup");
             dialog.Dispose();
 
             Assert.Empty(unused);
@@ -182,20 +232,20 @@ namespace DocumentOrganizer.Tests
                 dialog = f;
                 f.txtZipFile.Text = notZip + ".gone";
                 unused = AnswerMessages(DialogResult.OK);
-                missing = Record.Exception(() => TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty));
+                missing = Record.Exception(() => Click(f, "btnOK"));
                 f.txtZipFile.Text = notZip;
-                bad = Record.Exception(() => TestApp.Call(f, "btnOK_Click", null, EventArgs.Empty));
-                f.DialogResult = DialogResult.Cancel;
+                bad = Record.Exception(() => Click(f, "btnOK"));
+                Click(f, "btnCancel");
             });
-            TestApp.Call(main, "ShowBackupDialogAuto", null, EventArgs.Empty);
+            Click(main, "ctiAutoBackup");
             dialog.Dispose();
 
             // a missing file gets a message; the other one fails in the zip reader
             Assert.Null(missing);
             Assert.Empty(unused);
-            Assert.IsType<ZipException>(bad.InnerException);
+            Assert.IsType<ZipException>(bad);
             Assert.Equal(before, File.ReadAllText(settings));
-            Assert.Equal(3, TestApp.Root(main).Nodes.Count);
+            Assert.Equal(5, TestApp.Root(main).Nodes.Count);
             TestApp.Close(main);
         }
     }
