@@ -47,13 +47,6 @@ namespace DocumentOrganizer.Tests
             return path;
         }
 
-        static void Click(object form, string item)
-        {
-            object clicked = TestApp.Get<object>(form, item);
-            if (clicked is Button) ((Button)clicked).PerformClick(); else ((ToolStripItem)clicked).PerformClick();
-            Application.DoEvents();
-        }
-
         /// <summary>
         /// A first start with a tree of a text document, an RTF document, two documents named
         /// same.txt in two folders and an image, each added through the add-file menu items.
@@ -63,17 +56,17 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             OpenFileDialog dialog = TestApp.Get<OpenFileDialog>(main, "openDocumentDialog");
             WordTests.AnswerFile(dialog, Write("backup-a.txt", "first words"));
-            Click(main, "ctiAddFile");
+            TestApp.Click(main, "ctiAddFile");
             WordTests.AnswerFile(dialog, Write("backup-b.rtf", @"{\rtf1\ansi second words}"));
-            Click(main, "ctiAddFile");
+            TestApp.Click(main, "ctiAddFile");
             WordTests.AnswerFile(dialog, Write("one/same.txt", "words in one"));
-            Click(main, "ctiAddFile");
+            TestApp.Click(main, "ctiAddFile");
             WordTests.AnswerFile(dialog, Write("two/same.txt", "words in two"));
-            Click(main, "ctiAddFile");
+            TestApp.Click(main, "ctiAddFile");
             string picture = Path.Combine(TestApp.DataFolder, "backup-c.png");
             using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture);
             WordTests.AnswerFile(dialog, picture);
-            Click(main, "ctiLink");
+            TestApp.Click(main, "ctiLink");
             return main;
         }
 
@@ -90,11 +83,11 @@ namespace DocumentOrganizer.Tests
                 dialog = f;
                 f.txtZipFile.Text = zip;
                 AnswerMessages(DialogResult.Yes, DialogResult.OK);
-                Click(f, "btnOK");
+                TestApp.Click(f, "btnOK");
                 errors = TestApp.Get<string>(f, "backupExceptions_");
-                if (f.Visible) Click(f, "btnCancel");
+                if (f.Visible) TestApp.Click(f, "btnCancel");
             });
-            Click(main, "ctiBackup");
+            TestApp.Click(main, "ctiBackup");
             dialog.Dispose();
             return errors;
         }
@@ -152,9 +145,9 @@ namespace DocumentOrganizer.Tests
                     f.txtZipFile.Text = zip;
                     TestApp.Get<RadioButton>(f, "rbRestoreToChosenDir").Checked = Environment.GetEnvironmentVariable("BACKUP_TESTS_TO_DATA") == "True";
                     AnswerMessages(Enumerable.Repeat(DialogResult.OK, 9).ToArray());
-                    Click(f, "btnOK");
+                    TestApp.Click(f, "btnOK");
                 });
-                Click(restoring, "ctiAutoBackup");
+                TestApp.Click(restoring, "ctiAutoBackup");
                 return;
             }
             frmMain main = StartWithDocuments();
@@ -163,11 +156,11 @@ namespace DocumentOrganizer.Tests
             string[] backedUp = Texts(main);
             main.tvDocuments.SelectedNode = TestApp.Root(main).Nodes[1];
             AnswerMessages(DialogResult.Yes);
-            Click(main, "ctiDocDelete");
+            TestApp.Click(main, "ctiDocDelete");
             TestApp.Call(main, "OnDocumentNodeClick", main.tvDocuments, new TreeNodeMouseClickEventArgs(TestApp.Root(main).Nodes[2], MouseButtons.Left, 1, 0, 0));
             main.txtDocument.Focus();
             main.txtDocument.Text = "changed words";
-            Click(main, "ctiSaveAll");
+            TestApp.Click(main, "ctiSaveAll");
             TestApp.Close(main);
             Assert.Contains("same: changed words", Texts(TestApp.Restart()));
 
@@ -205,10 +198,10 @@ namespace DocumentOrganizer.Tests
                 dialog = f;
                 f.txtZipFile.Text = zip;
                 unused = AnswerMessages(DialogResult.No);
-                Click(f, "btnOK");
-                Click(f, "btnCancel");
+                TestApp.Click(f, "btnOK");
+                TestApp.Click(f, "btnCancel");
             });
-            Click(main, "ctiBackup");
+            TestApp.Click(main, "ctiBackup");
             dialog.Dispose();
 
             Assert.Empty(unused);
@@ -232,12 +225,12 @@ namespace DocumentOrganizer.Tests
                 dialog = f;
                 f.txtZipFile.Text = notZip + ".gone";
                 unused = AnswerMessages(DialogResult.OK);
-                missing = Record.Exception(() => Click(f, "btnOK"));
+                missing = Record.Exception(() => TestApp.Click(f, "btnOK"));
                 f.txtZipFile.Text = notZip;
-                bad = Record.Exception(() => Click(f, "btnOK"));
-                Click(f, "btnCancel");
+                bad = Record.Exception(() => TestApp.Click(f, "btnOK"));
+                TestApp.Click(f, "btnCancel");
             });
-            Click(main, "ctiAutoBackup");
+            TestApp.Click(main, "ctiAutoBackup");
             dialog.Dispose();
 
             // a missing file gets a message; the other one fails in the zip reader
