@@ -177,6 +177,10 @@ namespace DocumentOrganizer.Tests
             Assert.False(TestApp.Get<CheckBox>(main, "chkToggleTwo").Checked);
             doc.Select(2, 0);
             Assert.True(TestApp.Get<CheckBox>(main, "chkToggleThree").Checked);
+            // the strikethrough box follows the caret too: bold on the plain line is bold only
+            TestApp.Click(main, "ctiBold");
+            doc.Select(2, 1);
+            Assert.Equal(FontStyle.Bold, doc.SelectionFont.Style);
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -377,23 +381,6 @@ namespace DocumentOrganizer.Tests
             Assert.True(doc.SelectionFont.Bold);
             doc.Select(doc.TextLength - 2, 1);
             Assert.False(doc.SelectionFont.Bold);
-            TestApp.Close(main, DialogResult.No);
-        }
-
-        [Fact]
-        public void BoldAfterStrikethroughOnAnotherLineIsBoldOnly()
-        {
-            frmMain main = TestApp.Start();
-            Open(main, "strike.rtf", @"{\rtf1\ansi struck\par bold}");
-            RichTextBox doc = main.txtDocument;
-            doc.Select(1, 0);
-            TestApp.Click(main, "ctiStrikethrough");
-            doc.Select(8, 0);
-            TestApp.Click(main, "ctiBold");
-            doc.Select(8, 1);
-            Assert.Equal(FontStyle.Bold, doc.SelectionFont.Style);
-            doc.Select(1, 1);
-            Assert.Equal(FontStyle.Strikeout, doc.SelectionFont.Style);
             TestApp.Close(main, DialogResult.No);
         }
     }
