@@ -234,8 +234,6 @@ namespace DocumentOrganizer
                 // to lock all new documents is checked.
                 if (true == Properties.Settings.Default.LockAllNewDocuments)
                 {
-                    // With the lock setting on, the node starts out encrypted with empty rich
-                    // text.
                     dtn.IsEncrypted = true;
                     dtn.Rtf = "";
                 }
