@@ -73,7 +73,6 @@ namespace DocumentOrganizer
 
                                     // Convert the FullFilepathOrig (relative path) into an absolute path
                                     string AbsoluteFilepath = RelativeAbsolutePathConverter.ConvertRelativeToAbsolute(FullFilepathOrig);
-                                    FileHelper.ShowError(AbsoluteFilepath);
 
                                     // Restore the file
 
@@ -173,7 +172,7 @@ namespace DocumentOrganizer
                 this.pbPleaseWait.Visible = true;
                 backupSuccess_ = false;
 
-                this.bgWorker.RunWorkerAsync();
+                this.bgWorker.RunWorkerAsync(txtZipFile.Text);
 
                 while (this.bgWorker.IsBusy)
                 {
@@ -210,10 +209,10 @@ namespace DocumentOrganizer
             {
                 processNodesForZip(frmMain.Instance.tvDocuments.Nodes, ref zip, ref alreadyUsedFilenames);
                 // Save all before adding the XML file to be zipped up
-                frmMain.Instance.btnSaveAll_Click(null, null);
+                this.Invoke((MethodInvoker)delegate { frmMain.Instance.btnSaveAll_Click(null, null); });
                 // Add the XML file itself
                 zip.AddFile(Path.Combine(App.Configuration.UserSettings.SettingsFolder, Path.GetFileName(StringResources3.GetString(10130))), "");
-                zip.Save(txtZipFile.Text);
+                zip.Save((string)e.Argument);
                 backupSuccess_ = true;
             }
             finally

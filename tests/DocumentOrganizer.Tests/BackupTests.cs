@@ -129,7 +129,8 @@ namespace DocumentOrganizer.Tests
         /// The restore ends the program (Environment.Exit), so it runs in a second run of this test
         /// in a process of its own, in the same profile, with the option this run chose (the first
         /// case that runs there restores and ends it); this run then starts again. (Mono may crash
-        /// while finalizing the forms at that exit, so the exit code says nothing.)
+        /// while finalizing the forms at that exit, so the exit code says nothing; the messages it
+        /// showed are written beside the zip as it exits.)
         /// </summary>
         [Theory]
         [InlineData(false)]
@@ -140,6 +141,7 @@ namespace DocumentOrganizer.Tests
             if (zip != null)
             {
                 frmMain restoring = TestApp.Restart();
+                AppDomain.CurrentDomain.ProcessExit += delegate { File.WriteAllLines(zip + ".said", said); };
                 TestApp.OnDialog<frmBackupToZip>(f =>
                 {
                     f.txtZipFile.Text = zip;
@@ -171,6 +173,7 @@ namespace DocumentOrganizer.Tests
             run.RedirectStandardError = true;
             run.EnvironmentVariables["BACKUP_TESTS_ZIP"] = zip;
             run.EnvironmentVariables["BACKUP_TESTS_TO_DATA"] = toDataFolder.ToString();
+            File.Delete(zip + ".said");
             using (Process restore = Process.Start(run))
             {
                 // the run ends inside the test, before the runner reports it finished
@@ -179,6 +182,8 @@ namespace DocumentOrganizer.Tests
                 restore.WaitForExit();
             }
 
+            // the restore says only that it is done
+            Assert.Equal(new[] { StringResources3.GetString(10294) }, File.ReadAllLines(zip + ".said"));
             main = TestApp.Restart();
             Assert.Equal(backedUp, Texts(main));
             TestApp.Close(main);
