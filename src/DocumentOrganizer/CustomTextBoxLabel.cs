@@ -15,6 +15,7 @@ namespace DocumentOrganizer
 
         public CustomTextBoxLabel()
         {
+            InitializeComponent();
             HeaderFont = new Font(Font.FontFamily, Font.Size, Font.Style, Font.Unit);
             this.SetStyle(ControlStyles.UserPaint, true);
         }

@@ -270,6 +270,10 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(main.txtFind, "OnKeyPress", new KeyPressEventArgs((char)13));
             Assert.Equal(5, doc.SelectionStart);
             Assert.Equal(3, doc.SelectionLength);
+            // a click into the find box selects what it holds
+            main.txtFind.Select(0, 0);
+            TestApp.Call(main.txtFind, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            Assert.Equal(3, main.txtFind.SelectionLength);
             TestApp.Close(main, DialogResult.No);
         }
 
