@@ -102,7 +102,7 @@ namespace DocumentOrganizer
 
 
             // Dates and size come from FileInfo only for non-webpage documents, images and file
-            // links. FileInfo.Length throws if the file does not exist.
+            // links. FileInfo.Length throws if the file does not exist, so a missing file shows 0.
             if (!theNode.IsWebpage && !theNode.IsFolder &&
                 (theNode.IsDocument || theNode.IsImage || theNode.IsFileLink))
             {
@@ -113,7 +113,7 @@ namespace DocumentOrganizer
 
                 // Decimal division keeps the fraction: 1536 bytes / 1024 = 1.5, shown as "1.50
                 // KB".
-                decimal divisor = (decimal)fi.Length;
+                decimal divisor = fi.Exists ? (decimal)fi.Length : 0;
                 decimal DEM = new decimal(1024);
                 decimal quotient = divisor / DEM;
                 textBox1.Text = quotient.ToString("0.00") + " KB";

@@ -350,7 +350,17 @@ namespace DocumentOrganizer.Tests
             main = TestApp.Restart();
             node = (DocumentTreeNode)TestApp.Root(main).Nodes[0];
             Assert.Equal(new[] { "Journal", "Days", "life", "Me", "Kept daily" }, new[] { node.Title, node.Subject, node.Keywords, node.Author, node.Comments });
-            Close(main);
+
+            // the file was moved away: the properties still open, with the node's fields
+            main.tvDocuments.SelectedNode = node;
+            Application.DoEvents();
+            File.Delete(node.FullFilepath);
+            string title = null;
+            List<string> said = Answer(f => { title = Control<TextBox>(f, "textBox7").Text; f.DialogResult = DialogResult.Cancel; });
+            TestApp.Click(main, "ctiInfo");
+            Assert.Equal(new[] { "frmInfo" }, said);
+            Assert.Equal("Journal", title);
+            Close(main, DialogResult.No);
         }
 
         [Fact]
