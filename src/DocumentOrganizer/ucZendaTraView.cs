@@ -311,6 +311,7 @@ namespace DocumentOrganizer
             this.toolTip.SetToolTip(this.lvSearchResults, resources.GetString("lvSearchResults.ToolTip"));
             this.lvSearchResults.UseCompatibleStateImageBehavior = false;
             this.lvSearchResults.View = System.Windows.Forms.View.List;
+            this.lvSearchResults.Visible = false;
             this.lvSearchResults.SelectedIndexChanged += new System.EventHandler(this.lvSearchResults_SelectedIndexChanged);
             this.lvSearchResults.VisibleChanged += new System.EventHandler(this.lvSearchResults_VisibleChanged);
             // 
