@@ -54,14 +54,15 @@ namespace DocumentOrganizer
             int modifiers = 0;
 
             // Each Keys modifier flag is tested on its own and mapped to its Win32 bit; for
-            // example Control|Shift|F5 gives 0x0002|0x0004 = 0x0006.
+            // example Control|Shift|F5 gives 0x0002|0x0004 = 0x0006. LWin is a key code, not a
+            // flag, so it is compared with the whole key code.
             if ((key & Keys.Alt) == Keys.Alt)
                 modifiers |= MOD_ALT;
             if ((key & Keys.Control) == Keys.Control)
                 modifiers |= MOD_CONTROL;
             if ((key & Keys.Shift) == Keys.Shift)
                 modifiers |= MOD_SHIFT;
-            if ((key & Keys.LWin) == Keys.LWin)
+            if ((key & Keys.KeyCode) == Keys.LWin)
                 modifiers |= MOD_WIN;
 
             // Alt, Control and Shift are stripped so only the key code is passed as the virtual
