@@ -2,7 +2,7 @@
  * Loads the stored options into the controls when the form opens, lets the user edit them, and
  * writes them back only when OK gets past its checks. Three private flags are set by change
  * handlers and tell btnOK_Click which optional groups to apply: the password, the tree font and
- * the tree colour. OK runs in a fixed order: password checks, root-folder check, saving the
+ * the tree colour. OK runs in a fixed order: root-folder check, password checks, saving the
  * settings, re-registering the hotkey, updating the Windows Run registry value, then font and
  * colour. Export, import and reset act at once, without OK; import also sets the static flag and
  * exits the application.
@@ -133,6 +133,14 @@ namespace DocumentOrganizer
         {
             RegistryKey key;
 
+            // This runs on every OK, not only after the folder was changed, so a stored folder
+            // that no longer exists must be replaced before anything further is saved.
+            if (!Directory.Exists(txtRootFolder.Text))
+            {
+                App.Resources.FileHelper.ShowWarning(Constants._BADROOTFOLDER);
+                return;
+            }
+
             if (bPasswordChanged)
             {
                 // An empty stored value means no password is set, so the old password is not asked
@@ -161,14 +169,6 @@ namespace DocumentOrganizer
                 else
 
                     UserSettings.LastFile = EncryptedFileHelper.Encrypt(txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
-            }
-
-            // This runs on every OK, not only after the folder was changed, so a stored folder
-            // that no longer exists must be replaced before anything further is saved.
-            if (!Directory.Exists(txtRootFolder.Text))
-            {
-                App.Resources.FileHelper.ShowWarning(Constants._BADROOTFOLDER);
-                return;
             }
 
             DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments = cbxLockDocumentsOnCreation.Checked;
