@@ -31,6 +31,7 @@ namespace DocumentOrganizer {
                 LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(width, height), Color.White, Color.FromArgb(190, 190, 190));
                 brush.GammaCorrection = true;
                 g.FillRectangle(brush, 0, 0, width, height);
+                brush.Dispose();
             }
             catch
             {

@@ -165,6 +165,7 @@ namespace DocumentOrganizer
 				else
 				{
 					frmMain.Instance.txtDocument.SelectionBackColor = colorDialog1.Color;
+					DocumentOrganizer.Properties.Settings.Default.LastHighlightBackColor = colorDialog1.Color;
 				}
 				SelectedColor = colorDialog1.Color;
 				Hide();
