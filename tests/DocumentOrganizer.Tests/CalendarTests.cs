@@ -143,7 +143,9 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(panel, "button5");
             Assert.Equal(2, lastMonth.SelectedDateRange.Count);
             TestApp.Click(panel, "button1");
-            Assert.Contains(first.ToShortDateString(), DateList());
+            string report = DateList();
+            Assert.Contains(first.ToShortDateString(), report);
+            Assert.DoesNotContain(@"\par", report);
             TestApp.Close(main);
 
             // The calendar was selected at close; this start shows it again and a day is unmarked.
@@ -164,6 +166,13 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(panel, "btnClear");
             Assert.Empty(panel.lstSelectedDates);
             Assert.Empty(TestApp.Get<ucActivityCalendar>(panel, "calMonth1").faMonthView.SelectedDateRange);
+            Assert.Equal("0", TestApp.Get<Label>(panel, "label3").Text);
+            TestApp.Close(main);
+
+            // the clearing was saved
+            main = TestApp.Restart();
+            Select(main, "Gym");
+            Assert.Empty(main.ActivityCalendarPanel.lstSelectedDates);
             TestApp.Close(main);
         }
     }
