@@ -105,7 +105,7 @@ namespace DocumentOrganizer
 			HScrollBar.Enabled = rangeX > 0;
 			if (rangeX > 0)
 			{
-				HScrollBar.Maximum = rangeX;
+				HScrollBar.Maximum = rangeX + Math.Max(1, rangeX / 10) - 1;
 				HScrollBar.SmallChange = Math.Max(1, rangeX / 10);
 				HScrollBar.LargeChange = Math.Max(1, rangeX / 10);
 			}
@@ -113,7 +113,7 @@ namespace DocumentOrganizer
 			VScrollBar.Enabled = rangeY > 0;
 			if (rangeY > 0)
 			{
-				VScrollBar.Maximum = rangeY;
+				VScrollBar.Maximum = rangeY + Math.Max(1, rangeY / 10) - 1;
 				VScrollBar.SmallChange = Math.Max(1, rangeY / 10);
 				VScrollBar.LargeChange = Math.Max(1, rangeY / 10);
 			}

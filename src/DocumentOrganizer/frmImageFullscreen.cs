@@ -45,8 +45,8 @@ namespace DocumentOrganizer
                 int scrollRangeX = imageWidth - picImage.Width;
                 int scrollRangeY = imageHeight - picImage.Height;
 
-                MainLeft = scrollRangeX * imageArgsMain.Left / imageArgsMain.HScrollBar.Maximum;
-                MainTop = scrollRangeY * imageArgsMain.Top / imageArgsMain.VScrollBar.Maximum;
+                MainLeft = scrollRangeX * imageArgsMain.Left / (imageArgsMain.HScrollBar.Maximum - imageArgsMain.HScrollBar.LargeChange + 1);
+                MainTop = scrollRangeY * imageArgsMain.Top / (imageArgsMain.VScrollBar.Maximum - imageArgsMain.VScrollBar.LargeChange + 1);
             }
 
             vScrollBar.Left = picImage.Right;
@@ -134,14 +134,22 @@ namespace DocumentOrganizer
             try
             {
                 hScrollBar.SmallChange = hScrollBar.Maximum / 10;
-                hScrollBar.LargeChange = hScrollBar.Maximum / 10;
+                hScrollBar.LargeChange = Math.Max(1, hScrollBar.Maximum / 10);
+                if (hScrollBar.Enabled)
+                {
+                    hScrollBar.Maximum += hScrollBar.LargeChange - 1;
+                }
             }
             catch { }
 
             try
             {
                 vScrollBar.SmallChange = vScrollBar.Maximum / 10;
-                vScrollBar.LargeChange = vScrollBar.Maximum / 10;
+                vScrollBar.LargeChange = Math.Max(1, vScrollBar.Maximum / 10);
+                if (vScrollBar.Enabled)
+                {
+                    vScrollBar.Maximum += vScrollBar.LargeChange - 1;
+                }
             }
             catch { }
         }
@@ -331,9 +339,9 @@ namespace DocumentOrganizer
                         {
                             int newLeft = hScrollBar.Value + MainMovingPictureX - e.X;
 
-                            if (newLeft > hScrollBar.Maximum)
+                            if (newLeft > hScrollBar.Maximum - hScrollBar.LargeChange + 1)
                             {
-                                hScrollBar.Value = hScrollBar.Maximum;
+                                hScrollBar.Value = hScrollBar.Maximum - hScrollBar.LargeChange + 1;
                             }
                             else if (newLeft < 0)
                             {
@@ -363,9 +371,9 @@ namespace DocumentOrganizer
                             {
                                 vScrollBar.Value = 0;
                             }
-                            else if (newTop > vScrollBar.Maximum)
+                            else if (newTop > vScrollBar.Maximum - vScrollBar.LargeChange + 1)
                             {
-                                vScrollBar.Value = vScrollBar.Maximum;
+                                vScrollBar.Value = vScrollBar.Maximum - vScrollBar.LargeChange + 1;
                             }
                             else
                             {

@@ -173,8 +173,8 @@ namespace DocumentOrganizer
 
 		private void tbMain_Scroll(object sender, EventArgs e)
 		{
-			MainImageArgs.ZoomModeRight = picMain.Height / 2;
-			MainImageArgs.ZoomModeBottom = picMain.Width / 2;
+			MainImageArgs.ZoomModeLeft = picMain.Width / 2;
+			MainImageArgs.ZoomModeTop = picMain.Height / 2;
 			float previousScale = MainImageArgs.Scale;
 			float steps = (float)tbMain.Value - (float)(tbMain.Maximum / 2);
 			MainImageArgs.Scale = 1f + steps * MainImageArgs.ScaleStep;
@@ -684,6 +684,10 @@ namespace DocumentOrganizer
 					MainImageArgs.ZoomModeRight = e.X;
 					MainImageArgs.ZoomModeBottom = e.Y;
 					int zoomHeight = MainImageArgs.ZoomModeBottom - MainImageArgs.ZoomModeTop;
+					if (zoomHeight <= 0)
+					{
+						return;
+					}
 					float previousScale = MainImageArgs.Scale;
 					MainImageArgs.Scale = previousScale * ((float)MainImageArgs.PictureBox.Height / (float)zoomHeight);
 					MainImageArgs.fWidth = (float)MainImageArgs.Width * MainImageArgs.Scale / previousScale;
@@ -711,7 +715,7 @@ namespace DocumentOrganizer
 						int cropBottom = (int)((float)(MainImageArgs.Top + MainImageArgs.CropModeRightBottom.Y) / MainImageArgs.Scale);
 						Bitmap bitmap = (Bitmap)MainImageArgs.bmp;
 						MainImageArgs.UndoBmp = (Image)MainImageArgs.bmp.Clone();
-						Image image = bitmap.Clone(new Rectangle(cropLeft, cropTop, cropRight - cropLeft, cropBottom - cropTop), MainImageArgs.bmp.PixelFormat);
+						Image image = bitmap.Clone(Rectangle.Intersect(new Rectangle(cropLeft, cropTop, cropRight - cropLeft, cropBottom - cropTop), new Rectangle(0, 0, bitmap.Width, bitmap.Height)), MainImageArgs.bmp.PixelFormat);
 						MainImageArgs.CropMode = 0;
 						MainImageArgs.bmp = image;
 						MainImageArgs.PictureBox.Image = image;
@@ -731,7 +735,7 @@ namespace DocumentOrganizer
 					}
 					else
 					{
-						if (e.Button != MouseButtons.Right)
+						if (e.Button != MouseButtons.Right || MainImageArgs.Scale - zoomStep <= 0f)
 						{
 							return;
 						}
@@ -1004,9 +1008,9 @@ namespace DocumentOrganizer
 					if (args.HScrollBar.Enabled)
 					{
 						int newLeft = args.HScrollBar.Value + args.MovingPictureX - e.X;
-						if (newLeft > args.HScrollBar.Maximum)
+						if (newLeft > args.HScrollBar.Maximum - args.HScrollBar.LargeChange + 1)
 						{
-							args.HScrollBar.Value = args.HScrollBar.Maximum;
+							args.HScrollBar.Value = args.HScrollBar.Maximum - args.HScrollBar.LargeChange + 1;
 						}
 						else if (newLeft < 0)
 						{
@@ -1033,9 +1037,9 @@ namespace DocumentOrganizer
 						{
 							args.VScrollBar.Value = 0;
 						}
-						else if (newTop > args.VScrollBar.Maximum)
+						else if (newTop > args.VScrollBar.Maximum - args.VScrollBar.LargeChange + 1)
 						{
-							args.VScrollBar.Value = args.VScrollBar.Maximum;
+							args.VScrollBar.Value = args.VScrollBar.Maximum - args.VScrollBar.LargeChange + 1;
 						}
 						else
 						{

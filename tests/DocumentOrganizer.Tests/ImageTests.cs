@@ -61,6 +61,16 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(TestApp.Get<PictureBox>(main.PicBox, "picMain"), raise, new MouseEventArgs(button, 1, x, y, 0));
         }
 
+        // Drags the scroll bar's thumb as far as it goes, as a user does.
+        static void DragToEnd(ScrollBar bar)
+        {
+            Rectangle thumb = (Rectangle)typeof(ScrollBar).GetProperty("ThumbPos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar, null);
+            int x = thumb.X + thumb.Width / 2, y = thumb.Y + thumb.Height / 2;
+            TestApp.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            TestApp.Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + 5000, y + 5000, 0));
+            TestApp.Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x + 5000, y + 5000, 0));
+        }
+
         static Bitmap Shown(frmMain main) { return (Bitmap)main.PicBox.MainImageArgs.bmp; }
 
         static Bitmap Saved(string path) { return ImageLoader.LoadBitmap(path); }
@@ -92,6 +102,25 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(main.PicBox, "tiMainToolsNormalize");              // Tools › Fit to Window
             PictureBox box = TestApp.Get<PictureBox>(main.PicBox, "picMain");
             Assert.Equal(Math.Min(box.Width / 120f, box.Height / 80f), main.PicBox.MainImageArgs.Scale);
+
+            AddImage(main, MakeImage("big.png", 3000, 2000));
+            ImageArgs args = main.PicBox.MainImageArgs;
+            for (int i = 0; i < 5; i++) Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);   // Zoom is still on
+            Assert.True(args.Scale > 0f);
+            TestApp.Click(main.PicBox, "tiMainToolsNormalize");
+            fit = args.Scale;
+            main.PicBox.tbMain.Value = 1600;                                 // the zoom bar at actual size keeps the middle in view
+            TestApp.Call(main.PicBox.tbMain, "OnScroll", EventArgs.Empty);
+            Assert.Equal(1f, args.Scale);
+            Assert.InRange((args.Left + box.Width / 2) / args.Scale - (box.Width / 2) / fit, -2f, 2f);
+            DragToEnd(TestApp.Get<HScrollBar>(main.PicBox, "hsbMain"));       // the scroll bars reach the far edges
+            DragToEnd(TestApp.Get<VScrollBar>(main.PicBox, "vsbMain"));
+            Assert.Equal(3000 - box.Width, args.Left);
+            Assert.Equal(2000 - box.Height, args.Top);
+            TestApp.Click(main.PicBox, "tiMainToolsZoomLock");               // Tools › Zoom Area, the second corner above the first
+            Mouse(main, "OnMouseClick", 200, 200);
+            Mouse(main, "OnMouseClick", 100, 100);
+            Assert.True(args.Scale > 0f);
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -142,6 +171,22 @@ namespace DocumentOrganizer.Tests
             Mouse(main, "OnMouseClick", 50, 50);
             Assert.Equal(new Size((int)(200 / scale), (int)(100 / scale)), Shown(main).Size);
             Assert.True(IsRed(Shown(main).GetPixel(0, 0)));
+
+            // a mark dragged past the picture's edge crops up to the edge
+            TestApp.Click(main.PicBox, "tiMainUndo");
+            TestApp.Click(main.PicBox, "tiMainToolsNormalize");              // Tools › Fit to Window
+            TestApp.Click(main.PicBox, "tiMainRotateRight");
+            scale = main.PicBox.MainImageArgs.Scale;
+            Color band = Shown(main).GetPixel(119, 79);
+            Mouse(main, "OnMouseDown", 20, 20);
+            Mouse(main, "OnMouseMove", 5000, 5000);
+            Mouse(main, "OnMouseUp", 5000, 5000);
+            Mouse(main, "OnMouseClick", 5000, 5000);
+            Mouse(main, "OnMouseDown", 50, 50);
+            Mouse(main, "OnMouseUp", 50, 50);
+            Mouse(main, "OnMouseClick", 50, 50);
+            Assert.Equal(new Size(120 - (int)(20 / scale), 80 - (int)(20 / scale)), Shown(main).Size);
+            Assert.Equal(band, Shown(main).GetPixel(Shown(main).Width - 1, Shown(main).Height - 1));
             TestApp.Close(main, DialogResult.No);
         }
 
@@ -213,6 +258,21 @@ namespace DocumentOrganizer.Tests
 
             Assert.Equal(Screen.PrimaryScreen.Bounds, bounds);
             Assert.Null(frmImageFullscreen.Instance);
+
+            AddImage(main, MakeImage("big.png", 3000, 2000));
+            TestApp.Click(main.PicBox, "tiMainToolsBlackWhite");             // Tools › Actual Size
+            int[] far = null;
+            TestApp.OnDialog<frmImageFullscreen>(f =>
+            {
+                DragToEnd(TestApp.Get<HScrollBar>(f, "hScrollBar"));           // the scroll bars reach the far edges
+                DragToEnd(TestApp.Get<VScrollBar>(f, "vScrollBar"));
+                PictureBox picture = TestApp.Get<PictureBox>(f, "picImage");
+                far = new[] { 3000 - picture.Width, f.MainLeft, 2000 - picture.Height, f.MainTop };
+                TestApp.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            });
+            TestApp.Click(main.PicBox, "btnFullscreen");
+            Assert.Equal(far[0], far[1]);
+            Assert.Equal(far[2], far[3]);
             TestApp.Close(main, DialogResult.No);
         }
 
