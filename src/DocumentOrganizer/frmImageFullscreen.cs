@@ -69,7 +69,12 @@ namespace DocumentOrganizer
             {
                 try
                 {
+                    System.Windows.Forms.Cursor previousCursor = picImage.Cursor;
                     picImage.Cursor = new System.Windows.Forms.Cursor(new System.IO.MemoryStream(App.Resources.Resources2.MAGNIFY));
+                    if (previousCursor != System.Windows.Forms.Cursors.Default)
+                    {
+                        previousCursor.Dispose();
+                    }
                 }
                 catch
                 {
