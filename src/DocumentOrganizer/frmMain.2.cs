@@ -526,7 +526,7 @@ namespace DocumentOrganizer
 
 
             // Set the copy / all / move 
-            if (e.Data.GetDataPresent(Type.GetType("System.Windows.Forms.TreeNode")))
+            if (e.Data.GetDataPresent(typeof(DocumentTreeNode)))
             {
                 // A dragged tree node gets Move, dropped files get All and anything else is
                 // refused; DragOver then refines the effect as the pointer moves.

@@ -161,7 +161,7 @@ namespace DocumentOrganizer
 												{
 													string extension = Path.GetExtension(files[k]);
 													string directoryName = Path.GetDirectoryName(files[k]);
-													check = FileHelper.SupportedExtensions.ToLower().IndexOf(extension.ToLower()) >= 0;
+													check = extension != "" && (FileHelper.SupportedExtensions + ".").ToLower().IndexOf(extension.ToLower() + ".") >= 0;
 													if (check)
 													{
 														check = folderPaths.IndexOf(directoryName) >= 0;
@@ -208,6 +208,7 @@ namespace DocumentOrganizer
 					else
 					{
 						check = targetNode != dragSourceNode;
+						for (TreeNode ancestor = targetNode.Parent; ancestor != null; ancestor = ancestor.Parent) check = check && ancestor != dragSourceNode;
 						if (check)
 						{
 							dragSourceNode.Parent.Nodes.Remove(dragSourceNode);
@@ -218,7 +219,7 @@ namespace DocumentOrganizer
 							}
 							else
 							{
-								check = targetNode.IsSubDocument || targetNode.IsWebpage || targetNode.IsPdfDocument || targetNode.IsGeneric;
+								check = targetNode.IsSubDocument || targetNode.IsWebpage || targetNode.IsPdfDocument || targetNode.IsGeneric || targetNode.IsFileLink || targetNode.IsFolderLink;
 								if (check)
 								{
 									targetNode.Parent.Nodes.Insert(targetNode.Index, dragSourceNode);

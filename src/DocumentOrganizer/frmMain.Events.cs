@@ -197,10 +197,10 @@ namespace DocumentOrganizer
                                             {
                                                 string ext = Path.GetExtension(files[f]);
                                                 string parentDir = Path.GetDirectoryName(files[f]);
-                                                // The extension is searched for as text inside
-                                                // Dialogs.RecognizedExtensions, ignoring case; files
-                                                // that fail this test are left out.
-                                                if (Dialogs.RecognizedExtensions.ToLower().IndexOf(ext.ToLower()) >= 0)
+                                                // The extension, ignoring case, must be one whole
+                                                // entry of Dialogs.RecognizedExtensions; files that
+                                                // fail this test, or have none, are left out.
+                                                if (ext != "" && (Dialogs.RecognizedExtensions + ".").ToLower().IndexOf(ext.ToLower() + ".") >= 0)
                                                 {
                                                     // The lookup uses the exact directory string from
                                                     // Path.GetDirectoryName, which must match the form
@@ -256,8 +256,11 @@ namespace DocumentOrganizer
                     }
                     else
                     {
-                        // Dropping a node on itself changes nothing.
-                        if (node != draggedNode)
+                        // Dropping a node on itself or on one of its own descendants changes
+                        // nothing.
+                        bool outsideDragged = node != draggedNode;
+                        for (TreeNode ancestor = node.Parent; ancestor != null; ancestor = ancestor.Parent) outsideDragged = outsideDragged && ancestor != draggedNode;
+                        if (outsideDragged)
                         {
                             // The node is removed before the target's index is read, so that index
                             // already reflects the removal. With siblings A, B, C, dragging A onto
@@ -276,15 +279,17 @@ namespace DocumentOrganizer
                                 // parent.
                                 node.Parent.Nodes.Insert(node.Index, draggedNode);
                             }
-                            else if (node.IsDocument == true && node.IsSubDocument == false)
+                            else
                             {
                                 if (node.IsWebpage == true)
                                 {
+                                    // A webpage target takes the moved node just before it too.
+                                    node.Parent.Nodes.Insert(node.Index, draggedNode);
                                 }
                                 else
                                 {
-                                    // A PDF or generic document target also takes the moved node
-                                    // just before it.
+                                    // A sub-document, PDF or generic document target also takes
+                                    // the moved node just before it.
                                     node.Parent.Nodes.Insert(node.Index, draggedNode);
                                 }
                             }

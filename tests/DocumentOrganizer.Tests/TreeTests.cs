@@ -346,7 +346,34 @@ namespace DocumentOrganizer.Tests
 
             Assert.Equal(new[] { "Other", "dropped" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Single(TestApp.Root(main).Nodes);
+
+            // a folder dropped onto its own sub-folder stays where it is
+            target.Expand();
+            Drag(main, target, Node(main, 0, 0));
+            Assert.Same(target, Node(main, 0));
+            Assert.Equal(new[] { "Other", "dropped" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            // a node dropped onto a file link goes before it
+            main.tvDocuments.SelectedNode = TestApp.Root(main);
+            DocumentTreeNode link = Link(main, "ctiFolderAdd", OpenDialog(main), Write("linked.bin", "l"));
+            Drag(main, Node(main, 0, 1), link);
+            Assert.Equal(new[] { "Target", "dropped", "linked.bin" }, TestApp.Root(main).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            // a dropped folder brings only the files of the kinds the program takes
+            Write("box/kept.txt", "k");
+            Write("box/plain", "p");
+            Write("box/half.tx", "h");
+            AnswerName("Box");
+            Cursor.Position = main.tvDocuments.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+            files = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(Dir, "box") });
+            TestApp.Call(main, "OnTreeViewDragDrop", main.tvDocuments, new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+            Assert.Equal(new[] { "kept" }, target.Nodes.Cast<TreeNode>().Single(n => n.Text == "Box").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Close(main);
+        }
+
+        static void Drag(frmMain main, DocumentTreeNode node, DocumentTreeNode onto)
+        {
+            Cursor.Position = main.tvDocuments.PointToScreen(new Point(onto.Bounds.X + 2, onto.Bounds.Y + 2));
+            typeof(frmMain).GetField("dragSourceNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, node);
+            TestApp.Call(main, "OnTreeViewDragDrop", main.tvDocuments, new DragEventArgs(new DataObject(node), 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
         }
 
         [Fact]
