@@ -546,9 +546,9 @@ namespace DocumentOrganizer
                             string ext = Path.GetExtension(files[i]);
                             string parentDir = Path.GetDirectoryName(files[i]);
 
-                            // A file is accepted when its lowercased extension occurs anywhere in
-                            // the lowercased DocumentCollectionAllExtensions string.
-                            if (Dialogs.DocumentCollectionAllExtensions.ToLower().IndexOf(ext.ToLower()) >= 0)
+                            // A file is accepted when its lowercased extension is one whole entry
+                            // of the lowercased DocumentCollectionAllExtensions string.
+                            if (ext != "" && (Dialogs.DocumentCollectionAllExtensions + ".").ToLower().IndexOf(ext.ToLower() + ".") >= 0)
                             {
                                 // Only files whose directory was mapped above get a node; the
                                 // others are skipped.

@@ -372,11 +372,10 @@ namespace DocumentOrganizer
                         for(int i = 0; i < allPathFiles.Length; i++) {
                             string fileExt = System.IO.Path.GetExtension(allPathFiles[i]);
                             string folderName = System.IO.Path.GetDirectoryName(allPathFiles[i]);
-                            // The extension is matched by case-insensitive substring search in
-                            // ReferenceFileExtFilters, so any extension that occurs inside the
-                            // filter text passes. A file with no extension has an empty extension,
-                            // and IndexOf of an empty string returns 0, so it passes too.
-                            if(FileHelper.SupportedExtensions.ToLower().IndexOf(fileExt.ToLower()) >= 0) {
+                            // The extension, ignoring case, must be one whole entry of
+                            // SupportedExtensions: a file with no extension, or with only the start
+                            // of one (.tx for .txt), is left out.
+                            if(fileExt != "" && (FileHelper.SupportedExtensions + ".").ToLower().IndexOf(fileExt.ToLower() + ".") >= 0) {
                                 // The lookup is an exact string match on the file's directory;
                                 // files whose folder is not in pathList are skipped.
                                 if(pathList.IndexOf(folderName) >= 0) {

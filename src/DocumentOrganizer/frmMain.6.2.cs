@@ -546,7 +546,7 @@ namespace DocumentOrganizer
 									string extension = System.IO.Path.GetExtension(files[index]);
 									string directoryName = System.IO.Path.GetDirectoryName(files[index]);
 
-									if (FileHelper.SupportedExtensions.ToLower().IndexOf(extension.ToLower()) >= 0)
+									if (extension != "" && (FileHelper.SupportedExtensions + ".").ToLower().IndexOf(extension.ToLower() + ".") >= 0)
 									{
 										int directoryIndex = directoryPaths.IndexOf(directoryName);
 										if (directoryIndex >= 0)

@@ -180,10 +180,10 @@ namespace DocumentOrganizer
                                 {
                                     str16 = System.IO.Path.GetExtension(files[index]);
                                     path = System.IO.Path.GetDirectoryName(files[index]);
-                                    // The check is a case-insensitive substring search of the
-                                    // extension inside SupportedExtensions. Files of other types
-                                    // are skipped.
-                                    if (Dialogs.SupportedExtensions.ToLower().IndexOf(str16.ToLower()) >= 0)
+                                    // The check is a case-insensitive search of the extension as
+                                    // one whole entry of SupportedExtensions. Files of other types,
+                                    // or with no extension, are skipped.
+                                    if (str16 != "" && (Dialogs.SupportedExtensions + ".").ToLower().IndexOf(str16.ToLower() + ".") >= 0)
                                     {
                                         // A file whose directory is not in list gets no node.
                                         if (list.IndexOf(path) >= 0)

@@ -91,11 +91,14 @@ namespace DocumentOrganizer.Tests
             string folder = Path.Combine(TestApp.Profile, "import");
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             File.WriteAllText(Path.Combine(folder, "sub", "note.txt"), "x");
+            File.WriteAllText(Path.Combine(folder, "sub", "plain"), "x");
+            File.WriteAllText(Path.Combine(folder, "sub", "half.tx"), "x");
             TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
             TestApp.OnDialog<frmEditName>(f => { f.txtName.Text = "Imported"; f.DialogResult = DialogResult.OK; });
             HandOver(main, folder);
             TreeNode imported = TestApp.Root(main).Nodes[1];
             Assert.Equal("Imported", imported.Text);
+            Assert.Single(imported.Nodes[0].Nodes);
             Assert.Equal("note", imported.Nodes[0].Nodes[0].Text);
 
             // A document chosen as the place: the file goes into the document's folder.

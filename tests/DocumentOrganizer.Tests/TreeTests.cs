@@ -311,6 +311,8 @@ namespace DocumentOrganizer.Tests
             File.WriteAllText(Path.Combine(source, "top.txt"), "t");
             File.WriteAllText(Path.Combine(source, "deep", "deeper", "low.rtf"), "l");
             File.WriteAllText(Path.Combine(source, "deep", "skip.exe"), "x");
+            File.WriteAllText(Path.Combine(source, "deep", "plain"), "x");
+            File.WriteAllText(Path.Combine(source, "deep", "half.tx"), "x");
             AnswerFolder(FolderDialog(main), source);
             AnswerName("Imported");
             TestApp.Click(main, "ctiFileAction2");
