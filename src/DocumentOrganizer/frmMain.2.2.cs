@@ -221,7 +221,8 @@ namespace DocumentOrganizer
                 {
                     New.IsGeneric = true;
                 }
-                DocumentTreeNode selectedNode = (DocumentTreeNode)tvDocuments.SelectedNode;
+                // With no selection the entry goes to the root.
+                DocumentTreeNode selectedNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
                 // A document cannot hold the new entry, so when a document is selected the entry
                 // goes to its parent folder.
                 if (selectedNode.IsFolder == false) selectedNode = (DocumentTreeNode)selectedNode.Parent;
@@ -258,7 +259,7 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// Asks for a new file name, creates the file empty, overwriting any existing file, and
-        /// adds it as a sub-document child of the selected node.
+        /// adds it as a sub-document child of the selected node (of the root when none is).
         /// </summary>
         private void AddSubDocument2(object sender, EventArgs e)
         {
@@ -276,7 +277,7 @@ namespace DocumentOrganizer
                 // a zero-length file at FullFilepath.
                 StreamWriter writer = new StreamWriter(New.FullFilepath, false, Encoding.Default);
                 using (writer) { }
-                DocumentTreeNode selectedNode = (DocumentTreeNode)tvDocuments.SelectedNode;
+                DocumentTreeNode selectedNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
                 int nodeindex = selectedNode.Nodes.Add(New);
                 tvDocuments.SelectedNode = New;
                 New.EnsureVisible();

@@ -244,9 +244,9 @@ namespace DocumentOrganizer
                
                 // If the currently selected node is not a folder then 
                 // change the node into the selected nodes parent
-                DocumentTreeNode parentnode = (DocumentTreeNode)tvDocuments.SelectedNode;
+                DocumentTreeNode parentnode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
                 // When a document is selected, the new node goes under that document's parent, so
-                // files always land inside a folder. A selection must exist here.
+                // files always land inside a folder; with no selection it goes under the root.
                 if (false == parentnode.IsFolder)
                     parentnode = (DocumentTreeNode)parentnode.Parent;
 
@@ -311,8 +311,8 @@ namespace DocumentOrganizer
                 }
 
                 // Unlike the open command, the node goes directly under the selected node,
-                // whatever its type.
-                DocumentTreeNode parentnode = (DocumentTreeNode)tvDocuments.SelectedNode;
+                // whatever its type (under the root when nothing is selected).
+                DocumentTreeNode parentnode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
                 parentnode.Nodes.Add(node);
                 tvDocuments.SelectedNode = node;
                 node.EnsureVisible();

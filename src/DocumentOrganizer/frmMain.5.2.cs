@@ -289,7 +289,7 @@ namespace DocumentOrganizer
                 // The stored path is relative to App.Configuration.UserSettings.DataFolder, while Text and Title use
                 // only the file name without extension.
                 docTreeNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
-                DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
+                DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
                 int i = parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();

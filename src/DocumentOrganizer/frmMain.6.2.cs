@@ -362,7 +362,7 @@ namespace DocumentOrganizer
 				{
 				}
 
-				DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
+				DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
 				int nodeIndex = parentNode.Nodes.Add(subDocument);
 
 				System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem();

@@ -32,7 +32,7 @@ namespace DocumentOrganizer
 					node.IsMicrosoftWordDocument = true;
 				}
 
-				DocumentTreeNode selectedFolder = (DocumentTreeNode)tvDocuments.SelectedNode;
+				DocumentTreeNode selectedFolder = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
 				if (!selectedFolder.IsFolder)
 				{
 					selectedFolder = (DocumentTreeNode)selectedFolder.Parent;

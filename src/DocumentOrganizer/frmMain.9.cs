@@ -238,7 +238,7 @@ namespace DocumentOrganizer
                     dtn.Rtf = "";
                 }
 
-                DocumentTreeNode parentDtn = (DocumentTreeNode)tvDocuments.SelectedNode;
+                DocumentTreeNode parentDtn = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
                 // A non-folder selection is swapped for its parent, so the new document becomes
                 // that item's sibling.
                 if (parentDtn.IsFolder == false)
