@@ -578,7 +578,7 @@ namespace DocumentOrganizer
         /// <summary>
         /// After a folder is picked, creates a folder-link node named after the last segment of the
         /// folder's path. It is added under the selected node, or under that node's parent when the
-        /// selection is not a folder.
+        /// selection is not a folder and not at the top of the tree.
         /// </summary>
         private void AddFolderLink(object sender, System.EventArgs e)
         {
@@ -596,7 +596,7 @@ namespace DocumentOrganizer
 
                 // add it to the current document branch (or the parent if this is not a folder)
                 DocumentTreeNode parentnode = (DocumentTreeNode)tvDocuments.SelectedNode;
-                if (parentnode.IsFolder == false)
+                if (parentnode.IsFolder == false && parentnode.Parent != null)
                 {
                     parentnode = (DocumentTreeNode)parentnode.Parent;
                 }

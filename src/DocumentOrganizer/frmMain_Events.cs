@@ -56,7 +56,7 @@ namespace DocumentOrganizer
                 folderNode.LinkFilepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openFolderDialog.SelectedPath);
 
                 DocumentTreeNode parent = (DocumentTreeNode)tvDocuments.SelectedNode;
-                while (!parent.IsFolder && !parent.IsFolderLink)
+                while (!parent.IsFolder && !parent.IsFolderLink && parent.Parent != null)
                 {
                     parent = (DocumentTreeNode)parent.Parent;
                 }
