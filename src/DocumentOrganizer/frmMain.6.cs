@@ -550,8 +550,10 @@ namespace DocumentOrganizer
                 {
                 }
                 // Tree nodes use frmColorChooser.SelectedColor, while text below uses
-                // Properties.Settings.Default.LastHighlightBackColor.
-                this.tvDocuments.SelectedNode.BackColor = frmColorChooser.SelectedColor;
+                // Properties.Settings.Default.LastHighlightBackColor. With no selected node
+                // nothing is coloured.
+                if (this.tvDocuments.SelectedNode != null)
+                    this.tvDocuments.SelectedNode.BackColor = frmColorChooser.SelectedColor;
             }
             else if (this.txtDocument.Visible)
             {

@@ -286,7 +286,8 @@ namespace DocumentOrganizer
 					}
 				}catch {}
 					
-				tvDocuments.SelectedNode.BackColor = frmColorChooser.SelectedColor;
+				if (tvDocuments.SelectedNode != null)
+					tvDocuments.SelectedNode.BackColor = frmColorChooser.SelectedColor;
 			}
 			else if(txtDocument.Visible)
 			{
