@@ -524,11 +524,13 @@ namespace DocumentOrganizer {
 
           /*Load the File link*/
           if (node.IsFileLink) {
-            // A new ucFileLink is created on every visit, while the folder and image controls are
-            // created once and reused. The comments collected earlier fill its comments box.
+            // A new ucFileLink is created on every visit, and the one before is disposed, while the
+            // folder and image controls are created once and reused. The comments collected
+            // earlier fill its comments box.
             LoadingDocument = true;
             StatusLabelMain.Text = StringResources.GetLocalizedString(StringTable.GetString(18058)) + StringTable.GetString(14367) + node.FullFilepath;
             txtDocument.Visible = true;
+            if (FileLink != null) FileLink.Dispose();
             FileLink = new ucFileLink();
             FileLink.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             FileLink.txtComments.Font = UserSettings.DefaultFont;
