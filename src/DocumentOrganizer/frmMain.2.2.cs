@@ -292,7 +292,8 @@ namespace DocumentOrganizer
         private void LoadDocumentText(object sender, EventArgs e)
         {
             string documentsFolder = StringResources3.GetString(15435);
-            txtDocument.LoadFile(new FileStream(documentsFolder, FileMode.Open, FileAccess.Read), RichTextBoxStreamType.RichText);
+            using (FileStream stream = new FileStream(documentsFolder, FileMode.Open, FileAccess.Read))
+                txtDocument.LoadFile(stream, RichTextBoxStreamType.RichText);
         }
 
         /// <summary>

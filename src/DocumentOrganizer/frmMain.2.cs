@@ -324,7 +324,8 @@ namespace DocumentOrganizer
         {
             // The relative name resolves against the process's current working directory.
             string page = "print.htm";
-            txtDocument.LoadFile(new FileStream(page, FileMode.Open, FileAccess.Read), RichTextBoxStreamType.RichText);
+            using (FileStream stream = new FileStream(page, FileMode.Open, FileAccess.Read))
+                txtDocument.LoadFile(stream, RichTextBoxStreamType.RichText);
         }
 
         private void OnFindClick(object sender, EventArgs e)

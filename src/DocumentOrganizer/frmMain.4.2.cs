@@ -572,9 +572,11 @@ namespace DocumentOrganizer
                 {
                     try
                     {
-                        Image img = Image.FromFile(fileCollection[iImg]);
-                        Clipboard.SetImage(img);
-                        txtDocument.Paste();
+                        using (Image img = Image.FromFile(fileCollection[iImg]))
+                        {
+                            Clipboard.SetImage(img);
+                            txtDocument.Paste();
+                        }
                     }
                     catch
                     {

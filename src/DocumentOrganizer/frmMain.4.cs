@@ -136,9 +136,11 @@ namespace DocumentOrganizer
                         // Each dropped file is tried as an image. A file that cannot be loaded as
                         // one throws, and the catch only records that at least one file was not
                         // pasted as a picture.
-                        Image image = Image.FromFile(files[i]);
-                        Clipboard.SetImage(image);
-                        txtDocument.Paste();
+                        using (Image image = Image.FromFile(files[i]))
+                        {
+                            Clipboard.SetImage(image);
+                            txtDocument.Paste();
+                        }
                     }
                     catch
                     {

@@ -368,8 +368,11 @@ namespace DocumentOrganizer
 						{
 
 							try {
-								Clipboard.SetImage(Image.FromFile(openDocumentDialog.FileNames[i]));
-								txtDocument.Paste();
+								using (Image image = Image.FromFile(openDocumentDialog.FileNames[i]))
+								{
+									Clipboard.SetImage(image);
+									txtDocument.Paste();
+								}
 							}
 							catch (Exception ex)
 							{
