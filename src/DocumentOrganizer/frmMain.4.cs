@@ -136,9 +136,11 @@ namespace DocumentOrganizer
                         // Each dropped file is tried as an image. A file that cannot be loaded as
                         // one throws, and the catch only records that at least one file was not
                         // pasted as a picture.
-                        Image image = Image.FromFile(files[i]);
-                        Clipboard.SetImage(image);
-                        txtDocument.Paste();
+                        using (Image image = Image.FromFile(files[i]))
+                        {
+                            Clipboard.SetImage(image);
+                            txtDocument.Paste();
+                        }
                     }
                     catch
                     {
@@ -546,9 +548,9 @@ namespace DocumentOrganizer
                             string ext = Path.GetExtension(files[i]);
                             string parentDir = Path.GetDirectoryName(files[i]);
 
-                            // A file is accepted when its lowercased extension occurs anywhere in
-                            // the lowercased DocumentCollectionAllExtensions string.
-                            if (Dialogs.DocumentCollectionAllExtensions.ToLower().IndexOf(ext.ToLower()) >= 0)
+                            // A file is accepted when its lowercased extension is one whole entry
+                            // of the lowercased DocumentCollectionAllExtensions string.
+                            if (ext != "" && (Dialogs.DocumentCollectionAllExtensions + ".").ToLower().IndexOf(ext.ToLower() + ".") >= 0)
                             {
                                 // Only files whose directory was mapped above get a node; the
                                 // others are skipped.

@@ -362,7 +362,7 @@ namespace DocumentOrganizer
 				{
 				}
 
-				DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
+				DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
 				int nodeIndex = parentNode.Nodes.Add(subDocument);
 
 				System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -546,7 +546,7 @@ namespace DocumentOrganizer
 									string extension = System.IO.Path.GetExtension(files[index]);
 									string directoryName = System.IO.Path.GetDirectoryName(files[index]);
 
-									if (FileHelper.SupportedExtensions.ToLower().IndexOf(extension.ToLower()) >= 0)
+									if (extension != "" && (FileHelper.SupportedExtensions + ".").ToLower().IndexOf(extension.ToLower() + ".") >= 0)
 									{
 										int directoryIndex = directoryPaths.IndexOf(directoryName);
 										if (directoryIndex >= 0)

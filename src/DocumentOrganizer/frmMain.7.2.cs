@@ -32,7 +32,7 @@ namespace DocumentOrganizer
 					node.IsMicrosoftWordDocument = true;
 				}
 
-				DocumentTreeNode selectedFolder = (DocumentTreeNode)tvDocuments.SelectedNode;
+				DocumentTreeNode selectedFolder = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
 				if (!selectedFolder.IsFolder)
 				{
 					selectedFolder = (DocumentTreeNode)selectedFolder.Parent;
@@ -286,7 +286,8 @@ namespace DocumentOrganizer
 					}
 				}catch {}
 					
-				tvDocuments.SelectedNode.BackColor = frmColorChooser.SelectedColor;
+				if (tvDocuments.SelectedNode != null)
+					tvDocuments.SelectedNode.BackColor = frmColorChooser.SelectedColor;
 			}
 			else if(txtDocument.Visible)
 			{
@@ -367,8 +368,11 @@ namespace DocumentOrganizer
 						{
 
 							try {
-								Clipboard.SetImage(Image.FromFile(openDocumentDialog.FileNames[i]));
-								txtDocument.Paste();
+								using (Image image = Image.FromFile(openDocumentDialog.FileNames[i]))
+								{
+									Clipboard.SetImage(image);
+									txtDocument.Paste();
+								}
 							}
 							catch (Exception ex)
 							{
