@@ -106,7 +106,57 @@ namespace DocumentOrganizer.Tests
 
             HandOver(main, Path.Combine(TestApp.Profile, "missing.txt"));
             Assert.Equal(3, TestApp.Root(main).Nodes.Count);
+
+            // A real second start, listed before the running instance, hands its path over once
+            // that instance's window (this one) is known.
+            string memo = file.Replace("letter", "memo");
+            File.WriteAllText(memo, "m");
+            TestApp.OnDialog<frmFolderSelection>(f => f.DialogResult = DialogResult.OK);
+            string own = File.ReadAllText(Path.Combine(Path.GetTempPath(), "user32-windows", Process.GetCurrentProcess().Id.ToString()));
+            using (Process start = Launch(memo))
+            using (Process instance = Instance(60))
+            {
+                Directory.CreateDirectory(Windows);
+                File.WriteAllText(Path.Combine(Windows, "new"), own);
+                File.Move(Path.Combine(Windows, "new"), Path.Combine(Windows, instance.Id.ToString()));
+                for (DateTime end = DateTime.Now.AddSeconds(60); !start.HasExited && DateTime.Now < end; ) Application.DoEvents();
+                bool handedOver = start.HasExited;
+                if (!handedOver) start.Kill();
+                instance.Kill();
+                Directory.Delete(Windows, true);
+                Assert.True(handedOver);
+            }
+            Assert.Equal("memo", TestApp.Root(main).Nodes[3].Text);
+
+            // When the running instance ends before its window comes, the second start opens one itself.
+            using (Process instance = Instance(2))
+            using (Process start = Launch(memo))
+            {
+                string entry = Path.Combine(Windows, start.Id.ToString());
+                for (int i = 0; i < 600 && !File.Exists(entry); i++) System.Threading.Thread.Sleep(100);
+                bool opened = File.Exists(entry);
+                start.Kill();
+                Assert.True(opened);
+            }
             TestApp.Close(main);
+        }
+
+        /// <summary>The messaging folder of the second starts below (stubs/User32Messages.cs).</summary>
+        static readonly string Windows = Path.Combine(TestApp.Profile, "tmp", "user32-windows");
+
+        /// <summary>Starts the program with the path, as a second start does, with a messaging folder of its own.</summary>
+        static Process Launch(string path)
+        {
+            ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + typeof(frmMain).Assembly.Location + "\" \"" + path + "\"");
+            run.UseShellExecute = false;
+            run.EnvironmentVariables["TMPDIR"] = Path.GetDirectoryName(Windows);
+            return Process.Start(run);
+        }
+
+        /// <summary>A process that a start takes for a running instance (its command line names the program); it ends after the seconds given.</summary>
+        static Process Instance(int seconds)
+        {
+            return Process.Start("sh", "-c \"sleep " + seconds + "\" ZENDATRA.exe");
         }
 
         [Fact]

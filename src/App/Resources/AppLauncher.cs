@@ -28,7 +28,7 @@ namespace App.Resources
                 int gl = -1;
                 for (int c = 0; c <= instances.GetUpperBound(0); c++)
                 {
-                    if (!instances[c].HasExited)
+                    if (!instances[c].HasExited && instances[c].Id != Process.GetCurrentProcess().Id)
                     {
                         gl = c;
                         break;
@@ -39,7 +39,7 @@ namespace App.Resources
                 {
                     IntPtr hWnd = instances[gl].MainWindowHandle;
 
-                    while (hWnd == IntPtr.Zero)
+                    while (hWnd == IntPtr.Zero && gl != -1)
                     {
                         Application.DoEvents();
 
@@ -50,7 +50,7 @@ namespace App.Resources
                         gl = -1;
                         for (int s = 0; s <= instances.GetUpperBound(0); s++)
                         {
-                            if (!instances[s].HasExited)
+                            if (!instances[s].HasExited && instances[s].Id != Process.GetCurrentProcess().Id)
                             {
                                 gl = s;
                                 break;
@@ -66,10 +66,14 @@ namespace App.Resources
 
                     MessageHelper mh = new MessageHelper();
 
-                    result = mh.sendWindowsStringMessage(hWnd, IntPtr.Zero, args[0]);
+                    // When the running instance has ended meanwhile, this start opens the path itself.
+                    if (gl != -1)
+                    {
+                        result = mh.sendWindowsStringMessage(hWnd, IntPtr.Zero, args[0]);
 
-                    Environment.Exit(0);
-                    return;
+                        Environment.Exit(0);
+                        return;
+                    }
                 }
             }
 
