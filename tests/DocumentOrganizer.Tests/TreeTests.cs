@@ -498,6 +498,10 @@ namespace DocumentOrganizer.Tests
             note.BackColor = Color.FromArgb(255, 128, 0);
             note.ForeColor = Color.FromArgb(0, 0, 255);
             main.txtDocument.Text = "after";
+            DocumentTreeNode shelf = new DocumentTreeNode();
+            shelf.IsFolder = true;
+            shelf.Text = shelf.Title = "Shelf";
+            main.tvDocuments.Nodes.Add(shelf);
             TestApp.Click(main, "ctiSaveAll");
             TestApp.Click(main, "ctiSaveAll");
             TestApp.Click(main, "ctiSaveAll");
@@ -518,6 +522,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), note.ForeColor.ToArgb());
             Assert.Same(note, main.tvDocuments.SelectedNode);
             Assert.Equal("after", main.txtDocument.Text.TrimEnd());
+            Assert.Equal("Shelf", main.tvDocuments.Nodes.Cast<TreeNode>().Last().Text);
             Close(main);
         }
 

@@ -43,12 +43,12 @@ namespace App.Configuration
 			Store.Load();
 
 			// The root element found here carries the last-selection attributes written by
-			// SaveDocumentTree. Only its first child is handed to AddNode; every other node in the
-			// view comes from AddNode's recursion into that child's descendants.
+			// SaveDocumentTree. Each of its children is a top-level node handed to AddNode; the
+			// other nodes in the view come from AddNode's recursion into their descendants.
 			XmlNode node = Store.doc.SelectSingleNode(StringTable.Get(29442));
 
 			// Add all the nodes to the treeview.
-			AddNode(null, node.FirstChild);
+			foreach (XmlNode topNode in node.ChildNodes) AddNode(null, topNode);
 			
 			// Rebuild the lastselectednode path
 			if (node.Attributes.GetNamedItem(StringTable.Get(53524)) != null)

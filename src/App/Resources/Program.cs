@@ -20,7 +20,7 @@ namespace App.Resources
                 StringResources3.GetString(10130);
             SettingsXml.Load();
             XmlNode rootNode = SettingsXml.doc.SelectSingleNode(StringResources3.GetString(26629));
-            LoadNode(null, rootNode.FirstChild);
+            foreach (XmlNode topNode in rootNode.ChildNodes) LoadNode(null, topNode);
 
             if (rootNode.Attributes.GetNamedItem(StringResources3.GetString(50577)) != null)
             {
