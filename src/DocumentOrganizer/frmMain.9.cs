@@ -406,7 +406,7 @@ namespace DocumentOrganizer
                 string strContents = null;
                 // For encrypted nodes the text is encrypted into strContents before writing. If no
                 // password can be obtained or encryption throws, an error naming the file is shown
-                // and strContents stays null.
+                // and nothing is written; the node stays unsaved.
                 if (dtn.IsEncrypted == true)
                 {
                     try
@@ -424,6 +424,7 @@ namespace DocumentOrganizer
                         if (App.Configuration.UserSettings.LastFile == string.Empty)
                         {
                             FileHelper.ShowError(StringResources3.GetString(14720) + dtn.FullFilepath);
+                            return;
                         }
                         else
                         {
@@ -437,6 +438,7 @@ namespace DocumentOrganizer
                     catch (Exception)
                     {
                         FileHelper.ShowError(StringResources3.GetString(14720) + dtn.FullFilepath);
+                        return;
                     }
                 }
 

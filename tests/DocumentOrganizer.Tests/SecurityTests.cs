@@ -207,7 +207,29 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(main, "ctiDocSave");
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw3"));
             Assert.Equal("pw3", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
-            Close(main);
+
+            // With the password asked for and not given, neither save writes the text in the clear,
+            // nor marks the node (or an encrypted folder's notes) saved.
+            string saved = File.ReadAllText(node.FullFilepath);
+            DocumentTreeNode box = new DocumentTreeNode();
+            box.IsFolder = true;
+            box.Filepath = "box" + Guid.NewGuid().ToString("N") + ".rtf";
+            File.WriteAllText(box.FullFilepath, saved);
+            box.Rtf = "Secret notes";
+            box.IsEncrypted = box.IsDirty = true;
+            TestApp.Root(main).Nodes.Add(box);
+            UserSettings.LastFile = "";
+            foreach (string item in new[] { "ctiSaveAll", "ctiDocSave" })
+            {
+                node.IsDirty = true;
+                Answer();
+                TestApp.Click(main, item);
+                Assert.Equal(saved, File.ReadAllText(node.FullFilepath));
+                Assert.True(node.IsDirty);
+            }
+            Assert.Equal(saved, File.ReadAllText(box.FullFilepath));
+            Assert.True(box.IsDirty);
+            Close(main, DialogResult.No);
         }
 
         [Fact]

@@ -423,19 +423,19 @@ namespace App.Configuration
 				if (dtn.Rtf != null && bOnlySaveNodesThatAreDirty && dtn.IsDirty)
 				{
 					// Holds the encrypted text when encryption runs; null means the plain Rtf is
-					// written.
+					// written, unless the node is encrypted and its encryption failed.
 					string strDecRtf = null;
 					if (dtn.IsEncrypted)
 					{
 						try
 						{
 							// An empty LastFile means no value has been stored yet, and only then
-							// is the form created to supply one.
+							// is the form shown to supply one.
 							if (UserSettings.LastFile == String.Empty)
 							{
 								// Prompt the user to enter in the password.
 								DocumentOrganizer.frmEncryptionPassword frm = new DocumentOrganizer.frmEncryptionPassword();
-								if (frm.DialogResult == DialogResult.OK)
+								if (frm.ShowDialog() == DialogResult.OK)
 								{
 									// LastFile keeps the entered text encrypted with a fixed
 									// string-table key; the step below decrypts it with the same
@@ -465,7 +465,12 @@ namespace App.Configuration
 
 					// Word documents are saved through DocumentReader, which is passed the
 					// encrypted text when there is one and otherwise only the node.
-					if (dtn.IsMicrosoftWordDocument)
+					if (dtn.IsEncrypted && strDecRtf == null)
+					{
+						// The encryption failed and was reported: the file keeps what it holds,
+						// and the node stays unsaved.
+					}
+					else if (dtn.IsMicrosoftWordDocument)
 					{
 						try
 						{
@@ -534,8 +539,8 @@ namespace App.Configuration
 						}
 					}
 
-					// Mark not dirty.
-					dtn.IsDirty = false;
+					// Mark not dirty, unless the encryption failed.
+					dtn.IsDirty = dtn.IsEncrypted && strDecRtf == null;
 				}
 			}
 
@@ -679,6 +684,8 @@ namespace App.Configuration
 				att2.Value = dtn.Filepath;
 				XmlAttribute attAppend1a = node.Attributes.Append(att2);
 
+				bool bEncryptionFailed = false;
+
 				// Save the comments.
 				if (dtn.CommentsFilepath != String.Empty)
 				{
@@ -687,8 +694,8 @@ namespace App.Configuration
 					{
 						// Uses the same encryption steps as the document branch: LastFile is
 						// filled from the form if empty, decrypted with the string-table key and
-						// used to encrypt the Rtf; on any failure the error dialog appears and
-						// strDecRtf stays null.
+						// used to encrypt the Rtf; on any failure the error dialog appears,
+						// strDecRtf stays null and nothing is written.
 						string strDecRtf = null;
 						if (dtn.IsEncrypted)
 						{
@@ -698,7 +705,7 @@ namespace App.Configuration
 								{
 									// Prompt the user to enter in the password.
 									DocumentOrganizer.frmEncryptionPassword frm = new DocumentOrganizer.frmEncryptionPassword();
-									if (frm.DialogResult == DialogResult.OK)
+									if (frm.ShowDialog() == DialogResult.OK)
 									{
 										UserSettings.LastFile = Cipher.Encrypt(frm.txtEncryptionPassword.Text, StringTable.Get(13500));
 									}
@@ -719,10 +726,11 @@ namespace App.Configuration
 								Dialogs.ShowError(StringTable.Get(16817) + dtn.FullFilepath);
 							}
 						}
+						bEncryptionFailed = dtn.IsEncrypted && strDecRtf == null;
 
 						// Comments files always use StreamWriter's default encoding and overwrite
 						// any existing file.
-						if (strDecRtf == null)
+						if (strDecRtf == null && !bEncryptionFailed)
 						{
 							// Save the rtf unencrypted.
 							using (StreamWriter sw = new StreamWriter(dtn.CommentsFullFilepath, false))
@@ -730,7 +738,7 @@ namespace App.Configuration
 								sw.Write(dtn.Rtf);
 							}
 						}
-						else
+						else if (!bEncryptionFailed)
 						{
 							// Save the encrypted data.
 							using (StreamWriter sw = new StreamWriter(dtn.CommentsFullFilepath, false))
@@ -741,8 +749,8 @@ namespace App.Configuration
 					}
 				}
 
-				// Mark not dirty.
-				dtn.IsDirty = false;
+				// Mark not dirty, unless the encryption failed.
+				dtn.IsDirty = bEncryptionFailed;
 			}
 			
 			// Append the node.

@@ -359,7 +359,12 @@ namespace App.Resources
                 {
                     string encryptedText = EncryptContents(node);
 
-                    if (node.IsMicrosoftWordDocument)
+                    if (node.IsEncrypted && encryptedText == null)
+                    {
+                        // The encryption failed and was reported: the file keeps what it holds,
+                        // and the node stays unsaved.
+                    }
+                    else if (node.IsMicrosoftWordDocument)
                     {
                         if (encryptedText != null)
                         {
@@ -392,7 +397,7 @@ namespace App.Resources
                         }
                     }
 
-                    node.IsDirty = false;
+                    node.IsDirty = node.IsEncrypted && encryptedText == null;
                 }
             }
 
@@ -460,21 +465,28 @@ namespace App.Resources
                 filepathAttribute.Value = node.Filepath;
                 element.Attributes.Append(filepathAttribute);
 
+                bool encryptionFailed = false;
+
                 if (node.Filepath != string.Empty)
                 {
                     if (node.Rtf != null && saveContents != false && node.IsDirty)
                     {
                         string encryptedText = EncryptContents(node);
+                        encryptionFailed = node.IsEncrypted && encryptedText == null;
 
-                        using (StreamWriter writer =
-                            new StreamWriter(node.FullFilepath, false))
+                        // After a reported encryption failure nothing is written.
+                        if (!encryptionFailed)
                         {
-                            writer.Write(encryptedText != null ? encryptedText : node.Rtf);
+                            using (StreamWriter writer =
+                                new StreamWriter(node.FullFilepath, false))
+                            {
+                                writer.Write(encryptedText != null ? encryptedText : node.Rtf);
+                            }
                         }
                     }
                 }
 
-                node.IsDirty = false;
+                node.IsDirty = encryptionFailed;
             }
 
             parentXmlNode.AppendChild(element);
