@@ -331,7 +331,7 @@ namespace App.Configuration
 				att.Value = dtn.Title;
 				XmlAttribute attAppend = node.Attributes.Append(att);
 			}
-			else if (dtn.IsImage)
+			else if (dtn.IsImage && !dtn.IsDocument)
 			{
 				// Create the node.
 				node = parent.OwnerDocument.CreateElement(StringTable.Get(53807));
@@ -654,13 +654,13 @@ namespace App.Configuration
 			if (dtn.IsFolder || dtn.IsFolderLink || dtn.IsFileLink || dtn.IsImage)
 			{
 				// A new comments file name is generated only when none is set yet and this call
-				// writes dirty, non-blank text; every other case empties the name before the
-				// attribute and the write below read it.
+				// writes dirty, non-blank text; when this call writes dirty text that is blank, the
+				// name is emptied before the attribute and the write below read it.
 				if (dtn.CommentsFilepath == String.Empty && bOnlySaveNodesThatAreDirty && dtn.IsDirty && (dtn.Rtf != null && dtn.Rtf.Trim() != string.Empty))
 				{
 					dtn.CommentsFilepath = GetNewCommentsFilepath();
 				}
-				else
+				else if (bOnlySaveNodesThatAreDirty && dtn.IsDirty && dtn.Rtf != null && dtn.Rtf.Trim() == string.Empty)
 				{
 					dtn.CommentsFilepath = String.Empty;
 				}
