@@ -83,7 +83,7 @@ namespace App.Resources
 
                 IDataObject iData;
                 // The clipboard read is tried up to three times; a third failure is rethrown, then
-                // swallowed by the outer catch, so the method returns "".
+                // caught by the outer catch, so the method returns null.
                 try
                 {
                     iData = Clipboard.GetDataObject();
@@ -109,7 +109,7 @@ namespace App.Resources
                 }
 
                 // If the clipboard holds no RTF, GetData returns null and ToString throws; the
-                // outer catch turns that into an empty result.
+                // outer catch turns that into a null result.
                 string rtfText = iData.GetData(DataFormats.Rtf).ToString();
 
                 // The finally block still runs after this return, so the document is closed and
@@ -145,8 +145,9 @@ namespace App.Resources
                 Cursor.Current = null;
 
             }
-            // Reached only after an exception was caught, so any failure yields an empty string.
-            return "";
+            // Reached only after an exception was caught, so any failure yields null, which an
+            // empty document's "" is not.
+            return null;
 
         }
 
