@@ -327,7 +327,7 @@ namespace DocumentOrganizer {
                     if (Dialogs.Password == string.Empty) {
                       frmEncryptionPassword f = new frmEncryptionPassword();
                       if (f.ShowDialog() == DialogResult.OK) {
-                        UserSettings.LastFile = Cipher.Encrypt(f.txtEncryptionPassword.Text, StringTable.GetString(13500));
+                        Dialogs.Password = f.txtEncryptionPassword.Text;
                       } else {
                         Dialogs.ShowError(StringTable.GetString(17785));
                         return;

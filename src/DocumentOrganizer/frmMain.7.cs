@@ -69,7 +69,7 @@ namespace DocumentOrganizer
                                           frmEncryptionPassword pass = new frmEncryptionPassword();
                                           if (pass.ShowDialog() == DialogResult.OK)
                                           {
-                                              UserSettings.LastFile = Cipher.Encode(pass.txtEncryptionPassword.Text, StringTable.GetString(13500));
+                                              Dialogs.Password = pass.txtEncryptionPassword.Text;
                                           }
                                           else
                                           {
