@@ -21,8 +21,8 @@ namespace DocumentOrganizer
     {
         /// <summary>
         /// Runs once when the form loads. Work that must always happen, such as resetting the
-        /// cursor, resuming layout and registering the hot key, sits in the finally block so it
-        /// still runs if loading throws part way.
+        /// cursor, resuming layout and registering the hot key once the hook exists, sits in the
+        /// finally block so it still runs if loading throws or ends part way.
         /// </summary>
         private void LoadMainForm(System.Object sender, System.EventArgs e)
         {
@@ -59,10 +59,11 @@ namespace DocumentOrganizer
                 {
                     //get password
                     frmEncryptionPassword frm = new frmEncryptionPassword();
-                    // Cancelling the startup password dialog calls Application.Exit.
+                    // Cancelling the startup password dialog calls Application.Exit and ends the load.
                     if (frm.ShowDialog() == DialogResult.Cancel)
                     {
                         Application.Exit();
+                        return;
                     }
                     FileHelper.EncryptionPassword = frm.txtEncryptionPassword.Text;
                 }
@@ -164,7 +165,7 @@ namespace DocumentOrganizer
 
                 ResumeLayoutRecursive(this);
 
-                bool _success = RegisterHotKey();
+                bool _success = hook != null && RegisterHotKey();
             }
         }
 
@@ -332,8 +333,11 @@ namespace DocumentOrganizer
                 DialogResult frmResult = frm.ShowDialog();
             }
 
-            Instance.hook.HookUnregisterHotKey();
-            hook.Dispose();
+            if (hook != null)
+            {
+                Instance.hook.HookUnregisterHotKey();
+                hook.Dispose();
+            }
 
             // Both flags guard the save. A window that was never fully loaded, such as one left
             // hidden at logon, closes without saving settings or the tree.

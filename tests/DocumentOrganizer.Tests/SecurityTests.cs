@@ -186,6 +186,15 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(new[] { "frmEncryptionPassword" }, said);
             Assert.Equal("Secret text", main.txtDocument.Text.TrimEnd());
             Close(main);
+
+            // Cancelling the start's password ends the start: the window closes unloaded (Mono
+            // then fails to show the window that closed in its Load).
+            said = Answer(f => f.DialogResult = DialogResult.Cancel);
+            Exception start = Record.Exception(() => TestApp.Restart());
+            Assert.True(start == null || start is ObjectDisposedException, start?.ToString());
+            Assert.Equal(new[] { "frmEncryptionPassword" }, said);
+            Assert.True(frmMain.Instance.IsDisposed);
+            Assert.Equal("", App.Resources.FileHelper.EncryptionPassword);
         }
 
         [Fact]
