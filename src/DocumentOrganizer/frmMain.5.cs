@@ -476,9 +476,10 @@ namespace DocumentOrganizer
                             txtDocument.SelectionStart = highlightedTextSelectionStart;
 
                             // The selection is widened by the inserted length to cover header plus
-                            // highlight. For example, a highlight at 10 of length 5 with a
-                            // 2-character newline inserted gives start 10, length 7.
-                            txtDocument.SelectionLength = highlightedTextSelectionLength + rtfContentsToInsert.Length;
+                            // highlight. The editor keeps a line break as one character, so a
+                            // highlight at 10 of length 5 with a newline inserted gives start 10,
+                            // length 6.
+                            txtDocument.SelectionLength = highlightedTextSelectionLength + rtfContentsToInsert.Replace("\r\n", "\n").Length;
 
 
 
@@ -726,7 +727,7 @@ namespace DocumentOrganizer
 
                             txtDocument.SelectionStart = highlightedTextSelectionStart;
 
-                            txtDocument.SelectionLength = highlightedTextSelectionLength + rtfContentsToInsert.Length;
+                            txtDocument.SelectionLength = highlightedTextSelectionLength + rtfContentsToInsert.Replace("\r\n", "\n").Length;
 
 
 

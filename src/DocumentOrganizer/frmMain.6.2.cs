@@ -104,7 +104,7 @@ namespace DocumentOrganizer
 								txtDocument.SelectedText = separator;
 
 								txtDocument.SelectionStart = selectionStart;
-								txtDocument.SelectionLength = selectionLength + separator.Length;
+								txtDocument.SelectionLength = selectionLength + separator.Replace("\r\n", "\n").Length;
 
 								System.Windows.Forms.Application.DoEvents();
 
@@ -231,7 +231,7 @@ namespace DocumentOrganizer
 							txtDocument.SelectedText = separator;
 
 							txtDocument.SelectionStart = selectionStart;
-							txtDocument.SelectionLength = selectionLength + separator.Length;
+							txtDocument.SelectionLength = selectionLength + separator.Replace("\r\n", "\n").Length;
 
 							System.Windows.Forms.Application.DoEvents();
 
