@@ -611,7 +611,7 @@ namespace DocumentOrganizer
 					ImportSelectedPath();
 				}
 			}
-			else if (m.Msg == MessageHelper.WM_ACTIVATEAPP)
+			else if (m.Msg == MessageHelper.WM_ACTIVATEAPP && (m.WParam != IntPtr.Zero || !this.Visible))
 			{
 				this.WindowState = FormWindowState.Maximized;
 				this.Show();

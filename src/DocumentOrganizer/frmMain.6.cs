@@ -262,10 +262,11 @@ namespace DocumentOrganizer
                     base.BringToFront();
                 }
             }
-            else if (m.Msg == MessageHelper.WM_ACTIVATEAPP)
+            else if (m.Msg == MessageHelper.WM_ACTIVATEAPP && (m.WParam != IntPtr.Zero || !base.Visible))
             {
                 base.WindowState = FormWindowState.Maximized;
                 base.Show();
+                base.WndProc(ref m);
             }
             else
             {

@@ -106,6 +106,14 @@ namespace DocumentOrganizer.Tests
 
             HandOver(main, Path.Combine(TestApp.Profile, "missing.txt"));
             Assert.Equal(3, TestApp.Root(main).Nodes.Count);
+
+            // A second start wakes a hidden window with WM_ACTIVATEAPP; the same message, sent
+            // when the user switches to another program, leaves a shown window as it is.
+            main.Hide();
+            ActivateApp(main);
+            Assert.True(main.Visible);
+            main.WindowState = FormWindowState.Normal;
+            Assert.Equal(FormWindowState.Normal, ActivateApp(main));
             TestApp.Close(main);
         }
 
@@ -194,6 +202,19 @@ namespace DocumentOrganizer.Tests
             state.SetValue(window, FormWindowState.Minimized);
             TestApp.Call(main, "OnResize", EventArgs.Empty);
             state.SetValue(window, (FormWindowState)(-1));
+        }
+
+        /// <summary>
+        /// Hands the window WM_ACTIVATEAPP with wParam 0, as a second start does and as Windows does
+        /// when another program becomes active, and returns the state the window then asked for.
+        /// Xvfb runs no window manager to carry it out, so the state is read where Mono keeps it.
+        /// </summary>
+        static FormWindowState ActivateApp(frmMain main)
+        {
+            User32Messages.Deliver(Message.Create(main.Handle, MessageHelper.WM_ACTIVATEAPP, IntPtr.Zero, IntPtr.Zero));
+            FormWindowState state = TestApp.Get<FormWindowState>(main, "window_state");
+            Application.DoEvents();
+            return state;
         }
 
         /// <summary>A key going down in the window, as Mono's message loop hands it to the message filters.</summary>
