@@ -482,12 +482,14 @@ namespace DocumentOrganizer
 
         private void OnColorButtonClick(object sender, EventArgs e)
         {
-            // Both checks run. When the tree has focus, a modal chooser colours the tree node.
+            // Both checks run. When the tree has focus, a modal chooser colours the tree node; a
+            // text chooser left open is hidden first, since a shown form cannot be shown modal.
             // When the text view is visible, a modeless chooser for text opens under ButtonClose,
             // so both can open one after the other.
             if (this.tvDocuments.Focused)
             {
                 frmColorChooser.ForTreeviewNode = true;
+                frmColorChooser.Instance.Hide();
                 frmColorChooser.Instance.ShowDialog();
             }
             if (this.txtDocument.Visible)
@@ -519,6 +521,7 @@ namespace DocumentOrganizer
             if (this.tvDocuments.Focused)
             {
                 frmColorChooser.ForTreeviewNode = true;
+                frmColorChooser.Instance.Hide();
                 frmColorChooser.Instance.ShowDialog();
             }
             else
@@ -526,6 +529,7 @@ namespace DocumentOrganizer
                 frmColorChooser.ForTreeviewNode = false;
                 Point location = this.ButtonClose.PointToScreen(new Point(0, this.ButtonClose.Height));
                 frmColorChooser.Instance.Location = location;
+                frmColorChooser.Instance.Hide();
                 frmColorChooser.Instance.ShowDialog();
             }
         }
@@ -604,12 +608,14 @@ namespace DocumentOrganizer
         private void OnTreeNodeColorPickClick(object sender, EventArgs e)
         {
             frmColorChooser.ForTreeviewNode = true;
+            frmColorChooser.Instance.Hide();
             frmColorChooser.Instance.ShowDialog();
         }
 
         private void OnColorMenuItemClick(object sender, EventArgs e)
         {
             frmColorChooser.ForTreeviewNode = true;
+            frmColorChooser.Instance.Hide();
             frmColorChooser.Instance.ShowDialog();
         }
 
@@ -621,6 +627,7 @@ namespace DocumentOrganizer
         private void OnColorToolbarClick(object sender, EventArgs e)
         {
             frmColorChooser.ForTreeviewNode = true;
+            frmColorChooser.Instance.Hide();
             frmColorChooser.Instance.ShowDialog();
         }
     }

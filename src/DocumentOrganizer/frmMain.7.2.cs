@@ -238,6 +238,7 @@ namespace DocumentOrganizer
 			if (tvDocuments.Focused)
 			{
 				frmColorChooser.ForTreeviewNode = true;
+				frmColorChooser.Instance.Hide();
 				var res = frmColorChooser.Instance.ShowDialog();
 			}
 			if(txtDocument.Visible)
@@ -263,12 +264,14 @@ namespace DocumentOrganizer
 			if (tvDocuments.Focused)
 			{
 				frmColorChooser.ForTreeviewNode = true;
+				frmColorChooser.Instance.Hide();
 				var res = frmColorChooser.Instance.ShowDialog();
 			}
 			else {
 				frmColorChooser.ForTreeviewNode = false;
 				var p = btnColor.PointToScreen(new Point(0, btnColor.Height));
 				frmColorChooser.Instance.Location = p;
+				frmColorChooser.Instance.Hide();
 				var res = frmColorChooser.Instance.ShowDialog();
 			
 			}
@@ -329,12 +332,14 @@ namespace DocumentOrganizer
 		private void ChooseTreeNodeColor(object sender, EventArgs e)
 		{
 			frmColorChooser.ForTreeviewNode = true;
+			frmColorChooser.Instance.Hide();
 			var res = frmColorChooser.Instance.ShowDialog();
 		}
 
 		private void ChooseTreeNodeColorFromMenu(object sender, EventArgs e)
 		{
 			frmColorChooser.ForTreeviewNode = true;
+			frmColorChooser.Instance.Hide();
 			var res = frmColorChooser.Instance.ShowDialog();
 		}
 
@@ -346,6 +351,7 @@ namespace DocumentOrganizer
 		private void ChooseTreeNodeColorFromToolbar(object sender, EventArgs e)
 		{
 			frmColorChooser.ForTreeviewNode = true;
+			frmColorChooser.Instance.Hide();
 			var res = frmColorChooser.Instance.ShowDialog();
 		}
 

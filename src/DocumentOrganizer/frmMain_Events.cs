@@ -171,12 +171,14 @@ namespace DocumentOrganizer
         private void ChooseNodeTextColor(object sender, EventArgs e)
         {
             frmColorChooser.ForNodeTextColor = true;
+            frmColorChooser.Instance.Hide();
             DialogResult results = frmColorChooser.Instance.ShowDialog();
         }
 
         private void ShowNodeColorDialog(object sender, EventArgs e)
         {
             frmColorChooser.ForNodeTextColor = true;
+            frmColorChooser.Instance.Hide();
             DialogResult result = frmColorChooser.Instance.ShowDialog();
         }
 
