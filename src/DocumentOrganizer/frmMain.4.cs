@@ -217,9 +217,9 @@ namespace DocumentOrganizer
         private void PrintDocument(object sender, EventArgs e)
         {
 
-            // For a visible browser this shows the same print dialog as PrintSetup.
+            // A visible browser prints without a dialog, as PrintRTF does for the rich text.
             if (wbrowser != null && wbrowser.Visible == true)
-                wbrowser.ShowPrintDialog();
+                wbrowser.Print();
             else
             RichTextBoxPrintHelper.Instance.PrintRTF();
         }

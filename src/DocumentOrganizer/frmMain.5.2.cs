@@ -53,14 +53,14 @@ namespace DocumentOrganizer
         }
 
         /// <summary>
-        /// The browser branch shows the same print dialog as OnPrintClick; only the rich text
-        /// branch differs, calling PrintRTF instead of PrintRTFSetup.
+        /// Prints without a dialog: the browser through its Print, the rich text through PrintRTF
+        /// instead of PrintRTFSetup.
         /// </summary>
         private void OnQuickPrintClick(object sender, EventArgs e)
         {
             if (webBrowser.Visible)
             {
-                webBrowser.ShowPrintDialog();
+                webBrowser.Print();
             }
             else
             {
