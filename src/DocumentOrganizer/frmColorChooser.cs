@@ -129,6 +129,7 @@ namespace DocumentOrganizer
 			Label lbl = (Label)sender;
 			SelectedColor = lbl.BackColor;
 			_showColorChooser = false;
+			DialogResult = DialogResult.OK;
 			Hide();
 			if (ForNodeTextColor)
 			{
@@ -168,6 +169,7 @@ namespace DocumentOrganizer
 					DocumentOrganizer.Properties.Settings.Default.LastHighlightBackColor = colorDialog1.Color;
 				}
 				SelectedColor = colorDialog1.Color;
+				DialogResult = DialogResult.OK;
 				Hide();
 				_showColorChooser = false;
 				ForTreeviewNode = false;

@@ -235,14 +235,12 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(Color.Red.ToArgb(), Properties.Settings.Default.LastHighlightBackColor.ToArgb());
 
             // With the chooser left open by the colour button, the menu shows it modal.
-            TestApp.EnableAfterChooser(main);
             doc.Focus();
             TestApp.Click(main, "btnColor");
             Assert.True(frmColorChooser.Instance.Visible);
             doc.Select(4, 4);
             TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(Find<FlowLayoutPanel>(f).Controls[17], "OnClick", EventArgs.Empty));
             TestApp.Click(main, "ctiHighlightColor");
-            TestApp.EnableAfterChooser(main);
             Assert.Equal(Color.Red.ToArgb(), doc.SelectionBackColor.ToArgb());
             Assert.False(frmColorChooser.Instance.Visible);
             TestApp.Close(main, DialogResult.No);

@@ -172,16 +172,6 @@ namespace DocumentOrganizer.Tests
             return timer;
         }
 
-        /// <summary>
-        /// Mono enables the windows that a modal dialog disabled only when the dialog closes; the
-        /// colour chooser, shown modal, only hides, so they are enabled here as Windows does when
-        /// the modal loop ends.
-        /// </summary>
-        public static void EnableAfterChooser(frmMain main)
-        {
-            main.Enabled = true;
-            frmColorChooser.Instance.Enabled = true;
-        }
 
         public static DocumentTreeNode Root(frmMain main)
         {

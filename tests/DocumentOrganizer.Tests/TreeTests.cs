@@ -452,26 +452,22 @@ namespace DocumentOrganizer.Tests
 
             // The colour button leaves the text chooser open; pressed again with the tree focused,
             // and the node colour commands, colour the node in the chooser shown modal.
-            TestApp.EnableAfterChooser(main);
             main.txtDocument.Focus();
             TestApp.Click(main, "btnColor");
             Assert.True(frmColorChooser.Instance.Visible);
             main.tvDocuments.Focus();
             TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(ColourLabel(f, 20), "OnClick", EventArgs.Empty));
             TestApp.Click(main, "btnColor");
-            TestApp.EnableAfterChooser(main);
             Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), node.BackColor.ToArgb());
             Assert.True(frmColorChooser.Instance.Visible);
             TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(ColourLabel(f, 23), "OnClick", EventArgs.Empty));
             TestApp.Click(main, "ctiOpenFile");
-            TestApp.EnableAfterChooser(main);
             Assert.Equal(Color.FromArgb(255, 0, 255).ToArgb(), node.BackColor.ToArgb());
             main.txtDocument.Focus();
             TestApp.Click(main, "btnColor");
             Assert.True(frmColorChooser.Instance.Visible);
             TestApp.OnDialog<frmColorChooser>(f => TestApp.Call(ColourLabel(f, 18), "OnClick", EventArgs.Empty));
             TestApp.Click(main, "ctiNodeTextColor1");
-            TestApp.EnableAfterChooser(main);
             Assert.Equal(Color.FromArgb(255, 128, 0).ToArgb(), node.ForeColor.ToArgb());
             Assert.False(frmColorChooser.Instance.Visible);
             Close(main);
