@@ -61,6 +61,18 @@ namespace DocumentOrganizer.Tests
             TestApp.Call(TestApp.Get<PictureBox>(main.PicBox, "picMain"), raise, new MouseEventArgs(button, 1, x, y, 0));
         }
 
+        // Marks from the first point to the second (press, drag, release), then clicks inside the mark.
+        static void Crop(frmMain main, int x0, int y0, int x1, int y1)
+        {
+            Mouse(main, "OnMouseDown", x0, y0);
+            Mouse(main, "OnMouseMove", x1, y1);
+            Mouse(main, "OnMouseUp", x1, y1);
+            Mouse(main, "OnMouseClick", x1, y1);
+            Mouse(main, "OnMouseDown", 50, 50);
+            Mouse(main, "OnMouseUp", 50, 50);
+            Mouse(main, "OnMouseClick", 50, 50);
+        }
+
         // Drags the scroll bar's thumb as far as it goes, as a user does.
         static void DragToEnd(ScrollBar bar)
         {
@@ -162,13 +174,7 @@ namespace DocumentOrganizer.Tests
             // Rotate › Crop: press, drag and release to mark, then click inside the mark
             TestApp.Click(main.PicBox, "tiMainRotateRight");
             float scale = main.PicBox.MainImageArgs.Scale;
-            Mouse(main, "OnMouseDown", 0, 0);
-            Mouse(main, "OnMouseMove", 200, 100);
-            Mouse(main, "OnMouseUp", 200, 100);
-            Mouse(main, "OnMouseClick", 200, 100);
-            Mouse(main, "OnMouseDown", 50, 50);
-            Mouse(main, "OnMouseUp", 50, 50);
-            Mouse(main, "OnMouseClick", 50, 50);
+            Crop(main, 0, 0, 200, 100);
             Assert.Equal(new Size((int)(200 / scale), (int)(100 / scale)), Shown(main).Size);
             Assert.True(IsRed(Shown(main).GetPixel(0, 0)));
 
@@ -178,13 +184,7 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(main.PicBox, "tiMainRotateRight");
             scale = main.PicBox.MainImageArgs.Scale;
             Color band = Shown(main).GetPixel(119, 79);
-            Mouse(main, "OnMouseDown", 20, 20);
-            Mouse(main, "OnMouseMove", 5000, 5000);
-            Mouse(main, "OnMouseUp", 5000, 5000);
-            Mouse(main, "OnMouseClick", 5000, 5000);
-            Mouse(main, "OnMouseDown", 50, 50);
-            Mouse(main, "OnMouseUp", 50, 50);
-            Mouse(main, "OnMouseClick", 50, 50);
+            Crop(main, 20, 20, 5000, 5000);
             Assert.Equal(new Size(120 - (int)(20 / scale), 80 - (int)(20 / scale)), Shown(main).Size);
             Assert.Equal(band, Shown(main).GetPixel(Shown(main).Width - 1, Shown(main).Height - 1));
             TestApp.Close(main, DialogResult.No);
