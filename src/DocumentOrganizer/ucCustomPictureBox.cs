@@ -40,14 +40,14 @@ namespace DocumentOrganizer
 		public CustomMainMenuItem tiMainUndo;
 		private ToolStripSeparator toolStripSeparator1;
 		private CustomMainMenuItem tiMainRotate;
-		private CustomMainMenuItem tiMainRotateRight;
+		private CustomMainMenuItem tiMainCrop;
 		private ToolStripSeparator toolStripSeparator22;
-		private CustomMainMenuItem tiMainRotateLeft;
-		private CustomMainMenuItem tiMainRotateLeft180;
+		private CustomMainMenuItem tiMainFlipHorizontal;
+		private CustomMainMenuItem tiMainFlipVertical;
 		private ToolStripSeparator toolStripSeparator23;
-		private CustomMainMenuItem tiMainRotateFlipX;
-		private CustomMainMenuItem tiMainRotateFlipNone;
-		private CustomMainMenuItem tiMainRotateFlipY;
+		private CustomMainMenuItem tiMainRotateRight;
+		private CustomMainMenuItem tiMainRotateLeft;
+		private CustomMainMenuItem tiMainRotate180;
 		private CustomMainMenuItem tiMainTools;
 		private CustomMainMenuItem tiMainToolsBrightnessContrast;
 		private CustomMainMenuItem tiMainToolsZoomLock;
@@ -430,7 +430,7 @@ namespace DocumentOrganizer
 			e.Graphics.DrawString(FileHelper.AssemblyTitle + StringResources3.GetString(53401), footerFont, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * footerFont.Height, e.MarginBounds.Width, 2 * footerFont.Height));
 		}
 
-		private void tiMainRotateRight_Click(object sender, EventArgs e)
+		private void tiMainCrop_Click(object sender, EventArgs e)
 		{
 			StartCrop(MainImageArgs);
 		}
@@ -468,7 +468,7 @@ namespace DocumentOrganizer
 			args.PictureBox.Invalidate();
 		}
 
-		private void tiMainRotateLeft180_Click(object sender, EventArgs e)
+		private void tiMainFlipVertical_Click(object sender, EventArgs e)
 		{
 			Rotate180FlipX(MainImageArgs);
 		}
@@ -481,7 +481,7 @@ namespace DocumentOrganizer
 			args.PictureBox.Invalidate();
 		}
 
-		private void tiMainRotateFlipNone_Click(object sender, EventArgs e)
+		private void tiMainRotateLeft_Click(object sender, EventArgs e)
 		{
 			Rotate270(MainImageArgs);
 		}
@@ -494,7 +494,7 @@ namespace DocumentOrganizer
 			args.PictureBox.Invalidate();
 		}
 
-		private void tiMainRotateFlipY_Click(object sender, EventArgs e)
+		private void tiMainRotate180_Click(object sender, EventArgs e)
 		{
 			Rotate180(MainImageArgs);
 		}
@@ -507,7 +507,7 @@ namespace DocumentOrganizer
 			args.PictureBox.Invalidate();
 		}
 
-		private void tiMainRotateLeft_Click(object sender, EventArgs e)
+		private void tiMainFlipHorizontal_Click(object sender, EventArgs e)
 		{
 			FlipHorizontal(MainImageArgs);
 		}
@@ -518,7 +518,7 @@ namespace DocumentOrganizer
 			frmImageFullscreen.ShowDialog();
 		}
 
-		private void tiMainRotateFlipX_Click(object sender, EventArgs e)
+		private void tiMainRotateRight_Click(object sender, EventArgs e)
 		{
 			Rotate90(MainImageArgs);
 		}
@@ -1145,14 +1145,14 @@ namespace DocumentOrganizer
 			tiMainSaveAs = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainUndo = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainRotate = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainRotateRight = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainCrop = new DocumentOrganizer.CustomMainMenuItem();
 			toolStripSeparator22 = new System.Windows.Forms.ToolStripSeparator();
-			tiMainRotateLeft = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainRotateLeft180 = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainFlipHorizontal = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainFlipVertical = new DocumentOrganizer.CustomMainMenuItem();
 			toolStripSeparator23 = new System.Windows.Forms.ToolStripSeparator();
-			tiMainRotateFlipX = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainRotateFlipNone = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainRotateFlipY = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainRotateRight = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainRotateLeft = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainRotate180 = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainTools = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainToolsBrightnessContrast = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainToolsZoomLock = new DocumentOrganizer.CustomMainMenuItem();
@@ -1341,39 +1341,39 @@ namespace DocumentOrganizer
 			tiMainUndo.Text = "Undo";
 			tiMainUndo.Click += new System.EventHandler(tiMainUndo_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems = tiMainRotate.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems2 = new System.Windows.Forms.ToolStripItem[8] { tiMainRotateRight, toolStripSeparator22, tiMainRotateLeft, tiMainRotateLeft180, toolStripSeparator23, tiMainRotateFlipX, tiMainRotateFlipNone, tiMainRotateFlipY };
+			System.Windows.Forms.ToolStripItem[] toolStripItems2 = new System.Windows.Forms.ToolStripItem[8] { tiMainCrop, toolStripSeparator22, tiMainFlipHorizontal, tiMainFlipVertical, toolStripSeparator23, tiMainRotateRight, tiMainRotateLeft, tiMainRotate180 };
 			dropDownItems.AddRange(toolStripItems2);
 			tiMainRotate.Name = "tiMainRotate";
 			tiMainRotate.Size = new System.Drawing.Size(165, 22);
 			tiMainRotate.Text = "Rotate";
-			tiMainRotateRight.Name = "tiMainRotateRight";
-			tiMainRotateRight.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateRight.Text = "Crop";
-			tiMainRotateRight.Click += new System.EventHandler(tiMainRotateRight_Click);
+			tiMainCrop.Name = "tiMainCrop";
+			tiMainCrop.Size = new System.Drawing.Size(161, 22);
+			tiMainCrop.Text = "Crop";
+			tiMainCrop.Click += new System.EventHandler(tiMainCrop_Click);
 			toolStripSeparator22.Name = "toolStripSeparator22";
 			toolStripSeparator22.Size = new System.Drawing.Size(158, 6);
-			tiMainRotateLeft.Name = "tiMainRotateLeft";
-			tiMainRotateLeft.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateLeft.Text = "Flip Horizontal";
-			tiMainRotateLeft.Click += new System.EventHandler(tiMainRotateLeft_Click);
-			tiMainRotateLeft180.Name = "tiMainRotateLeft180";
-			tiMainRotateLeft180.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateLeft180.Text = "Flip Vertical";
-			tiMainRotateLeft180.Click += new System.EventHandler(tiMainRotateLeft180_Click);
+			tiMainFlipHorizontal.Name = "tiMainFlipHorizontal";
+			tiMainFlipHorizontal.Size = new System.Drawing.Size(161, 22);
+			tiMainFlipHorizontal.Text = "Flip Horizontal";
+			tiMainFlipHorizontal.Click += new System.EventHandler(tiMainFlipHorizontal_Click);
+			tiMainFlipVertical.Name = "tiMainFlipVertical";
+			tiMainFlipVertical.Size = new System.Drawing.Size(161, 22);
+			tiMainFlipVertical.Text = "Flip Vertical";
+			tiMainFlipVertical.Click += new System.EventHandler(tiMainFlipVertical_Click);
 			toolStripSeparator23.Name = "toolStripSeparator23";
 			toolStripSeparator23.Size = new System.Drawing.Size(158, 6);
-			tiMainRotateFlipX.Name = "tiMainRotateFlipX";
-			tiMainRotateFlipX.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateFlipX.Text = "Rotate Right";
-			tiMainRotateFlipX.Click += new System.EventHandler(tiMainRotateFlipX_Click);
-			tiMainRotateFlipNone.Name = "tiMainRotateFlipNone";
-			tiMainRotateFlipNone.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateFlipNone.Text = "Rotate Left";
-			tiMainRotateFlipNone.Click += new System.EventHandler(tiMainRotateFlipNone_Click);
-			tiMainRotateFlipY.Name = "tiMainRotateFlipY";
-			tiMainRotateFlipY.Size = new System.Drawing.Size(161, 22);
-			tiMainRotateFlipY.Text = "Rotate 180";
-			tiMainRotateFlipY.Click += new System.EventHandler(tiMainRotateFlipY_Click);
+			tiMainRotateRight.Name = "tiMainRotateRight";
+			tiMainRotateRight.Size = new System.Drawing.Size(161, 22);
+			tiMainRotateRight.Text = "Rotate Right";
+			tiMainRotateRight.Click += new System.EventHandler(tiMainRotateRight_Click);
+			tiMainRotateLeft.Name = "tiMainRotateLeft";
+			tiMainRotateLeft.Size = new System.Drawing.Size(161, 22);
+			tiMainRotateLeft.Text = "Rotate Left";
+			tiMainRotateLeft.Click += new System.EventHandler(tiMainRotateLeft_Click);
+			tiMainRotate180.Name = "tiMainRotate180";
+			tiMainRotate180.Size = new System.Drawing.Size(161, 22);
+			tiMainRotate180.Text = "Rotate 180";
+			tiMainRotate180.Click += new System.EventHandler(tiMainRotate180_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems2 = tiMainTools.DropDownItems;
 			System.Windows.Forms.ToolStripItem[] toolStripItems3 = new System.Windows.Forms.ToolStripItem[5] { tiMainToolsBrightnessContrast, tiMainToolsZoomLock, tiMainToolsNormalize, tiMainFullscreen, tiMainToolsBlackWhite };
 			dropDownItems2.AddRange(toolStripItems3);

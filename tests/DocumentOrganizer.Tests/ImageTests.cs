@@ -142,13 +142,13 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             AddImage(main, MakeImage("photo.png", 120, 80));
 
-            TestApp.Click(main.PicBox, "tiMainRotateFlipX");                 // Rotate › Rotate Right
+            TestApp.Click(main.PicBox, "tiMainRotateRight");                 // Rotate › Rotate Right
             Assert.Equal(new Size(80, 120), Shown(main).Size);
             Assert.True(IsRed(Shown(main).GetPixel(79, 0)));
             Assert.True(main.PicBox.tiMainUndo.Enabled && main.PicBox.tiMainSave.Enabled);
             TestApp.Click(main.PicBox, "tiMainUndo");
             Assert.Equal(new Size(120, 80), Shown(main).Size);
-            TestApp.Click(main.PicBox, "tiMainRotateFlipY");                 // Rotate › Rotate 180
+            TestApp.Click(main.PicBox, "tiMainRotate180");                 // Rotate › Rotate 180
             Assert.True(IsRed(Shown(main).GetPixel(119, 79)));
             TestApp.Click(main.PicBox, "tiMainUndo");
 
@@ -172,7 +172,7 @@ namespace DocumentOrganizer.Tests
             Assert.False(main.PicBox.MainImageArgs.InSetBrightnessContrastGamma);
 
             // Rotate › Crop: press, drag and release to mark, then click inside the mark
-            TestApp.Click(main.PicBox, "tiMainRotateRight");
+            TestApp.Click(main.PicBox, "tiMainCrop");
             float scale = main.PicBox.MainImageArgs.Scale;
             Crop(main, 0, 0, 200, 100);
             Assert.Equal(new Size((int)(200 / scale), (int)(100 / scale)), Shown(main).Size);
@@ -181,7 +181,7 @@ namespace DocumentOrganizer.Tests
             // a mark dragged past the picture's edge crops up to the edge
             TestApp.Click(main.PicBox, "tiMainUndo");
             TestApp.Click(main.PicBox, "tiMainToolsNormalize");              // Tools › Fit to Window
-            TestApp.Click(main.PicBox, "tiMainRotateRight");
+            TestApp.Click(main.PicBox, "tiMainCrop");
             scale = main.PicBox.MainImageArgs.Scale;
             Color band = Shown(main).GetPixel(119, 79);
             Crop(main, 20, 20, 5000, 5000);
@@ -199,7 +199,7 @@ namespace DocumentOrganizer.Tests
             DocumentTreeNode first = AddImage(main, wide);
             DocumentTreeNode second = AddImage(main, tall);
 
-            TestApp.Click(main.PicBox, "tiMainRotateFlipX");                 // Rotate › Rotate Right, then Save
+            TestApp.Click(main.PicBox, "tiMainRotateRight");                 // Rotate › Rotate Right, then Save
             TestApp.Click(main.PicBox, "tiMainSave");
             using (Bitmap saved = Saved(tall))
             {
@@ -207,7 +207,7 @@ namespace DocumentOrganizer.Tests
                 Assert.True(IsRed(saved.GetPixel(499, 0)));
             }
             Click(main, first);
-            TestApp.Click(main.PicBox, "tiMainRotateFlipNone");              // Rotate › Rotate Left, then Save As
+            TestApp.Click(main.PicBox, "tiMainRotateLeft");              // Rotate › Rotate Left, then Save As
             string copy = Path.Combine(TestApp.DataFolder, "pictures", "copy.png");
             AnswerFile(TestApp.Get<SaveFileDialog>(main.PicBox, "sfdMain"), copy);
             TestApp.Click(main.PicBox, "tiMainSaveAs");
