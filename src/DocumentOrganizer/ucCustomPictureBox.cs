@@ -49,11 +49,11 @@ namespace DocumentOrganizer
 		private CustomMainMenuItem tiMainRotateLeft;
 		private CustomMainMenuItem tiMainRotate180;
 		private CustomMainMenuItem tiMainTools;
-		private CustomMainMenuItem tiMainToolsBrightnessContrast;
-		private CustomMainMenuItem tiMainToolsZoomLock;
-		private CustomMainMenuItem tiMainToolsNormalize;
+		private CustomMainMenuItem tiMainToolsZoom;
+		private CustomMainMenuItem tiMainToolsZoomArea;
+		private CustomMainMenuItem tiMainToolsFitToWindow;
 		private CustomMainMenuItem tiMainFullscreen;
-		private CustomMainMenuItem tiMainToolsBlackWhite;
+		private CustomMainMenuItem tiMainToolsActualSize;
 		private CustomMainMenuItem tiMainEffects;
 		private CustomMainMenuItem tiMainEffectsNormalBackground;
 		private CustomMainMenuItem tiMainEffectsInvertBackground;
@@ -538,17 +538,17 @@ namespace DocumentOrganizer
 			frmImageBrightnessContrast.Dispose();
 		}
 
-		private void tiMainToolsBrightnessContrast_Click(object sender, EventArgs e)
+		private void tiMainToolsZoom_Click(object sender, EventArgs e)
 		{
 			ZoomInOut_Click(null, null);
 		}
 
-		private void tiMainToolsZoomLock_Click(object sender, EventArgs e)
+		private void tiMainToolsZoomArea_Click(object sender, EventArgs e)
 		{
 			StartZoomArea(MainImageArgs);
 		}
 
-		private void tiMainToolsNormalize_Click(object sender, EventArgs e)
+		private void tiMainToolsFitToWindow_Click(object sender, EventArgs e)
 		{
 			FitToWindow(null, null);
 		}
@@ -1078,7 +1078,7 @@ namespace DocumentOrganizer
 			args.PictureBox.Invalidate();
 		}
 
-		private void tiMainToolsBlackWhite_Click(object sender, EventArgs e)
+		private void tiMainToolsActualSize_Click(object sender, EventArgs e)
 		{
 			ResetImage(MainImageArgs);
 		}
@@ -1154,11 +1154,11 @@ namespace DocumentOrganizer
 			tiMainRotateLeft = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainRotate180 = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainTools = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainToolsBrightnessContrast = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainToolsZoomLock = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainToolsNormalize = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainToolsZoom = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainToolsZoomArea = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainToolsFitToWindow = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainFullscreen = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainToolsBlackWhite = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainToolsActualSize = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainEffects = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainEffectsNormalBackground = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainEffectsInvertBackground = new DocumentOrganizer.CustomMainMenuItem();
@@ -1375,31 +1375,31 @@ namespace DocumentOrganizer
 			tiMainRotate180.Text = "Rotate 180";
 			tiMainRotate180.Click += new System.EventHandler(tiMainRotate180_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems2 = tiMainTools.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems3 = new System.Windows.Forms.ToolStripItem[5] { tiMainToolsBrightnessContrast, tiMainToolsZoomLock, tiMainToolsNormalize, tiMainFullscreen, tiMainToolsBlackWhite };
+			System.Windows.Forms.ToolStripItem[] toolStripItems3 = new System.Windows.Forms.ToolStripItem[5] { tiMainToolsZoom, tiMainToolsZoomArea, tiMainToolsFitToWindow, tiMainFullscreen, tiMainToolsActualSize };
 			dropDownItems2.AddRange(toolStripItems3);
 			tiMainTools.Name = "tiMainTools";
 			tiMainTools.Size = new System.Drawing.Size(165, 22);
 			tiMainTools.Text = "Tools";
-			tiMainToolsBrightnessContrast.Name = "tiMainToolsBrightnessContrast";
-			tiMainToolsBrightnessContrast.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsBrightnessContrast.Text = "Zoom";
-			tiMainToolsBrightnessContrast.Click += new System.EventHandler(tiMainToolsBrightnessContrast_Click);
-			tiMainToolsZoomLock.Name = "tiMainToolsZoomLock";
-			tiMainToolsZoomLock.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsZoomLock.Text = "Zoom Area";
-			tiMainToolsZoomLock.Click += new System.EventHandler(tiMainToolsZoomLock_Click);
-			tiMainToolsNormalize.Name = "tiMainToolsNormalize";
-			tiMainToolsNormalize.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsNormalize.Text = "Fit to Window";
-			tiMainToolsNormalize.Click += new System.EventHandler(tiMainToolsNormalize_Click);
+			tiMainToolsZoom.Name = "tiMainToolsZoom";
+			tiMainToolsZoom.Size = new System.Drawing.Size(185, 22);
+			tiMainToolsZoom.Text = "Zoom";
+			tiMainToolsZoom.Click += new System.EventHandler(tiMainToolsZoom_Click);
+			tiMainToolsZoomArea.Name = "tiMainToolsZoomArea";
+			tiMainToolsZoomArea.Size = new System.Drawing.Size(185, 22);
+			tiMainToolsZoomArea.Text = "Zoom Area";
+			tiMainToolsZoomArea.Click += new System.EventHandler(tiMainToolsZoomArea_Click);
+			tiMainToolsFitToWindow.Name = "tiMainToolsFitToWindow";
+			tiMainToolsFitToWindow.Size = new System.Drawing.Size(185, 22);
+			tiMainToolsFitToWindow.Text = "Fit to Window";
+			tiMainToolsFitToWindow.Click += new System.EventHandler(tiMainToolsFitToWindow_Click);
 			tiMainFullscreen.Name = "tiMainFullscreen";
 			tiMainFullscreen.Size = new System.Drawing.Size(185, 22);
 			tiMainFullscreen.Text = "Fullscreen";
 			tiMainFullscreen.Click += new System.EventHandler(tiMainFullscreen_Click);
-			tiMainToolsBlackWhite.Name = "tiMainToolsBlackWhite";
-			tiMainToolsBlackWhite.Size = new System.Drawing.Size(185, 22);
-			tiMainToolsBlackWhite.Text = "Actual Size";
-			tiMainToolsBlackWhite.Click += new System.EventHandler(tiMainToolsBlackWhite_Click);
+			tiMainToolsActualSize.Name = "tiMainToolsActualSize";
+			tiMainToolsActualSize.Size = new System.Drawing.Size(185, 22);
+			tiMainToolsActualSize.Text = "Actual Size";
+			tiMainToolsActualSize.Click += new System.EventHandler(tiMainToolsActualSize_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems3 = tiMainEffects.DropDownItems;
 			System.Windows.Forms.ToolStripItem[] toolStripItems4 = new System.Windows.Forms.ToolStripItem[4] { tiMainEffectsNormalBackground, tiMainEffectsInvertBackground, tiMainEffectsUnsharpMask, tiMainEffectsSepiaBackground };
 			dropDownItems3.AddRange(toolStripItems4);

@@ -105,13 +105,13 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(main.PicBox, "tiMainRuler");
             Assert.True(main.PicBox.rlMainHorizontal.Visible && main.PicBox.rlMainVertical.Visible);
             float fit = main.PicBox.MainImageArgs.Scale;
-            TestApp.Click(main.PicBox, "tiMainToolsBrightnessContrast");     // Tools › Zoom
+            TestApp.Click(main.PicBox, "tiMainToolsZoom");     // Tools › Zoom
             Mouse(main, "OnMouseClick", 20, 20);
             Assert.True(main.PicBox.MainImageArgs.Scale > fit);
             Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);
             Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);
             Assert.True(main.PicBox.MainImageArgs.Scale < fit);
-            TestApp.Click(main.PicBox, "tiMainToolsNormalize");              // Tools › Fit to Window
+            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");              // Tools › Fit to Window
             PictureBox box = TestApp.Get<PictureBox>(main.PicBox, "picMain");
             Assert.Equal(Math.Min(box.Width / 120f, box.Height / 80f), main.PicBox.MainImageArgs.Scale);
 
@@ -119,7 +119,7 @@ namespace DocumentOrganizer.Tests
             ImageArgs args = main.PicBox.MainImageArgs;
             for (int i = 0; i < 5; i++) Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);   // Zoom is still on
             Assert.True(args.Scale > 0f);
-            TestApp.Click(main.PicBox, "tiMainToolsNormalize");
+            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");
             fit = args.Scale;
             main.PicBox.tbMain.Value = 1600;                                 // the zoom bar at actual size keeps the middle in view
             TestApp.Call(main.PicBox.tbMain, "OnScroll", EventArgs.Empty);
@@ -129,7 +129,7 @@ namespace DocumentOrganizer.Tests
             DragToEnd(TestApp.Get<VScrollBar>(main.PicBox, "vsbMain"));
             Assert.Equal(3000 - box.Width, args.Left);
             Assert.Equal(2000 - box.Height, args.Top);
-            TestApp.Click(main.PicBox, "tiMainToolsZoomLock");               // Tools › Zoom Area, the second corner above the first
+            TestApp.Click(main.PicBox, "tiMainToolsZoomArea");               // Tools › Zoom Area, the second corner above the first
             Mouse(main, "OnMouseClick", 200, 200);
             Mouse(main, "OnMouseClick", 100, 100);
             Assert.True(args.Scale > 0f);
@@ -180,7 +180,7 @@ namespace DocumentOrganizer.Tests
 
             // a mark dragged past the picture's edge crops up to the edge
             TestApp.Click(main.PicBox, "tiMainUndo");
-            TestApp.Click(main.PicBox, "tiMainToolsNormalize");              // Tools › Fit to Window
+            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");              // Tools › Fit to Window
             TestApp.Click(main.PicBox, "tiMainCrop");
             scale = main.PicBox.MainImageArgs.Scale;
             Color band = Shown(main).GetPixel(119, 79);
@@ -260,7 +260,7 @@ namespace DocumentOrganizer.Tests
             Assert.Null(frmImageFullscreen.Instance);
 
             AddImage(main, MakeImage("big.png", 3000, 2000));
-            TestApp.Click(main.PicBox, "tiMainToolsBlackWhite");             // Tools › Actual Size
+            TestApp.Click(main.PicBox, "tiMainToolsActualSize");             // Tools › Actual Size
             int[] far = null;
             TestApp.OnDialog<frmImageFullscreen>(f =>
             {
