@@ -55,10 +55,10 @@ namespace DocumentOrganizer
 		private CustomMainMenuItem tiMainFullscreen;
 		private CustomMainMenuItem tiMainToolsActualSize;
 		private CustomMainMenuItem tiMainEffects;
-		private CustomMainMenuItem tiMainEffectsNormalBackground;
+		private CustomMainMenuItem tiMainEffectsBrightnessContrast;
 		private CustomMainMenuItem tiMainEffectsInvertBackground;
-		private CustomMainMenuItem tiMainEffectsUnsharpMask;
-		private CustomMainMenuItem tiMainEffectsSepiaBackground;
+		private CustomMainMenuItem tiMainEffectsBlackWhite;
+		private CustomMainMenuItem tiMainEffectsSharper;
 		private CustomMainMenuItem tiMainReload;
 		private ToolStripSeparator toolStripSeparator28;
 		private CustomMainMenuItem tiMainInfo;
@@ -317,7 +317,7 @@ namespace DocumentOrganizer
 			}
 		}
 
-		private void tiMainEffectsUnsharpMask_Click(object sender, EventArgs e)
+		private void tiMainEffectsBlackWhite_Click(object sender, EventArgs e)
 		{
 			ApplyGrayscale(MainImageArgs);
 		}
@@ -531,7 +531,7 @@ namespace DocumentOrganizer
 			args.PictureBox.Invalidate();
 		}
 
-		private void tiMainEffectsNormalBackground_Click(object sender, EventArgs e)
+		private void tiMainEffectsBrightnessContrast_Click(object sender, EventArgs e)
 		{
 			frmImageBrightnessContrast frmImageBrightnessContrast = new frmImageBrightnessContrast(MainImageArgs, this);
 			frmImageBrightnessContrast.ShowDialog();
@@ -879,7 +879,7 @@ namespace DocumentOrganizer
 			picMain.Invalidate();
 		}
 
-		private void tiMainEffectsSepiaBackground_Click(object sender, EventArgs e)
+		private void tiMainEffectsSharper_Click(object sender, EventArgs e)
 		{
 			ApplyGaussianSharpen(MainImageArgs);
 		}
@@ -1160,10 +1160,10 @@ namespace DocumentOrganizer
 			tiMainFullscreen = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainToolsActualSize = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainEffects = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainEffectsNormalBackground = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainEffectsBrightnessContrast = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainEffectsInvertBackground = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainEffectsUnsharpMask = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainEffectsSepiaBackground = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainEffectsBlackWhite = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainEffectsSharper = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainReload = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainInfo = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainPrintPreview = new DocumentOrganizer.CustomMainMenuItem();
@@ -1401,27 +1401,27 @@ namespace DocumentOrganizer
 			tiMainToolsActualSize.Text = "Actual Size";
 			tiMainToolsActualSize.Click += new System.EventHandler(tiMainToolsActualSize_Click);
 			System.Windows.Forms.ToolStripItemCollection dropDownItems3 = tiMainEffects.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems4 = new System.Windows.Forms.ToolStripItem[4] { tiMainEffectsNormalBackground, tiMainEffectsInvertBackground, tiMainEffectsUnsharpMask, tiMainEffectsSepiaBackground };
+			System.Windows.Forms.ToolStripItem[] toolStripItems4 = new System.Windows.Forms.ToolStripItem[4] { tiMainEffectsBrightnessContrast, tiMainEffectsInvertBackground, tiMainEffectsBlackWhite, tiMainEffectsSharper };
 			dropDownItems3.AddRange(toolStripItems4);
 			tiMainEffects.Name = "tiMainEffects";
 			tiMainEffects.Size = new System.Drawing.Size(165, 22);
 			tiMainEffects.Text = "Effects";
-			tiMainEffectsNormalBackground.Name = "tiMainEffectsNormalBackground";
-			tiMainEffectsNormalBackground.Size = new System.Drawing.Size(185, 22);
-			tiMainEffectsNormalBackground.Text = "Brightness && Contrast";
-			tiMainEffectsNormalBackground.Click += new System.EventHandler(tiMainEffectsNormalBackground_Click);
+			tiMainEffectsBrightnessContrast.Name = "tiMainEffectsBrightnessContrast";
+			tiMainEffectsBrightnessContrast.Size = new System.Drawing.Size(185, 22);
+			tiMainEffectsBrightnessContrast.Text = "Brightness && Contrast";
+			tiMainEffectsBrightnessContrast.Click += new System.EventHandler(tiMainEffectsBrightnessContrast_Click);
 			tiMainEffectsInvertBackground.Name = "tiMainEffectsInvertBackground";
 			tiMainEffectsInvertBackground.Size = new System.Drawing.Size(185, 22);
 			tiMainEffectsInvertBackground.Text = "Inverted Background";
 			tiMainEffectsInvertBackground.Click += new System.EventHandler(tiMainEffectsInvertBackground_Click);
-			tiMainEffectsUnsharpMask.Name = "tiMainEffectsUnsharpMask";
-			tiMainEffectsUnsharpMask.Size = new System.Drawing.Size(185, 22);
-			tiMainEffectsUnsharpMask.Text = "Black && White";
-			tiMainEffectsUnsharpMask.Click += new System.EventHandler(tiMainEffectsUnsharpMask_Click);
-			tiMainEffectsSepiaBackground.Name = "tiMainEffectsSepiaBackground";
-			tiMainEffectsSepiaBackground.Size = new System.Drawing.Size(185, 22);
-			tiMainEffectsSepiaBackground.Text = "Sharper";
-			tiMainEffectsSepiaBackground.Click += new System.EventHandler(tiMainEffectsSepiaBackground_Click);
+			tiMainEffectsBlackWhite.Name = "tiMainEffectsBlackWhite";
+			tiMainEffectsBlackWhite.Size = new System.Drawing.Size(185, 22);
+			tiMainEffectsBlackWhite.Text = "Black && White";
+			tiMainEffectsBlackWhite.Click += new System.EventHandler(tiMainEffectsBlackWhite_Click);
+			tiMainEffectsSharper.Name = "tiMainEffectsSharper";
+			tiMainEffectsSharper.Size = new System.Drawing.Size(185, 22);
+			tiMainEffectsSharper.Text = "Sharper";
+			tiMainEffectsSharper.Click += new System.EventHandler(tiMainEffectsSharper_Click);
 			tiMainReload.Name = "tiMainReload";
 			tiMainReload.Size = new System.Drawing.Size(165, 22);
 			tiMainReload.Text = "Reload";

@@ -156,7 +156,7 @@ namespace DocumentOrganizer.Tests
             Color inverted = Shown(main).GetPixel(0, 0);
             Assert.True(inverted.R == 0 && inverted.G == 255 && inverted.B == 255);
             TestApp.Click(main.PicBox, "tiMainUndo");
-            TestApp.Click(main.PicBox, "tiMainEffectsUnsharpMask");          // Effects › Black & White
+            TestApp.Click(main.PicBox, "tiMainEffectsBlackWhite");          // Effects › Black & White
             Color gray = Shown(main).GetPixel(0, 0);
             Assert.True(gray.R == gray.G && gray.G == gray.B && gray.R < 200);
             TestApp.Click(main.PicBox, "tiMainUndo");
@@ -167,7 +167,7 @@ namespace DocumentOrganizer.Tests
                 TestApp.Call(TestApp.Get<TrackBar>(f, "tbBrightness"), "OnScroll", EventArgs.Empty);
                 TestApp.Click(f, "btnOK");
             });
-            TestApp.Click(main.PicBox, "tiMainEffectsNormalBackground");     // Effects › Brightness & Contrast
+            TestApp.Click(main.PicBox, "tiMainEffectsBrightnessContrast");     // Effects › Brightness & Contrast
             Assert.True(Shown(main).GetPixel(60, 75).R > Gray.R + 30);
             Assert.False(main.PicBox.MainImageArgs.InSetBrightnessContrastGamma);
 
