@@ -64,8 +64,8 @@ namespace DocumentOrganizer
 		private CustomMainMenuItem tiMainInfo;
 		private ToolStripSeparator toolStripSeparator30;
 		private CustomMainMenuItem tiMainPrintPreview;
+		private CustomMainMenuItem tiMainPrintSetup;
 		private CustomMainMenuItem tiMainPrint;
-		private CustomMainMenuItem tiMainClose;
 		private CustomMainMenuItem tiMainRuler;
 		private CustomMainMenuItem tiMainMetricImperial;
 		private CustomMainMenuItem tiMainMetric;
@@ -394,7 +394,7 @@ namespace DocumentOrganizer
 			printPreviewDialog.ShowDialog();
 		}
 
-		private void tiMainPrint_Click(object sender, EventArgs e)
+		private void tiMainPrintSetup_Click(object sender, EventArgs e)
 		{
 			if (!docMain.PrinterSettings.IsValid)
 			{
@@ -561,7 +561,7 @@ namespace DocumentOrganizer
 			args.CropMode = 1;
 		}
 
-		private void tiMainClose_Click(object sender, EventArgs e)
+		private void tiMainPrint_Click(object sender, EventArgs e)
 		{
 			if (!docMain.PrinterSettings.IsValid)
 			{
@@ -1167,8 +1167,8 @@ namespace DocumentOrganizer
 			tiMainReload = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainInfo = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainPrintPreview = new DocumentOrganizer.CustomMainMenuItem();
+			tiMainPrintSetup = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainPrint = new DocumentOrganizer.CustomMainMenuItem();
-			tiMainClose = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainRuler = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainMetricImperial = new DocumentOrganizer.CustomMainMenuItem();
 			tiMainMetric = new DocumentOrganizer.CustomMainMenuItem();
@@ -1276,8 +1276,8 @@ namespace DocumentOrganizer
 				tiMainInfo,
 				toolStripSeparator30,
 				tiMainPrintPreview,
+				tiMainPrintSetup,
 				tiMainPrint,
-				tiMainClose,
 				toolStripSeparator31,
 				tiMainRuler,
 				tiMainMetricImperial
@@ -1433,14 +1433,14 @@ namespace DocumentOrganizer
 			tiMainPrintPreview.Size = new System.Drawing.Size(165, 22);
 			tiMainPrintPreview.Text = "Print Preview";
 			tiMainPrintPreview.Click += new System.EventHandler(tiMainPrintPreview_Click);
+			tiMainPrintSetup.Name = "tiMainPrintSetup";
+			tiMainPrintSetup.Size = new System.Drawing.Size(165, 22);
+			tiMainPrintSetup.Text = "Print Setup";
+			tiMainPrintSetup.Click += new System.EventHandler(tiMainPrintSetup_Click);
 			tiMainPrint.Name = "tiMainPrint";
 			tiMainPrint.Size = new System.Drawing.Size(165, 22);
-			tiMainPrint.Text = "Print Setup";
+			tiMainPrint.Text = "Print";
 			tiMainPrint.Click += new System.EventHandler(tiMainPrint_Click);
-			tiMainClose.Name = "tiMainClose";
-			tiMainClose.Size = new System.Drawing.Size(165, 22);
-			tiMainClose.Text = "Print";
-			tiMainClose.Click += new System.EventHandler(tiMainClose_Click);
 			tiMainRuler.Name = "tiMainRuler";
 			tiMainRuler.Size = new System.Drawing.Size(165, 22);
 			tiMainRuler.Text = "Ruler";
