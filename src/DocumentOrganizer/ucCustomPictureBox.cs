@@ -20,7 +20,7 @@ namespace DocumentOrganizer
 		public bool SmartZoom;
 		private Pen zoomPen = new Pen(Brushes.Black, 2f);
 		private HatchBrush cropBrush = new HatchBrush(HatchStyle.SmallGrid, Color.LightBlue, Color.FromArgb(0, Color.Black));
-		public bool InHandlelZoom;
+		public bool InHandleZoom;
 		private float zoomStep = 0.1f;
 		private ContextMenuStrip copiedContextMenu = new ContextMenuStrip();
 		private bool saveFileConfirmed;
@@ -667,7 +667,7 @@ namespace DocumentOrganizer
 		{
 			try
 			{
-				InHandlelZoom = true;
+				InHandleZoom = true;
 				if (MainImageArgs == null)
 				{
 					return;
@@ -753,7 +753,7 @@ namespace DocumentOrganizer
 			}
 			finally
 			{
-				InHandlelZoom = false;
+				InHandleZoom = false;
 			}
 		}
 
