@@ -132,7 +132,7 @@ namespace DocumentOrganizer
 			else
 			{
 				Matrix matrix = new Matrix();
-				matrix.Rotate((float)args.Rotate);
+				matrix.Rotate(args.Rotate);
 				graphics.Transform = matrix;
 				if (args.Mirror)
 				{
@@ -176,13 +176,13 @@ namespace DocumentOrganizer
 			MainImageArgs.ZoomModeLeft = picMain.Width / 2;
 			MainImageArgs.ZoomModeTop = picMain.Height / 2;
 			float previousScale = MainImageArgs.Scale;
-			float steps = (float)tbMain.Value - (float)(tbMain.Maximum / 2);
+			float steps = tbMain.Value - tbMain.Maximum / 2;
 			MainImageArgs.Scale = 1f + steps * MainImageArgs.ScaleStep;
-			MainImageArgs.fWidth = (float)MainImageArgs.fWidth * MainImageArgs.Scale / previousScale;
-			MainImageArgs.fHeight = (float)MainImageArgs.fHeight * MainImageArgs.Scale / previousScale;
-			int visibleWidth = (int)((float)MainImageArgs.PictureBox.Width / MainImageArgs.Scale);
-			MainImageArgs.Left = -visibleWidth / 2 + (int)((float)(MainImageArgs.Left + MainImageArgs.ZoomModeLeft) * MainImageArgs.Scale / previousScale);
-			MainImageArgs.Top = (int)((float)(MainImageArgs.Top + MainImageArgs.ZoomModeTop) * MainImageArgs.Scale / previousScale);
+			MainImageArgs.fWidth = MainImageArgs.fWidth * MainImageArgs.Scale / previousScale;
+			MainImageArgs.fHeight = MainImageArgs.fHeight * MainImageArgs.Scale / previousScale;
+			int visibleWidth = (int)(MainImageArgs.PictureBox.Width / MainImageArgs.Scale);
+			MainImageArgs.Left = -visibleWidth / 2 + (int)((MainImageArgs.Left + MainImageArgs.ZoomModeLeft) * MainImageArgs.Scale / previousScale);
+			MainImageArgs.Top = (int)((MainImageArgs.Top + MainImageArgs.ZoomModeTop) * MainImageArgs.Scale / previousScale);
 			MainImageArgs.SetScrollbars();
 			picMain.Invalidate();
 		}
@@ -372,7 +372,7 @@ namespace DocumentOrganizer
 			{
 				picMain.Image.Dispose();
 			}
-			picMain.Image = (Image)ImageLoader.LoadBitmap(MainImageArgs.Filepath);
+			picMain.Image = ImageLoader.LoadBitmap(MainImageArgs.Filepath);
 			MainImageArgs.bmp = picMain.Image;
 			FitToWindow(null, null);
 		}
@@ -422,8 +422,8 @@ namespace DocumentOrganizer
 			{
 				ratio = heightRatio;
 			}
-			int width = (int)((float)args.bmp.Width * ratio);
-			int height = (int)((float)args.bmp.Height * ratio);
+			int width = (int)(args.bmp.Width * ratio);
+			int height = (int)(args.bmp.Height * ratio);
 			e.Graphics.DrawImage(args.bmp, new Rectangle((int)left, (int)(top + 5f * font.Height), width, height));
 			e.Graphics.DrawString(StringResources.GetLocalizedString(StringResources3.GetString(36456)) + StringResources3.GetString(14920) + args.Comments, font, Brushes.Black, new RectangleF(e.MarginBounds.Left, e.MarginBounds.Bottom - 4 * font.Height, e.MarginBounds.Width, 4 * font.Height));
 			Font footerFont = new Font(FontFamily.GenericSansSerif, 8f);
@@ -625,10 +625,10 @@ namespace DocumentOrganizer
 			{
 				return;
 			}
-			MainImageArgs.Width = (int)((float)MainImageArgs.bmp.Width * MainImageArgs.Scale);
-			MainImageArgs.Height = (int)((float)MainImageArgs.bmp.Height * MainImageArgs.Scale);
-			MainImageArgs.Left = (int)((float)MainImageArgs.Left - zoomStep * (float)MainImageArgs.Left);
-			MainImageArgs.Top = (int)((float)MainImageArgs.Top - zoomStep * (float)MainImageArgs.Top);
+			MainImageArgs.Width = (int)(MainImageArgs.bmp.Width * MainImageArgs.Scale);
+			MainImageArgs.Height = (int)(MainImageArgs.bmp.Height * MainImageArgs.Scale);
+			MainImageArgs.Left = (int)(MainImageArgs.Left - zoomStep * MainImageArgs.Left);
+			MainImageArgs.Top = (int)(MainImageArgs.Top - zoomStep * MainImageArgs.Top);
 			MainImageArgs.SetScrollbars();
 			MainImageArgs.PictureBox.Invalidate();
 		}
@@ -690,11 +690,11 @@ namespace DocumentOrganizer
 					}
 					float previousScale = MainImageArgs.Scale;
 					MainImageArgs.Scale = previousScale * ((float)MainImageArgs.PictureBox.Height / (float)zoomHeight);
-					MainImageArgs.fWidth = (float)MainImageArgs.Width * MainImageArgs.Scale / previousScale;
-					MainImageArgs.fHeight = (float)MainImageArgs.Height * MainImageArgs.Scale / previousScale;
-					int visibleWidth = (int)((float)MainImageArgs.PictureBox.Width / MainImageArgs.Scale);
-					MainImageArgs.Left = -visibleWidth / 2 + (int)((float)(MainImageArgs.Left + MainImageArgs.ZoomModeLeft) * MainImageArgs.Scale / previousScale);
-					MainImageArgs.Top = (int)((float)(MainImageArgs.Top + MainImageArgs.ZoomModeTop) * MainImageArgs.Scale / previousScale);
+					MainImageArgs.fWidth = MainImageArgs.Width * MainImageArgs.Scale / previousScale;
+					MainImageArgs.fHeight = MainImageArgs.Height * MainImageArgs.Scale / previousScale;
+					int visibleWidth = (int)(MainImageArgs.PictureBox.Width / MainImageArgs.Scale);
+					MainImageArgs.Left = -visibleWidth / 2 + (int)((MainImageArgs.Left + MainImageArgs.ZoomModeLeft) * MainImageArgs.Scale / previousScale);
+					MainImageArgs.Top = (int)((MainImageArgs.Top + MainImageArgs.ZoomModeTop) * MainImageArgs.Scale / previousScale);
 					MainImageArgs.SetScrollbars();
 					MainImageArgs.PictureBox.Invalidate();
 				}
@@ -709,10 +709,10 @@ namespace DocumentOrganizer
 					Point point = new Point(e.X, e.Y);
 					if (region.IsVisible(point))
 					{
-						int cropLeft = (int)((float)(MainImageArgs.Left + MainImageArgs.CropModeLeftTop.X) / MainImageArgs.Scale);
-						int cropTop = (int)((float)(MainImageArgs.Top + MainImageArgs.CropModeLeftTop.Y) / MainImageArgs.Scale);
-						int cropRight = (int)((float)(MainImageArgs.Left + MainImageArgs.CropModeRightBottom.X) / MainImageArgs.Scale);
-						int cropBottom = (int)((float)(MainImageArgs.Top + MainImageArgs.CropModeRightBottom.Y) / MainImageArgs.Scale);
+						int cropLeft = (int)((MainImageArgs.Left + MainImageArgs.CropModeLeftTop.X) / MainImageArgs.Scale);
+						int cropTop = (int)((MainImageArgs.Top + MainImageArgs.CropModeLeftTop.Y) / MainImageArgs.Scale);
+						int cropRight = (int)((MainImageArgs.Left + MainImageArgs.CropModeRightBottom.X) / MainImageArgs.Scale);
+						int cropBottom = (int)((MainImageArgs.Top + MainImageArgs.CropModeRightBottom.Y) / MainImageArgs.Scale);
 						Bitmap bitmap = (Bitmap)MainImageArgs.bmp;
 						MainImageArgs.UndoBmp = (Image)MainImageArgs.bmp.Clone();
 						Image image = bitmap.Clone(Rectangle.Intersect(new Rectangle(cropLeft, cropTop, cropRight - cropLeft, cropBottom - cropTop), new Rectangle(0, 0, bitmap.Width, bitmap.Height)), MainImageArgs.bmp.PixelFormat);
@@ -741,12 +741,12 @@ namespace DocumentOrganizer
 						}
 						MainImageArgs.Scale -= zoomStep;
 					}
-					int centerX = (int)((float)(e.X + MainImageArgs.HScrollBar.Value) * MainImageArgs.Scale / previousScale);
-					int centerY = (int)((float)(e.Y + MainImageArgs.VScrollBar.Value) * MainImageArgs.Scale / previousScale);
+					int centerX = (int)((e.X + MainImageArgs.HScrollBar.Value) * MainImageArgs.Scale / previousScale);
+					int centerY = (int)((e.Y + MainImageArgs.VScrollBar.Value) * MainImageArgs.Scale / previousScale);
 					MainImageArgs.Left = centerX - MainImageArgs.PictureBox.Width / 2;
 					MainImageArgs.Top = centerY - MainImageArgs.PictureBox.Height / 2;
-					MainImageArgs.fWidth = (float)MainImageArgs.bmp.Width * MainImageArgs.Scale;
-					MainImageArgs.fHeight = (float)MainImageArgs.bmp.Height * MainImageArgs.Scale;
+					MainImageArgs.fWidth = MainImageArgs.bmp.Width * MainImageArgs.Scale;
+					MainImageArgs.fHeight = MainImageArgs.bmp.Height * MainImageArgs.Scale;
 					MainImageArgs.SetScrollbars();
 					MainImageArgs.PictureBox.Invalidate();
 				}
@@ -771,8 +771,8 @@ namespace DocumentOrganizer
 				scale = heightRatio;
 			}
 			MainImageArgs.Scale = scale;
-			MainImageArgs.Width = (int)((float)MainImageArgs.bmp.Width * MainImageArgs.Scale);
-			MainImageArgs.Height = (int)((float)MainImageArgs.bmp.Height * MainImageArgs.Scale);
+			MainImageArgs.Width = (int)(MainImageArgs.bmp.Width * MainImageArgs.Scale);
+			MainImageArgs.Height = (int)(MainImageArgs.bmp.Height * MainImageArgs.Scale);
 			MainImageArgs.Left = 0;
 			MainImageArgs.Top = 0;
 			MainImageArgs.SetScrollbars();
