@@ -161,14 +161,14 @@ namespace DocumentOrganizer
 
         private void vScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
-            bool focused = vScrollBar.Focus();
+            vScrollBar.Focus();
             MainTop = e.NewValue;
             picImage.Invalidate();
         }
 
         private void hScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
-            bool focused = hScrollBar.Focus();
+            hScrollBar.Focus();
             MainLeft = e.NewValue;
             picImage.Invalidate();
         }
@@ -251,7 +251,7 @@ namespace DocumentOrganizer
             {
                 if (!hScrollBar.Focused)
                 {
-                    bool focused = vScrollBar.Focus();
+                    vScrollBar.Focus();
                 }
             }
         }
@@ -284,9 +284,7 @@ namespace DocumentOrganizer
                 {
                     try
                     {
-                        System.IO.MemoryStream cursorStream = new System.IO.MemoryStream(App.Resources.Resources2.hmove);
-
-                        picImage.Cursor = new System.Windows.Forms.Cursor(cursorStream);
+                        picImage.Cursor = new System.Windows.Forms.Cursor(new System.IO.MemoryStream(App.Resources.Resources2.hmove));
                     }
                     catch
                     {

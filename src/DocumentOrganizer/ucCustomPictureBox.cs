@@ -408,8 +408,6 @@ namespace DocumentOrganizer
 
 		private void PrintImage(ImageArgs args, PrintPageEventArgs e)
 		{
-			float left = e.MarginBounds.Left;
-			float top = e.MarginBounds.Top;
 			Font font = new Font(FontFamily.GenericSansSerif, 10f);
 			float widthRatio = (float)e.MarginBounds.Width / (float)args.bmp.Width;
 			float heightRatio = (float)(e.MarginBounds.Height - 9 * font.Height) / (float)args.bmp.Height;
@@ -424,7 +422,7 @@ namespace DocumentOrganizer
 			}
 			int width = (int)(args.bmp.Width * ratio);
 			int height = (int)(args.bmp.Height * ratio);
-			e.Graphics.DrawImage(args.bmp, new Rectangle((int)left, (int)(top + 5f * font.Height), width, height));
+			e.Graphics.DrawImage(args.bmp, new Rectangle(e.MarginBounds.Left, (int)(e.MarginBounds.Top + 5f * font.Height), width, height));
 			e.Graphics.DrawString(StringResources.GetLocalizedString(StringResources3.GetString(36456)) + StringResources3.GetString(14920) + args.Comments, font, Brushes.Black, new RectangleF(e.MarginBounds.Left, e.MarginBounds.Bottom - 4 * font.Height, e.MarginBounds.Width, 4 * font.Height));
 			Font footerFont = new Font(FontFamily.GenericSansSerif, 8f);
 			e.Graphics.DrawString(FileHelper.AssemblyTitle + StringResources3.GetString(53401), footerFont, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * footerFont.Height, e.MarginBounds.Width, 2 * footerFont.Height));
