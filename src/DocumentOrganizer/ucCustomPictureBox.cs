@@ -1259,8 +1259,7 @@ namespace DocumentOrganizer
 			hsbMain.Size = new System.Drawing.Size(492, 18);
 			hsbMain.TabIndex = 8;
 			hsbMain.Scroll += new System.Windows.Forms.ScrollEventHandler(hsbMain_Scroll);
-			System.Windows.Forms.ToolStripItemCollection items = cmsMain.Items;
-			System.Windows.Forms.ToolStripItem[] toolStripItems = new System.Windows.Forms.ToolStripItem[17]
+			cmsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[]
 			{
 				tiMainSave,
 				tiMainSaveAs,
@@ -1279,8 +1278,7 @@ namespace DocumentOrganizer
 				toolStripSeparator31,
 				tiMainRuler,
 				tiMainMetricImperial
-			};
-			items.AddRange(toolStripItems);
+			});
 			cmsMain.Name = "contextMenuStrip2";
 			cmsMain.Size = new System.Drawing.Size(166, 314);
 			cmsMain.Opening += new System.ComponentModel.CancelEventHandler(cmsMain_Opening);
@@ -1338,9 +1336,7 @@ namespace DocumentOrganizer
 			tiMainUndo.Size = new System.Drawing.Size(165, 22);
 			tiMainUndo.Text = "Undo";
 			tiMainUndo.Click += new System.EventHandler(tiMainUndo_Click);
-			System.Windows.Forms.ToolStripItemCollection dropDownItems = tiMainRotate.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems2 = new System.Windows.Forms.ToolStripItem[8] { tiMainCrop, toolStripSeparator22, tiMainFlipHorizontal, tiMainFlipVertical, toolStripSeparator23, tiMainRotateRight, tiMainRotateLeft, tiMainRotate180 };
-			dropDownItems.AddRange(toolStripItems2);
+			tiMainRotate.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tiMainCrop, toolStripSeparator22, tiMainFlipHorizontal, tiMainFlipVertical, toolStripSeparator23, tiMainRotateRight, tiMainRotateLeft, tiMainRotate180 });
 			tiMainRotate.Name = "tiMainRotate";
 			tiMainRotate.Size = new System.Drawing.Size(165, 22);
 			tiMainRotate.Text = "Rotate";
@@ -1372,9 +1368,7 @@ namespace DocumentOrganizer
 			tiMainRotate180.Size = new System.Drawing.Size(161, 22);
 			tiMainRotate180.Text = "Rotate 180";
 			tiMainRotate180.Click += new System.EventHandler(tiMainRotate180_Click);
-			System.Windows.Forms.ToolStripItemCollection dropDownItems2 = tiMainTools.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems3 = new System.Windows.Forms.ToolStripItem[5] { tiMainToolsZoom, tiMainToolsZoomArea, tiMainToolsFitToWindow, tiMainFullscreen, tiMainToolsActualSize };
-			dropDownItems2.AddRange(toolStripItems3);
+			tiMainTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tiMainToolsZoom, tiMainToolsZoomArea, tiMainToolsFitToWindow, tiMainFullscreen, tiMainToolsActualSize });
 			tiMainTools.Name = "tiMainTools";
 			tiMainTools.Size = new System.Drawing.Size(165, 22);
 			tiMainTools.Text = "Tools";
@@ -1398,9 +1392,7 @@ namespace DocumentOrganizer
 			tiMainToolsActualSize.Size = new System.Drawing.Size(185, 22);
 			tiMainToolsActualSize.Text = "Actual Size";
 			tiMainToolsActualSize.Click += new System.EventHandler(tiMainToolsActualSize_Click);
-			System.Windows.Forms.ToolStripItemCollection dropDownItems3 = tiMainEffects.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems4 = new System.Windows.Forms.ToolStripItem[4] { tiMainEffectsBrightnessContrast, tiMainEffectsInvertBackground, tiMainEffectsBlackWhite, tiMainEffectsSharper };
-			dropDownItems3.AddRange(toolStripItems4);
+			tiMainEffects.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tiMainEffectsBrightnessContrast, tiMainEffectsInvertBackground, tiMainEffectsBlackWhite, tiMainEffectsSharper });
 			tiMainEffects.Name = "tiMainEffects";
 			tiMainEffects.Size = new System.Drawing.Size(165, 22);
 			tiMainEffects.Text = "Effects";
@@ -1443,9 +1435,7 @@ namespace DocumentOrganizer
 			tiMainRuler.Size = new System.Drawing.Size(165, 22);
 			tiMainRuler.Text = "Ruler";
 			tiMainRuler.Click += new System.EventHandler(tiMainRuler_Click);
-			System.Windows.Forms.ToolStripItemCollection dropDownItems4 = tiMainMetricImperial.DropDownItems;
-			System.Windows.Forms.ToolStripItem[] toolStripItems5 = new System.Windows.Forms.ToolStripItem[3] { tiMainMetric, tiMainImperial, tiMainInches };
-			dropDownItems4.AddRange(toolStripItems5);
+			tiMainMetricImperial.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tiMainMetric, tiMainImperial, tiMainInches });
 			tiMainMetricImperial.Name = "tiMainMetricImperial";
 			tiMainMetricImperial.Size = new System.Drawing.Size(165, 22);
 			tiMainMetricImperial.Text = "Metric / Imperial";
