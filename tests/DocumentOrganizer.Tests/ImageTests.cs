@@ -105,13 +105,13 @@ namespace DocumentOrganizer.Tests
             TestApp.Click(main.PicBox, "tiMainRuler");
             Assert.True(main.PicBox.rlMainHorizontal.Visible && main.PicBox.rlMainVertical.Visible);
             float fit = main.PicBox.MainImageArgs.Scale;
-            TestApp.Click(main.PicBox, "tiMainToolsZoom");     // Tools › Zoom
+            TestApp.Click(main.PicBox, "tiMainToolsZoom");
             Mouse(main, "OnMouseClick", 20, 20);
             Assert.True(main.PicBox.MainImageArgs.Scale > fit);
             Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);
             Mouse(main, "OnMouseClick", 20, 20, MouseButtons.Right);
             Assert.True(main.PicBox.MainImageArgs.Scale < fit);
-            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");              // Tools › Fit to Window
+            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");
             PictureBox box = TestApp.Get<PictureBox>(main.PicBox, "picMain");
             Assert.Equal(Math.Min(box.Width / 120f, box.Height / 80f), main.PicBox.MainImageArgs.Scale);
 
@@ -142,13 +142,13 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             AddImage(main, MakeImage("photo.png", 120, 80));
 
-            TestApp.Click(main.PicBox, "tiMainRotateRight");                 // Rotate › Rotate Right
+            TestApp.Click(main.PicBox, "tiMainRotateRight");
             Assert.Equal(new Size(80, 120), Shown(main).Size);
             Assert.True(IsRed(Shown(main).GetPixel(79, 0)));
             Assert.True(main.PicBox.tiMainUndo.Enabled && main.PicBox.tiMainSave.Enabled);
             TestApp.Click(main.PicBox, "tiMainUndo");
             Assert.Equal(new Size(120, 80), Shown(main).Size);
-            TestApp.Click(main.PicBox, "tiMainRotate180");                 // Rotate › Rotate 180
+            TestApp.Click(main.PicBox, "tiMainRotate180");
             Assert.True(IsRed(Shown(main).GetPixel(119, 79)));
             TestApp.Click(main.PicBox, "tiMainUndo");
 
@@ -156,7 +156,7 @@ namespace DocumentOrganizer.Tests
             Color inverted = Shown(main).GetPixel(0, 0);
             Assert.True(inverted.R == 0 && inverted.G == 255 && inverted.B == 255);
             TestApp.Click(main.PicBox, "tiMainUndo");
-            TestApp.Click(main.PicBox, "tiMainEffectsBlackWhite");          // Effects › Black & White
+            TestApp.Click(main.PicBox, "tiMainEffectsBlackWhite");
             Color gray = Shown(main).GetPixel(0, 0);
             Assert.True(gray.R == gray.G && gray.G == gray.B && gray.R < 200);
             TestApp.Click(main.PicBox, "tiMainUndo");
@@ -167,7 +167,7 @@ namespace DocumentOrganizer.Tests
                 TestApp.Call(TestApp.Get<TrackBar>(f, "tbBrightness"), "OnScroll", EventArgs.Empty);
                 TestApp.Click(f, "btnOK");
             });
-            TestApp.Click(main.PicBox, "tiMainEffectsBrightnessContrast");     // Effects › Brightness & Contrast
+            TestApp.Click(main.PicBox, "tiMainEffectsBrightnessContrast");
             Assert.True(Shown(main).GetPixel(60, 75).R > Gray.R + 30);
             Assert.False(main.PicBox.MainImageArgs.InSetBrightnessContrastGamma);
 
@@ -180,7 +180,7 @@ namespace DocumentOrganizer.Tests
 
             // a mark dragged past the picture's edge crops up to the edge
             TestApp.Click(main.PicBox, "tiMainUndo");
-            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");              // Tools › Fit to Window
+            TestApp.Click(main.PicBox, "tiMainToolsFitToWindow");
             TestApp.Click(main.PicBox, "tiMainCrop");
             scale = main.PicBox.MainImageArgs.Scale;
             Color band = Shown(main).GetPixel(119, 79);
@@ -207,7 +207,7 @@ namespace DocumentOrganizer.Tests
                 Assert.True(IsRed(saved.GetPixel(499, 0)));
             }
             Click(main, first);
-            TestApp.Click(main.PicBox, "tiMainRotateLeft");              // Rotate › Rotate Left, then Save As
+            TestApp.Click(main.PicBox, "tiMainRotateLeft");                  // Rotate › Rotate Left, then Save As
             string copy = Path.Combine(TestApp.DataFolder, "pictures", "copy.png");
             AnswerFile(TestApp.Get<SaveFileDialog>(main.PicBox, "sfdMain"), copy);
             TestApp.Click(main.PicBox, "tiMainSaveAs");
@@ -260,7 +260,7 @@ namespace DocumentOrganizer.Tests
             Assert.Null(frmImageFullscreen.Instance);
 
             AddImage(main, MakeImage("big.png", 3000, 2000));
-            TestApp.Click(main.PicBox, "tiMainToolsActualSize");             // Tools › Actual Size
+            TestApp.Click(main.PicBox, "tiMainToolsActualSize");
             int[] far = null;
             TestApp.OnDialog<frmImageFullscreen>(f =>
             {
