@@ -33,30 +33,30 @@ namespace App.Resources
             { 50217, "000" },       // App/Resources/Program.cs:429-433,443-447 (parsed at 664-666, 683-685)
             { 3877, "," },          // App/Resources/Program.cs:430,432,444,446
             // drag data: the tree drags its own DocumentTreeNode items
-            { 15558, "DocumentOrganizer.DocumentTreeNode" },  // frmMain.2.2.cs:462 (drag started at 446)
+            { 15558, "DocumentOrganizer.DocumentTreeNode" },  // frmMain.TreeCommands.cs:462 (drag started at 446)
             // all files and folders of a dropped or chosen folder, split at the path separator
-            { 15662, "*" },         // frmMain.3.2.cs:114, frmMain.5.2.cs:326, frmMain.6.2.cs:496
-            { 15669, "*" },         // frmMain.3.2.cs:115, frmMain.5.2.cs:327, frmMain.6.2.cs:497
-            { 10127, "/" },         // frmMain.3.2.cs:130, frmMain.5.2.cs:346, frmMain.6.2.cs:512
+            { 15662, "*" },         // frmMain.TreeDragDrop.cs:114, frmMain.MenuCommands.cs:326, frmMain.AppendAndHistory.cs:496
+            { 15669, "*" },         // frmMain.TreeDragDrop.cs:115, frmMain.MenuCommands.cs:327, frmMain.AppendAndHistory.cs:497
+            { 10127, "/" },         // frmMain.TreeDragDrop.cs:130, frmMain.MenuCommands.cs:346, frmMain.AppendAndHistory.cs:512
             // file-dialog filters
             { 10797, "s10797|*.*" },  // frmBackupToZip.cs:301
             { 10884, "s10884|*.*" },  // frmBackupToZip.cs:310
-            { 16592, "s16592|*.*" },  // frmMain.7.2.cs:360
+            { 16592, "s16592|*.*" },  // frmMain.HotKeyAndColors.cs:360
             // the page that BtnTxtRead loads: a full path, that of the file shipped beside the program under the placeholder name
-            { 15435, System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "s15435") },  // frmMain.2.2.cs:293
+            { 15435, System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "s15435") },  // frmMain.TreeCommands.cs:293
             // function-key names, as frmOptions.cs:128 stores them (Constants._FUNCTIONKEYPREFIX + n)
-            { 16496, "F1" },        // frmMain.7.2.cs:73
-            { 16501, "F2" },        // frmMain.7.2.cs:77
-            { 16506, "F3" },        // frmMain.7.2.cs:82
-            { 16511, "F4" },        // frmMain.7.2.cs:87
-            { 16516, "F5" },        // frmMain.7.2.cs:92
-            { 16521, "F6" },        // frmMain.7.2.cs:97
-            { 16526, "F7" },        // frmMain.7.2.cs:102
-            { 16531, "F8" },        // frmMain.7.2.cs:107
-            { 16536, "F9" },        // frmMain.7.2.cs:112
-            { 16541, "F10" },       // frmMain.7.2.cs:117
-            { 16548, "F11" },       // frmMain.7.2.cs:122
-            { 16555, "F12" },       // frmMain.7.2.cs:127
+            { 16496, "F1" },        // frmMain.HotKeyAndColors.cs:73
+            { 16501, "F2" },        // frmMain.HotKeyAndColors.cs:77
+            { 16506, "F3" },        // frmMain.HotKeyAndColors.cs:82
+            { 16511, "F4" },        // frmMain.HotKeyAndColors.cs:87
+            { 16516, "F5" },        // frmMain.HotKeyAndColors.cs:92
+            { 16521, "F6" },        // frmMain.HotKeyAndColors.cs:97
+            { 16526, "F7" },        // frmMain.HotKeyAndColors.cs:102
+            { 16531, "F8" },        // frmMain.HotKeyAndColors.cs:107
+            { 16536, "F9" },        // frmMain.HotKeyAndColors.cs:112
+            { 16541, "F10" },       // frmMain.HotKeyAndColors.cs:117
+            { 16548, "F11" },       // frmMain.HotKeyAndColors.cs:122
+            { 16555, "F12" },       // frmMain.HotKeyAndColors.cs:127
         };
 
         public static string GetString(int id)
