@@ -404,19 +404,19 @@ namespace DocumentOrganizer
 			chkEncrypt.Checked = !chkEncrypt.Checked;
 		}
 
-		private void OnToggleThreeCheckedChanged(object sender, System.EventArgs e)
+		private void OnAlignLeftClick(object sender, System.EventArgs e)
 		{
-			SelectExclusiveListStyle(chkToggleThree, null);
+			SelectExclusiveAlignment(chkAlignLeft, null);
 		}
 
-		private void OnToggleTwoCheckedChanged(object sender, System.EventArgs e)
+		private void OnAlignCenterClick(object sender, System.EventArgs e)
 		{
-			SelectExclusiveListStyle(chkToggleTwo, null);
+			SelectExclusiveAlignment(chkAlignCenter, null);
 		}
 
-		private void OnToggleOneCheckedChanged(object sender, System.EventArgs e)
+		private void OnAlignRightClick(object sender, System.EventArgs e)
 		{
-			SelectExclusiveListStyle(chkToggleOne, null);
+			SelectExclusiveAlignment(chkAlignRight, null);
 		}
 
 		private void ImportSelectedPath()

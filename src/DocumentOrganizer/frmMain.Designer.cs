@@ -162,16 +162,16 @@ namespace DocumentOrganizer
             this.btnFindNext = new System.Windows.Forms.Button();
             this.chkEncrypt = new System.Windows.Forms.CheckBox();
             this.chkBullets = new System.Windows.Forms.CheckBox();
-            this.chkToggleOne = new System.Windows.Forms.CheckBox();
-            this.chkToggleTwo = new System.Windows.Forms.CheckBox();
-            this.chkToggleThree = new System.Windows.Forms.CheckBox();
+            this.chkAlignRight = new System.Windows.Forms.CheckBox();
+            this.chkAlignCenter = new System.Windows.Forms.CheckBox();
+            this.chkAlignLeft = new System.Windows.Forms.CheckBox();
             this.btnFontColor = new System.Windows.Forms.Button();
             this.chkUnderline = new System.Windows.Forms.CheckBox();
             this.chkItalic = new System.Windows.Forms.CheckBox();
-            this.markerCheckBox = new System.Windows.Forms.CheckBox();
+            this.chkBold = new System.Windows.Forms.CheckBox();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnFindPrevious = new System.Windows.Forms.Button();
-            this.previewCheckBox = new System.Windows.Forms.CheckBox();
+            this.chkStrikeout = new System.Windows.Forms.CheckBox();
             this.ColorDialog1 = new System.Windows.Forms.ColorDialog();
             this.openFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.Splitter1 = new System.Windows.Forms.Splitter();
@@ -847,7 +847,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiAlignLeft.Size = new System.Drawing.Size(214, 22);
             this.ctiAlignLeft.Text = "Balra zárás";
-            this.ctiAlignLeft.Click += new System.EventHandler(this.OnToggleThreeCheckedChanged);
+            this.ctiAlignLeft.Click += new System.EventHandler(this.OnAlignLeftClick);
             // 
             // ctiAlignCenter
             // 
@@ -857,7 +857,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiAlignCenter.Size = new System.Drawing.Size(214, 22);
             this.ctiAlignCenter.Text = "Középre igazítás";
-            this.ctiAlignCenter.Click += new System.EventHandler(this.OnToggleTwoCheckedChanged);
+            this.ctiAlignCenter.Click += new System.EventHandler(this.OnAlignCenterClick);
             // 
             // ctiAlignRight
             // 
@@ -867,7 +867,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiAlignRight.Size = new System.Drawing.Size(214, 22);
             this.ctiAlignRight.Text = "Jobbra zárás";
-            this.ctiAlignRight.Click += new System.EventHandler(this.OnToggleOneCheckedChanged);
+            this.ctiAlignRight.Click += new System.EventHandler(this.OnAlignRightClick);
             // 
             // ctiSep13
             // 
@@ -1565,47 +1565,47 @@ namespace DocumentOrganizer
             this.chkBullets.UseVisualStyleBackColor = true;
             this.chkBullets.Click += new System.EventHandler(this.ToggleBulletList);
             // 
-            // chkToggleOne
+            // chkAlignRight
             // 
-            this.chkToggleOne.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkToggleOne.Appearance = System.Windows.Forms.Appearance.Button;
-            this.chkToggleOne.AutoSize = true;
-            this.chkToggleOne.Image = global::App.Resources.Resources2.text_align_right;
-            this.chkToggleOne.Location = new System.Drawing.Point(504, 7);
-            this.chkToggleOne.Name = "chkToggleOne";
-            this.chkToggleOne.Size = new System.Drawing.Size(22, 22);
-            this.chkToggleOne.TabIndex = 20;
-            this.HelpBalloon.SetToolTip(this.chkToggleOne, "Right Align");
-            this.chkToggleOne.UseVisualStyleBackColor = true;
-            this.chkToggleOne.Click += new System.EventHandler(this.SelectExclusiveListStyle);
+            this.chkAlignRight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkAlignRight.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkAlignRight.AutoSize = true;
+            this.chkAlignRight.Image = global::App.Resources.Resources2.text_align_right;
+            this.chkAlignRight.Location = new System.Drawing.Point(504, 7);
+            this.chkAlignRight.Name = "chkAlignRight";
+            this.chkAlignRight.Size = new System.Drawing.Size(22, 22);
+            this.chkAlignRight.TabIndex = 20;
+            this.HelpBalloon.SetToolTip(this.chkAlignRight, "Right Align");
+            this.chkAlignRight.UseVisualStyleBackColor = true;
+            this.chkAlignRight.Click += new System.EventHandler(this.SelectExclusiveAlignment);
             // 
-            // chkToggleTwo
+            // chkAlignCenter
             // 
-            this.chkToggleTwo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkToggleTwo.Appearance = System.Windows.Forms.Appearance.Button;
-            this.chkToggleTwo.AutoSize = true;
-            this.chkToggleTwo.Image = global::App.Resources.Resources2.text_align_center;
-            this.chkToggleTwo.Location = new System.Drawing.Point(477, 7);
-            this.chkToggleTwo.Name = "chkToggleTwo";
-            this.chkToggleTwo.Size = new System.Drawing.Size(22, 22);
-            this.chkToggleTwo.TabIndex = 19;
-            this.HelpBalloon.SetToolTip(this.chkToggleTwo, "Center");
-            this.chkToggleTwo.UseVisualStyleBackColor = true;
-            this.chkToggleTwo.Click += new System.EventHandler(this.SelectExclusiveListStyle);
+            this.chkAlignCenter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkAlignCenter.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkAlignCenter.AutoSize = true;
+            this.chkAlignCenter.Image = global::App.Resources.Resources2.text_align_center;
+            this.chkAlignCenter.Location = new System.Drawing.Point(477, 7);
+            this.chkAlignCenter.Name = "chkAlignCenter";
+            this.chkAlignCenter.Size = new System.Drawing.Size(22, 22);
+            this.chkAlignCenter.TabIndex = 19;
+            this.HelpBalloon.SetToolTip(this.chkAlignCenter, "Center");
+            this.chkAlignCenter.UseVisualStyleBackColor = true;
+            this.chkAlignCenter.Click += new System.EventHandler(this.SelectExclusiveAlignment);
             // 
-            // chkToggleThree
+            // chkAlignLeft
             // 
-            this.chkToggleThree.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkToggleThree.Appearance = System.Windows.Forms.Appearance.Button;
-            this.chkToggleThree.AutoSize = true;
-            this.chkToggleThree.Image = global::App.Resources.Resources2.text_align_left;
-            this.chkToggleThree.Location = new System.Drawing.Point(449, 7);
-            this.chkToggleThree.Name = "chkToggleThree";
-            this.chkToggleThree.Size = new System.Drawing.Size(22, 22);
-            this.chkToggleThree.TabIndex = 18;
-            this.HelpBalloon.SetToolTip(this.chkToggleThree, "Left Align");
-            this.chkToggleThree.UseVisualStyleBackColor = true;
-            this.chkToggleThree.Click += new System.EventHandler(this.SelectExclusiveListStyle);
+            this.chkAlignLeft.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkAlignLeft.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkAlignLeft.AutoSize = true;
+            this.chkAlignLeft.Image = global::App.Resources.Resources2.text_align_left;
+            this.chkAlignLeft.Location = new System.Drawing.Point(449, 7);
+            this.chkAlignLeft.Name = "chkAlignLeft";
+            this.chkAlignLeft.Size = new System.Drawing.Size(22, 22);
+            this.chkAlignLeft.TabIndex = 18;
+            this.HelpBalloon.SetToolTip(this.chkAlignLeft, "Left Align");
+            this.chkAlignLeft.UseVisualStyleBackColor = true;
+            this.chkAlignLeft.Click += new System.EventHandler(this.SelectExclusiveAlignment);
             // 
             // btnFontColor
             // 
@@ -1649,20 +1649,20 @@ namespace DocumentOrganizer
             this.chkItalic.CheckedChanged += new System.EventHandler(this.DoNothingB);
             this.chkItalic.Click += new System.EventHandler(this.HandleFontStyleRequest);
             // 
-            // markerCheckBox
+            // chkBold
             // 
-            this.markerCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.markerCheckBox.Appearance = System.Windows.Forms.Appearance.Button;
-            this.markerCheckBox.AutoSize = true;
-            this.markerCheckBox.Image = global::App.Resources.Resources2.boldhs;
-            this.markerCheckBox.Location = new System.Drawing.Point(326, 6);
-            this.markerCheckBox.Name = "markerCheckBox";
-            this.markerCheckBox.Size = new System.Drawing.Size(22, 22);
-            this.markerCheckBox.TabIndex = 9;
-            this.HelpBalloon.SetToolTip(this.markerCheckBox, "Bold Style");
-            this.markerCheckBox.UseVisualStyleBackColor = true;
-            this.markerCheckBox.CheckedChanged += new System.EventHandler(this.DoNothingC);
-            this.markerCheckBox.Click += new System.EventHandler(this.HandleFontStyleClick);
+            this.chkBold.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkBold.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkBold.AutoSize = true;
+            this.chkBold.Image = global::App.Resources.Resources2.boldhs;
+            this.chkBold.Location = new System.Drawing.Point(326, 6);
+            this.chkBold.Name = "chkBold";
+            this.chkBold.Size = new System.Drawing.Size(22, 22);
+            this.chkBold.TabIndex = 9;
+            this.HelpBalloon.SetToolTip(this.chkBold, "Bold Style");
+            this.chkBold.UseVisualStyleBackColor = true;
+            this.chkBold.CheckedChanged += new System.EventHandler(this.DoNothingC);
+            this.chkBold.Click += new System.EventHandler(this.HandleFontStyleClick);
             // 
             // btnSave
             // 
@@ -1688,19 +1688,19 @@ namespace DocumentOrganizer
             this.btnFindPrevious.UseVisualStyleBackColor = true;
             this.btnFindPrevious.Click += new System.EventHandler(this.btnSaveAll_Click);
             // 
-            // previewCheckBox
+            // chkStrikeout
             // 
-            this.previewCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.previewCheckBox.Appearance = System.Windows.Forms.Appearance.Button;
-            this.previewCheckBox.Image = global::App.Resources.Resources2.strikethrough_transp_16;
-            this.previewCheckBox.Location = new System.Drawing.Point(298, 6);
-            this.previewCheckBox.Name = "previewCheckBox";
-            this.previewCheckBox.Size = new System.Drawing.Size(22, 22);
-            this.previewCheckBox.TabIndex = 32;
-            this.HelpBalloon.SetToolTip(this.previewCheckBox, "Bold Style");
-            this.previewCheckBox.UseVisualStyleBackColor = true;
-            this.previewCheckBox.CheckedChanged += new System.EventHandler(this.NoOpClickFour);
-            this.previewCheckBox.Click += new System.EventHandler(this.RefreshTree);
+            this.chkStrikeout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkStrikeout.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkStrikeout.Image = global::App.Resources.Resources2.strikethrough_transp_16;
+            this.chkStrikeout.Location = new System.Drawing.Point(298, 6);
+            this.chkStrikeout.Name = "chkStrikeout";
+            this.chkStrikeout.Size = new System.Drawing.Size(22, 22);
+            this.chkStrikeout.TabIndex = 32;
+            this.HelpBalloon.SetToolTip(this.chkStrikeout, "Bold Style");
+            this.chkStrikeout.UseVisualStyleBackColor = true;
+            this.chkStrikeout.CheckedChanged += new System.EventHandler(this.NoOpClickFour);
+            this.chkStrikeout.Click += new System.EventHandler(this.RefreshTree);
             // 
             // Splitter1
             // 
@@ -1729,7 +1729,7 @@ namespace DocumentOrganizer
             // 
             // plDocument
             // 
-            this.plDocument.Controls.Add(this.previewCheckBox);
+            this.plDocument.Controls.Add(this.chkStrikeout);
             this.plDocument.Controls.Add(this.PicBox);
             this.plDocument.Controls.Add(this.btnColor);
             this.plDocument.Controls.Add(this.NoteCalendar);
@@ -1741,9 +1741,9 @@ namespace DocumentOrganizer
             this.plDocument.Controls.Add(this.btnFindNext);
             this.plDocument.Controls.Add(this.chkEncrypt);
             this.plDocument.Controls.Add(this.chkBullets);
-            this.plDocument.Controls.Add(this.chkToggleOne);
-            this.plDocument.Controls.Add(this.chkToggleTwo);
-            this.plDocument.Controls.Add(this.chkToggleThree);
+            this.plDocument.Controls.Add(this.chkAlignRight);
+            this.plDocument.Controls.Add(this.chkAlignCenter);
+            this.plDocument.Controls.Add(this.chkAlignLeft);
             this.plDocument.Controls.Add(this.btnFontColor);
             this.plDocument.Controls.Add(this.webBrowser);
             this.plDocument.Controls.Add(this.txtFind);
@@ -1751,7 +1751,7 @@ namespace DocumentOrganizer
             this.plDocument.Controls.Add(this.BtnTxtRead);
             this.plDocument.Controls.Add(this.chkUnderline);
             this.plDocument.Controls.Add(this.chkItalic);
-            this.plDocument.Controls.Add(this.markerCheckBox);
+            this.plDocument.Controls.Add(this.chkBold);
             this.plDocument.Controls.Add(this.txtDocument);
             this.plDocument.Controls.Add(this.btnSave);
             this.plDocument.Controls.Add(this.btnFindPrevious);

@@ -43,7 +43,7 @@ namespace DocumentOrganizer
         /// Read by ApplySelectionFontStyle, where a checked state adds FontStyle.Bold to the style
         /// it builds.
         /// </summary>
-        private System.Windows.Forms.CheckBox markerCheckBox;
+        private System.Windows.Forms.CheckBox chkBold;
         private System.Windows.Forms.CheckBox chkUnderline;
         private System.Windows.Forms.CheckBox chkItalic;
         private System.Windows.Forms.ToolStripMenuItem ctiDocRemove1;
@@ -76,12 +76,12 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolTip HelpBalloon;
         private System.Windows.Forms.ColorDialog ColorDialog1;
         /// <summary>
-        /// These three checkboxes are read only by ApplyParagraphAlignment: chkToggleOne gives
-        /// Right, chkToggleTwo gives Center and chkToggleThree gives Left.
+        /// These three checkboxes are read only by ApplyParagraphAlignment: chkAlignRight gives
+        /// Right, chkAlignCenter gives Center and chkAlignLeft gives Left.
         /// </summary>
-        private System.Windows.Forms.CheckBox chkToggleOne;
-        private System.Windows.Forms.CheckBox chkToggleTwo;
-        private System.Windows.Forms.CheckBox chkToggleThree;
+        private System.Windows.Forms.CheckBox chkAlignRight;
+        private System.Windows.Forms.CheckBox chkAlignCenter;
+        private System.Windows.Forms.CheckBox chkAlignLeft;
         private System.Windows.Forms.CheckBox chkBullets;
         private System.Windows.Forms.ToolStripMenuItem ctiUndo;
         private System.Windows.Forms.ToolStripSeparator ctiSep7;
@@ -206,7 +206,7 @@ namespace DocumentOrganizer
         /// Read by ApplySelectionFontStyle, where a checked state adds FontStyle.Strikeout to the
         /// style it builds.
         /// </summary>
-        private System.Windows.Forms.CheckBox previewCheckBox;
+        private System.Windows.Forms.CheckBox chkStrikeout;
         private System.Windows.Forms.ToolStripMenuItem ctiStrikethrough;
         private System.Windows.Forms.ToolStripMenuItem ctiFolderNodeTextColor;
         private System.Windows.Forms.ToolStripMenuItem ctiNodeTextColor1;
@@ -366,11 +366,11 @@ namespace DocumentOrganizer
             try
             {
                 // Starts from Regular, which has no flags, and each checked box ORs in one flag;
-                // with markerCheckBox and chkUnderline checked the result is Bold |
+                // with chkBold and chkUnderline checked the result is Bold |
                 // Underline.
                 System.Drawing.FontStyle style = FontStyle.Regular;
 
-                if (markerCheckBox.Checked == true)
+                if (chkBold.Checked == true)
                 {
                     style = style | FontStyle.Bold;
                 }
@@ -385,7 +385,7 @@ namespace DocumentOrganizer
                     style = style | FontStyle.Underline;
                 }
 
-                if (previewCheckBox.Checked == true)
+                if (chkStrikeout.Checked == true)
                 {
                     style = style | FontStyle.Strikeout;
                 }
@@ -465,18 +465,18 @@ namespace DocumentOrganizer
         private void ApplyParagraphAlignment()
         {
             // Center and Left are exclusive here, and Center wins when both boxes are checked.
-            if (chkToggleTwo.Checked == true)
+            if (chkAlignCenter.Checked == true)
             {
                 txtDocument.SelectionAlignment = HorizontalAlignment.Center;
             }
-            else if (chkToggleThree.Checked == true)
+            else if (chkAlignLeft.Checked == true)
             {
                 txtDocument.SelectionAlignment = HorizontalAlignment.Left;
             }
             // This check is separate from the chain above, so Right overrides it: with
-            // chkToggleOne and chkToggleTwo both checked, Center is set first and then replaced by
+            // chkAlignRight and chkAlignCenter both checked, Center is set first and then replaced by
             // Right.
-            if (chkToggleOne.Checked == true)
+            if (chkAlignRight.Checked == true)
             {
                 txtDocument.SelectionAlignment = HorizontalAlignment.Right;
             }

@@ -142,7 +142,7 @@ namespace DocumentOrganizer
                     int deleteAllButStart = txtDocument.GetFirstCharIndexFromLine(lines - 2);
                     txtDocument.SelectionStart = 0;
                     txtDocument.SelectionLength = deleteAllButStart;
-                    markerCheckBox.Checked = true;
+                    chkBold.Checked = true;
                     ApplySelectionFontStyle();
                     txtDocument.SelectionStart = 0;
                     txtDocument.SelectionLength = 0;
@@ -163,7 +163,7 @@ namespace DocumentOrganizer
 
         private void ToggleAndRefresh(object sender, EventArgs e)
         {
-            previewCheckBox.Checked = !previewCheckBox.Checked;
+            chkStrikeout.Checked = !chkStrikeout.Checked;
             ApplySelectionFontStyle();
         }
 

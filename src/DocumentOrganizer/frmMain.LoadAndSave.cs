@@ -562,31 +562,31 @@ namespace DocumentOrganizer
             // that case the style and alignment buttons keep their previous state.
             if (txtDocument.SelectionFont != null)
             {
-                markerCheckBox.Checked = this.txtDocument.SelectionFont.Bold;
+                chkBold.Checked = this.txtDocument.SelectionFont.Bold;
                 chkItalic.Checked = this.txtDocument.SelectionFont.Italic;
                 chkUnderline.Checked = this.txtDocument.SelectionFont.Underline;
-                previewCheckBox.Checked = this.txtDocument.SelectionFont.Strikeout;
+                chkStrikeout.Checked = this.txtDocument.SelectionFont.Strikeout;
                 chkBullets.Checked = this.txtDocument.SelectionBullet;
 
-                // Exactly one alignment box ends up checked: chkToggleTwo for Center,
-                // chkToggleThree for Left and chkToggleOne for Right.
+                // Exactly one alignment box ends up checked: chkAlignCenter for Center,
+                // chkAlignLeft for Left and chkAlignRight for Right.
                 if (this.txtDocument.SelectionAlignment == HorizontalAlignment.Center)
                 {
-                    chkToggleTwo.Checked = true;
-                    chkToggleThree.Checked = false;
-                    chkToggleOne.Checked = false;
+                    chkAlignCenter.Checked = true;
+                    chkAlignLeft.Checked = false;
+                    chkAlignRight.Checked = false;
                 }
                 else if (this.txtDocument.SelectionAlignment == HorizontalAlignment.Left)
                 {
-                    chkToggleTwo.Checked = false;
-                    chkToggleThree.Checked = true;
-                    chkToggleOne.Checked = false;
+                    chkAlignCenter.Checked = false;
+                    chkAlignLeft.Checked = true;
+                    chkAlignRight.Checked = false;
                 }
                 else if (this.txtDocument.SelectionAlignment == HorizontalAlignment.Right)
                 {
-                    chkToggleTwo.Checked = false;
-                    chkToggleThree.Checked = false;
-                    chkToggleOne.Checked = true;
+                    chkAlignCenter.Checked = false;
+                    chkAlignLeft.Checked = false;
+                    chkAlignRight.Checked = true;
                 }
             }
         }
@@ -597,7 +597,7 @@ namespace DocumentOrganizer
         /// </summary>
         private void ToggleBold_Click(object sender, System.EventArgs e)
         {
-            this.markerCheckBox.Checked = !this.markerCheckBox.Checked;
+            this.chkBold.Checked = !this.chkBold.Checked;
             ApplySelectionFontStyle();
         }
 

@@ -191,12 +191,12 @@ namespace DocumentOrganizer
         /// </summary>
         public void EnableDisableDocument(bool enable)
         {
-            markerCheckBox.Enabled = enable;
+            chkBold.Enabled = enable;
             chkItalic.Enabled = enable;
             chkUnderline.Enabled = enable;
-            chkToggleTwo.Enabled = enable;
-            chkToggleThree.Enabled = enable;
-            chkToggleOne.Enabled = enable;
+            chkAlignCenter.Enabled = enable;
+            chkAlignLeft.Enabled = enable;
+            chkAlignRight.Enabled = enable;
             chkBullets.Enabled = enable;
             chkEncrypt.Enabled = enable;
             btnFontColor.Enabled = enable;

@@ -509,16 +509,16 @@ namespace DocumentOrganizer
         {
         }
 
-        private void SelectExclusiveListStyle(object sender, EventArgs e)
+        private void SelectExclusiveAlignment(object sender, EventArgs e)
         {
             CheckBox chk = (CheckBox)sender;
             chk.Checked = true;
-            if (chkToggleTwo != chk)
-                chkToggleTwo.Checked = false;
-            if (chkToggleThree != chk)
-                chkToggleThree.Checked = false;
-            if (chkToggleOne != chk)
-                chkToggleOne.Checked = false;
+            if (chkAlignCenter != chk)
+                chkAlignCenter.Checked = false;
+            if (chkAlignLeft != chk)
+                chkAlignLeft.Checked = false;
+            if (chkAlignRight != chk)
+                chkAlignRight.Checked = false;
             ApplyParagraphAlignment();            
         }
 

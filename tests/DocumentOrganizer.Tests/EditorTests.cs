@@ -165,18 +165,18 @@ namespace DocumentOrganizer.Tests
             doc.Select(2, 1);
             Assert.Equal(FontStyle.Regular, doc.SelectionFont.Style);
             doc.Select(2, 0);
-            Assert.False(TestApp.Get<CheckBox>(main, "markerCheckBox").Checked);
+            Assert.False(TestApp.Get<CheckBox>(main, "chkBold").Checked);
             doc.Select(8, 0);
-            Assert.True(TestApp.Get<CheckBox>(main, "markerCheckBox").Checked);
+            Assert.True(TestApp.Get<CheckBox>(main, "chkBold").Checked);
             Assert.True(TestApp.Get<CheckBox>(main, "chkItalic").Checked);
 
             TestApp.Click(main, "ctiAlignCenter");
             Assert.Equal(HorizontalAlignment.Center, doc.SelectionAlignment);
-            TestApp.Click(main, "chkToggleOne");
+            TestApp.Click(main, "chkAlignRight");
             Assert.Equal(HorizontalAlignment.Right, doc.SelectionAlignment);
-            Assert.False(TestApp.Get<CheckBox>(main, "chkToggleTwo").Checked);
+            Assert.False(TestApp.Get<CheckBox>(main, "chkAlignCenter").Checked);
             doc.Select(2, 0);
-            Assert.True(TestApp.Get<CheckBox>(main, "chkToggleThree").Checked);
+            Assert.True(TestApp.Get<CheckBox>(main, "chkAlignLeft").Checked);
             // the strikethrough box follows the caret too: bold on the plain line is bold only
             TestApp.Click(main, "ctiBold");
             doc.Select(2, 1);
