@@ -321,11 +321,11 @@ namespace DocumentOrganizer
 
 		private void ToggleTreePanel(object sender, System.EventArgs e)
 		{
-			if (btnCloseFind.Tag == null)
+			if (btnToggleTree.Tag == null)
 			{
-				btnCloseFind.Tag = documentTree.Width;
+				btnToggleTree.Tag = documentTree.Width;
 				documentTree.Width = 0;
-				btnCloseFind.Image = (System.Drawing.Image)Resources2.navigate_right2;
+				btnToggleTree.Image = (System.Drawing.Image)Resources2.navigate_right2;
 				
 				webBrowser.Width = txtDocument.Width;
 				ActivityCalendarPanel.Width = txtDocument.Width;
@@ -334,9 +334,9 @@ namespace DocumentOrganizer
 				return;
 			}
 			else {
-				documentTree.Width = int.Parse(btnCloseFind.Tag.ToString());
-				btnCloseFind.Tag = null;
-				btnCloseFind.Image = (System.Drawing.Image)Resources2.navigate_left2;
+				documentTree.Width = int.Parse(btnToggleTree.Tag.ToString());
+				btnToggleTree.Tag = null;
+				btnToggleTree.Image = (System.Drawing.Image)Resources2.navigate_left2;
 
 				webBrowser.Width = txtDocument.Width;
 				ActivityCalendarPanel.Width = txtDocument.Width;

@@ -156,10 +156,10 @@ namespace DocumentOrganizer
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.HelpBalloon = new System.Windows.Forms.ToolTip(this.components);
             this.btnColor = new System.Windows.Forms.Button();
-            this.btnCloseFind = new System.Windows.Forms.Button();
-            this.btnClearFind = new System.Windows.Forms.Button();
-            this.btnNextDownload = new System.Windows.Forms.Button();
-            this.btnFindNext = new System.Windows.Forms.Button();
+            this.btnToggleTree = new System.Windows.Forms.Button();
+            this.btnBack = new System.Windows.Forms.Button();
+            this.btnForward = new System.Windows.Forms.Button();
+            this.btnRefresh = new System.Windows.Forms.Button();
             this.chkEncrypt = new System.Windows.Forms.CheckBox();
             this.chkBullets = new System.Windows.Forms.CheckBox();
             this.chkAlignRight = new System.Windows.Forms.CheckBox();
@@ -170,7 +170,7 @@ namespace DocumentOrganizer
             this.chkItalic = new System.Windows.Forms.CheckBox();
             this.chkBold = new System.Windows.Forms.CheckBox();
             this.btnSave = new System.Windows.Forms.Button();
-            this.btnFindPrevious = new System.Windows.Forms.Button();
+            this.btnSaveAll = new System.Windows.Forms.Button();
             this.chkStrikeout = new System.Windows.Forms.CheckBox();
             this.ColorDialog1 = new System.Windows.Forms.ColorDialog();
             this.openFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
@@ -1489,53 +1489,53 @@ namespace DocumentOrganizer
             this.btnColor.Enter += new System.EventHandler(this.OnReservedClick);
             this.btnColor.Leave += new System.EventHandler(this.OnReservedLoad);
             // 
-            // btnCloseFind
+            // btnToggleTree
             // 
-            this.btnCloseFind.Image = global::App.Resources.Resources2.navigate_left2;
-            this.btnCloseFind.Location = new System.Drawing.Point(8, 3);
-            this.btnCloseFind.Name = "btnCloseFind";
-            this.btnCloseFind.Size = new System.Drawing.Size(34, 24);
-            this.btnCloseFind.TabIndex = 28;
-            this.HelpBalloon.SetToolTip(this.btnCloseFind, "Previous");
-            this.btnCloseFind.UseVisualStyleBackColor = true;
-            this.btnCloseFind.Click += new System.EventHandler(this.ToggleTreePanel);
+            this.btnToggleTree.Image = global::App.Resources.Resources2.navigate_left2;
+            this.btnToggleTree.Location = new System.Drawing.Point(8, 3);
+            this.btnToggleTree.Name = "btnToggleTree";
+            this.btnToggleTree.Size = new System.Drawing.Size(34, 24);
+            this.btnToggleTree.TabIndex = 28;
+            this.HelpBalloon.SetToolTip(this.btnToggleTree, "Previous");
+            this.btnToggleTree.UseVisualStyleBackColor = true;
+            this.btnToggleTree.Click += new System.EventHandler(this.ToggleTreePanel);
             // 
-            // btnClearFind
+            // btnBack
             // 
-            this.btnClearFind.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnClearFind.ContextMenuStrip = this.viewedDocumentsMenu;
-            this.btnClearFind.Image = global::App.Resources.Resources2.arrow_left_blue;
-            this.btnClearFind.Location = new System.Drawing.Point(183, 4);
-            this.btnClearFind.Name = "btnClearFind";
-            this.btnClearFind.Size = new System.Drawing.Size(34, 24);
-            this.btnClearFind.TabIndex = 27;
-            this.HelpBalloon.SetToolTip(this.btnClearFind, "Where are you?");
-            this.btnClearFind.UseVisualStyleBackColor = true;
-            this.btnClearFind.Click += new System.EventHandler(this.SelectPreviousViewedDocument);
+            this.btnBack.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnBack.ContextMenuStrip = this.viewedDocumentsMenu;
+            this.btnBack.Image = global::App.Resources.Resources2.arrow_left_blue;
+            this.btnBack.Location = new System.Drawing.Point(183, 4);
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new System.Drawing.Size(34, 24);
+            this.btnBack.TabIndex = 27;
+            this.HelpBalloon.SetToolTip(this.btnBack, "Where are you?");
+            this.btnBack.UseVisualStyleBackColor = true;
+            this.btnBack.Click += new System.EventHandler(this.SelectPreviousViewedDocument);
             // 
-            // btnNextDownload
+            // btnForward
             // 
-            this.btnNextDownload.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnNextDownload.ContextMenuStrip = this.viewedDocumentsMenu;
-            this.btnNextDownload.Image = global::App.Resources.Resources2.arrow_right_blue;
-            this.btnNextDownload.Location = new System.Drawing.Point(218, 4);
-            this.btnNextDownload.Name = "btnNextDownload";
-            this.btnNextDownload.Size = new System.Drawing.Size(34, 24);
-            this.btnNextDownload.TabIndex = 26;
-            this.HelpBalloon.SetToolTip(this.btnNextDownload, "Next");
-            this.btnNextDownload.UseVisualStyleBackColor = true;
-            this.btnNextDownload.Click += new System.EventHandler(this.SelectNextViewedDocument);
+            this.btnForward.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnForward.ContextMenuStrip = this.viewedDocumentsMenu;
+            this.btnForward.Image = global::App.Resources.Resources2.arrow_right_blue;
+            this.btnForward.Location = new System.Drawing.Point(218, 4);
+            this.btnForward.Name = "btnForward";
+            this.btnForward.Size = new System.Drawing.Size(34, 24);
+            this.btnForward.TabIndex = 26;
+            this.HelpBalloon.SetToolTip(this.btnForward, "Next");
+            this.btnForward.UseVisualStyleBackColor = true;
+            this.btnForward.Click += new System.EventHandler(this.SelectNextViewedDocument);
             // 
-            // btnFindNext
+            // btnRefresh
             // 
-            this.btnFindNext.Image = global::App.Resources.Resources2.refresh;
-            this.btnFindNext.Location = new System.Drawing.Point(85, 3);
-            this.btnFindNext.Name = "btnFindNext";
-            this.btnFindNext.Size = new System.Drawing.Size(34, 24);
-            this.btnFindNext.TabIndex = 23;
-            this.HelpBalloon.SetToolTip(this.btnFindNext, "Refresh");
-            this.btnFindNext.UseVisualStyleBackColor = true;
-            this.btnFindNext.Click += new System.EventHandler(this.OnResetSelectionClick);
+            this.btnRefresh.Image = global::App.Resources.Resources2.refresh;
+            this.btnRefresh.Location = new System.Drawing.Point(85, 3);
+            this.btnRefresh.Name = "btnRefresh";
+            this.btnRefresh.Size = new System.Drawing.Size(34, 24);
+            this.btnRefresh.TabIndex = 23;
+            this.HelpBalloon.SetToolTip(this.btnRefresh, "Refresh");
+            this.btnRefresh.UseVisualStyleBackColor = true;
+            this.btnRefresh.Click += new System.EventHandler(this.OnResetSelectionClick);
             // 
             // chkEncrypt
             // 
@@ -1677,16 +1677,16 @@ namespace DocumentOrganizer
             this.btnSave.Visible = false;
             this.btnSave.Click += new System.EventHandler(this.SaveCurrentDocument_Click);
             // 
-            // btnFindPrevious
+            // btnSaveAll
             // 
-            this.btnFindPrevious.Image = global::App.Resources.Resources2.SaveAllHS;
-            this.btnFindPrevious.Location = new System.Drawing.Point(46, 3);
-            this.btnFindPrevious.Name = "btnFindPrevious";
-            this.btnFindPrevious.Size = new System.Drawing.Size(34, 24);
-            this.btnFindPrevious.TabIndex = 6;
-            this.HelpBalloon.SetToolTip(this.btnFindPrevious, "Save All Documents");
-            this.btnFindPrevious.UseVisualStyleBackColor = true;
-            this.btnFindPrevious.Click += new System.EventHandler(this.btnSaveAll_Click);
+            this.btnSaveAll.Image = global::App.Resources.Resources2.SaveAllHS;
+            this.btnSaveAll.Location = new System.Drawing.Point(46, 3);
+            this.btnSaveAll.Name = "btnSaveAll";
+            this.btnSaveAll.Size = new System.Drawing.Size(34, 24);
+            this.btnSaveAll.TabIndex = 6;
+            this.HelpBalloon.SetToolTip(this.btnSaveAll, "Save All Documents");
+            this.btnSaveAll.UseVisualStyleBackColor = true;
+            this.btnSaveAll.Click += new System.EventHandler(this.btnSaveAll_Click);
             // 
             // chkStrikeout
             // 
@@ -1733,12 +1733,12 @@ namespace DocumentOrganizer
             this.plDocument.Controls.Add(this.PicBox);
             this.plDocument.Controls.Add(this.btnColor);
             this.plDocument.Controls.Add(this.NoteCalendar);
-            this.plDocument.Controls.Add(this.btnCloseFind);
-            this.plDocument.Controls.Add(this.btnClearFind);
-            this.plDocument.Controls.Add(this.btnNextDownload);
+            this.plDocument.Controls.Add(this.btnToggleTree);
+            this.plDocument.Controls.Add(this.btnBack);
+            this.plDocument.Controls.Add(this.btnForward);
             this.plDocument.Controls.Add(this.lblStatus);
             this.plDocument.Controls.Add(this.ActivityCalendarPanel);
-            this.plDocument.Controls.Add(this.btnFindNext);
+            this.plDocument.Controls.Add(this.btnRefresh);
             this.plDocument.Controls.Add(this.chkEncrypt);
             this.plDocument.Controls.Add(this.chkBullets);
             this.plDocument.Controls.Add(this.chkAlignRight);
@@ -1754,7 +1754,7 @@ namespace DocumentOrganizer
             this.plDocument.Controls.Add(this.chkBold);
             this.plDocument.Controls.Add(this.txtDocument);
             this.plDocument.Controls.Add(this.btnSave);
-            this.plDocument.Controls.Add(this.btnFindPrevious);
+            this.plDocument.Controls.Add(this.btnSaveAll);
             this.plDocument.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", global::DocumentOrganizer.Properties.Settings.Default, "plBackColor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.plDocument.DataBindings.Add(new System.Windows.Forms.Binding("ForeColor", global::DocumentOrganizer.Properties.Settings.Default, "plForeColor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.plDocument.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1762,7 +1762,7 @@ namespace DocumentOrganizer
             this.plDocument.Name = "plDocument";
             this.plDocument.Size = global::DocumentOrganizer.Properties.Settings.Default.plSize;
             this.plDocument.TabIndex = 10;
-            this.plDocument.Resize += new System.EventHandler(this.LayoutFindControls);
+            this.plDocument.Resize += new System.EventHandler(this.LayoutDocumentPanel);
             // 
             // PicBox
             // 

@@ -17,7 +17,7 @@ namespace DocumentOrganizer
 {
     public partial class frmMain : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.Button btnFindPrevious;
+        private System.Windows.Forms.Button btnSaveAll;
         private System.Windows.Forms.ToolStripMenuItem mnuHelp;
         private System.Windows.Forms.ToolStripMenuItem ctiHelp;
         private System.Windows.Forms.ToolStripSeparator ctiSep15;
@@ -102,7 +102,7 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiDownloadHTML1;
         private System.Windows.Forms.ToolStripMenuItem ctiFolderAction2;
         private System.Windows.Forms.FolderBrowserDialog openFolderDialog;
-        private System.Windows.Forms.Button btnFindNext;
+        private System.Windows.Forms.Button btnRefresh;
         private System.Windows.Forms.ToolStripStatusLabel statusLabel;
         private System.Windows.Forms.ToolStripMenuItem ctiFolderPasteActivity;
         private System.Windows.Forms.ContextMenuStrip cmTray;
@@ -122,10 +122,10 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiInsertSubDocument;
         private System.Windows.Forms.ToolStripMenuItem ctiNewSubDocument;
         private System.Windows.Forms.ToolStripSeparator ctiSubDocumentSep;
-        private System.Windows.Forms.Button btnClearFind;
-        private System.Windows.Forms.Button btnNextDownload;
+        private System.Windows.Forms.Button btnBack;
+        private System.Windows.Forms.Button btnForward;
         private System.Windows.Forms.ContextMenuStrip viewedDocumentsMenu;
-        private System.Windows.Forms.Button btnCloseFind;
+        private System.Windows.Forms.Button btnToggleTree;
         private System.Windows.Forms.ToolStripMenuItem ctiAppendSubDocument;
         private System.Windows.Forms.ToolStripMenuItem ctiNewAppendedDocument;
         private System.Windows.Forms.ToolStripSeparator ctiAppendedDocumentSep;

@@ -432,17 +432,17 @@ namespace DocumentOrganizer
 		{
 		}
 
-		private void LayoutFindControls(object sender, EventArgs e)
+		private void LayoutDocumentPanel(object sender, EventArgs e)
 		{
 			statusStrip.Left = 0;
 			statusStrip.Width = plDocument.Width;
 			statusStrip.Top = plDocument.Height - statusStrip.Height;
 
 			lblStatus.AutoSize = true;
-			if (lblStatus.Right >= btnClearFind.Left - 20)
+			if (lblStatus.Right >= btnBack.Left - 20)
 			{
 				lblStatus.AutoSize = false;
-				lblStatus.Width = btnClearFind.Left - 20 - lblStatus.Left;
+				lblStatus.Width = btnBack.Left - 20 - lblStatus.Left;
 			}
 
 			//Keep the controls above the document aligned to the right
@@ -452,9 +452,9 @@ namespace DocumentOrganizer
 				if (plDocument.Controls[i].Top < txtDocument.Top)
 				{
 					if (plDocument.Controls[i] != lblStatus
-						&& plDocument.Controls[i] != btnFindPrevious
-						&& plDocument.Controls[i] != btnFindNext
-						&& plDocument.Controls[i] != btnCloseFind
+						&& plDocument.Controls[i] != btnSaveAll
+						&& plDocument.Controls[i] != btnRefresh
+						&& plDocument.Controls[i] != btnToggleTree
 						&& plDocument.Controls[i] != txtFind)
 					{
 						int diff = txtFind.Left - plDocument.Controls[i].Left;

@@ -278,10 +278,10 @@ namespace DocumentOrganizer
                                         }
                                         this.lblStatus.Text = txt;
                                         this.lblStatus.AutoSize = true;
-                                        if (this.lblStatus.Right >= (this.btnClearFind.Left - 20))
+                                        if (this.lblStatus.Right >= (this.btnBack.Left - 20))
                                         {
                                             this.lblStatus.AutoSize = false;
-                                            this.lblStatus.Width = ((this.btnClearFind.Left - 20) - this.lblStatus.Left);
+                                            this.lblStatus.Width = ((this.btnBack.Left - 20) - this.lblStatus.Left);
                                         }
                                         if (this.tvDocuments.SelectedNode != e.Node)
                                         {
@@ -458,10 +458,10 @@ namespace DocumentOrganizer
                         }
                         this.lblStatus.Text = txt;
                         this.lblStatus.AutoSize = true;
-                        if (this.lblStatus.Right >= (this.btnClearFind.Left - 20))
+                        if (this.lblStatus.Right >= (this.btnBack.Left - 20))
                         {
                             this.lblStatus.AutoSize = false;
-                            this.lblStatus.Width = ((this.btnClearFind.Left - 20) - this.lblStatus.Left);
+                            this.lblStatus.Width = ((this.btnBack.Left - 20) - this.lblStatus.Left);
                         }
                         if (this.tvDocuments.SelectedNode != e.Node)
                         {

@@ -497,13 +497,13 @@ namespace DocumentOrganizer.Tests
 
             // the reload button reads the file again
             File.WriteAllText(Path.Combine(Dir, "pear.txt"), "new");
-            TestApp.Click(main, "btnFindNext");
+            TestApp.Click(main, "btnRefresh");
             Assert.Equal("new", main.txtDocument.Text.TrimEnd());
 
             int width = view.Width;
-            TestApp.Click(main, "btnCloseFind");
+            TestApp.Click(main, "btnToggleTree");
             Assert.Equal(0, view.Width);
-            TestApp.Click(main, "btnCloseFind");
+            TestApp.Click(main, "btnToggleTree");
             Assert.Equal(width, view.Width);
             Close(main);
         }
@@ -518,10 +518,10 @@ namespace DocumentOrganizer.Tests
 
             TestApp.Click(main, "ctiBack");
             Assert.Same(two, main.tvDocuments.SelectedNode);
-            TestApp.Click(main, "btnClearFind");
+            TestApp.Click(main, "btnBack");
             Assert.Same(one, main.tvDocuments.SelectedNode);
             Assert.Equal("1", main.txtDocument.Text.TrimEnd());
-            TestApp.Click(main, "btnNextDownload");
+            TestApp.Click(main, "btnForward");
             TestApp.Click(main, "ctiForward");
             Assert.Same(three, main.tvDocuments.SelectedNode);
 
