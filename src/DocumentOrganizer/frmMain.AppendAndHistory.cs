@@ -11,7 +11,7 @@ namespace DocumentOrganizer
 {
 	public partial class frmMain : System.Windows.Forms.Form
 	{
-		private void LoadDocumentContent(object sender, System.EventArgs e)
+		private void AppendSelectionToDocument(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.ToolStripMenuItem menuItem = (System.Windows.Forms.ToolStripMenuItem)sender;
 			DocumentTreeNode node = (DocumentTreeNode)menuItem.Tag;
@@ -367,7 +367,7 @@ namespace DocumentOrganizer
 
 				System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem();
 				menuItem.Tag = subDocument;
-				LoadDocumentContent(menuItem, null);
+				AppendSelectionToDocument(menuItem, null);
 			}
 		}
 

@@ -327,7 +327,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiAddNotepad.Size = new System.Drawing.Size(291, 22);
             this.ctiAddNotepad.Text = "Jegyzettömb beillesztése";
-            this.ctiAddNotepad.Click += new System.EventHandler(this.AddSubDocument2);
+            this.ctiAddNotepad.Click += new System.EventHandler(this.AddEmptySubDocument);
             // 
             // ctiDownloadHTML
             // 
@@ -832,7 +832,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiStrikethrough.Size = new System.Drawing.Size(214, 22);
             this.ctiStrikethrough.Text = "Áthúzott";
-            this.ctiStrikethrough.Click += new System.EventHandler(this.ToggleAndRefresh);
+            this.ctiStrikethrough.Click += new System.EventHandler(this.ToggleStrikeout_Click);
             // 
             // ctiSep12
             // 
@@ -892,7 +892,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiColor.Size = new System.Drawing.Size(214, 22);
             this.ctiColor.Text = "Háttérszín";
-            this.ctiColor.Click += new System.EventHandler(this.ChooseHighlightColor2);
+            this.ctiColor.Click += new System.EventHandler(this.ChooseTextColor);
             // 
             // ctiHighlight
             // 
@@ -1374,7 +1374,7 @@ namespace DocumentOrganizer
             this.ctiAddNotepad1.Name = "ctiAddNotepad1";
             this.ctiAddNotepad1.Size = new System.Drawing.Size(217, 22);
             this.ctiAddNotepad1.Text = "Jegyzettömb beillesztése";
-            this.ctiAddNotepad1.Click += new System.EventHandler(this.AddSubDocument2);
+            this.ctiAddNotepad1.Click += new System.EventHandler(this.AddEmptySubDocument);
             // 
             // ctiDownloadHTML1
             // 
@@ -1617,7 +1617,7 @@ namespace DocumentOrganizer
             this.btnFontColor.TabIndex = 17;
             this.HelpBalloon.SetToolTip(this.btnFontColor, "Choose Font Color");
             this.btnFontColor.UseVisualStyleBackColor = true;
-            this.btnFontColor.Click += new System.EventHandler(this.ChooseHighlightColor2);
+            this.btnFontColor.Click += new System.EventHandler(this.ChooseTextColor);
             // 
             // chkUnderline
             // 
@@ -1700,7 +1700,7 @@ namespace DocumentOrganizer
             this.HelpBalloon.SetToolTip(this.chkStrikeout, "Bold Style");
             this.chkStrikeout.UseVisualStyleBackColor = true;
             this.chkStrikeout.CheckedChanged += new System.EventHandler(this.NoOpClickFour);
-            this.chkStrikeout.Click += new System.EventHandler(this.RefreshTree);
+            this.chkStrikeout.Click += new System.EventHandler(this.HandleStrikeoutClick);
             // 
             // Splitter1
             // 

@@ -223,7 +223,7 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripSeparator ctiSep14;
         public CustomTextBoxLabel txtFind;
 
-        private bool isApplyingFormat = false;
+        private bool selectionRestored = false;
 
         public bool LoadingDocument = false;
 

@@ -156,12 +156,12 @@ namespace DocumentOrganizer
         {
         }
 
-        private void RefreshTree(object sender, EventArgs e)
+        private void HandleStrikeoutClick(object sender, EventArgs e)
         {
             ApplySelectionFontStyle();
         }
 
-        private void ToggleAndRefresh(object sender, EventArgs e)
+        private void ToggleStrikeout_Click(object sender, EventArgs e)
         {
             chkStrikeout.Checked = !chkStrikeout.Checked;
             ApplySelectionFontStyle();

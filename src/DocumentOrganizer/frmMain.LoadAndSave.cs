@@ -46,7 +46,7 @@ namespace DocumentOrganizer
                     // Because of that, the expand step below is skipped and documentsLoaded stays
                     // false.
                     this.Hide();
-                    isApplyingFormat = false;
+                    selectionRestored = false;
                 }
                 else
                 {

@@ -219,25 +219,25 @@ namespace DocumentOrganizer
         }
 
         /// <summary>
-        /// Two flags drive the menus. Example: genericC true, linkFile false disables certificate
-        /// remove, export, tag and color and enables search, sort, filter, sync, verify and
-        /// certificate import. Remove and export use equivalent conditions and always match.
+        /// The kind of the selected node drives the menus. Example: a folder (isFolder true,
+        /// isSubDocument false) disables ctiDownloadHTML, ctiAddNotepad, ctiDocRemove and ctiDocDelete
+        /// and enables the rest. The first two use equivalent conditions and always match.
         /// </summary>
-        private void UpdateMenuState(bool genericC, bool linkFile)
+        private void UpdateMenuState(bool isFolder, bool isSubDocument)
         {
-            ctiDownloadHTML.Enabled = !genericC && !linkFile;
-            ctiAddNotepad.Enabled = !(genericC || linkFile);
-            ctiFileAction2.Enabled = genericC;
-            ctiFolderRemove.Enabled = genericC;
-            ctiDocRemove.Enabled = !genericC;
-            ctiDocDelete.Enabled = !genericC;
-            ctiFolderDelete.Enabled = genericC;
-            ctiLink1.Enabled = !linkFile;
-            ctiPasteMedia.Enabled = !linkFile;
-            ctiPasteFromClipboard.Enabled = !linkFile;
-            ctiAddDocument.Enabled = !linkFile;
-            ctiAddFile.Enabled = !linkFile;
-            ctiAddPicture.Enabled = !linkFile;
+            ctiDownloadHTML.Enabled = !isFolder && !isSubDocument;
+            ctiAddNotepad.Enabled = !(isFolder || isSubDocument);
+            ctiFileAction2.Enabled = isFolder;
+            ctiFolderRemove.Enabled = isFolder;
+            ctiDocRemove.Enabled = !isFolder;
+            ctiDocDelete.Enabled = !isFolder;
+            ctiFolderDelete.Enabled = isFolder;
+            ctiLink1.Enabled = !isSubDocument;
+            ctiPasteMedia.Enabled = !isSubDocument;
+            ctiPasteFromClipboard.Enabled = !isSubDocument;
+            ctiAddDocument.Enabled = !isSubDocument;
+            ctiAddFile.Enabled = !isSubDocument;
+            ctiAddPicture.Enabled = !isSubDocument;
         }
 
         /// <summary>
@@ -555,12 +555,12 @@ namespace DocumentOrganizer
                     !node.IsGeneric)
                 {
                     // Each qualifying child gets two items tagged with its node: one in
-                    // ctiInsertSubDocument loads it directly, the one in ctiAppendSubDocument
-                    // loads it through OnSubMenuItemClick.
+                    // ctiInsertSubDocument moves the selection into it directly, the one in
+                    // ctiAppendSubDocument does so through OnSubMenuItemClick.
                     ToolStripMenuItem tsiNode = new ToolStripMenuItem();
                     tsiNode.Text = node.Text;
                     tsiNode.Tag = node;
-                    tsiNode.Click += new EventHandler(LoadDocumentContent);
+                    tsiNode.Click += new EventHandler(AppendSelectionToDocument);
                     ctiInsertSubDocument.DropDownItems.Add(tsiNode);
                     ToolStripMenuItem tsiNode2 = new ToolStripMenuItem();
                     tsiNode2.Text = node.Text;
@@ -575,10 +575,10 @@ namespace DocumentOrganizer
         {
             try
             {
-                // isAppending is set only for the length of this load, and finally clears it even
-                // if loading throws, so later direct loads run with it false.
+                // isAppending is set only for the length of this move, and finally clears it even
+                // if it throws, so later direct moves run with it false.
                 isAppending = true;
-                LoadDocumentContent(sender, e);
+                AppendSelectionToDocument(sender, e);
             }
             finally
             {

@@ -487,7 +487,7 @@ namespace DocumentOrganizer
             }
         }
 
-        private void ChooseHighlightColor2(object sender, EventArgs e)
+        private void ChooseTextColor(object sender, EventArgs e)
         {
             this.ColorDialog1.Color = txtDocument.SelectionColor;
             if (ColorDialog1.ShowDialog() == DialogResult.OK)

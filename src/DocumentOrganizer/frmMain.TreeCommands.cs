@@ -123,9 +123,9 @@ namespace DocumentOrganizer
             this.txtDocument.Height = this.plDocument.Height - this.txtDocument.Top - statusStrip.Height;
             // The flag is set to true before the restore and is not reset in this method, so the
             // restore below runs only if other code has cleared the flag since.
-            if (isApplyingFormat == false)
+            if (selectionRestored == false)
             {
-                isApplyingFormat = true;
+                selectionRestored = true;
                 if (tvDocuments != null && tvDocuments.SelectedNode != null)
                 {
                     try
@@ -261,7 +261,7 @@ namespace DocumentOrganizer
         /// Asks for a new file name, creates the file empty, overwriting any existing file, and
         /// adds it as a sub-document child of the selected node (of the root when none is).
         /// </summary>
-        private void AddSubDocument2(object sender, EventArgs e)
+        private void AddEmptySubDocument(object sender, EventArgs e)
         {
             saveFileDialog.Filter = FileHelper.DocumentFileFilter;
             saveFileDialog.FileName = "";
