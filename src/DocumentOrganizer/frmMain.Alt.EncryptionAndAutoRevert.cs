@@ -353,7 +353,7 @@ namespace DocumentOrganizer
 
                             // The backup folder is the data folder with a string-table suffix
                             // appended directly, and it is created on first use.
-                            string strBackupFolder = UserSettings.DataFolder + StringTable.GetString(10960);
+                            string strBackupFolder = UserSettings.DataFolder + Constants.BackupFolder;
                             if (System.IO.Directory.Exists(strBackupFolder) == false)
                             {
                                 System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(strBackupFolder);

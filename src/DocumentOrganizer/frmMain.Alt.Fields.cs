@@ -304,7 +304,7 @@ namespace DocumentOrganizer
 
         public static frmMain Instance = null;
         public static string FILEPATH = "";
-        private static int HotkeyModifierKey = 0x0312;
+        private static int hotKeyMessageId = WindowsShell.WM_HOTKEY;
 
         #endregion
 

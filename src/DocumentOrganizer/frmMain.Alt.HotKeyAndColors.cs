@@ -227,19 +227,19 @@ namespace DocumentOrganizer
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
-            // HotkeyModifierKey is the message number compared here. The high word of LParam
+            // hotKeyMessageId is the message number compared here. The high word of LParam
             // carries the key and the low word carries the modifier flags, and both are forwarded
             // to keyPressedHandler.
-            if (m.Msg == HotkeyModifierKey)
+            if (m.Msg == hotKeyMessageId)
             {
                 Keys key = (Keys) (((int) m.LParam >> 0x10) & 0xffff);
-                ModifierKeys none = (ModifierKeys) (((int) m.LParam) & 0xffff);
+                ModifierKeys modifier = (ModifierKeys) (((int) m.LParam) & 0xffff);
                 if (this.keyPressedHandler != null)
                 {
-                    this.keyPressedHandler(this, new KeyPressedEventArgs(none, key));
+                    this.keyPressedHandler(this, new KeyPressedEventArgs(modifier, key));
                 }
             }
-            else if (m.Msg == 0x4a)
+            else if (m.Msg == MessageHelper.WM_COPYDATA)
             {
                 // The LParam is read as a MessageHelper.COPYDATASTRUCT, and its lpData string is
                 // treated as a command.

@@ -280,7 +280,7 @@ namespace DocumentOrganizer
 
         public static string FILEPATH = "";
 
-        private static int hotKeyMessageId = 786;
+        private static int hotKeyMessageId = WindowsShell.WM_HOTKEY;
         public event EventHandler<KeyPressedEventArgs> KeyPressed;
 
         /// <summary>

@@ -422,7 +422,7 @@ namespace DocumentOrganizer
                             frmEncryptionPassword frmEncryptionPass = new frmEncryptionPassword();
                             if (frmEncryptionPass.ShowDialog() == DialogResult.OK)
                             {
-                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, StringResources3.GetString(12312));
+                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
                             }
                         }
                         if (App.Configuration.UserSettings.LastFile == string.Empty)
@@ -433,9 +433,9 @@ namespace DocumentOrganizer
                         else
                         {
                             // The key passed to Encrypt is the stored password run through
-                            // EncryptedFileHelper.Decrypt with a resource string, not the stored
-                            // value itself.
-                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
+                            // EncryptedFileHelper.Decrypt with Constants._FILEPASSWORDHASH, not the
+                            // stored value itself.
+                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, Constants._FILEPASSWORDHASH));
                         }
 
                     }
