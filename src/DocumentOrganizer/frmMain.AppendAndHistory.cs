@@ -278,7 +278,7 @@ namespace DocumentOrganizer
 			else {
 				SelectedViewedDocument++;
 			}
-			DocumentTreeNode node = (DocumentTreeNode)ViewedDocuments[SelectedViewedDocument];
+			DocumentTreeNode node = ViewedDocuments[SelectedViewedDocument];
 			OnDocumentNodeClick(tvDocuments, new System.Windows.Forms.TreeNodeMouseClickEventArgs(node, System.Windows.Forms.MouseButtons.Left, 1, 0, 0));
 		}
 
@@ -293,7 +293,7 @@ namespace DocumentOrganizer
 			else {
 				SelectedViewedDocument--;
 			}
-			DocumentTreeNode node = (DocumentTreeNode)ViewedDocuments[SelectedViewedDocument];
+			DocumentTreeNode node = ViewedDocuments[SelectedViewedDocument];
 			OnDocumentNodeClick(tvDocuments, new System.Windows.Forms.TreeNodeMouseClickEventArgs(node, System.Windows.Forms.MouseButtons.Left, 1, 0, 0));
 		}
 
@@ -306,7 +306,7 @@ namespace DocumentOrganizer
 				menuItem.Tag = ViewedDocuments[index];
 				menuItem.Click += this.OnViewedDocumentMenuClick;
 				viewedDocumentsMenu.Items.Add(menuItem);
-				if ((object)ViewedDocuments[index] == (object)LastSelectedNode) {
+				if (ViewedDocuments[index] == LastSelectedNode) {
 					menuItem.Select();
 				}
 			}
@@ -325,7 +325,7 @@ namespace DocumentOrganizer
 			{
 				btnToggleTree.Tag = documentTree.Width;
 				documentTree.Width = 0;
-				btnToggleTree.Image = (System.Drawing.Image)Resources2.navigate_right2;
+				btnToggleTree.Image = Resources2.navigate_right2;
 				
 				webBrowser.Width = txtDocument.Width;
 				ActivityCalendarPanel.Width = txtDocument.Width;
@@ -336,7 +336,7 @@ namespace DocumentOrganizer
 			else {
 				documentTree.Width = int.Parse(btnToggleTree.Tag.ToString());
 				btnToggleTree.Tag = null;
-				btnToggleTree.Image = (System.Drawing.Image)Resources2.navigate_left2;
+				btnToggleTree.Image = Resources2.navigate_left2;
 
 				webBrowser.Width = txtDocument.Width;
 				ActivityCalendarPanel.Width = txtDocument.Width;
@@ -363,7 +363,7 @@ namespace DocumentOrganizer
 				}
 
 				DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
-				int nodeIndex = parentNode.Nodes.Add(subDocument);
+				parentNode.Nodes.Add(subDocument);
 
 				System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem();
 				menuItem.Tag = subDocument;
@@ -463,7 +463,7 @@ namespace DocumentOrganizer
 							folderNode = (DocumentTreeNode)folderNode.Parent;
 						}
 
-						int nodeIndex = folderNode.Nodes.Add(documentNode);
+						folderNode.Nodes.Add(documentNode);
 
 						tvDocuments.SelectedNode = documentNode;
 						documentNode.EnsureVisible();
@@ -486,7 +486,7 @@ namespace DocumentOrganizer
 								importFolder.Title = editName.txtName.Text;
 								importFolder.Text = editName.txtName.Text;
 
-								int nodeIndex = targetNode.Nodes.Add(importFolder);
+								targetNode.Nodes.Add(importFolder);
 
 								tvDocuments.SelectedNode = targetNode;
 								targetNode.EnsureVisible();
@@ -532,12 +532,12 @@ namespace DocumentOrganizer
 										subFolderNode.Title = folderName;
 										subFolderNode.Text = folderName;
 
-										int childIndex = parentNode.Nodes.Add(subFolderNode);
-										int listIndex = directoryNodes.Add(subFolderNode);
+										parentNode.Nodes.Add(subFolderNode);
+										directoryNodes.Add(subFolderNode);
 									}
 									else
 									{
-										int rootIndex = directoryNodes.Add(importFolder);
+										directoryNodes.Add(importFolder);
 									}
 								}
 
@@ -568,7 +568,7 @@ namespace DocumentOrganizer
 											documentNode.IsMicrosoftWordDocument = FileHelper.IsFileMicrosoftWordDocument(files[index]);
 											documentNode.IsGeneric = FileHelper.IsFileGeneric(files[index]);
 
-											int childIndex = parentNode.Nodes.Add(documentNode);
+											parentNode.Nodes.Add(documentNode);
 										}
 									}
 								}

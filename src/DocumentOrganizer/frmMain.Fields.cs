@@ -426,7 +426,7 @@ namespace DocumentOrganizer
                 // caret.
                 if (txtDocument.SelectionLength == 0)
                 {
-                    txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, (float)txtDocument.SelectionFont.Size, style);
+                    txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, txtDocument.SelectionFont.Size, style);
                 }
                 else
                 {
@@ -442,7 +442,7 @@ namespace DocumentOrganizer
                             txtDocument.SelectionStart = selectionStart + x;
                             txtDocument.SelectionLength = 1;
 
-                            txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, (float)txtDocument.SelectionFont.Size, style);
+                            txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, txtDocument.SelectionFont.Size, style);
                         }
                     }
                 }

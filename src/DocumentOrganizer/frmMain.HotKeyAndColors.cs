@@ -202,8 +202,8 @@ namespace DocumentOrganizer
 			if (!(this.Visible && foregroundWindowHandle == this.Handle))
 			{
 				RestoreFromTray(null, null);
-				IntPtr currentWindow = FileHelper.RestoreWindow(this.Handle);
-				bool result = FileHelper.SetForegroundWindow(this.Handle);
+				FileHelper.RestoreWindow(this.Handle);
+				FileHelper.SetForegroundWindow(this.Handle);
 			} else
 			{
 				// Minimize when the hotkey is pressed if the frmMain also happens to be the active window
@@ -214,7 +214,7 @@ namespace DocumentOrganizer
 		private void ShowUninstallQuestionnaire(object sender, EventArgs e)
 		{
 			var frm = new frmUninstallQuestionnaire(false);
-			var res = frm.ShowDialog();
+			frm.ShowDialog();
 		}
 
 		private void ResetFindState()
@@ -239,7 +239,7 @@ namespace DocumentOrganizer
 			{
 				frmColorChooser.ForTreeviewNode = true;
 				frmColorChooser.Instance.Hide();
-				var res = frmColorChooser.Instance.ShowDialog();
+				frmColorChooser.Instance.ShowDialog();
 			}
 			if(txtDocument.Visible)
 			{
@@ -265,14 +265,14 @@ namespace DocumentOrganizer
 			{
 				frmColorChooser.ForTreeviewNode = true;
 				frmColorChooser.Instance.Hide();
-				var res = frmColorChooser.Instance.ShowDialog();
+				frmColorChooser.Instance.ShowDialog();
 			}
 			else {
 				frmColorChooser.ForTreeviewNode = false;
 				var p = btnColor.PointToScreen(new Point(0, btnColor.Height));
 				frmColorChooser.Instance.Location = p;
 				frmColorChooser.Instance.Hide();
-				var res = frmColorChooser.Instance.ShowDialog();
+				frmColorChooser.Instance.ShowDialog();
 			
 			}
 		}
@@ -334,14 +334,14 @@ namespace DocumentOrganizer
 		{
 			frmColorChooser.ForTreeviewNode = true;
 			frmColorChooser.Instance.Hide();
-			var res = frmColorChooser.Instance.ShowDialog();
+			frmColorChooser.Instance.ShowDialog();
 		}
 
 		private void ChooseTreeNodeColorFromMenu(object sender, EventArgs e)
 		{
 			frmColorChooser.ForTreeviewNode = true;
 			frmColorChooser.Instance.Hide();
-			var res = frmColorChooser.Instance.ShowDialog();
+			frmColorChooser.Instance.ShowDialog();
 		}
 
 		private void OnSearchClick(object sender, EventArgs e)
@@ -353,7 +353,7 @@ namespace DocumentOrganizer
 		{
 			frmColorChooser.ForTreeviewNode = true;
 			frmColorChooser.Instance.Hide();
-			var res = frmColorChooser.Instance.ShowDialog();
+			frmColorChooser.Instance.ShowDialog();
 		}
 
 		private void PasteImagesFromFiles(object sender, EventArgs e)
@@ -419,7 +419,7 @@ namespace DocumentOrganizer
 			else
 			{
 				frmInfo frm = new frmInfo((DocumentTreeNode)tvDocuments.SelectedNode);
-				var res = frm.ShowDialog();
+				frm.ShowDialog();
 			}
 		}
 
@@ -522,7 +522,7 @@ namespace DocumentOrganizer
 					ProcessStartInfo info = new ProcessStartInfo();
 					info.Arguments = StringResources3.GetString(16741) + currentNode.FullFilepath;
 					info.FileName = StringResources3.GetString(16760);
-					Process p = Process.Start(info);
+					Process.Start(info);
 				}
 			}
 		}
@@ -539,7 +539,7 @@ namespace DocumentOrganizer
 
 		private void OpenHelpPage(object sender, EventArgs e)
 		{
-			Process p = Process.Start(StringResources3.GetString(16777));
+			Process.Start(StringResources3.GetString(16777));
 		}
 
 		private void ctiDocumentTypes_Click(object sender, EventArgs e)
@@ -550,7 +550,7 @@ namespace DocumentOrganizer
 
 		private void OpenSupportPage(object sender, EventArgs e)
 		{
-			Process p = Process.Start(StringResources3.GetString(16838));
+			Process.Start(StringResources3.GetString(16838));
 		}
 
 		private void OpenWebsite(object sender, EventArgs e)

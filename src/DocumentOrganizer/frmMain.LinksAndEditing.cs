@@ -34,7 +34,7 @@ namespace DocumentOrganizer
                 {
                     parent = (DocumentTreeNode)parent.Parent;
                 }
-                int insertIdx = parent.Nodes.Add(fileNode);
+                parent.Nodes.Add(fileNode);
                 tvDocuments.SelectedNode = fileNode;
                 fileNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -60,7 +60,7 @@ namespace DocumentOrganizer
                 {
                     parent = (DocumentTreeNode)parent.Parent;
                 }
-                int insertIdx = parent.Nodes.Add(folderNode);
+                parent.Nodes.Add(folderNode);
                 tvDocuments.SelectedNode = folderNode;
                 folderNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -172,21 +172,21 @@ namespace DocumentOrganizer
         {
             frmColorChooser.ForNodeTextColor = true;
             frmColorChooser.Instance.Hide();
-            DialogResult results = frmColorChooser.Instance.ShowDialog();
+            frmColorChooser.Instance.ShowDialog();
         }
 
         private void ShowNodeColorDialog(object sender, EventArgs e)
         {
             frmColorChooser.ForNodeTextColor = true;
             frmColorChooser.Instance.Hide();
-            DialogResult result = frmColorChooser.Instance.ShowDialog();
+            frmColorChooser.Instance.ShowDialog();
         }
 
 
         private void ShowBackupDialog(object sender, EventArgs e)
         {
             frmBackupToZip dlg = new frmBackupToZip();
-            DialogResult dr = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
 
         private void ToggleWordWrap(object sender, EventArgs e)
@@ -201,7 +201,7 @@ namespace DocumentOrganizer
         private void ShowBackupDialogAuto(object sender, EventArgs e)
         {
             frmBackupToZip dlg = new frmBackupToZip(true);
-            DialogResult dr = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
 
         private void ConfirmClearDocuments(object sender, EventArgs e)

@@ -155,7 +155,7 @@ namespace DocumentOrganizer
                 }
 
                 //Focus must be set here
-                bool _bool = tvDocuments.Focus();
+                tvDocuments.Focus();
 
                 AttachContextMenu();
             }
@@ -246,7 +246,7 @@ namespace DocumentOrganizer
                 {
                     parentDtn = (DocumentTreeNode)parentDtn.Parent;
                 }
-                int index = parentDtn.Nodes.Add(dtn);
+                parentDtn.Nodes.Add(dtn);
                 tvDocuments.SelectedNode = dtn;
                 dtn.EnsureVisible();
                 // Selecting the node programmatically is followed by PerformTreeViewNodeClick so
@@ -285,7 +285,7 @@ namespace DocumentOrganizer
         /// </summary>
         public void btnSaveAll_Click(object sender, System.EventArgs e)
         {
-            bool _bool = tvDocuments.Focus();
+            tvDocuments.Focus();
             TreePersistence.SaveTree(true);
         }
 
@@ -330,7 +330,7 @@ namespace DocumentOrganizer
             if (frmUpdate.ShouldShowUpdateScreenOnExit())
             {
                 frmUpdate frm = new frmUpdate();
-                DialogResult frmResult = frm.ShowDialog();
+                frm.ShowDialog();
             }
 
             if (hook != null)
@@ -394,7 +394,7 @@ namespace DocumentOrganizer
         /// </summary>
         private void SaveCurrentDocument_Click(object sender, EventArgs e)
         {
-            bool _bool = tvDocuments.Focus();
+            tvDocuments.Focus();
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn.Rtf != null)
             {
@@ -622,7 +622,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn != (DocumentTreeNode)tvDocuments.Nodes[0])
+                if (dtn != tvDocuments.Nodes[0])
                 {
                     DialogResult _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(14829)) + StringResources3.GetString(14920) + dtn.Text + StringResources3.GetString(14927), StringResources.GetLocalizedString(StringResources3.GetString(14932)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (_DialogResult == DialogResult.Yes)
@@ -658,7 +658,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn != (DocumentTreeNode)tvDocuments.Nodes[0])
+                if (dtn != tvDocuments.Nodes[0])
                 {
                     DialogResult _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(14967)) + StringResources3.GetString(14920) + dtn.Text + StringResources3.GetString(14927), StringResources.GetLocalizedString(StringResources3.GetString(15058)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (_DialogResult == DialogResult.Yes)
@@ -697,7 +697,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn != (DocumentTreeNode)tvDocuments.Nodes[0])
+                if (dtn != tvDocuments.Nodes[0])
                 {
                     DialogResult _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(15093)) + StringResources3.GetString(14920) + dtn.Text + StringResources3.GetString(14927), StringResources.GetLocalizedString(StringResources3.GetString(15180)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (_DialogResult == DialogResult.Yes)

@@ -86,37 +86,37 @@ namespace DocumentOrganizer
         private void OnForumClick(object sender, EventArgs e)
         {
             // The returned Process is never used; the call only launches the target.
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16036));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16036));
         }
 
         private void OnSupportClick(object sender, EventArgs e)
         {
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16123));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16123));
         }
 
         private void OnContactClick(object sender, EventArgs e)
         {
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16204));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16204));
         }
 
         private void OnFeedbackClick(object sender, EventArgs e)
         {
             // Uses the same resource id as OnContactClick, so feedback and contact open the same
             // target.
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16204));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16204));
         }
 
         private void OnDonateClick(object sender, EventArgs e)
         {
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16283));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16283));
         }
 
         private void OnOptionsClick(object sender, EventArgs e)
         {
             frmOptions frm = new frmOptions();
-            // The dialog result is stored but never read, so OK and Cancel return the same way
+            // The dialog result is not read, so OK and Cancel return the same way
             // here.
-            DialogResult res = frm.ShowDialog();
+            frm.ShowDialog();
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace DocumentOrganizer
                 // only the file name without extension.
                 docTreeNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
                 DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
-                int i = parentNode.Nodes.Add(docTreeNode);
+                parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -315,7 +315,7 @@ namespace DocumentOrganizer
                     if(frm.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                         mainNode.Title = frm.txtName.Text;
                         mainNode.Text = frm.txtName.Text;
-                        int y = parentNode.Nodes.Add(mainNode);
+                        parentNode.Nodes.Add(mainNode);
                         // The parent, not the new mainNode, becomes the selection and is clicked,
                         // before any files are added.
                         tvDocuments.SelectedNode = parentNode;
@@ -346,7 +346,7 @@ namespace DocumentOrganizer
                             int idx = pathFolder.LastIndexOf(StringResources3.GetString(10127));
                             string newFolderText = pathFolder.Substring(idx + 1);
                             string baseFolder = pathFolder.Substring(0, idx);
-                            int x = pathList.Add(pathFolder);
+                            pathList.Add(pathFolder);
                             int iParent = pathList.IndexOf(baseFolder);
                             DocumentTreeNode docParentNode = null;
                             // A parent path not yet in pathList falls back to mainNode. For the
@@ -359,14 +359,14 @@ namespace DocumentOrganizer
                             // The root folder gets no new node; mainNode stands for it in
                             // nodeList.
                             if(i == -1) {
-                                int ix = nodeList.Add(mainNode);
+                                nodeList.Add(mainNode);
                             } else {
                                 DocumentTreeNode docTreeNodeSub = new DocumentTreeNode();
                                 docTreeNodeSub.IsFolder = true;
                                 docTreeNodeSub.Title = newFolderText;
                                 docTreeNodeSub.Text = newFolderText;
-                                int ixx = docParentNode.Nodes.Add(docTreeNodeSub);
-                                int ixy = nodeList.Add(docTreeNodeSub);
+                                docParentNode.Nodes.Add(docTreeNodeSub);
+                                nodeList.Add(docTreeNodeSub);
                             }
                         }
                         for(int i = 0; i < allPathFiles.Length; i++) {
@@ -394,7 +394,7 @@ namespace DocumentOrganizer
                                     docTreeNodeSub.IsNoteCalendar = FileHelper.IsFileNoteCalendar(allPathFiles[i]);
                                     docTreeNodeSub.IsActivityCalendar = FileHelper.IsFileActivityCalendar(allPathFiles[i]);
                                     docTreeNodeSub.IsGeneric = FileHelper.IsFileGeneric(allPathFiles[i]);
-                                    int ixy = docParentNode.Nodes.Add(docTreeNodeSub);
+                                    docParentNode.Nodes.Add(docTreeNodeSub);
                                 }
                             }
                         }
@@ -429,7 +429,7 @@ namespace DocumentOrganizer
         private void OnOpenAppFolderClick(object sender, System.EventArgs e) {
             // The resource string is appended to Application.StartupPath as is, with no separator
             // added here.
-            Process ps = Process.Start(Application.StartupPath + StringResources3.GetString(16425));
+            Process.Start(Application.StartupPath + StringResources3.GetString(16425));
         }
 
         private void OnResetSelectionClick(object sender, System.EventArgs e) {
@@ -448,7 +448,7 @@ namespace DocumentOrganizer
             // frmMain.Instance. The registration result is not used.
             if((frmMain.Instance != null) && (hook != null)) {
                 frmMain.Instance.hook.HookUnregisterHotKey();
-                bool bresult = frmMain.Instance.RegisterHotKey();
+                frmMain.Instance.RegisterHotKey();
             }
         }
 
@@ -475,7 +475,7 @@ namespace DocumentOrganizer
                 if(!parentNode.IsFolder) {
                     parentNode = (DocumentTreeNode)parentNode.Parent;
                 }
-                int i = parentNode.Nodes.Add(docTreeNode);
+                parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -501,7 +501,7 @@ namespace DocumentOrganizer
                 if(!parentNode.IsFolder) {
                     parentNode = (DocumentTreeNode)parentNode.Parent;
                 }
-                int i = parentNode.Nodes.Add(docTreeNode);
+                parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();
                 PerformTreeViewNodeClick();

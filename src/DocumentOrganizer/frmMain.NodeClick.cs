@@ -147,7 +147,7 @@ namespace DocumentOrganizer
                             {
                                 if (reader != null)
                                 {
-                                    ((IDisposable)reader).Dispose();
+                                    reader.Dispose();
                                 }
                             }
                         }
@@ -327,7 +327,7 @@ namespace DocumentOrganizer
                                         {
                                             if (reader2 != null)
                                             {
-                                                ((IDisposable)reader2).Dispose();
+                                                reader2.Dispose();
                                             }
                                         }
                                     }
@@ -357,7 +357,7 @@ namespace DocumentOrganizer
                                             {
                                                 if (reader3 != null)
                                                 {
-                                                    ((IDisposable)reader3).Dispose();
+                                                    reader3.Dispose();
                                                 }
                                             }
                                         }

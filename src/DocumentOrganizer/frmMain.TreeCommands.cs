@@ -76,7 +76,7 @@ namespace DocumentOrganizer
                     // Title and Text both get the typed name, and Text is what the tree shows.
                     dir.Title = FrmEditName.txtName.Text;
                     dir.Text = FrmEditName.txtName.Text;
-                    int nodeindex = selectedNode.Nodes.Add(dir);
+                    selectedNode.Nodes.Add(dir);
                     // The parent stays selected rather than the new folder, and the simulated
                     // click refreshes the view for it.
                     tvDocuments.SelectedNode = selectedNode;
@@ -226,7 +226,7 @@ namespace DocumentOrganizer
                 // A document cannot hold the new entry, so when a document is selected the entry
                 // goes to its parent folder.
                 if (selectedNode.IsFolder == false) selectedNode = (DocumentTreeNode)selectedNode.Parent;
-                int nodeindex = selectedNode.Nodes.Add(New);
+                selectedNode.Nodes.Add(New);
                 // Unlike a folder add, the new node itself becomes selected and is opened through
                 // the simulated click.
                 tvDocuments.SelectedNode = New;
@@ -278,7 +278,7 @@ namespace DocumentOrganizer
                 StreamWriter writer = new StreamWriter(New.FullFilepath, false, Encoding.Default);
                 using (writer) { }
                 DocumentTreeNode selectedNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
-                int nodeindex = selectedNode.Nodes.Add(New);
+                selectedNode.Nodes.Add(New);
                 tvDocuments.SelectedNode = New;
                 New.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -445,7 +445,7 @@ namespace DocumentOrganizer
                     }
                 }
                 catch { }
-                DragDropEffects dropEffect = tvDocuments.DoDragDrop(e.Item, DragDropEffects.Copy);
+                tvDocuments.DoDragDrop(e.Item, DragDropEffects.Copy);
             }
             catch (Exception ex)
             {
