@@ -88,7 +88,7 @@ namespace DocumentOrganizer
             this.ctiSep14 = new System.Windows.Forms.ToolStripSeparator();
             this.ctiBackup = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiAutoBackup = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpLinksMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiSep15 = new System.Windows.Forms.ToolStripSeparator();
@@ -211,7 +211,7 @@ namespace DocumentOrganizer
             this.mnuInsert,
             this.mnuFormat,
             this.mnuView,
-            this.contextMenuItem,
+            this.helpLinksMenuItem,
             this.mnuHelp});
             this.MainMenu.Location = new System.Drawing.Point(0, 0);
             this.MainMenu.Name = "MainMenu";
@@ -674,7 +674,7 @@ namespace DocumentOrganizer
             this.ctiHighlightLine.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.T | System.Windows.Forms.Keys.Control)));
             this.ctiHighlightLine.Size = new System.Drawing.Size(290, 22);
             this.ctiHighlightLine.Text = global::App.Resources.StringResources3.GetString(19760);
-            this.ctiHighlightLine.Click += new System.EventHandler(this.ToggleLineHighlight2);
+            this.ctiHighlightLine.Click += new System.EventHandler(this.ToggleLineBackColor);
             // 
             // ctiSep9
             // 
@@ -900,7 +900,7 @@ namespace DocumentOrganizer
             this.ctiHighlight.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control)));
             this.ctiHighlight.Size = new System.Drawing.Size(214, 22);
             this.ctiHighlight.Text = "Kiemelés";
-            this.ctiHighlight.Click += new System.EventHandler(this.ToggleLineHighlight);
+            this.ctiHighlight.Click += new System.EventHandler(this.ToggleLineTextColor);
             // 
             // mnuView
             // 
@@ -951,11 +951,11 @@ namespace DocumentOrganizer
             this.ctiAutoBackup.Text = global::App.Resources.StringResources3.GetString(21596);
             this.ctiAutoBackup.Click += new System.EventHandler(this.ShowBackupDialogAuto);
             // 
-            // contextMenuItem
+            // helpLinksMenuItem
             // 
-            this.contextMenuItem.Name = "contextMenuItem";
-            this.contextMenuItem.Size = new System.Drawing.Size(178, 20);
-            this.contextMenuItem.Text = global::App.Resources.StringResources3.GetString(21724);
+            this.helpLinksMenuItem.Name = "helpLinksMenuItem";
+            this.helpLinksMenuItem.Size = new System.Drawing.Size(178, 20);
+            this.helpLinksMenuItem.Text = global::App.Resources.StringResources3.GetString(21724);
             // 
             // mnuHelp
             // 
@@ -1451,21 +1451,21 @@ namespace DocumentOrganizer
             this.ctiTrayExit});
             this.cmTray.Name = "cmTray";
             this.cmTray.Size = new System.Drawing.Size(117, 70);
-            this.cmTray.Click += new System.EventHandler(this.OnSearchClick);
+            this.cmTray.Click += new System.EventHandler(this.OnTrayMenuClick);
             // 
             // ctiTrayAlarm
             // 
             this.ctiTrayAlarm.Name = "ctiTrayAlarm";
             this.ctiTrayAlarm.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayAlarm.Text = global::App.Resources.StringResources3.GetString(18294);
-            this.ctiTrayAlarm.Click += new System.EventHandler(this.OnDocumentsRefreshClick);
+            this.ctiTrayAlarm.Click += new System.EventHandler(this.OnTrayRestoreClick);
             // 
             // ctiTrayCalculator
             // 
             this.ctiTrayCalculator.Name = "ctiTrayCalculator";
             this.ctiTrayCalculator.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayCalculator.Text = "Calculator";
-            this.ctiTrayCalculator.Click += new System.EventHandler(this.OnRefreshAndOptionsClick);
+            this.ctiTrayCalculator.Click += new System.EventHandler(this.OnTrayOptionsClick);
             // 
             // ctiTrayExit
             // 
@@ -1535,7 +1535,7 @@ namespace DocumentOrganizer
             this.btnRefresh.TabIndex = 23;
             this.HelpBalloon.SetToolTip(this.btnRefresh, "Refresh");
             this.btnRefresh.UseVisualStyleBackColor = true;
-            this.btnRefresh.Click += new System.EventHandler(this.OnResetSelectionClick);
+            this.btnRefresh.Click += new System.EventHandler(this.ReloadSelectedDocument);
             // 
             // chkEncrypt
             // 
@@ -1936,7 +1936,7 @@ namespace DocumentOrganizer
             this.Name = "ZendaTra";
             this.Text = "ZendaTra";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Activated += new System.EventHandler(this.OnHotKeyReregisterClick);
+            this.Activated += new System.EventHandler(this.ReregisterHotKeyOnActivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HandleFormClosing);
             this.Load += new System.EventHandler(this.LoadMainForm);
             this.Resize += new System.EventHandler(this.HandleFormResize);

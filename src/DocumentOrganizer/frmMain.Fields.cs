@@ -217,7 +217,7 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiAutoBackup;
         private System.Windows.Forms.ToolStripSeparator ctiSep4;
         private System.Windows.Forms.ToolStripMenuItem ctiClearDocuments;
-        private System.Windows.Forms.ToolStripMenuItem contextMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpLinksMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ctiReferencedDocuments;
         private System.Windows.Forms.ToolStripMenuItem ctiCalendar;
         private System.Windows.Forms.ToolStripSeparator ctiSep14;

@@ -277,7 +277,7 @@ namespace DocumentOrganizer
 			}
 		}
 
-		private void ToggleLineHighlight2(object sender, EventArgs e)
+		private void ToggleLineBackColor(object sender, EventArgs e)
 		{
 			if (tvDocuments.Focused)
 			{
@@ -344,7 +344,7 @@ namespace DocumentOrganizer
 			frmColorChooser.Instance.ShowDialog();
 		}
 
-		private void OnSearchClick(object sender, EventArgs e)
+		private void OnTrayMenuClick(object sender, EventArgs e)
 		{
 			RestoreFromTray(null, null);
 		}

@@ -82,12 +82,12 @@ namespace DocumentOrganizer
 
         }
 
-        private void ToggleLineHighlight(object sender, EventArgs e)
+        private void ToggleLineTextColor(object sender, EventArgs e)
         {
-            bool clicked = false;
+            bool lineSelected = false;
             if (txtDocument.SelectionLength == 0)
             {
-                clicked = true;
+                lineSelected = true;
                 int cIndex = txtDocument.GetFirstCharIndexOfCurrentLine();
                 int cLine = txtDocument.GetLineFromCharIndex(cIndex);
                 int nextStart = txtDocument.GetFirstCharIndexFromLine(cLine + 1);
@@ -105,7 +105,7 @@ namespace DocumentOrganizer
                 txtDocument.SelectionColor = Properties.Settings.Default.LastHighlightForeColor;
             }
 
-            if (clicked)
+            if (lineSelected)
             {
                 txtDocument.SelectionLength = 0;
             }
@@ -124,24 +124,24 @@ namespace DocumentOrganizer
 
         private void ScanLinesForMarker(object sender, EventArgs e)
         {
-            int concurrentEmptyLines = 0;
+            int markerLineCount = 0;
             int lines = 0;
             while (lines < txtDocument.Lines.Length)
             {
                 if (txtDocument.Lines[lines].StartsWith("----"))
                 {
-                    concurrentEmptyLines++;
+                    markerLineCount++;
                 }
                 else
                 {
-                    concurrentEmptyLines = 0;
+                    markerLineCount = 0;
                 }
 
-                if (concurrentEmptyLines == 3)
+                if (markerLineCount == 3)
                 {
-                    int deleteAllButStart = txtDocument.GetFirstCharIndexFromLine(lines - 2);
+                    int markerStart = txtDocument.GetFirstCharIndexFromLine(lines - 2);
                     txtDocument.SelectionStart = 0;
-                    txtDocument.SelectionLength = deleteAllButStart;
+                    txtDocument.SelectionLength = markerStart;
                     chkBold.Checked = true;
                     ApplySelectionFontStyle();
                     txtDocument.SelectionStart = 0;
@@ -215,10 +215,10 @@ namespace DocumentOrganizer
             }
         }
 
-        private void AttachContextMenu()
+        private void BuildHelpLinksMenu()
         {
             HelpMenuBuilder builder = new HelpMenuBuilder();
-            builder.PopulateMenu(contextMenuItem);
+            builder.PopulateMenu(helpLinksMenuItem);
         }
 
 

@@ -157,7 +157,7 @@ namespace DocumentOrganizer
                 //Focus must be set here
                 tvDocuments.Focus();
 
-                AttachContextMenu();
+                BuildHelpLinksMenu();
             }
             finally
             {
@@ -548,13 +548,13 @@ namespace DocumentOrganizer
                 return;
             }
 
-            int CursorIndex = this.txtDocument.GetFirstCharIndexOfCurrentLine();
+            int lineStart = this.txtDocument.GetFirstCharIndexOfCurrentLine();
 
-            int Chr = this.txtDocument.SelectionStart;
+            int caret = this.txtDocument.SelectionStart;
             // Column is 1-based from the start of the caret's line. For example, a line starting
             // at character 20 with the caret at 23 gives column 4. Line numbers from
             // GetLineFromCharIndex are 0-based, so 1 is added.
-            int Column = Chr - CursorIndex + 1;
+            int Column = caret - lineStart + 1;
             int Line = this.txtDocument.GetLineFromCharIndex(this.txtDocument.SelectionStart) + 1;
             this.statusLabel.Text = StringResources3.GetString(14813) + Column.ToString() + StringResources3.GetString(14818) + Line.ToString();
 

@@ -432,7 +432,7 @@ namespace DocumentOrganizer
             Process.Start(Application.StartupPath + StringResources3.GetString(16425));
         }
 
-        private void OnResetSelectionClick(object sender, System.EventArgs e) {
+        private void ReloadSelectedDocument(object sender, System.EventArgs e) {
             // The cached Rtf is cleared before the reference is dropped; in the other order the
             // cache could no longer be reached.
             LastSelectedNode.Rtf = null;
@@ -443,7 +443,7 @@ namespace DocumentOrganizer
             OnDocumentNodeClick(null, tn);
         }
 
-        private void OnHotKeyReregisterClick(object sender, System.EventArgs e) {
+        private void ReregisterHotKeyOnActivate(object sender, System.EventArgs e) {
             // The guard tests this form's hook, but unregistering and registering go through
             // frmMain.Instance. The registration result is not used.
             if((frmMain.Instance != null) && (hook != null)) {
@@ -508,12 +508,12 @@ namespace DocumentOrganizer
             }
         }
 
-        private void OnDocumentsRefreshClick(object sender, System.EventArgs e) {
-            // Refresh reuses the tray-restore handler with null sender and arguments.
+        private void OnTrayRestoreClick(object sender, System.EventArgs e) {
+            // Restores the window through the tray-restore handler, with null sender and arguments.
             RestoreFromTray(null, null);
         }
 
-        private void OnRefreshAndOptionsClick(object sender, System.EventArgs e) {
+        private void OnTrayOptionsClick(object sender, System.EventArgs e) {
             // The form is restored before the options dialog opens, so the dialog appears over a
             // visible main window.
             RestoreFromTray(null, null);

@@ -291,8 +291,8 @@ namespace DocumentOrganizer
         /// </summary>
         private void LoadDocumentText(object sender, EventArgs e)
         {
-            string documentsFolder = StringResources3.GetString(15435);
-            using (FileStream stream = new FileStream(documentsFolder, FileMode.Open, FileAccess.Read))
+            string rtfPath = StringResources3.GetString(15435);
+            using (FileStream stream = new FileStream(rtfPath, FileMode.Open, FileAccess.Read))
                 txtDocument.LoadFile(stream, RichTextBoxStreamType.RichText);
         }
 
@@ -355,21 +355,21 @@ namespace DocumentOrganizer
             if (txtFind.Text == string.Empty) { } else if (e.KeyChar == (char)13)
             {
                 e.Handled = true;//telling form not  to take action
-                RichTextBoxFinds regExpr = RichTextBoxFinds.None;
+                RichTextBoxFinds findOptions = RichTextBoxFinds.None;
                 // Starting after the caret skips a match that is already selected there. For
                 // example, with the caret at 10 the search begins at 11, and if the text is 11
                 // characters or shorter it searches from 0 instead.
                 int StartPosition = Instance.txtDocument.SelectionStart + 1;
                 if (StartPosition >= txtDocument.Text.Length)
                 {
-                    Instance.txtDocument.Find(Instance.txtFind.Text, 0, regExpr);
+                    Instance.txtDocument.Find(Instance.txtFind.Text, 0, findOptions);
                 }
                 else
                 {
-                    int iFound = Instance.txtDocument.Find(txtFind.Text, StartPosition, regExpr);
+                    int iFound = Instance.txtDocument.Find(txtFind.Text, StartPosition, findOptions);
                     // When nothing matches after the caret the search retries from the top, so
                     // pressing Enter repeatedly cycles through all matches.
-                    if (iFound < 0) iFound = Instance.txtDocument.Find(txtFind.Text, 0, regExpr);
+                    if (iFound < 0) iFound = Instance.txtDocument.Find(txtFind.Text, 0, findOptions);
                 }
             }
         }

@@ -178,7 +178,7 @@ namespace DocumentOrganizer.Tests
             Assert.Equal(help, Opened(help, () => TestApp.Click(main, "ctiHelp")));
             Assert.Equal(help, Opened(help, () => TestApp.Click(main, "ctiDocumentTypes")));
 
-            ToolStripMenuItem categories = TestApp.Get<ToolStripMenuItem>(main, "contextMenuItem");
+            ToolStripMenuItem categories = TestApp.Get<ToolStripMenuItem>(main, "helpLinksMenuItem");
             ToolStripItem first = ((ToolStripMenuItem)categories.DropDownItems[0]).DropDownItems[0];
             ToolStripItem second = ((ToolStripMenuItem)categories.DropDownItems[1]).DropDownItems[0];
             Assert.Equal(StringResources3.GetString(1489), Opened(StringResources3.GetString(1489), () => first.PerformClick()));

@@ -15,7 +15,7 @@ namespace DocumentOrganizer.Tests
             Assert.True(main.Visible);
             Assert.Single(main.tvDocuments.Nodes);
             Assert.True(TestApp.Root(main).IsFolder);
-            ToolStripMenuItem help = TestApp.Get<ToolStripMenuItem>(main, "contextMenuItem");
+            ToolStripMenuItem help = TestApp.Get<ToolStripMenuItem>(main, "helpLinksMenuItem");
             Assert.NotEmpty(help.DropDownItems);
             TestApp.Close(main);
         }
