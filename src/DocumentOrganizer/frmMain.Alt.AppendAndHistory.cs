@@ -1187,17 +1187,17 @@ namespace DocumentOrganizer
         /// Each of the three alignment handlers passes its own check box as sender and null args to
         /// SelectExclusiveCheckBox.
         /// </summary>
-        private void OptionOneChanged(object sender, EventArgs e)
+        private void OnAlignLeftClick(object sender, EventArgs e)
         {
             SelectExclusiveCheckBox(CheckAlignLeft, null);
         }
 
-        private void OptionTwoChanged(object sender, EventArgs e)
+        private void OnAlignCenterClick(object sender, EventArgs e)
         {
             SelectExclusiveCheckBox(CheckAlignCenter, null);
         }
 
-        private void OptionThreeChanged(object sender, EventArgs e)
+        private void OnAlignRightClick(object sender, EventArgs e)
         {
             SelectExclusiveCheckBox(CheckAlignRight, null);
         }

@@ -779,21 +779,21 @@ namespace DocumentOrganizer
             this.MenuNotePrint.Image = Icons.text_align_left;
             this.MenuNotePrint.Name = StringTable.Get(22933);
             resources.ApplyResources(this.MenuNotePrint, StringTable.Get(22933));
-            this.MenuNotePrint.Click += new EventHandler(this.OptionOneChanged);
+            this.MenuNotePrint.Click += new EventHandler(this.OnAlignLeftClick);
             // 
             // MenuNoteHelp
             // 
             this.MenuNoteHelp.Image = Icons.text_align_center;
             this.MenuNoteHelp.Name = StringTable.Get(22968);
             resources.ApplyResources(this.MenuNoteHelp, StringTable.Get(22968));
-            this.MenuNoteHelp.Click += new EventHandler(this.OptionTwoChanged);
+            this.MenuNoteHelp.Click += new EventHandler(this.OnAlignCenterClick);
             // 
             // MenuNoteSearch
             // 
             this.MenuNoteSearch.Image = Icons.text_align_right;
             this.MenuNoteSearch.Name = StringTable.Get(23007);
             resources.ApplyResources(this.MenuNoteSearch, StringTable.Get(23007));
-            this.MenuNoteSearch.Click += new EventHandler(this.OptionThreeChanged);
+            this.MenuNoteSearch.Click += new EventHandler(this.OnAlignRightClick);
             // 
             // SeparatorNote7
             // 
@@ -812,7 +812,7 @@ namespace DocumentOrganizer
             this.MenuNoteImport.Image = Icons.palette;
             this.MenuNoteImport.Name = StringTable.Get(23108);
             resources.ApplyResources(this.MenuNoteImport, StringTable.Get(23108));
-            this.MenuNoteImport.Click += new EventHandler(this.ChooseHighlightColor);
+            this.MenuNoteImport.Click += new EventHandler(this.ChooseTextColor);
             // 
             // MenuAutoRevertEnable
             // 
@@ -1533,7 +1533,7 @@ namespace DocumentOrganizer
             this.ButtonNext.Name = StringTable.Get(27337);
             this.HelpToolTip.SetToolTip(this.ButtonNext, resources.GetString(StringTable.Get(27362)));
             this.ButtonNext.UseVisualStyleBackColor = true;
-            this.ButtonNext.Click += new EventHandler(this.ChooseHighlightColor);
+            this.ButtonNext.Click += new EventHandler(this.ChooseTextColor);
             // 
             // CheckUnderline
             // 

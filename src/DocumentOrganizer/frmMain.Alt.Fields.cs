@@ -228,9 +228,9 @@ namespace DocumentOrganizer
         private ToolStripMenuItem MenuHelpAbout;
         private ToolStripSeparator SeparatorHelp;
 
-        private bool isInitializing = false;
+        private bool selectionRestored = false;
         public bool LoadingDocument = false;
-        private bool isSuppressingEvents = false;
+        private bool documentsLoaded = false;
         /// <summary>
         /// Documents that have been opened in the editor; SelectedViewedDocument indexes into this
         /// list.

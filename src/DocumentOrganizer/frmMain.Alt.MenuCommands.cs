@@ -25,7 +25,7 @@ namespace DocumentOrganizer
 {
     public partial class frmMain : Form
     {
-        private void ChooseHighlightColor(object sender, EventArgs e)
+        private void ChooseTextColor(object sender, EventArgs e)
         {
             // The dialog opens on the selection's current text color. On OK that color is applied
             // to the selection and also stored in Settings.Default.LastHighlightForeColor; on

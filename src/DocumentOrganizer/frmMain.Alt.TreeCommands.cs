@@ -93,12 +93,12 @@ namespace DocumentOrganizer
             Show();
             this.WindowState = FormWindowState.Maximized;
 
-            // isSuppressingEvents works as a one-time flag here: the first restore expands the
+            // documentsLoaded works as a one-time flag here: the first restore expands the
             // tree from the root and sets it, so later restores skip the expansion.
-            if (false == isSuppressingEvents)
+            if (false == documentsLoaded)
             {
                 TreeStorage.ExpandNodes((DocumentTreeNode)tvDocuments.Nodes[0]);
-                isSuppressingEvents = true;
+                documentsLoaded = true;
 
                 tvDocuments.Nodes[0].EnsureVisible();
             }
@@ -124,12 +124,12 @@ namespace DocumentOrganizer
             // The editor keeps a 12 pixel margin inside the panel's width.
             txtDocument.Width = plDocument.Width - 12;
 
-            // isInitializing is set and never cleared here, so the caret and scroll restore and
+            // selectionRestored is set and never cleared here, so the caret and scroll restore and
             // the reselect below run only on the first resize that reaches this point with a
             // selected node.
-            if (false == isInitializing)
+            if (false == selectionRestored)
             {
-                isInitializing = true;
+                selectionRestored = true;
                 if (null != tvDocuments)
                 {
                     if (null != tvDocuments.SelectedNode)
