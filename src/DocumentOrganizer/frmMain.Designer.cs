@@ -1169,7 +1169,7 @@ namespace DocumentOrganizer
             this.ctiFolderInfo});
             this.cmFolder.Name = "cmFolder";
             this.cmFolder.Size = new System.Drawing.Size(223, 390);
-            this.cmFolder.Opening += new System.ComponentModel.CancelEventHandler(this.OnContextMenuOpening);
+            this.cmFolder.Opening += new System.ComponentModel.CancelEventHandler(this.OnFolderMenuOpening);
             // 
             // ctiFolderAddDocument
             // 

@@ -136,8 +136,7 @@ namespace DocumentOrganizer
                     {
                         _FontStyle |= FontStyle.Underline;
                     }
-                    Font _Font = new System.Drawing.Font(App.Configuration.UserSettings.ProjectName, App.Configuration.UserSettings.ZoomLevel, _FontStyle);
-                    tvDocuments.Font = _Font;
+                    tvDocuments.Font = new System.Drawing.Font(App.Configuration.UserSettings.ProjectName, App.Configuration.UserSettings.ZoomLevel, _FontStyle);
                 }
 
                 tvDocuments.ForeColor = App.Configuration.UserSettings.BackgroundColor;

@@ -165,7 +165,7 @@ namespace DocumentOrganizer
             }
         }
 
-        private void OnContextMenuOpening(object sender, CancelEventArgs e)
+        private void OnFolderMenuOpening(object sender, CancelEventArgs e)
         {
             // Comparison is by reference with the first top-level node. When that node is
             // selected, tool and open actions are disabled; any other selection, including none,

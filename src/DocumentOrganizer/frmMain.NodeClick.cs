@@ -196,7 +196,7 @@ namespace DocumentOrganizer
                             this.statusLabel.Visible = true;
                             if (node.Rtf == null)
                             {
-                                string file = OpenXML.ConvertWordDocumentToRtf(node.FullFilepath);
+                                string rtf = OpenXML.ConvertWordDocumentToRtf(node.FullFilepath);
                                 if (node.IsEncrypted)
                                 {
                                     try
@@ -219,7 +219,7 @@ namespace DocumentOrganizer
                                             FileHelper.ShowError(StringResources3.GetString(15695));
                                             return;
                                         }
-                                        file = EncryptedFileHelper.Decrypt(file, FileHelper.EncryptionPassword);
+                                        rtf = EncryptedFileHelper.Decrypt(rtf, FileHelper.EncryptionPassword);
                                     }
                                     catch (Exception)
                                     {
@@ -228,8 +228,8 @@ namespace DocumentOrganizer
                                         return;
                                     }
                                 }
-                                this.txtDocument.Rtf = file;
-                                node.Rtf = file;
+                                this.txtDocument.Rtf = rtf;
+                                node.Rtf = rtf;
                             }
                             else
                             {
