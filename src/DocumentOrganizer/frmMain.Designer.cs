@@ -99,7 +99,7 @@ namespace DocumentOrganizer
             this.ctiResetProperties = new System.Windows.Forms.ToolStripMenuItem();
             this.viewedDocumentsMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ToolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
-            this.cmPictures = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cmText = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ctiTextCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiTextPaste = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiTextCut = new System.Windows.Forms.ToolStripMenuItem();
@@ -194,7 +194,7 @@ namespace DocumentOrganizer
             this.documentTree = new ucZendaTraView();
             this.MainMenu.SuspendLayout();
             this.viewedDocumentsMenu.SuspendLayout();
-            this.cmPictures.SuspendLayout();
+            this.cmText.SuspendLayout();
             this.cmFolder.SuspendLayout();
             this.cmDocument.SuspendLayout();
             this.cmTray.SuspendLayout();
@@ -366,7 +366,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiLink.Size = new System.Drawing.Size(291, 22);
             this.ctiLink.Text = "Médiafájl vagy mappa beillesztése";
-            this.ctiLink.Click += new System.EventHandler(this.AddFileNodeFromDialog);
+            this.ctiLink.Click += new System.EventHandler(this.AddImageFromDialog);
             // 
             // ctiLink1
             // 
@@ -1034,9 +1034,9 @@ namespace DocumentOrganizer
             this.ToolStripSeparator13.Name = "ToolStripSeparator13";
             this.ToolStripSeparator13.Size = new System.Drawing.Size(57, 6);
             // 
-            // cmPictures
+            // cmText
             // 
-            this.cmPictures.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cmText.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ctiTextCopy,
             this.ctiTextPaste,
             this.ctiTextCut,
@@ -1046,9 +1046,9 @@ namespace DocumentOrganizer
             this.ctiTextSep2,
             this.ctiInsertSubDocument,
             this.ctiAppendSubDocument});
-            this.cmPictures.Name = "cmPictures";
-            this.cmPictures.Size = new System.Drawing.Size(280, 170);
-            this.cmPictures.Opening += new System.ComponentModel.CancelEventHandler(this.OnMoveMenuOpening);
+            this.cmText.Name = "cmText";
+            this.cmText.Size = new System.Drawing.Size(280, 170);
+            this.cmText.Opening += new System.ComponentModel.CancelEventHandler(this.OnMoveMenuOpening);
             // 
             // ctiTextCopy
             // 
@@ -1228,7 +1228,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiFolderMedia.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderMedia.Text = "Médiafájl vagy mappa beillesztése";
-            this.ctiFolderMedia.Click += new System.EventHandler(this.AddFileNodeFromDialog);
+            this.ctiFolderMedia.Click += new System.EventHandler(this.AddImageFromDialog);
             // 
             // ctiFolderWeb
             // 
@@ -1898,7 +1898,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.txtDocument.BackColor = System.Drawing.Color.White;
-            this.txtDocument.ContextMenuStrip = this.cmPictures;
+            this.txtDocument.ContextMenuStrip = this.cmText;
             this.txtDocument.DetectUrls = false;
             this.txtDocument.HideSelection = false;
             this.txtDocument.Location = new System.Drawing.Point(0, 37);
@@ -1943,7 +1943,7 @@ namespace DocumentOrganizer
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.viewedDocumentsMenu.ResumeLayout(false);
-            this.cmPictures.ResumeLayout(false);
+            this.cmText.ResumeLayout(false);
             this.cmFolder.ResumeLayout(false);
             this.cmDocument.ResumeLayout(false);
             this.cmTray.ResumeLayout(false);

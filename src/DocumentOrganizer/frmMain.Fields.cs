@@ -111,7 +111,7 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiTrayExit;
         public ucActivityCalendarPanel ActivityCalendarPanel;
         private System.Windows.Forms.Label lblStatus;
-        private System.Windows.Forms.ContextMenuStrip cmPictures;
+        private System.Windows.Forms.ContextMenuStrip cmText;
         private System.Windows.Forms.ToolStripMenuItem ctiTextCopy;
         private System.Windows.Forms.ToolStripMenuItem ctiTextPaste;
         private System.Windows.Forms.ToolStripMenuItem ctiTextCut;

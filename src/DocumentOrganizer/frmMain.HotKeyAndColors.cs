@@ -466,7 +466,7 @@ namespace DocumentOrganizer
 			txtFind.Left = plDocument.Width - txtFind.Width - 2;
 		}
 
-		private void AddFileNodeFromDialog(object sender, EventArgs e)
+		private void AddImageFromDialog(object sender, EventArgs e)
 		{
 			openDocumentDialog.Filter = FileHelper.AvailableFilter;
 			openDocumentDialog.FileName = "";

@@ -367,7 +367,7 @@ namespace DocumentOrganizer.Tests
             Assert.Contains("move me", child.Rtf);
             Assert.DoesNotContain("move me", doc.Text);
 
-            ContextMenuStrip menu = TestApp.Get<ContextMenuStrip>(main, "cmPictures");
+            ContextMenuStrip menu = TestApp.Get<ContextMenuStrip>(main, "cmText");
             menu.Show(Point.Empty);
             ToolStripMenuItem append = TestApp.Get<ToolStripMenuItem>(main, "ctiAppendSubDocument");
             Assert.Equal(3, append.DropDownItems.Count);
