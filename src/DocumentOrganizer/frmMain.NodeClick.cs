@@ -320,8 +320,7 @@ namespace DocumentOrganizer
                                         StreamReader reader2 = new StreamReader(node.FullFilepath, Encoding.Default);
                                         try
                                         {
-                                            string str2 = reader2.ReadToEnd();
-                                            node.Rtf = str2;
+                                            node.Rtf = reader2.ReadToEnd();
                                         }
                                         finally
                                         {
@@ -350,8 +349,7 @@ namespace DocumentOrganizer
                                             StreamReader reader3 = new StreamReader(node.FullFilepath, Encoding.Default);
                                             try
                                             {
-                                                string str3 = reader3.ReadToEnd();
-                                                node.Rtf = str3;
+                                                node.Rtf = reader3.ReadToEnd();
                                             }
                                             finally
                                             {
