@@ -83,7 +83,7 @@ namespace DocumentOrganizer
 
 
 
-                int newNodeAdded = parentNode.Nodes.Add(newBookNode);
+                parentNode.Nodes.Add(newBookNode);
 
                 // The selection is set before PerformTreeViewNodeClick runs, so the new node is
                 // the tree's SelectedNode during that call.
@@ -1109,7 +1109,7 @@ namespace DocumentOrganizer
                 DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
 
 
-                int newNodeAdded = parentNode.Nodes.Add(newSubDocumentNode);
+                parentNode.Nodes.Add(newSubDocumentNode);
 
 
                 // A throwaway menu item carries the new node in its Tag because OpenDocumentItem

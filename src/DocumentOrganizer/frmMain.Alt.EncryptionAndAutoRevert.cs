@@ -214,7 +214,7 @@ namespace DocumentOrganizer
                 Dialogs.WriteColoredStatus(StringTable.GetString(18397));
                 frmOptions oOptions = new frmOptions();
                 oOptions.SetForPassword();
-                DialogResult _Result = oOptions.ShowDialog();
+                oOptions.ShowDialog();
 
                 if (UserSettings.LastFile == "")
                 {
@@ -402,24 +402,24 @@ namespace DocumentOrganizer
         {
             // Process.Start hands the string to the shell, so a web address opens in the default
             // browser; the returned process is not used.
-            Process proc = System.Diagnostics.Process.Start(Dialogs.ManualLink);
+            System.Diagnostics.Process.Start(Dialogs.ManualLink);
         }
 
         private void OpenTutorialLink(object sender, System.EventArgs e)
         {
-            Process proc = System.Diagnostics.Process.Start(StringTable.GetString(19805));
+            System.Diagnostics.Process.Start(StringTable.GetString(19805));
         }
 
         private void OpenForumLink(object sender, System.EventArgs e)
         {
-            Process proc = System.Diagnostics.Process.Start(StringTable.GetString(19886));
+            System.Diagnostics.Process.Start(StringTable.GetString(19886));
         }
 
         private void OpenFeedbackPage(object sender, System.EventArgs e)
         {
             // The executable's version information is URL-encoded and appended to the feedback
             // address, so it travels as part of the query.
-            Process proc = System.Diagnostics.Process.Start(StringTable.GetString(20036) + HttpUtility.UrlEncode(Dialogs.ExeVersionInfo));
+            System.Diagnostics.Process.Start(StringTable.GetString(20036) + HttpUtility.UrlEncode(Dialogs.ExeVersionInfo));
         }
 
         private void CheckForUpdates(object sender, EventArgs e)
@@ -430,24 +430,24 @@ namespace DocumentOrganizer
 
         private void OpenWebsiteLink(object sender, System.EventArgs e)
         {
-            Process proc = System.Diagnostics.Process.Start(StringTable.GetString(20153));
+            System.Diagnostics.Process.Start(StringTable.GetString(20153));
         }
 
         private void OpenSupportLink(object sender, System.EventArgs e)
         {
-            Process proc = System.Diagnostics.Process.Start(StringTable.GetString(20266));
+            System.Diagnostics.Process.Start(StringTable.GetString(20266));
         }
 
         private void OpenDonationLink(object sender, System.EventArgs e)
         {
-            Process proc = System.Diagnostics.Process.Start(StringTable.GetString(20339));
+            System.Diagnostics.Process.Start(StringTable.GetString(20339));
         }
 
         private void ShowAboutDialog(object sender, System.EventArgs e)
         {
             frmAbout frm = new frmAbout();
             // Shows the about box modally, with this form as its owner.
-            DialogResult _Result = frm.ShowDialog((IWin32Window)this);
+            frm.ShowDialog(this);
         }
 
         /// <summary>

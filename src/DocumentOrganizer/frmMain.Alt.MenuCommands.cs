@@ -267,7 +267,7 @@ namespace DocumentOrganizer
         private void ShowOptionsDialog(object sender, EventArgs e)
         {
             frmOptions f = new frmOptions();
-            DialogResult x = f.ShowDialog();
+            f.ShowDialog();
         }
 
         public void chkEncrypt_CheckedChanged(object sender, EventArgs e)
@@ -288,7 +288,7 @@ namespace DocumentOrganizer
                     Dialogs.ShowMessage(StringTable.GetString(18397));
                     frmOptions f = new frmOptions();
                     f.SetForPassword();
-                    DialogResult x = f.ShowDialog();
+                    f.ShowDialog();
                     if (UserSettings.LastFile == "")
                     {
                         chkEncrypt.Checked = false;
@@ -420,7 +420,7 @@ namespace DocumentOrganizer
                     currentNode = (DocumentTreeNode)currentNode.Parent;
                 }
 
-                int x = currentNode.Nodes.Add(node);
+                currentNode.Nodes.Add(node);
                 // Selection moves to the new node before PerformTreeViewNodeClick runs, so that
                 // call sees the new node as tvDocuments.SelectedNode.
                 tvDocuments.SelectedNode = node;
@@ -513,7 +513,7 @@ namespace DocumentOrganizer
                             int lastIndex = dirName.LastIndexOf(StringTable.GetString(11576));
                             string s = dirName.Substring(lastIndex + 1);
                             string parentDir = dirName.Substring(0, lastIndex);
-                            int x = arrDirKeys.Add(dirName);
+                            arrDirKeys.Add(dirName);
 
                             int appendIndex = arrDirKeys.IndexOf(parentDir);
                             DocumentTreeNode currentDirNode = null;
@@ -534,12 +534,12 @@ namespace DocumentOrganizer
                                 dirNode.IsFolder = true;
                                 dirNode.Title = s;
                                 dirNode.Text = s;
-                                int j = currentDirNode.Nodes.Add(dirNode);
-                                int k = arrDirValues.Add(dirNode);
+                                currentDirNode.Nodes.Add(dirNode);
+                                arrDirValues.Add(dirNode);
                             }
                             else
                             {
-                                int k = arrDirValues.Add(node);
+                                arrDirValues.Add(node);
                             }
                         }
 
@@ -670,7 +670,7 @@ namespace DocumentOrganizer
                     currentNode = (DocumentTreeNode)currentNode.Parent;
                 }
 
-                int x = currentNode.Nodes.Add(node);
+                currentNode.Nodes.Add(node);
                 tvDocuments.SelectedNode = node;
                 node.EnsureVisible();
 

@@ -76,7 +76,7 @@ namespace DocumentOrganizer
 
                     // The folder is always added as a child of the selected node, even when that
                     // node is a document.
-                    int newIndex = selectednode.Nodes.Add(node);
+                    selectednode.Nodes.Add(node);
                     // Selection stays on the parent rather than moving to the new folder;
                     // re-running the click refreshes the parent's view.
                     tvDocuments.SelectedNode = selectednode; 
@@ -250,7 +250,7 @@ namespace DocumentOrganizer
                 if (false == parentnode.IsFolder)
                     parentnode = (DocumentTreeNode)parentnode.Parent;
 
-                int newIndex = parentnode.Nodes.Add(node);
+                parentnode.Nodes.Add(node);
                 tvDocuments.SelectedNode = node;
                 node.EnsureVisible();
                 PerformTreeViewNodeClick();

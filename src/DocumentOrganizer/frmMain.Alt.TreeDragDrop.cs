@@ -99,7 +99,7 @@ namespace DocumentOrganizer
                                     }
 
                                     // The new node goes at the end of the folder's children.
-                                    int index = node.Nodes.Add(fileNewNode);
+                                    node.Nodes.Add(fileNewNode);
                                     // Only the first dropped file becomes the selection; dropped
                                     // folders never do.
                                     if (selectedNode == null)
@@ -121,7 +121,7 @@ namespace DocumentOrganizer
                                         {
                                             folderNewNode.Title = frm.txtName.Text;
                                             folderNewNode.Text = frm.txtName.Text;
-                                            int index = parentOfFolderNode.Nodes.Add(folderNewNode);
+                                            parentOfFolderNode.Nodes.Add(folderNewNode);
 
                                             // Both lists are gathered recursively, so every nested
                                             // file and subfolder is found in one call each.
@@ -159,7 +159,7 @@ namespace DocumentOrganizer
                                                 // index 0 and gets node A at index 1. C:\Docs\A\B
                                                 // then finds C:\Docs\A at index 1 and is placed
                                                 // under A.
-                                                int intDirAdded = directoriesArray.Add(dir);
+                                                directoriesArray.Add(dir);
                                                 int foundMatch = directoriesArray.IndexOf(parentDir);
                                                 DocumentTreeNode newParent = null;
                                                 // A parent path not yet in the list, as for the
@@ -181,12 +181,12 @@ namespace DocumentOrganizer
                                                     newDir.IsFolder = true;
                                                     newDir.Title = dirName;
                                                     newDir.Text = dirName;
-                                                    int intNewDir = newParent.Nodes.Add(newDir);
+                                                    newParent.Nodes.Add(newDir);
                                                     directoriesArrayNodes.Add(newDir);
                                                 }
                                                 else
                                                 {
-                                                    int intNewDir = directoriesArrayNodes.Add(folderNewNode);
+                                                    directoriesArrayNodes.Add(folderNewNode);
                                                 }                                              
                                             }
 
@@ -319,7 +319,7 @@ namespace DocumentOrganizer
             if (txtFind.ContainsFocus == false)
             {
                 // The Boolean result of Focus is not used.
-                bool result = tvDocuments.Focus();
+                tvDocuments.Focus();
             }
         }
         // ******************************************************************
