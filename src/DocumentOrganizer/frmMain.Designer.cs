@@ -88,7 +88,7 @@ namespace DocumentOrganizer
             this.ctiSep14 = new System.Windows.Forms.ToolStripSeparator();
             this.ctiBackup = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiAutoBackup = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpLinksMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiSep15 = new System.Windows.Forms.ToolStripSeparator();
@@ -99,7 +99,7 @@ namespace DocumentOrganizer
             this.ctiResetProperties = new System.Windows.Forms.ToolStripMenuItem();
             this.viewedDocumentsMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ToolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
-            this.cmPictures = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cmText = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ctiTextCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiTextPaste = new System.Windows.Forms.ToolStripMenuItem();
             this.ctiTextCut = new System.Windows.Forms.ToolStripMenuItem();
@@ -156,22 +156,22 @@ namespace DocumentOrganizer
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.HelpBalloon = new System.Windows.Forms.ToolTip(this.components);
             this.btnColor = new System.Windows.Forms.Button();
-            this.btnCloseFind = new System.Windows.Forms.Button();
-            this.btnClearFind = new System.Windows.Forms.Button();
-            this.btnNextDownload = new System.Windows.Forms.Button();
-            this.btnFindNext = new System.Windows.Forms.Button();
+            this.btnToggleTree = new System.Windows.Forms.Button();
+            this.btnBack = new System.Windows.Forms.Button();
+            this.btnForward = new System.Windows.Forms.Button();
+            this.btnRefresh = new System.Windows.Forms.Button();
             this.chkEncrypt = new System.Windows.Forms.CheckBox();
             this.chkBullets = new System.Windows.Forms.CheckBox();
-            this.chkToggleOne = new System.Windows.Forms.CheckBox();
-            this.chkToggleTwo = new System.Windows.Forms.CheckBox();
-            this.chkToggleThree = new System.Windows.Forms.CheckBox();
+            this.chkAlignRight = new System.Windows.Forms.CheckBox();
+            this.chkAlignCenter = new System.Windows.Forms.CheckBox();
+            this.chkAlignLeft = new System.Windows.Forms.CheckBox();
             this.btnFontColor = new System.Windows.Forms.Button();
             this.chkUnderline = new System.Windows.Forms.CheckBox();
             this.chkItalic = new System.Windows.Forms.CheckBox();
-            this.markerCheckBox = new System.Windows.Forms.CheckBox();
+            this.chkBold = new System.Windows.Forms.CheckBox();
             this.btnSave = new System.Windows.Forms.Button();
-            this.btnFindPrevious = new System.Windows.Forms.Button();
-            this.previewCheckBox = new System.Windows.Forms.CheckBox();
+            this.btnSaveAll = new System.Windows.Forms.Button();
+            this.chkStrikeout = new System.Windows.Forms.CheckBox();
             this.ColorDialog1 = new System.Windows.Forms.ColorDialog();
             this.openFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.Splitter1 = new System.Windows.Forms.Splitter();
@@ -194,7 +194,7 @@ namespace DocumentOrganizer
             this.documentTree = new ucZendaTraView();
             this.MainMenu.SuspendLayout();
             this.viewedDocumentsMenu.SuspendLayout();
-            this.cmPictures.SuspendLayout();
+            this.cmText.SuspendLayout();
             this.cmFolder.SuspendLayout();
             this.cmDocument.SuspendLayout();
             this.cmTray.SuspendLayout();
@@ -211,7 +211,7 @@ namespace DocumentOrganizer
             this.mnuInsert,
             this.mnuFormat,
             this.mnuView,
-            this.contextMenuItem,
+            this.helpLinksMenuItem,
             this.mnuHelp});
             this.MainMenu.Location = new System.Drawing.Point(0, 0);
             this.MainMenu.Name = "MainMenu";
@@ -327,7 +327,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiAddNotepad.Size = new System.Drawing.Size(291, 22);
             this.ctiAddNotepad.Text = "Jegyzettömb beillesztése";
-            this.ctiAddNotepad.Click += new System.EventHandler(this.AddSubDocument2);
+            this.ctiAddNotepad.Click += new System.EventHandler(this.AddEmptySubDocument);
             // 
             // ctiDownloadHTML
             // 
@@ -366,7 +366,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiLink.Size = new System.Drawing.Size(291, 22);
             this.ctiLink.Text = "Médiafájl vagy mappa beillesztése";
-            this.ctiLink.Click += new System.EventHandler(this.AddFileNodeFromDialog);
+            this.ctiLink.Click += new System.EventHandler(this.AddImageFromDialog);
             // 
             // ctiLink1
             // 
@@ -674,7 +674,7 @@ namespace DocumentOrganizer
             this.ctiHighlightLine.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.T | System.Windows.Forms.Keys.Control)));
             this.ctiHighlightLine.Size = new System.Drawing.Size(290, 22);
             this.ctiHighlightLine.Text = global::App.Resources.StringResources3.GetString(19760);
-            this.ctiHighlightLine.Click += new System.EventHandler(this.ToggleLineHighlight2);
+            this.ctiHighlightLine.Click += new System.EventHandler(this.ToggleLineBackColor);
             // 
             // ctiSep9
             // 
@@ -832,7 +832,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiStrikethrough.Size = new System.Drawing.Size(214, 22);
             this.ctiStrikethrough.Text = "Áthúzott";
-            this.ctiStrikethrough.Click += new System.EventHandler(this.ToggleAndRefresh);
+            this.ctiStrikethrough.Click += new System.EventHandler(this.ToggleStrikeout_Click);
             // 
             // ctiSep12
             // 
@@ -847,7 +847,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiAlignLeft.Size = new System.Drawing.Size(214, 22);
             this.ctiAlignLeft.Text = "Balra zárás";
-            this.ctiAlignLeft.Click += new System.EventHandler(this.OnToggleThreeCheckedChanged);
+            this.ctiAlignLeft.Click += new System.EventHandler(this.OnAlignLeftClick);
             // 
             // ctiAlignCenter
             // 
@@ -857,7 +857,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiAlignCenter.Size = new System.Drawing.Size(214, 22);
             this.ctiAlignCenter.Text = "Középre igazítás";
-            this.ctiAlignCenter.Click += new System.EventHandler(this.OnToggleTwoCheckedChanged);
+            this.ctiAlignCenter.Click += new System.EventHandler(this.OnAlignCenterClick);
             // 
             // ctiAlignRight
             // 
@@ -867,7 +867,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiAlignRight.Size = new System.Drawing.Size(214, 22);
             this.ctiAlignRight.Text = "Jobbra zárás";
-            this.ctiAlignRight.Click += new System.EventHandler(this.OnToggleOneCheckedChanged);
+            this.ctiAlignRight.Click += new System.EventHandler(this.OnAlignRightClick);
             // 
             // ctiSep13
             // 
@@ -892,7 +892,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Control)));
             this.ctiColor.Size = new System.Drawing.Size(214, 22);
             this.ctiColor.Text = "Háttérszín";
-            this.ctiColor.Click += new System.EventHandler(this.ChooseHighlightColor2);
+            this.ctiColor.Click += new System.EventHandler(this.ChooseTextColor);
             // 
             // ctiHighlight
             // 
@@ -900,7 +900,7 @@ namespace DocumentOrganizer
             this.ctiHighlight.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control)));
             this.ctiHighlight.Size = new System.Drawing.Size(214, 22);
             this.ctiHighlight.Text = "Kiemelés";
-            this.ctiHighlight.Click += new System.EventHandler(this.ToggleLineHighlight);
+            this.ctiHighlight.Click += new System.EventHandler(this.ToggleLineTextColor);
             // 
             // mnuView
             // 
@@ -951,11 +951,11 @@ namespace DocumentOrganizer
             this.ctiAutoBackup.Text = global::App.Resources.StringResources3.GetString(21596);
             this.ctiAutoBackup.Click += new System.EventHandler(this.ShowBackupDialogAuto);
             // 
-            // contextMenuItem
+            // helpLinksMenuItem
             // 
-            this.contextMenuItem.Name = "contextMenuItem";
-            this.contextMenuItem.Size = new System.Drawing.Size(178, 20);
-            this.contextMenuItem.Text = global::App.Resources.StringResources3.GetString(21724);
+            this.helpLinksMenuItem.Name = "helpLinksMenuItem";
+            this.helpLinksMenuItem.Size = new System.Drawing.Size(178, 20);
+            this.helpLinksMenuItem.Text = global::App.Resources.StringResources3.GetString(21724);
             // 
             // mnuHelp
             // 
@@ -1034,9 +1034,9 @@ namespace DocumentOrganizer
             this.ToolStripSeparator13.Name = "ToolStripSeparator13";
             this.ToolStripSeparator13.Size = new System.Drawing.Size(57, 6);
             // 
-            // cmPictures
+            // cmText
             // 
-            this.cmPictures.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cmText.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ctiTextCopy,
             this.ctiTextPaste,
             this.ctiTextCut,
@@ -1046,9 +1046,9 @@ namespace DocumentOrganizer
             this.ctiTextSep2,
             this.ctiInsertSubDocument,
             this.ctiAppendSubDocument});
-            this.cmPictures.Name = "cmPictures";
-            this.cmPictures.Size = new System.Drawing.Size(280, 170);
-            this.cmPictures.Opening += new System.ComponentModel.CancelEventHandler(this.OnMoveMenuOpening);
+            this.cmText.Name = "cmText";
+            this.cmText.Size = new System.Drawing.Size(280, 170);
+            this.cmText.Opening += new System.ComponentModel.CancelEventHandler(this.OnMoveMenuOpening);
             // 
             // ctiTextCopy
             // 
@@ -1169,7 +1169,7 @@ namespace DocumentOrganizer
             this.ctiFolderInfo});
             this.cmFolder.Name = "cmFolder";
             this.cmFolder.Size = new System.Drawing.Size(223, 390);
-            this.cmFolder.Opening += new System.ComponentModel.CancelEventHandler(this.OnContextMenuOpening);
+            this.cmFolder.Opening += new System.ComponentModel.CancelEventHandler(this.OnFolderMenuOpening);
             // 
             // ctiFolderAddDocument
             // 
@@ -1228,7 +1228,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.Keys.Alt)));
             this.ctiFolderMedia.Size = new System.Drawing.Size(222, 22);
             this.ctiFolderMedia.Text = "Médiafájl vagy mappa beillesztése";
-            this.ctiFolderMedia.Click += new System.EventHandler(this.AddFileNodeFromDialog);
+            this.ctiFolderMedia.Click += new System.EventHandler(this.AddImageFromDialog);
             // 
             // ctiFolderWeb
             // 
@@ -1374,7 +1374,7 @@ namespace DocumentOrganizer
             this.ctiAddNotepad1.Name = "ctiAddNotepad1";
             this.ctiAddNotepad1.Size = new System.Drawing.Size(217, 22);
             this.ctiAddNotepad1.Text = "Jegyzettömb beillesztése";
-            this.ctiAddNotepad1.Click += new System.EventHandler(this.AddSubDocument2);
+            this.ctiAddNotepad1.Click += new System.EventHandler(this.AddEmptySubDocument);
             // 
             // ctiDownloadHTML1
             // 
@@ -1451,21 +1451,21 @@ namespace DocumentOrganizer
             this.ctiTrayExit});
             this.cmTray.Name = "cmTray";
             this.cmTray.Size = new System.Drawing.Size(117, 70);
-            this.cmTray.Click += new System.EventHandler(this.OnSearchClick);
+            this.cmTray.Click += new System.EventHandler(this.OnTrayMenuClick);
             // 
             // ctiTrayAlarm
             // 
             this.ctiTrayAlarm.Name = "ctiTrayAlarm";
             this.ctiTrayAlarm.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayAlarm.Text = global::App.Resources.StringResources3.GetString(18294);
-            this.ctiTrayAlarm.Click += new System.EventHandler(this.OnDocumentsRefreshClick);
+            this.ctiTrayAlarm.Click += new System.EventHandler(this.OnTrayRestoreClick);
             // 
             // ctiTrayCalculator
             // 
             this.ctiTrayCalculator.Name = "ctiTrayCalculator";
             this.ctiTrayCalculator.Size = new System.Drawing.Size(116, 22);
             this.ctiTrayCalculator.Text = "Calculator";
-            this.ctiTrayCalculator.Click += new System.EventHandler(this.OnRefreshAndOptionsClick);
+            this.ctiTrayCalculator.Click += new System.EventHandler(this.OnTrayOptionsClick);
             // 
             // ctiTrayExit
             // 
@@ -1489,53 +1489,53 @@ namespace DocumentOrganizer
             this.btnColor.Enter += new System.EventHandler(this.OnReservedClick);
             this.btnColor.Leave += new System.EventHandler(this.OnReservedLoad);
             // 
-            // btnCloseFind
+            // btnToggleTree
             // 
-            this.btnCloseFind.Image = global::App.Resources.Resources2.navigate_left2;
-            this.btnCloseFind.Location = new System.Drawing.Point(8, 3);
-            this.btnCloseFind.Name = "btnCloseFind";
-            this.btnCloseFind.Size = new System.Drawing.Size(34, 24);
-            this.btnCloseFind.TabIndex = 28;
-            this.HelpBalloon.SetToolTip(this.btnCloseFind, "Previous");
-            this.btnCloseFind.UseVisualStyleBackColor = true;
-            this.btnCloseFind.Click += new System.EventHandler(this.ToggleTreePanel);
+            this.btnToggleTree.Image = global::App.Resources.Resources2.navigate_left2;
+            this.btnToggleTree.Location = new System.Drawing.Point(8, 3);
+            this.btnToggleTree.Name = "btnToggleTree";
+            this.btnToggleTree.Size = new System.Drawing.Size(34, 24);
+            this.btnToggleTree.TabIndex = 28;
+            this.HelpBalloon.SetToolTip(this.btnToggleTree, "Previous");
+            this.btnToggleTree.UseVisualStyleBackColor = true;
+            this.btnToggleTree.Click += new System.EventHandler(this.ToggleTreePanel);
             // 
-            // btnClearFind
+            // btnBack
             // 
-            this.btnClearFind.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnClearFind.ContextMenuStrip = this.viewedDocumentsMenu;
-            this.btnClearFind.Image = global::App.Resources.Resources2.arrow_left_blue;
-            this.btnClearFind.Location = new System.Drawing.Point(183, 4);
-            this.btnClearFind.Name = "btnClearFind";
-            this.btnClearFind.Size = new System.Drawing.Size(34, 24);
-            this.btnClearFind.TabIndex = 27;
-            this.HelpBalloon.SetToolTip(this.btnClearFind, "Where are you?");
-            this.btnClearFind.UseVisualStyleBackColor = true;
-            this.btnClearFind.Click += new System.EventHandler(this.SelectPreviousViewedDocument);
+            this.btnBack.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnBack.ContextMenuStrip = this.viewedDocumentsMenu;
+            this.btnBack.Image = global::App.Resources.Resources2.arrow_left_blue;
+            this.btnBack.Location = new System.Drawing.Point(183, 4);
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new System.Drawing.Size(34, 24);
+            this.btnBack.TabIndex = 27;
+            this.HelpBalloon.SetToolTip(this.btnBack, "Where are you?");
+            this.btnBack.UseVisualStyleBackColor = true;
+            this.btnBack.Click += new System.EventHandler(this.SelectPreviousViewedDocument);
             // 
-            // btnNextDownload
+            // btnForward
             // 
-            this.btnNextDownload.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnNextDownload.ContextMenuStrip = this.viewedDocumentsMenu;
-            this.btnNextDownload.Image = global::App.Resources.Resources2.arrow_right_blue;
-            this.btnNextDownload.Location = new System.Drawing.Point(218, 4);
-            this.btnNextDownload.Name = "btnNextDownload";
-            this.btnNextDownload.Size = new System.Drawing.Size(34, 24);
-            this.btnNextDownload.TabIndex = 26;
-            this.HelpBalloon.SetToolTip(this.btnNextDownload, "Next");
-            this.btnNextDownload.UseVisualStyleBackColor = true;
-            this.btnNextDownload.Click += new System.EventHandler(this.SelectNextViewedDocument);
+            this.btnForward.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnForward.ContextMenuStrip = this.viewedDocumentsMenu;
+            this.btnForward.Image = global::App.Resources.Resources2.arrow_right_blue;
+            this.btnForward.Location = new System.Drawing.Point(218, 4);
+            this.btnForward.Name = "btnForward";
+            this.btnForward.Size = new System.Drawing.Size(34, 24);
+            this.btnForward.TabIndex = 26;
+            this.HelpBalloon.SetToolTip(this.btnForward, "Next");
+            this.btnForward.UseVisualStyleBackColor = true;
+            this.btnForward.Click += new System.EventHandler(this.SelectNextViewedDocument);
             // 
-            // btnFindNext
+            // btnRefresh
             // 
-            this.btnFindNext.Image = global::App.Resources.Resources2.refresh;
-            this.btnFindNext.Location = new System.Drawing.Point(85, 3);
-            this.btnFindNext.Name = "btnFindNext";
-            this.btnFindNext.Size = new System.Drawing.Size(34, 24);
-            this.btnFindNext.TabIndex = 23;
-            this.HelpBalloon.SetToolTip(this.btnFindNext, "Refresh");
-            this.btnFindNext.UseVisualStyleBackColor = true;
-            this.btnFindNext.Click += new System.EventHandler(this.OnResetSelectionClick);
+            this.btnRefresh.Image = global::App.Resources.Resources2.refresh;
+            this.btnRefresh.Location = new System.Drawing.Point(85, 3);
+            this.btnRefresh.Name = "btnRefresh";
+            this.btnRefresh.Size = new System.Drawing.Size(34, 24);
+            this.btnRefresh.TabIndex = 23;
+            this.HelpBalloon.SetToolTip(this.btnRefresh, "Refresh");
+            this.btnRefresh.UseVisualStyleBackColor = true;
+            this.btnRefresh.Click += new System.EventHandler(this.ReloadSelectedDocument);
             // 
             // chkEncrypt
             // 
@@ -1565,47 +1565,47 @@ namespace DocumentOrganizer
             this.chkBullets.UseVisualStyleBackColor = true;
             this.chkBullets.Click += new System.EventHandler(this.ToggleBulletList);
             // 
-            // chkToggleOne
+            // chkAlignRight
             // 
-            this.chkToggleOne.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkToggleOne.Appearance = System.Windows.Forms.Appearance.Button;
-            this.chkToggleOne.AutoSize = true;
-            this.chkToggleOne.Image = global::App.Resources.Resources2.text_align_right;
-            this.chkToggleOne.Location = new System.Drawing.Point(504, 7);
-            this.chkToggleOne.Name = "chkToggleOne";
-            this.chkToggleOne.Size = new System.Drawing.Size(22, 22);
-            this.chkToggleOne.TabIndex = 20;
-            this.HelpBalloon.SetToolTip(this.chkToggleOne, "Right Align");
-            this.chkToggleOne.UseVisualStyleBackColor = true;
-            this.chkToggleOne.Click += new System.EventHandler(this.SelectExclusiveListStyle);
+            this.chkAlignRight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkAlignRight.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkAlignRight.AutoSize = true;
+            this.chkAlignRight.Image = global::App.Resources.Resources2.text_align_right;
+            this.chkAlignRight.Location = new System.Drawing.Point(504, 7);
+            this.chkAlignRight.Name = "chkAlignRight";
+            this.chkAlignRight.Size = new System.Drawing.Size(22, 22);
+            this.chkAlignRight.TabIndex = 20;
+            this.HelpBalloon.SetToolTip(this.chkAlignRight, "Right Align");
+            this.chkAlignRight.UseVisualStyleBackColor = true;
+            this.chkAlignRight.Click += new System.EventHandler(this.SelectExclusiveAlignment);
             // 
-            // chkToggleTwo
+            // chkAlignCenter
             // 
-            this.chkToggleTwo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkToggleTwo.Appearance = System.Windows.Forms.Appearance.Button;
-            this.chkToggleTwo.AutoSize = true;
-            this.chkToggleTwo.Image = global::App.Resources.Resources2.text_align_center;
-            this.chkToggleTwo.Location = new System.Drawing.Point(477, 7);
-            this.chkToggleTwo.Name = "chkToggleTwo";
-            this.chkToggleTwo.Size = new System.Drawing.Size(22, 22);
-            this.chkToggleTwo.TabIndex = 19;
-            this.HelpBalloon.SetToolTip(this.chkToggleTwo, "Center");
-            this.chkToggleTwo.UseVisualStyleBackColor = true;
-            this.chkToggleTwo.Click += new System.EventHandler(this.SelectExclusiveListStyle);
+            this.chkAlignCenter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkAlignCenter.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkAlignCenter.AutoSize = true;
+            this.chkAlignCenter.Image = global::App.Resources.Resources2.text_align_center;
+            this.chkAlignCenter.Location = new System.Drawing.Point(477, 7);
+            this.chkAlignCenter.Name = "chkAlignCenter";
+            this.chkAlignCenter.Size = new System.Drawing.Size(22, 22);
+            this.chkAlignCenter.TabIndex = 19;
+            this.HelpBalloon.SetToolTip(this.chkAlignCenter, "Center");
+            this.chkAlignCenter.UseVisualStyleBackColor = true;
+            this.chkAlignCenter.Click += new System.EventHandler(this.SelectExclusiveAlignment);
             // 
-            // chkToggleThree
+            // chkAlignLeft
             // 
-            this.chkToggleThree.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkToggleThree.Appearance = System.Windows.Forms.Appearance.Button;
-            this.chkToggleThree.AutoSize = true;
-            this.chkToggleThree.Image = global::App.Resources.Resources2.text_align_left;
-            this.chkToggleThree.Location = new System.Drawing.Point(449, 7);
-            this.chkToggleThree.Name = "chkToggleThree";
-            this.chkToggleThree.Size = new System.Drawing.Size(22, 22);
-            this.chkToggleThree.TabIndex = 18;
-            this.HelpBalloon.SetToolTip(this.chkToggleThree, "Left Align");
-            this.chkToggleThree.UseVisualStyleBackColor = true;
-            this.chkToggleThree.Click += new System.EventHandler(this.SelectExclusiveListStyle);
+            this.chkAlignLeft.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkAlignLeft.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkAlignLeft.AutoSize = true;
+            this.chkAlignLeft.Image = global::App.Resources.Resources2.text_align_left;
+            this.chkAlignLeft.Location = new System.Drawing.Point(449, 7);
+            this.chkAlignLeft.Name = "chkAlignLeft";
+            this.chkAlignLeft.Size = new System.Drawing.Size(22, 22);
+            this.chkAlignLeft.TabIndex = 18;
+            this.HelpBalloon.SetToolTip(this.chkAlignLeft, "Left Align");
+            this.chkAlignLeft.UseVisualStyleBackColor = true;
+            this.chkAlignLeft.Click += new System.EventHandler(this.SelectExclusiveAlignment);
             // 
             // btnFontColor
             // 
@@ -1617,7 +1617,7 @@ namespace DocumentOrganizer
             this.btnFontColor.TabIndex = 17;
             this.HelpBalloon.SetToolTip(this.btnFontColor, "Choose Font Color");
             this.btnFontColor.UseVisualStyleBackColor = true;
-            this.btnFontColor.Click += new System.EventHandler(this.ChooseHighlightColor2);
+            this.btnFontColor.Click += new System.EventHandler(this.ChooseTextColor);
             // 
             // chkUnderline
             // 
@@ -1649,20 +1649,20 @@ namespace DocumentOrganizer
             this.chkItalic.CheckedChanged += new System.EventHandler(this.DoNothingB);
             this.chkItalic.Click += new System.EventHandler(this.HandleFontStyleRequest);
             // 
-            // markerCheckBox
+            // chkBold
             // 
-            this.markerCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.markerCheckBox.Appearance = System.Windows.Forms.Appearance.Button;
-            this.markerCheckBox.AutoSize = true;
-            this.markerCheckBox.Image = global::App.Resources.Resources2.boldhs;
-            this.markerCheckBox.Location = new System.Drawing.Point(326, 6);
-            this.markerCheckBox.Name = "markerCheckBox";
-            this.markerCheckBox.Size = new System.Drawing.Size(22, 22);
-            this.markerCheckBox.TabIndex = 9;
-            this.HelpBalloon.SetToolTip(this.markerCheckBox, "Bold Style");
-            this.markerCheckBox.UseVisualStyleBackColor = true;
-            this.markerCheckBox.CheckedChanged += new System.EventHandler(this.DoNothingC);
-            this.markerCheckBox.Click += new System.EventHandler(this.HandleFontStyleClick);
+            this.chkBold.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkBold.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkBold.AutoSize = true;
+            this.chkBold.Image = global::App.Resources.Resources2.boldhs;
+            this.chkBold.Location = new System.Drawing.Point(326, 6);
+            this.chkBold.Name = "chkBold";
+            this.chkBold.Size = new System.Drawing.Size(22, 22);
+            this.chkBold.TabIndex = 9;
+            this.HelpBalloon.SetToolTip(this.chkBold, "Bold Style");
+            this.chkBold.UseVisualStyleBackColor = true;
+            this.chkBold.CheckedChanged += new System.EventHandler(this.DoNothingC);
+            this.chkBold.Click += new System.EventHandler(this.HandleFontStyleClick);
             // 
             // btnSave
             // 
@@ -1677,30 +1677,30 @@ namespace DocumentOrganizer
             this.btnSave.Visible = false;
             this.btnSave.Click += new System.EventHandler(this.SaveCurrentDocument_Click);
             // 
-            // btnFindPrevious
+            // btnSaveAll
             // 
-            this.btnFindPrevious.Image = global::App.Resources.Resources2.SaveAllHS;
-            this.btnFindPrevious.Location = new System.Drawing.Point(46, 3);
-            this.btnFindPrevious.Name = "btnFindPrevious";
-            this.btnFindPrevious.Size = new System.Drawing.Size(34, 24);
-            this.btnFindPrevious.TabIndex = 6;
-            this.HelpBalloon.SetToolTip(this.btnFindPrevious, "Save All Documents");
-            this.btnFindPrevious.UseVisualStyleBackColor = true;
-            this.btnFindPrevious.Click += new System.EventHandler(this.btnSaveAll_Click);
+            this.btnSaveAll.Image = global::App.Resources.Resources2.SaveAllHS;
+            this.btnSaveAll.Location = new System.Drawing.Point(46, 3);
+            this.btnSaveAll.Name = "btnSaveAll";
+            this.btnSaveAll.Size = new System.Drawing.Size(34, 24);
+            this.btnSaveAll.TabIndex = 6;
+            this.HelpBalloon.SetToolTip(this.btnSaveAll, "Save All Documents");
+            this.btnSaveAll.UseVisualStyleBackColor = true;
+            this.btnSaveAll.Click += new System.EventHandler(this.btnSaveAll_Click);
             // 
-            // previewCheckBox
+            // chkStrikeout
             // 
-            this.previewCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.previewCheckBox.Appearance = System.Windows.Forms.Appearance.Button;
-            this.previewCheckBox.Image = global::App.Resources.Resources2.strikethrough_transp_16;
-            this.previewCheckBox.Location = new System.Drawing.Point(298, 6);
-            this.previewCheckBox.Name = "previewCheckBox";
-            this.previewCheckBox.Size = new System.Drawing.Size(22, 22);
-            this.previewCheckBox.TabIndex = 32;
-            this.HelpBalloon.SetToolTip(this.previewCheckBox, "Bold Style");
-            this.previewCheckBox.UseVisualStyleBackColor = true;
-            this.previewCheckBox.CheckedChanged += new System.EventHandler(this.NoOpClickFour);
-            this.previewCheckBox.Click += new System.EventHandler(this.RefreshTree);
+            this.chkStrikeout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkStrikeout.Appearance = System.Windows.Forms.Appearance.Button;
+            this.chkStrikeout.Image = global::App.Resources.Resources2.strikethrough_transp_16;
+            this.chkStrikeout.Location = new System.Drawing.Point(298, 6);
+            this.chkStrikeout.Name = "chkStrikeout";
+            this.chkStrikeout.Size = new System.Drawing.Size(22, 22);
+            this.chkStrikeout.TabIndex = 32;
+            this.HelpBalloon.SetToolTip(this.chkStrikeout, "Bold Style");
+            this.chkStrikeout.UseVisualStyleBackColor = true;
+            this.chkStrikeout.CheckedChanged += new System.EventHandler(this.NoOpClickFour);
+            this.chkStrikeout.Click += new System.EventHandler(this.HandleStrikeoutClick);
             // 
             // Splitter1
             // 
@@ -1729,21 +1729,21 @@ namespace DocumentOrganizer
             // 
             // plDocument
             // 
-            this.plDocument.Controls.Add(this.previewCheckBox);
+            this.plDocument.Controls.Add(this.chkStrikeout);
             this.plDocument.Controls.Add(this.PicBox);
             this.plDocument.Controls.Add(this.btnColor);
             this.plDocument.Controls.Add(this.NoteCalendar);
-            this.plDocument.Controls.Add(this.btnCloseFind);
-            this.plDocument.Controls.Add(this.btnClearFind);
-            this.plDocument.Controls.Add(this.btnNextDownload);
+            this.plDocument.Controls.Add(this.btnToggleTree);
+            this.plDocument.Controls.Add(this.btnBack);
+            this.plDocument.Controls.Add(this.btnForward);
             this.plDocument.Controls.Add(this.lblStatus);
             this.plDocument.Controls.Add(this.ActivityCalendarPanel);
-            this.plDocument.Controls.Add(this.btnFindNext);
+            this.plDocument.Controls.Add(this.btnRefresh);
             this.plDocument.Controls.Add(this.chkEncrypt);
             this.plDocument.Controls.Add(this.chkBullets);
-            this.plDocument.Controls.Add(this.chkToggleOne);
-            this.plDocument.Controls.Add(this.chkToggleTwo);
-            this.plDocument.Controls.Add(this.chkToggleThree);
+            this.plDocument.Controls.Add(this.chkAlignRight);
+            this.plDocument.Controls.Add(this.chkAlignCenter);
+            this.plDocument.Controls.Add(this.chkAlignLeft);
             this.plDocument.Controls.Add(this.btnFontColor);
             this.plDocument.Controls.Add(this.webBrowser);
             this.plDocument.Controls.Add(this.txtFind);
@@ -1751,10 +1751,10 @@ namespace DocumentOrganizer
             this.plDocument.Controls.Add(this.BtnTxtRead);
             this.plDocument.Controls.Add(this.chkUnderline);
             this.plDocument.Controls.Add(this.chkItalic);
-            this.plDocument.Controls.Add(this.markerCheckBox);
+            this.plDocument.Controls.Add(this.chkBold);
             this.plDocument.Controls.Add(this.txtDocument);
             this.plDocument.Controls.Add(this.btnSave);
-            this.plDocument.Controls.Add(this.btnFindPrevious);
+            this.plDocument.Controls.Add(this.btnSaveAll);
             this.plDocument.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", global::DocumentOrganizer.Properties.Settings.Default, "plBackColor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.plDocument.DataBindings.Add(new System.Windows.Forms.Binding("ForeColor", global::DocumentOrganizer.Properties.Settings.Default, "plForeColor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.plDocument.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1762,7 +1762,7 @@ namespace DocumentOrganizer
             this.plDocument.Name = "plDocument";
             this.plDocument.Size = global::DocumentOrganizer.Properties.Settings.Default.plSize;
             this.plDocument.TabIndex = 10;
-            this.plDocument.Resize += new System.EventHandler(this.LayoutFindControls);
+            this.plDocument.Resize += new System.EventHandler(this.LayoutDocumentPanel);
             // 
             // PicBox
             // 
@@ -1898,7 +1898,7 @@ namespace DocumentOrganizer
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.txtDocument.BackColor = System.Drawing.Color.White;
-            this.txtDocument.ContextMenuStrip = this.cmPictures;
+            this.txtDocument.ContextMenuStrip = this.cmText;
             this.txtDocument.DetectUrls = false;
             this.txtDocument.HideSelection = false;
             this.txtDocument.Location = new System.Drawing.Point(0, 37);
@@ -1936,14 +1936,14 @@ namespace DocumentOrganizer
             this.Name = "ZendaTra";
             this.Text = "ZendaTra";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Activated += new System.EventHandler(this.OnHotKeyReregisterClick);
+            this.Activated += new System.EventHandler(this.ReregisterHotKeyOnActivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HandleFormClosing);
             this.Load += new System.EventHandler(this.LoadMainForm);
             this.Resize += new System.EventHandler(this.HandleFormResize);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.viewedDocumentsMenu.ResumeLayout(false);
-            this.cmPictures.ResumeLayout(false);
+            this.cmText.ResumeLayout(false);
             this.cmFolder.ResumeLayout(false);
             this.cmDocument.ResumeLayout(false);
             this.cmTray.ResumeLayout(false);

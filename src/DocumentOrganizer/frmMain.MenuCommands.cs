@@ -86,37 +86,37 @@ namespace DocumentOrganizer
         private void OnForumClick(object sender, EventArgs e)
         {
             // The returned Process is never used; the call only launches the target.
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16036));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16036));
         }
 
         private void OnSupportClick(object sender, EventArgs e)
         {
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16123));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16123));
         }
 
         private void OnContactClick(object sender, EventArgs e)
         {
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16204));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16204));
         }
 
         private void OnFeedbackClick(object sender, EventArgs e)
         {
             // Uses the same resource id as OnContactClick, so feedback and contact open the same
             // target.
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16204));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16204));
         }
 
         private void OnDonateClick(object sender, EventArgs e)
         {
-            Process ps = System.Diagnostics.Process.Start(StringResources3.GetString(16283));
+            System.Diagnostics.Process.Start(StringResources3.GetString(16283));
         }
 
         private void OnOptionsClick(object sender, EventArgs e)
         {
             frmOptions frm = new frmOptions();
-            // The dialog result is stored but never read, so OK and Cancel return the same way
+            // The dialog result is not read, so OK and Cancel return the same way
             // here.
-            DialogResult res = frm.ShowDialog();
+            frm.ShowDialog();
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace DocumentOrganizer
             }
         }
 
-        private void OnContextMenuOpening(object sender, CancelEventArgs e)
+        private void OnFolderMenuOpening(object sender, CancelEventArgs e)
         {
             // Comparison is by reference with the first top-level node. When that node is
             // selected, tool and open actions are disabled; any other selection, including none,
@@ -191,12 +191,12 @@ namespace DocumentOrganizer
         /// </summary>
         public void EnableDisableDocument(bool enable)
         {
-            markerCheckBox.Enabled = enable;
+            chkBold.Enabled = enable;
             chkItalic.Enabled = enable;
             chkUnderline.Enabled = enable;
-            chkToggleTwo.Enabled = enable;
-            chkToggleThree.Enabled = enable;
-            chkToggleOne.Enabled = enable;
+            chkAlignCenter.Enabled = enable;
+            chkAlignLeft.Enabled = enable;
+            chkAlignRight.Enabled = enable;
             chkBullets.Enabled = enable;
             chkEncrypt.Enabled = enable;
             btnFontColor.Enabled = enable;
@@ -219,25 +219,25 @@ namespace DocumentOrganizer
         }
 
         /// <summary>
-        /// Two flags drive the menus. Example: genericC true, linkFile false disables certificate
-        /// remove, export, tag and color and enables search, sort, filter, sync, verify and
-        /// certificate import. Remove and export use equivalent conditions and always match.
+        /// The kind of the selected node drives the menus. Example: a folder (isFolder true,
+        /// isSubDocument false) disables ctiDownloadHTML, ctiAddNotepad, ctiDocRemove and ctiDocDelete
+        /// and enables the rest. The first two use equivalent conditions and always match.
         /// </summary>
-        private void UpdateMenuState(bool genericC, bool linkFile)
+        private void UpdateMenuState(bool isFolder, bool isSubDocument)
         {
-            ctiDownloadHTML.Enabled = !genericC && !linkFile;
-            ctiAddNotepad.Enabled = !(genericC || linkFile);
-            ctiFileAction2.Enabled = genericC;
-            ctiFolderRemove.Enabled = genericC;
-            ctiDocRemove.Enabled = !genericC;
-            ctiDocDelete.Enabled = !genericC;
-            ctiFolderDelete.Enabled = genericC;
-            ctiLink1.Enabled = !linkFile;
-            ctiPasteMedia.Enabled = !linkFile;
-            ctiPasteFromClipboard.Enabled = !linkFile;
-            ctiAddDocument.Enabled = !linkFile;
-            ctiAddFile.Enabled = !linkFile;
-            ctiAddPicture.Enabled = !linkFile;
+            ctiDownloadHTML.Enabled = !isFolder && !isSubDocument;
+            ctiAddNotepad.Enabled = !(isFolder || isSubDocument);
+            ctiFileAction2.Enabled = isFolder;
+            ctiFolderRemove.Enabled = isFolder;
+            ctiDocRemove.Enabled = !isFolder;
+            ctiDocDelete.Enabled = !isFolder;
+            ctiFolderDelete.Enabled = isFolder;
+            ctiLink1.Enabled = !isSubDocument;
+            ctiPasteMedia.Enabled = !isSubDocument;
+            ctiPasteFromClipboard.Enabled = !isSubDocument;
+            ctiAddDocument.Enabled = !isSubDocument;
+            ctiAddFile.Enabled = !isSubDocument;
+            ctiAddPicture.Enabled = !isSubDocument;
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace DocumentOrganizer
                 // only the file name without extension.
                 docTreeNode.Filepath = FileHelper.GetPathRelativeToFolder(App.Configuration.UserSettings.DataFolder, openDocumentDialog.FileName);
                 DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
-                int i = parentNode.Nodes.Add(docTreeNode);
+                parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -315,7 +315,7 @@ namespace DocumentOrganizer
                     if(frm.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                         mainNode.Title = frm.txtName.Text;
                         mainNode.Text = frm.txtName.Text;
-                        int y = parentNode.Nodes.Add(mainNode);
+                        parentNode.Nodes.Add(mainNode);
                         // The parent, not the new mainNode, becomes the selection and is clicked,
                         // before any files are added.
                         tvDocuments.SelectedNode = parentNode;
@@ -346,7 +346,7 @@ namespace DocumentOrganizer
                             int idx = pathFolder.LastIndexOf(StringResources3.GetString(10127));
                             string newFolderText = pathFolder.Substring(idx + 1);
                             string baseFolder = pathFolder.Substring(0, idx);
-                            int x = pathList.Add(pathFolder);
+                            pathList.Add(pathFolder);
                             int iParent = pathList.IndexOf(baseFolder);
                             DocumentTreeNode docParentNode = null;
                             // A parent path not yet in pathList falls back to mainNode. For the
@@ -359,14 +359,14 @@ namespace DocumentOrganizer
                             // The root folder gets no new node; mainNode stands for it in
                             // nodeList.
                             if(i == -1) {
-                                int ix = nodeList.Add(mainNode);
+                                nodeList.Add(mainNode);
                             } else {
                                 DocumentTreeNode docTreeNodeSub = new DocumentTreeNode();
                                 docTreeNodeSub.IsFolder = true;
                                 docTreeNodeSub.Title = newFolderText;
                                 docTreeNodeSub.Text = newFolderText;
-                                int ixx = docParentNode.Nodes.Add(docTreeNodeSub);
-                                int ixy = nodeList.Add(docTreeNodeSub);
+                                docParentNode.Nodes.Add(docTreeNodeSub);
+                                nodeList.Add(docTreeNodeSub);
                             }
                         }
                         for(int i = 0; i < allPathFiles.Length; i++) {
@@ -394,7 +394,7 @@ namespace DocumentOrganizer
                                     docTreeNodeSub.IsNoteCalendar = FileHelper.IsFileNoteCalendar(allPathFiles[i]);
                                     docTreeNodeSub.IsActivityCalendar = FileHelper.IsFileActivityCalendar(allPathFiles[i]);
                                     docTreeNodeSub.IsGeneric = FileHelper.IsFileGeneric(allPathFiles[i]);
-                                    int ixy = docParentNode.Nodes.Add(docTreeNodeSub);
+                                    docParentNode.Nodes.Add(docTreeNodeSub);
                                 }
                             }
                         }
@@ -429,10 +429,10 @@ namespace DocumentOrganizer
         private void OnOpenAppFolderClick(object sender, System.EventArgs e) {
             // The resource string is appended to Application.StartupPath as is, with no separator
             // added here.
-            Process ps = Process.Start(Application.StartupPath + StringResources3.GetString(16425));
+            Process.Start(Application.StartupPath + StringResources3.GetString(16425));
         }
 
-        private void OnResetSelectionClick(object sender, System.EventArgs e) {
+        private void ReloadSelectedDocument(object sender, System.EventArgs e) {
             // The cached Rtf is cleared before the reference is dropped; in the other order the
             // cache could no longer be reached.
             LastSelectedNode.Rtf = null;
@@ -443,12 +443,12 @@ namespace DocumentOrganizer
             OnDocumentNodeClick(null, tn);
         }
 
-        private void OnHotKeyReregisterClick(object sender, System.EventArgs e) {
+        private void ReregisterHotKeyOnActivate(object sender, System.EventArgs e) {
             // The guard tests this form's hook, but unregistering and registering go through
             // frmMain.Instance. The registration result is not used.
             if((frmMain.Instance != null) && (hook != null)) {
                 frmMain.Instance.hook.HookUnregisterHotKey();
-                bool bresult = frmMain.Instance.RegisterHotKey();
+                frmMain.Instance.RegisterHotKey();
             }
         }
 
@@ -475,7 +475,7 @@ namespace DocumentOrganizer
                 if(!parentNode.IsFolder) {
                     parentNode = (DocumentTreeNode)parentNode.Parent;
                 }
-                int i = parentNode.Nodes.Add(docTreeNode);
+                parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -501,19 +501,19 @@ namespace DocumentOrganizer
                 if(!parentNode.IsFolder) {
                     parentNode = (DocumentTreeNode)parentNode.Parent;
                 }
-                int i = parentNode.Nodes.Add(docTreeNode);
+                parentNode.Nodes.Add(docTreeNode);
                 tvDocuments.SelectedNode = docTreeNode;
                 docTreeNode.EnsureVisible();
                 PerformTreeViewNodeClick();
             }
         }
 
-        private void OnDocumentsRefreshClick(object sender, System.EventArgs e) {
-            // Refresh reuses the tray-restore handler with null sender and arguments.
+        private void OnTrayRestoreClick(object sender, System.EventArgs e) {
+            // Restores the window through the tray-restore handler, with null sender and arguments.
             RestoreFromTray(null, null);
         }
 
-        private void OnRefreshAndOptionsClick(object sender, System.EventArgs e) {
+        private void OnTrayOptionsClick(object sender, System.EventArgs e) {
             // The form is restored before the options dialog opens, so the dialog appears over a
             // visible main window.
             RestoreFromTray(null, null);
@@ -555,12 +555,12 @@ namespace DocumentOrganizer
                     !node.IsGeneric)
                 {
                     // Each qualifying child gets two items tagged with its node: one in
-                    // ctiInsertSubDocument loads it directly, the one in ctiAppendSubDocument
-                    // loads it through OnSubMenuItemClick.
+                    // ctiInsertSubDocument moves the selection into it directly, the one in
+                    // ctiAppendSubDocument does so through OnSubMenuItemClick.
                     ToolStripMenuItem tsiNode = new ToolStripMenuItem();
                     tsiNode.Text = node.Text;
                     tsiNode.Tag = node;
-                    tsiNode.Click += new EventHandler(LoadDocumentContent);
+                    tsiNode.Click += new EventHandler(AppendSelectionToDocument);
                     ctiInsertSubDocument.DropDownItems.Add(tsiNode);
                     ToolStripMenuItem tsiNode2 = new ToolStripMenuItem();
                     tsiNode2.Text = node.Text;
@@ -575,10 +575,10 @@ namespace DocumentOrganizer
         {
             try
             {
-                // isAppending is set only for the length of this load, and finally clears it even
-                // if loading throws, so later direct loads run with it false.
+                // isAppending is set only for the length of this move, and finally clears it even
+                // if it throws, so later direct moves run with it false.
                 isAppending = true;
-                LoadDocumentContent(sender, e);
+                AppendSelectionToDocument(sender, e);
             }
             finally
             {

@@ -17,7 +17,7 @@ namespace DocumentOrganizer
 {
     public partial class frmMain : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.Button btnFindPrevious;
+        private System.Windows.Forms.Button btnSaveAll;
         private System.Windows.Forms.ToolStripMenuItem mnuHelp;
         private System.Windows.Forms.ToolStripMenuItem ctiHelp;
         private System.Windows.Forms.ToolStripSeparator ctiSep15;
@@ -43,7 +43,7 @@ namespace DocumentOrganizer
         /// Read by ApplySelectionFontStyle, where a checked state adds FontStyle.Bold to the style
         /// it builds.
         /// </summary>
-        private System.Windows.Forms.CheckBox markerCheckBox;
+        private System.Windows.Forms.CheckBox chkBold;
         private System.Windows.Forms.CheckBox chkUnderline;
         private System.Windows.Forms.CheckBox chkItalic;
         private System.Windows.Forms.ToolStripMenuItem ctiDocRemove1;
@@ -76,12 +76,12 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolTip HelpBalloon;
         private System.Windows.Forms.ColorDialog ColorDialog1;
         /// <summary>
-        /// These three checkboxes are read only by ApplyParagraphAlignment: chkToggleOne gives
-        /// Right, chkToggleTwo gives Center and chkToggleThree gives Left.
+        /// These three checkboxes are read only by ApplyParagraphAlignment: chkAlignRight gives
+        /// Right, chkAlignCenter gives Center and chkAlignLeft gives Left.
         /// </summary>
-        private System.Windows.Forms.CheckBox chkToggleOne;
-        private System.Windows.Forms.CheckBox chkToggleTwo;
-        private System.Windows.Forms.CheckBox chkToggleThree;
+        private System.Windows.Forms.CheckBox chkAlignRight;
+        private System.Windows.Forms.CheckBox chkAlignCenter;
+        private System.Windows.Forms.CheckBox chkAlignLeft;
         private System.Windows.Forms.CheckBox chkBullets;
         private System.Windows.Forms.ToolStripMenuItem ctiUndo;
         private System.Windows.Forms.ToolStripSeparator ctiSep7;
@@ -102,7 +102,7 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiDownloadHTML1;
         private System.Windows.Forms.ToolStripMenuItem ctiFolderAction2;
         private System.Windows.Forms.FolderBrowserDialog openFolderDialog;
-        private System.Windows.Forms.Button btnFindNext;
+        private System.Windows.Forms.Button btnRefresh;
         private System.Windows.Forms.ToolStripStatusLabel statusLabel;
         private System.Windows.Forms.ToolStripMenuItem ctiFolderPasteActivity;
         private System.Windows.Forms.ContextMenuStrip cmTray;
@@ -111,7 +111,7 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiTrayExit;
         public ucActivityCalendarPanel ActivityCalendarPanel;
         private System.Windows.Forms.Label lblStatus;
-        private System.Windows.Forms.ContextMenuStrip cmPictures;
+        private System.Windows.Forms.ContextMenuStrip cmText;
         private System.Windows.Forms.ToolStripMenuItem ctiTextCopy;
         private System.Windows.Forms.ToolStripMenuItem ctiTextPaste;
         private System.Windows.Forms.ToolStripMenuItem ctiTextCut;
@@ -122,10 +122,10 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiInsertSubDocument;
         private System.Windows.Forms.ToolStripMenuItem ctiNewSubDocument;
         private System.Windows.Forms.ToolStripSeparator ctiSubDocumentSep;
-        private System.Windows.Forms.Button btnClearFind;
-        private System.Windows.Forms.Button btnNextDownload;
+        private System.Windows.Forms.Button btnBack;
+        private System.Windows.Forms.Button btnForward;
         private System.Windows.Forms.ContextMenuStrip viewedDocumentsMenu;
-        private System.Windows.Forms.Button btnCloseFind;
+        private System.Windows.Forms.Button btnToggleTree;
         private System.Windows.Forms.ToolStripMenuItem ctiAppendSubDocument;
         private System.Windows.Forms.ToolStripMenuItem ctiNewAppendedDocument;
         private System.Windows.Forms.ToolStripSeparator ctiAppendedDocumentSep;
@@ -206,7 +206,7 @@ namespace DocumentOrganizer
         /// Read by ApplySelectionFontStyle, where a checked state adds FontStyle.Strikeout to the
         /// style it builds.
         /// </summary>
-        private System.Windows.Forms.CheckBox previewCheckBox;
+        private System.Windows.Forms.CheckBox chkStrikeout;
         private System.Windows.Forms.ToolStripMenuItem ctiStrikethrough;
         private System.Windows.Forms.ToolStripMenuItem ctiFolderNodeTextColor;
         private System.Windows.Forms.ToolStripMenuItem ctiNodeTextColor1;
@@ -217,13 +217,13 @@ namespace DocumentOrganizer
         private System.Windows.Forms.ToolStripMenuItem ctiAutoBackup;
         private System.Windows.Forms.ToolStripSeparator ctiSep4;
         private System.Windows.Forms.ToolStripMenuItem ctiClearDocuments;
-        private System.Windows.Forms.ToolStripMenuItem contextMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpLinksMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ctiReferencedDocuments;
         private System.Windows.Forms.ToolStripMenuItem ctiCalendar;
         private System.Windows.Forms.ToolStripSeparator ctiSep14;
         public CustomTextBoxLabel txtFind;
 
-        private bool isApplyingFormat = false;
+        private bool selectionRestored = false;
 
         public bool LoadingDocument = false;
 
@@ -280,7 +280,7 @@ namespace DocumentOrganizer
 
         public static string FILEPATH = "";
 
-        private static int hotKeyMessageId = 786;
+        private static int hotKeyMessageId = WindowsShell.WM_HOTKEY;
         public event EventHandler<KeyPressedEventArgs> KeyPressed;
 
         /// <summary>
@@ -366,11 +366,11 @@ namespace DocumentOrganizer
             try
             {
                 // Starts from Regular, which has no flags, and each checked box ORs in one flag;
-                // with markerCheckBox and chkUnderline checked the result is Bold |
+                // with chkBold and chkUnderline checked the result is Bold |
                 // Underline.
                 System.Drawing.FontStyle style = FontStyle.Regular;
 
-                if (markerCheckBox.Checked == true)
+                if (chkBold.Checked == true)
                 {
                     style = style | FontStyle.Bold;
                 }
@@ -385,7 +385,7 @@ namespace DocumentOrganizer
                     style = style | FontStyle.Underline;
                 }
 
-                if (previewCheckBox.Checked == true)
+                if (chkStrikeout.Checked == true)
                 {
                     style = style | FontStyle.Strikeout;
                 }
@@ -426,7 +426,7 @@ namespace DocumentOrganizer
                 // caret.
                 if (txtDocument.SelectionLength == 0)
                 {
-                    txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, (float)txtDocument.SelectionFont.Size, style);
+                    txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, txtDocument.SelectionFont.Size, style);
                 }
                 else
                 {
@@ -442,7 +442,7 @@ namespace DocumentOrganizer
                             txtDocument.SelectionStart = selectionStart + x;
                             txtDocument.SelectionLength = 1;
 
-                            txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, (float)txtDocument.SelectionFont.Size, style);
+                            txtDocument.SelectionFont = new System.Drawing.Font(txtDocument.SelectionFont.FontFamily, txtDocument.SelectionFont.Size, style);
                         }
                     }
                 }
@@ -465,18 +465,18 @@ namespace DocumentOrganizer
         private void ApplyParagraphAlignment()
         {
             // Center and Left are exclusive here, and Center wins when both boxes are checked.
-            if (chkToggleTwo.Checked == true)
+            if (chkAlignCenter.Checked == true)
             {
                 txtDocument.SelectionAlignment = HorizontalAlignment.Center;
             }
-            else if (chkToggleThree.Checked == true)
+            else if (chkAlignLeft.Checked == true)
             {
                 txtDocument.SelectionAlignment = HorizontalAlignment.Left;
             }
             // This check is separate from the chain above, so Right overrides it: with
-            // chkToggleOne and chkToggleTwo both checked, Center is set first and then replaced by
+            // chkAlignRight and chkAlignCenter both checked, Center is set first and then replaced by
             // Right.
-            if (chkToggleOne.Checked == true)
+            if (chkAlignRight.Checked == true)
             {
                 txtDocument.SelectionAlignment = HorizontalAlignment.Right;
             }

@@ -147,7 +147,7 @@ namespace DocumentOrganizer
                             {
                                 if (reader != null)
                                 {
-                                    ((IDisposable)reader).Dispose();
+                                    reader.Dispose();
                                 }
                             }
                         }
@@ -196,7 +196,7 @@ namespace DocumentOrganizer
                             this.statusLabel.Visible = true;
                             if (node.Rtf == null)
                             {
-                                string file = OpenXML.ConvertWordDocumentToRtf(node.FullFilepath);
+                                string rtf = OpenXML.ConvertWordDocumentToRtf(node.FullFilepath);
                                 if (node.IsEncrypted)
                                 {
                                     try
@@ -219,7 +219,7 @@ namespace DocumentOrganizer
                                             FileHelper.ShowError(StringResources3.GetString(15695));
                                             return;
                                         }
-                                        file = EncryptedFileHelper.Decrypt(file, FileHelper.EncryptionPassword);
+                                        rtf = EncryptedFileHelper.Decrypt(rtf, FileHelper.EncryptionPassword);
                                     }
                                     catch (Exception)
                                     {
@@ -228,8 +228,8 @@ namespace DocumentOrganizer
                                         return;
                                     }
                                 }
-                                this.txtDocument.Rtf = file;
-                                node.Rtf = file;
+                                this.txtDocument.Rtf = rtf;
+                                node.Rtf = rtf;
                             }
                             else
                             {
@@ -278,10 +278,10 @@ namespace DocumentOrganizer
                                         }
                                         this.lblStatus.Text = txt;
                                         this.lblStatus.AutoSize = true;
-                                        if (this.lblStatus.Right >= (this.btnClearFind.Left - 20))
+                                        if (this.lblStatus.Right >= (this.btnBack.Left - 20))
                                         {
                                             this.lblStatus.AutoSize = false;
-                                            this.lblStatus.Width = ((this.btnClearFind.Left - 20) - this.lblStatus.Left);
+                                            this.lblStatus.Width = ((this.btnBack.Left - 20) - this.lblStatus.Left);
                                         }
                                         if (this.tvDocuments.SelectedNode != e.Node)
                                         {
@@ -320,14 +320,13 @@ namespace DocumentOrganizer
                                         StreamReader reader2 = new StreamReader(node.FullFilepath, Encoding.Default);
                                         try
                                         {
-                                            string str2 = reader2.ReadToEnd();
-                                            node.Rtf = str2;
+                                            node.Rtf = reader2.ReadToEnd();
                                         }
                                         finally
                                         {
                                             if (reader2 != null)
                                             {
-                                                ((IDisposable)reader2).Dispose();
+                                                reader2.Dispose();
                                             }
                                         }
                                     }
@@ -350,14 +349,13 @@ namespace DocumentOrganizer
                                             StreamReader reader3 = new StreamReader(node.FullFilepath, Encoding.Default);
                                             try
                                             {
-                                                string str3 = reader3.ReadToEnd();
-                                                node.Rtf = str3;
+                                                node.Rtf = reader3.ReadToEnd();
                                             }
                                             finally
                                             {
                                                 if (reader3 != null)
                                                 {
-                                                    ((IDisposable)reader3).Dispose();
+                                                    reader3.Dispose();
                                                 }
                                             }
                                         }
@@ -458,10 +456,10 @@ namespace DocumentOrganizer
                         }
                         this.lblStatus.Text = txt;
                         this.lblStatus.AutoSize = true;
-                        if (this.lblStatus.Right >= (this.btnClearFind.Left - 20))
+                        if (this.lblStatus.Right >= (this.btnBack.Left - 20))
                         {
                             this.lblStatus.AutoSize = false;
-                            this.lblStatus.Width = ((this.btnClearFind.Left - 20) - this.lblStatus.Left);
+                            this.lblStatus.Width = ((this.btnBack.Left - 20) - this.lblStatus.Left);
                         }
                         if (this.tvDocuments.SelectedNode != e.Node)
                         {
@@ -487,7 +485,7 @@ namespace DocumentOrganizer
             }
         }
 
-        private void ChooseHighlightColor2(object sender, EventArgs e)
+        private void ChooseTextColor(object sender, EventArgs e)
         {
             this.ColorDialog1.Color = txtDocument.SelectionColor;
             if (ColorDialog1.ShowDialog() == DialogResult.OK)
@@ -509,16 +507,16 @@ namespace DocumentOrganizer
         {
         }
 
-        private void SelectExclusiveListStyle(object sender, EventArgs e)
+        private void SelectExclusiveAlignment(object sender, EventArgs e)
         {
             CheckBox chk = (CheckBox)sender;
             chk.Checked = true;
-            if (chkToggleTwo != chk)
-                chkToggleTwo.Checked = false;
-            if (chkToggleThree != chk)
-                chkToggleThree.Checked = false;
-            if (chkToggleOne != chk)
-                chkToggleOne.Checked = false;
+            if (chkAlignCenter != chk)
+                chkAlignCenter.Checked = false;
+            if (chkAlignLeft != chk)
+                chkAlignLeft.Checked = false;
+            if (chkAlignRight != chk)
+                chkAlignRight.Checked = false;
             ApplyParagraphAlignment();            
         }
 

@@ -34,7 +34,7 @@ namespace DocumentOrganizer
                 {
                     parent = (DocumentTreeNode)parent.Parent;
                 }
-                int insertIdx = parent.Nodes.Add(fileNode);
+                parent.Nodes.Add(fileNode);
                 tvDocuments.SelectedNode = fileNode;
                 fileNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -60,7 +60,7 @@ namespace DocumentOrganizer
                 {
                     parent = (DocumentTreeNode)parent.Parent;
                 }
-                int insertIdx = parent.Nodes.Add(folderNode);
+                parent.Nodes.Add(folderNode);
                 tvDocuments.SelectedNode = folderNode;
                 folderNode.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -82,12 +82,12 @@ namespace DocumentOrganizer
 
         }
 
-        private void ToggleLineHighlight(object sender, EventArgs e)
+        private void ToggleLineTextColor(object sender, EventArgs e)
         {
-            bool clicked = false;
+            bool lineSelected = false;
             if (txtDocument.SelectionLength == 0)
             {
-                clicked = true;
+                lineSelected = true;
                 int cIndex = txtDocument.GetFirstCharIndexOfCurrentLine();
                 int cLine = txtDocument.GetLineFromCharIndex(cIndex);
                 int nextStart = txtDocument.GetFirstCharIndexFromLine(cLine + 1);
@@ -105,7 +105,7 @@ namespace DocumentOrganizer
                 txtDocument.SelectionColor = Properties.Settings.Default.LastHighlightForeColor;
             }
 
-            if (clicked)
+            if (lineSelected)
             {
                 txtDocument.SelectionLength = 0;
             }
@@ -124,25 +124,25 @@ namespace DocumentOrganizer
 
         private void ScanLinesForMarker(object sender, EventArgs e)
         {
-            int concurrentEmptyLines = 0;
+            int markerLineCount = 0;
             int lines = 0;
             while (lines < txtDocument.Lines.Length)
             {
                 if (txtDocument.Lines[lines].StartsWith("----"))
                 {
-                    concurrentEmptyLines++;
+                    markerLineCount++;
                 }
                 else
                 {
-                    concurrentEmptyLines = 0;
+                    markerLineCount = 0;
                 }
 
-                if (concurrentEmptyLines == 3)
+                if (markerLineCount == 3)
                 {
-                    int deleteAllButStart = txtDocument.GetFirstCharIndexFromLine(lines - 2);
+                    int markerStart = txtDocument.GetFirstCharIndexFromLine(lines - 2);
                     txtDocument.SelectionStart = 0;
-                    txtDocument.SelectionLength = deleteAllButStart;
-                    markerCheckBox.Checked = true;
+                    txtDocument.SelectionLength = markerStart;
+                    chkBold.Checked = true;
                     ApplySelectionFontStyle();
                     txtDocument.SelectionStart = 0;
                     txtDocument.SelectionLength = 0;
@@ -156,14 +156,14 @@ namespace DocumentOrganizer
         {
         }
 
-        private void RefreshTree(object sender, EventArgs e)
+        private void HandleStrikeoutClick(object sender, EventArgs e)
         {
             ApplySelectionFontStyle();
         }
 
-        private void ToggleAndRefresh(object sender, EventArgs e)
+        private void ToggleStrikeout_Click(object sender, EventArgs e)
         {
-            previewCheckBox.Checked = !previewCheckBox.Checked;
+            chkStrikeout.Checked = !chkStrikeout.Checked;
             ApplySelectionFontStyle();
         }
 
@@ -172,21 +172,21 @@ namespace DocumentOrganizer
         {
             frmColorChooser.ForNodeTextColor = true;
             frmColorChooser.Instance.Hide();
-            DialogResult results = frmColorChooser.Instance.ShowDialog();
+            frmColorChooser.Instance.ShowDialog();
         }
 
         private void ShowNodeColorDialog(object sender, EventArgs e)
         {
             frmColorChooser.ForNodeTextColor = true;
             frmColorChooser.Instance.Hide();
-            DialogResult result = frmColorChooser.Instance.ShowDialog();
+            frmColorChooser.Instance.ShowDialog();
         }
 
 
         private void ShowBackupDialog(object sender, EventArgs e)
         {
             frmBackupToZip dlg = new frmBackupToZip();
-            DialogResult dr = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
 
         private void ToggleWordWrap(object sender, EventArgs e)
@@ -201,7 +201,7 @@ namespace DocumentOrganizer
         private void ShowBackupDialogAuto(object sender, EventArgs e)
         {
             frmBackupToZip dlg = new frmBackupToZip(true);
-            DialogResult dr = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
 
         private void ConfirmClearDocuments(object sender, EventArgs e)
@@ -215,10 +215,10 @@ namespace DocumentOrganizer
             }
         }
 
-        private void AttachContextMenu()
+        private void BuildHelpLinksMenu()
         {
             HelpMenuBuilder builder = new HelpMenuBuilder();
-            builder.PopulateMenu(contextMenuItem);
+            builder.PopulateMenu(helpLinksMenuItem);
         }
 
 

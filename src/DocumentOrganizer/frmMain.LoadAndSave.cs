@@ -46,7 +46,7 @@ namespace DocumentOrganizer
                     // Because of that, the expand step below is skipped and documentsLoaded stays
                     // false.
                     this.Hide();
-                    isApplyingFormat = false;
+                    selectionRestored = false;
                 }
                 else
                 {
@@ -136,8 +136,7 @@ namespace DocumentOrganizer
                     {
                         _FontStyle |= FontStyle.Underline;
                     }
-                    Font _Font = new System.Drawing.Font(App.Configuration.UserSettings.ProjectName, App.Configuration.UserSettings.ZoomLevel, _FontStyle);
-                    tvDocuments.Font = _Font;
+                    tvDocuments.Font = new System.Drawing.Font(App.Configuration.UserSettings.ProjectName, App.Configuration.UserSettings.ZoomLevel, _FontStyle);
                 }
 
                 tvDocuments.ForeColor = App.Configuration.UserSettings.BackgroundColor;
@@ -155,9 +154,9 @@ namespace DocumentOrganizer
                 }
 
                 //Focus must be set here
-                bool _bool = tvDocuments.Focus();
+                tvDocuments.Focus();
 
-                AttachContextMenu();
+                BuildHelpLinksMenu();
             }
             finally
             {
@@ -246,7 +245,7 @@ namespace DocumentOrganizer
                 {
                     parentDtn = (DocumentTreeNode)parentDtn.Parent;
                 }
-                int index = parentDtn.Nodes.Add(dtn);
+                parentDtn.Nodes.Add(dtn);
                 tvDocuments.SelectedNode = dtn;
                 dtn.EnsureVisible();
                 // Selecting the node programmatically is followed by PerformTreeViewNodeClick so
@@ -285,7 +284,7 @@ namespace DocumentOrganizer
         /// </summary>
         public void btnSaveAll_Click(object sender, System.EventArgs e)
         {
-            bool _bool = tvDocuments.Focus();
+            tvDocuments.Focus();
             TreePersistence.SaveTree(true);
         }
 
@@ -330,7 +329,7 @@ namespace DocumentOrganizer
             if (frmUpdate.ShouldShowUpdateScreenOnExit())
             {
                 frmUpdate frm = new frmUpdate();
-                DialogResult frmResult = frm.ShowDialog();
+                frm.ShowDialog();
             }
 
             if (hook != null)
@@ -394,7 +393,7 @@ namespace DocumentOrganizer
         /// </summary>
         private void SaveCurrentDocument_Click(object sender, EventArgs e)
         {
-            bool _bool = tvDocuments.Focus();
+            tvDocuments.Focus();
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn.Rtf != null)
             {
@@ -422,7 +421,7 @@ namespace DocumentOrganizer
                             frmEncryptionPassword frmEncryptionPass = new frmEncryptionPassword();
                             if (frmEncryptionPass.ShowDialog() == DialogResult.OK)
                             {
-                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, StringResources3.GetString(12312));
+                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
                             }
                         }
                         if (App.Configuration.UserSettings.LastFile == string.Empty)
@@ -433,9 +432,9 @@ namespace DocumentOrganizer
                         else
                         {
                             // The key passed to Encrypt is the stored password run through
-                            // EncryptedFileHelper.Decrypt with a resource string, not the stored
-                            // value itself.
-                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
+                            // EncryptedFileHelper.Decrypt with Constants._FILEPASSWORDHASH, not the
+                            // stored value itself.
+                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, Constants._FILEPASSWORDHASH));
                         }
 
                     }
@@ -548,13 +547,13 @@ namespace DocumentOrganizer
                 return;
             }
 
-            int CursorIndex = this.txtDocument.GetFirstCharIndexOfCurrentLine();
+            int lineStart = this.txtDocument.GetFirstCharIndexOfCurrentLine();
 
-            int Chr = this.txtDocument.SelectionStart;
+            int caret = this.txtDocument.SelectionStart;
             // Column is 1-based from the start of the caret's line. For example, a line starting
             // at character 20 with the caret at 23 gives column 4. Line numbers from
             // GetLineFromCharIndex are 0-based, so 1 is added.
-            int Column = Chr - CursorIndex + 1;
+            int Column = caret - lineStart + 1;
             int Line = this.txtDocument.GetLineFromCharIndex(this.txtDocument.SelectionStart) + 1;
             this.statusLabel.Text = StringResources3.GetString(14813) + Column.ToString() + StringResources3.GetString(14818) + Line.ToString();
 
@@ -562,31 +561,31 @@ namespace DocumentOrganizer
             // that case the style and alignment buttons keep their previous state.
             if (txtDocument.SelectionFont != null)
             {
-                markerCheckBox.Checked = this.txtDocument.SelectionFont.Bold;
+                chkBold.Checked = this.txtDocument.SelectionFont.Bold;
                 chkItalic.Checked = this.txtDocument.SelectionFont.Italic;
                 chkUnderline.Checked = this.txtDocument.SelectionFont.Underline;
-                previewCheckBox.Checked = this.txtDocument.SelectionFont.Strikeout;
+                chkStrikeout.Checked = this.txtDocument.SelectionFont.Strikeout;
                 chkBullets.Checked = this.txtDocument.SelectionBullet;
 
-                // Exactly one alignment box ends up checked: chkToggleTwo for Center,
-                // chkToggleThree for Left and chkToggleOne for Right.
+                // Exactly one alignment box ends up checked: chkAlignCenter for Center,
+                // chkAlignLeft for Left and chkAlignRight for Right.
                 if (this.txtDocument.SelectionAlignment == HorizontalAlignment.Center)
                 {
-                    chkToggleTwo.Checked = true;
-                    chkToggleThree.Checked = false;
-                    chkToggleOne.Checked = false;
+                    chkAlignCenter.Checked = true;
+                    chkAlignLeft.Checked = false;
+                    chkAlignRight.Checked = false;
                 }
                 else if (this.txtDocument.SelectionAlignment == HorizontalAlignment.Left)
                 {
-                    chkToggleTwo.Checked = false;
-                    chkToggleThree.Checked = true;
-                    chkToggleOne.Checked = false;
+                    chkAlignCenter.Checked = false;
+                    chkAlignLeft.Checked = true;
+                    chkAlignRight.Checked = false;
                 }
                 else if (this.txtDocument.SelectionAlignment == HorizontalAlignment.Right)
                 {
-                    chkToggleTwo.Checked = false;
-                    chkToggleThree.Checked = false;
-                    chkToggleOne.Checked = true;
+                    chkAlignCenter.Checked = false;
+                    chkAlignLeft.Checked = false;
+                    chkAlignRight.Checked = true;
                 }
             }
         }
@@ -597,7 +596,7 @@ namespace DocumentOrganizer
         /// </summary>
         private void ToggleBold_Click(object sender, System.EventArgs e)
         {
-            this.markerCheckBox.Checked = !this.markerCheckBox.Checked;
+            this.chkBold.Checked = !this.chkBold.Checked;
             ApplySelectionFontStyle();
         }
 
@@ -622,7 +621,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn != (DocumentTreeNode)tvDocuments.Nodes[0])
+                if (dtn != tvDocuments.Nodes[0])
                 {
                     DialogResult _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(14829)) + StringResources3.GetString(14920) + dtn.Text + StringResources3.GetString(14927), StringResources.GetLocalizedString(StringResources3.GetString(14932)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (_DialogResult == DialogResult.Yes)
@@ -658,7 +657,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn != (DocumentTreeNode)tvDocuments.Nodes[0])
+                if (dtn != tvDocuments.Nodes[0])
                 {
                     DialogResult _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(14967)) + StringResources3.GetString(14920) + dtn.Text + StringResources3.GetString(14927), StringResources.GetLocalizedString(StringResources3.GetString(15058)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (_DialogResult == DialogResult.Yes)
@@ -697,7 +696,7 @@ namespace DocumentOrganizer
             DocumentTreeNode dtn = (DocumentTreeNode)tvDocuments.SelectedNode;
             if (dtn != null)
             {
-                if (dtn != (DocumentTreeNode)tvDocuments.Nodes[0])
+                if (dtn != tvDocuments.Nodes[0])
                 {
                     DialogResult _DialogResult = MessageBox.Show(StringResources.GetLocalizedString(StringResources3.GetString(15093)) + StringResources3.GetString(14920) + dtn.Text + StringResources3.GetString(14927), StringResources.GetLocalizedString(StringResources3.GetString(15180)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (_DialogResult == DialogResult.Yes)

@@ -228,9 +228,9 @@ namespace DocumentOrganizer
         private ToolStripMenuItem MenuHelpAbout;
         private ToolStripSeparator SeparatorHelp;
 
-        private bool isInitializing = false;
+        private bool selectionRestored = false;
         public bool LoadingDocument = false;
-        private bool isSuppressingEvents = false;
+        private bool documentsLoaded = false;
         /// <summary>
         /// Documents that have been opened in the editor; SelectedViewedDocument indexes into this
         /// list.
@@ -304,7 +304,7 @@ namespace DocumentOrganizer
 
         public static frmMain Instance = null;
         public static string FILEPATH = "";
-        private static int HotkeyModifierKey = 0x0312;
+        private static int hotKeyMessageId = WindowsShell.WM_HOTKEY;
 
         #endregion
 

@@ -83,7 +83,7 @@ namespace DocumentOrganizer
 
 
 
-                int newNodeAdded = parentNode.Nodes.Add(newBookNode);
+                parentNode.Nodes.Add(newBookNode);
 
                 // The selection is set before PerformTreeViewNodeClick runs, so the new node is
                 // the tree's SelectedNode during that call.
@@ -1109,7 +1109,7 @@ namespace DocumentOrganizer
                 DocumentTreeNode parentNode = (DocumentTreeNode)tvDocuments.SelectedNode;
 
 
-                int newNodeAdded = parentNode.Nodes.Add(newSubDocumentNode);
+                parentNode.Nodes.Add(newSubDocumentNode);
 
 
                 // A throwaway menu item carries the new node in its Tag because OpenDocumentItem
@@ -1187,17 +1187,17 @@ namespace DocumentOrganizer
         /// Each of the three alignment handlers passes its own check box as sender and null args to
         /// SelectExclusiveCheckBox.
         /// </summary>
-        private void OptionOneChanged(object sender, EventArgs e)
+        private void OnAlignLeftClick(object sender, EventArgs e)
         {
             SelectExclusiveCheckBox(CheckAlignLeft, null);
         }
 
-        private void OptionTwoChanged(object sender, EventArgs e)
+        private void OnAlignCenterClick(object sender, EventArgs e)
         {
             SelectExclusiveCheckBox(CheckAlignCenter, null);
         }
 
-        private void OptionThreeChanged(object sender, EventArgs e)
+        private void OnAlignRightClick(object sender, EventArgs e)
         {
             SelectExclusiveCheckBox(CheckAlignRight, null);
         }

@@ -202,8 +202,8 @@ namespace DocumentOrganizer
 			if (!(this.Visible && foregroundWindowHandle == this.Handle))
 			{
 				RestoreFromTray(null, null);
-				IntPtr currentWindow = FileHelper.RestoreWindow(this.Handle);
-				bool result = FileHelper.SetForegroundWindow(this.Handle);
+				FileHelper.RestoreWindow(this.Handle);
+				FileHelper.SetForegroundWindow(this.Handle);
 			} else
 			{
 				// Minimize when the hotkey is pressed if the frmMain also happens to be the active window
@@ -214,7 +214,7 @@ namespace DocumentOrganizer
 		private void ShowUninstallQuestionnaire(object sender, EventArgs e)
 		{
 			var frm = new frmUninstallQuestionnaire(false);
-			var res = frm.ShowDialog();
+			frm.ShowDialog();
 		}
 
 		private void ResetFindState()
@@ -239,7 +239,7 @@ namespace DocumentOrganizer
 			{
 				frmColorChooser.ForTreeviewNode = true;
 				frmColorChooser.Instance.Hide();
-				var res = frmColorChooser.Instance.ShowDialog();
+				frmColorChooser.Instance.ShowDialog();
 			}
 			if(txtDocument.Visible)
 			{
@@ -265,19 +265,19 @@ namespace DocumentOrganizer
 			{
 				frmColorChooser.ForTreeviewNode = true;
 				frmColorChooser.Instance.Hide();
-				var res = frmColorChooser.Instance.ShowDialog();
+				frmColorChooser.Instance.ShowDialog();
 			}
 			else {
 				frmColorChooser.ForTreeviewNode = false;
 				var p = btnColor.PointToScreen(new Point(0, btnColor.Height));
 				frmColorChooser.Instance.Location = p;
 				frmColorChooser.Instance.Hide();
-				var res = frmColorChooser.Instance.ShowDialog();
+				frmColorChooser.Instance.ShowDialog();
 			
 			}
 		}
 
-		private void ToggleLineHighlight2(object sender, EventArgs e)
+		private void ToggleLineBackColor(object sender, EventArgs e)
 		{
 			if (tvDocuments.Focused)
 			{
@@ -334,17 +334,17 @@ namespace DocumentOrganizer
 		{
 			frmColorChooser.ForTreeviewNode = true;
 			frmColorChooser.Instance.Hide();
-			var res = frmColorChooser.Instance.ShowDialog();
+			frmColorChooser.Instance.ShowDialog();
 		}
 
 		private void ChooseTreeNodeColorFromMenu(object sender, EventArgs e)
 		{
 			frmColorChooser.ForTreeviewNode = true;
 			frmColorChooser.Instance.Hide();
-			var res = frmColorChooser.Instance.ShowDialog();
+			frmColorChooser.Instance.ShowDialog();
 		}
 
-		private void OnSearchClick(object sender, EventArgs e)
+		private void OnTrayMenuClick(object sender, EventArgs e)
 		{
 			RestoreFromTray(null, null);
 		}
@@ -353,7 +353,7 @@ namespace DocumentOrganizer
 		{
 			frmColorChooser.ForTreeviewNode = true;
 			frmColorChooser.Instance.Hide();
-			var res = frmColorChooser.Instance.ShowDialog();
+			frmColorChooser.Instance.ShowDialog();
 		}
 
 		private void PasteImagesFromFiles(object sender, EventArgs e)
@@ -419,7 +419,7 @@ namespace DocumentOrganizer
 			else
 			{
 				frmInfo frm = new frmInfo((DocumentTreeNode)tvDocuments.SelectedNode);
-				var res = frm.ShowDialog();
+				frm.ShowDialog();
 			}
 		}
 
@@ -432,17 +432,17 @@ namespace DocumentOrganizer
 		{
 		}
 
-		private void LayoutFindControls(object sender, EventArgs e)
+		private void LayoutDocumentPanel(object sender, EventArgs e)
 		{
 			statusStrip.Left = 0;
 			statusStrip.Width = plDocument.Width;
 			statusStrip.Top = plDocument.Height - statusStrip.Height;
 
 			lblStatus.AutoSize = true;
-			if (lblStatus.Right >= btnClearFind.Left - 20)
+			if (lblStatus.Right >= btnBack.Left - 20)
 			{
 				lblStatus.AutoSize = false;
-				lblStatus.Width = btnClearFind.Left - 20 - lblStatus.Left;
+				lblStatus.Width = btnBack.Left - 20 - lblStatus.Left;
 			}
 
 			//Keep the controls above the document aligned to the right
@@ -452,9 +452,9 @@ namespace DocumentOrganizer
 				if (plDocument.Controls[i].Top < txtDocument.Top)
 				{
 					if (plDocument.Controls[i] != lblStatus
-						&& plDocument.Controls[i] != btnFindPrevious
-						&& plDocument.Controls[i] != btnFindNext
-						&& plDocument.Controls[i] != btnCloseFind
+						&& plDocument.Controls[i] != btnSaveAll
+						&& plDocument.Controls[i] != btnRefresh
+						&& plDocument.Controls[i] != btnToggleTree
 						&& plDocument.Controls[i] != txtFind)
 					{
 						int diff = txtFind.Left - plDocument.Controls[i].Left;
@@ -466,7 +466,7 @@ namespace DocumentOrganizer
 			txtFind.Left = plDocument.Width - txtFind.Width - 2;
 		}
 
-		private void AddFileNodeFromDialog(object sender, EventArgs e)
+		private void AddImageFromDialog(object sender, EventArgs e)
 		{
 			openDocumentDialog.Filter = FileHelper.AvailableFilter;
 			openDocumentDialog.FileName = "";
@@ -522,7 +522,7 @@ namespace DocumentOrganizer
 					ProcessStartInfo info = new ProcessStartInfo();
 					info.Arguments = StringResources3.GetString(16741) + currentNode.FullFilepath;
 					info.FileName = StringResources3.GetString(16760);
-					Process p = Process.Start(info);
+					Process.Start(info);
 				}
 			}
 		}
@@ -539,7 +539,7 @@ namespace DocumentOrganizer
 
 		private void OpenHelpPage(object sender, EventArgs e)
 		{
-			Process p = Process.Start(StringResources3.GetString(16777));
+			Process.Start(StringResources3.GetString(16777));
 		}
 
 		private void ctiDocumentTypes_Click(object sender, EventArgs e)
@@ -550,7 +550,7 @@ namespace DocumentOrganizer
 
 		private void OpenSupportPage(object sender, EventArgs e)
 		{
-			Process p = Process.Start(StringResources3.GetString(16838));
+			Process.Start(StringResources3.GetString(16838));
 		}
 
 		private void OpenWebsite(object sender, EventArgs e)

@@ -11,7 +11,7 @@ namespace DocumentOrganizer
 {
 	public partial class frmMain : System.Windows.Forms.Form
 	{
-		private void LoadDocumentContent(object sender, System.EventArgs e)
+		private void AppendSelectionToDocument(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.ToolStripMenuItem menuItem = (System.Windows.Forms.ToolStripMenuItem)sender;
 			DocumentTreeNode node = (DocumentTreeNode)menuItem.Tag;
@@ -278,7 +278,7 @@ namespace DocumentOrganizer
 			else {
 				SelectedViewedDocument++;
 			}
-			DocumentTreeNode node = (DocumentTreeNode)ViewedDocuments[SelectedViewedDocument];
+			DocumentTreeNode node = ViewedDocuments[SelectedViewedDocument];
 			OnDocumentNodeClick(tvDocuments, new System.Windows.Forms.TreeNodeMouseClickEventArgs(node, System.Windows.Forms.MouseButtons.Left, 1, 0, 0));
 		}
 
@@ -293,7 +293,7 @@ namespace DocumentOrganizer
 			else {
 				SelectedViewedDocument--;
 			}
-			DocumentTreeNode node = (DocumentTreeNode)ViewedDocuments[SelectedViewedDocument];
+			DocumentTreeNode node = ViewedDocuments[SelectedViewedDocument];
 			OnDocumentNodeClick(tvDocuments, new System.Windows.Forms.TreeNodeMouseClickEventArgs(node, System.Windows.Forms.MouseButtons.Left, 1, 0, 0));
 		}
 
@@ -306,7 +306,7 @@ namespace DocumentOrganizer
 				menuItem.Tag = ViewedDocuments[index];
 				menuItem.Click += this.OnViewedDocumentMenuClick;
 				viewedDocumentsMenu.Items.Add(menuItem);
-				if ((object)ViewedDocuments[index] == (object)LastSelectedNode) {
+				if (ViewedDocuments[index] == LastSelectedNode) {
 					menuItem.Select();
 				}
 			}
@@ -321,11 +321,11 @@ namespace DocumentOrganizer
 
 		private void ToggleTreePanel(object sender, System.EventArgs e)
 		{
-			if (btnCloseFind.Tag == null)
+			if (btnToggleTree.Tag == null)
 			{
-				btnCloseFind.Tag = documentTree.Width;
+				btnToggleTree.Tag = documentTree.Width;
 				documentTree.Width = 0;
-				btnCloseFind.Image = (System.Drawing.Image)Resources2.navigate_right2;
+				btnToggleTree.Image = Resources2.navigate_right2;
 				
 				webBrowser.Width = txtDocument.Width;
 				ActivityCalendarPanel.Width = txtDocument.Width;
@@ -334,9 +334,9 @@ namespace DocumentOrganizer
 				return;
 			}
 			else {
-				documentTree.Width = int.Parse(btnCloseFind.Tag.ToString());
-				btnCloseFind.Tag = null;
-				btnCloseFind.Image = (System.Drawing.Image)Resources2.navigate_left2;
+				documentTree.Width = int.Parse(btnToggleTree.Tag.ToString());
+				btnToggleTree.Tag = null;
+				btnToggleTree.Image = Resources2.navigate_left2;
 
 				webBrowser.Width = txtDocument.Width;
 				ActivityCalendarPanel.Width = txtDocument.Width;
@@ -363,11 +363,11 @@ namespace DocumentOrganizer
 				}
 
 				DocumentTreeNode parentNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
-				int nodeIndex = parentNode.Nodes.Add(subDocument);
+				parentNode.Nodes.Add(subDocument);
 
 				System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem();
 				menuItem.Tag = subDocument;
-				LoadDocumentContent(menuItem, null);
+				AppendSelectionToDocument(menuItem, null);
 			}
 		}
 
@@ -404,19 +404,19 @@ namespace DocumentOrganizer
 			chkEncrypt.Checked = !chkEncrypt.Checked;
 		}
 
-		private void OnToggleThreeCheckedChanged(object sender, System.EventArgs e)
+		private void OnAlignLeftClick(object sender, System.EventArgs e)
 		{
-			SelectExclusiveListStyle(chkToggleThree, null);
+			SelectExclusiveAlignment(chkAlignLeft, null);
 		}
 
-		private void OnToggleTwoCheckedChanged(object sender, System.EventArgs e)
+		private void OnAlignCenterClick(object sender, System.EventArgs e)
 		{
-			SelectExclusiveListStyle(chkToggleTwo, null);
+			SelectExclusiveAlignment(chkAlignCenter, null);
 		}
 
-		private void OnToggleOneCheckedChanged(object sender, System.EventArgs e)
+		private void OnAlignRightClick(object sender, System.EventArgs e)
 		{
-			SelectExclusiveListStyle(chkToggleOne, null);
+			SelectExclusiveAlignment(chkAlignRight, null);
 		}
 
 		private void ImportSelectedPath()
@@ -463,7 +463,7 @@ namespace DocumentOrganizer
 							folderNode = (DocumentTreeNode)folderNode.Parent;
 						}
 
-						int nodeIndex = folderNode.Nodes.Add(documentNode);
+						folderNode.Nodes.Add(documentNode);
 
 						tvDocuments.SelectedNode = documentNode;
 						documentNode.EnsureVisible();
@@ -486,7 +486,7 @@ namespace DocumentOrganizer
 								importFolder.Title = editName.txtName.Text;
 								importFolder.Text = editName.txtName.Text;
 
-								int nodeIndex = targetNode.Nodes.Add(importFolder);
+								targetNode.Nodes.Add(importFolder);
 
 								tvDocuments.SelectedNode = targetNode;
 								targetNode.EnsureVisible();
@@ -532,12 +532,12 @@ namespace DocumentOrganizer
 										subFolderNode.Title = folderName;
 										subFolderNode.Text = folderName;
 
-										int childIndex = parentNode.Nodes.Add(subFolderNode);
-										int listIndex = directoryNodes.Add(subFolderNode);
+										parentNode.Nodes.Add(subFolderNode);
+										directoryNodes.Add(subFolderNode);
 									}
 									else
 									{
-										int rootIndex = directoryNodes.Add(importFolder);
+										directoryNodes.Add(importFolder);
 									}
 								}
 
@@ -568,7 +568,7 @@ namespace DocumentOrganizer
 											documentNode.IsMicrosoftWordDocument = FileHelper.IsFileMicrosoftWordDocument(files[index]);
 											documentNode.IsGeneric = FileHelper.IsFileGeneric(files[index]);
 
-											int childIndex = parentNode.Nodes.Add(documentNode);
+											parentNode.Nodes.Add(documentNode);
 										}
 									}
 								}

@@ -76,7 +76,7 @@ namespace DocumentOrganizer
                     // Title and Text both get the typed name, and Text is what the tree shows.
                     dir.Title = FrmEditName.txtName.Text;
                     dir.Text = FrmEditName.txtName.Text;
-                    int nodeindex = selectedNode.Nodes.Add(dir);
+                    selectedNode.Nodes.Add(dir);
                     // The parent stays selected rather than the new folder, and the simulated
                     // click refreshes the view for it.
                     tvDocuments.SelectedNode = selectedNode;
@@ -123,9 +123,9 @@ namespace DocumentOrganizer
             this.txtDocument.Height = this.plDocument.Height - this.txtDocument.Top - statusStrip.Height;
             // The flag is set to true before the restore and is not reset in this method, so the
             // restore below runs only if other code has cleared the flag since.
-            if (isApplyingFormat == false)
+            if (selectionRestored == false)
             {
-                isApplyingFormat = true;
+                selectionRestored = true;
                 if (tvDocuments != null && tvDocuments.SelectedNode != null)
                 {
                     try
@@ -226,7 +226,7 @@ namespace DocumentOrganizer
                 // A document cannot hold the new entry, so when a document is selected the entry
                 // goes to its parent folder.
                 if (selectedNode.IsFolder == false) selectedNode = (DocumentTreeNode)selectedNode.Parent;
-                int nodeindex = selectedNode.Nodes.Add(New);
+                selectedNode.Nodes.Add(New);
                 // Unlike a folder add, the new node itself becomes selected and is opened through
                 // the simulated click.
                 tvDocuments.SelectedNode = New;
@@ -261,7 +261,7 @@ namespace DocumentOrganizer
         /// Asks for a new file name, creates the file empty, overwriting any existing file, and
         /// adds it as a sub-document child of the selected node (of the root when none is).
         /// </summary>
-        private void AddSubDocument2(object sender, EventArgs e)
+        private void AddEmptySubDocument(object sender, EventArgs e)
         {
             saveFileDialog.Filter = FileHelper.DocumentFileFilter;
             saveFileDialog.FileName = "";
@@ -278,7 +278,7 @@ namespace DocumentOrganizer
                 StreamWriter writer = new StreamWriter(New.FullFilepath, false, Encoding.Default);
                 using (writer) { }
                 DocumentTreeNode selectedNode = (DocumentTreeNode)(tvDocuments.SelectedNode ?? tvDocuments.Nodes[0]);
-                int nodeindex = selectedNode.Nodes.Add(New);
+                selectedNode.Nodes.Add(New);
                 tvDocuments.SelectedNode = New;
                 New.EnsureVisible();
                 PerformTreeViewNodeClick();
@@ -291,8 +291,8 @@ namespace DocumentOrganizer
         /// </summary>
         private void LoadDocumentText(object sender, EventArgs e)
         {
-            string documentsFolder = StringResources3.GetString(15435);
-            using (FileStream stream = new FileStream(documentsFolder, FileMode.Open, FileAccess.Read))
+            string rtfPath = StringResources3.GetString(15435);
+            using (FileStream stream = new FileStream(rtfPath, FileMode.Open, FileAccess.Read))
                 txtDocument.LoadFile(stream, RichTextBoxStreamType.RichText);
         }
 
@@ -355,21 +355,21 @@ namespace DocumentOrganizer
             if (txtFind.Text == string.Empty) { } else if (e.KeyChar == (char)13)
             {
                 e.Handled = true;//telling form not  to take action
-                RichTextBoxFinds regExpr = RichTextBoxFinds.None;
+                RichTextBoxFinds findOptions = RichTextBoxFinds.None;
                 // Starting after the caret skips a match that is already selected there. For
                 // example, with the caret at 10 the search begins at 11, and if the text is 11
                 // characters or shorter it searches from 0 instead.
                 int StartPosition = Instance.txtDocument.SelectionStart + 1;
                 if (StartPosition >= txtDocument.Text.Length)
                 {
-                    Instance.txtDocument.Find(Instance.txtFind.Text, 0, regExpr);
+                    Instance.txtDocument.Find(Instance.txtFind.Text, 0, findOptions);
                 }
                 else
                 {
-                    int iFound = Instance.txtDocument.Find(txtFind.Text, StartPosition, regExpr);
+                    int iFound = Instance.txtDocument.Find(txtFind.Text, StartPosition, findOptions);
                     // When nothing matches after the caret the search retries from the top, so
                     // pressing Enter repeatedly cycles through all matches.
-                    if (iFound < 0) iFound = Instance.txtDocument.Find(txtFind.Text, 0, regExpr);
+                    if (iFound < 0) iFound = Instance.txtDocument.Find(txtFind.Text, 0, findOptions);
                 }
             }
         }
@@ -445,7 +445,7 @@ namespace DocumentOrganizer
                     }
                 }
                 catch { }
-                DragDropEffects dropEffect = tvDocuments.DoDragDrop(e.Item, DragDropEffects.Copy);
+                tvDocuments.DoDragDrop(e.Item, DragDropEffects.Copy);
             }
             catch (Exception ex)
             {
