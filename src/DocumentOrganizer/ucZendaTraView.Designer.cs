@@ -14,7 +14,7 @@ namespace DocumentOrganizer
 
         public System.Windows.Forms.TreeView tvDocuments;
         private System.Windows.Forms.Button btnDocAdd;
-        private System.Windows.Forms.ToolTip btnDocAdd_ToolTip;
+        private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.Button btnDocDel;
         private System.Windows.Forms.Button btnFolderAdd;
         private CustomTextBoxLabel tbSearch;
@@ -48,7 +48,7 @@ namespace DocumentOrganizer
         {
             this.components = new System.ComponentModel.Container();
             this.tvDocuments = new System.Windows.Forms.TreeView();
-            this.btnDocAdd_ToolTip = new System.Windows.Forms.ToolTip(this.components);
+            this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.lvwSearchResult = new System.Windows.Forms.ListView();
             this.btnFolderCollapseAll = new System.Windows.Forms.Button();
             this.btnFolderAdd = new System.Windows.Forms.Button();
@@ -78,7 +78,7 @@ namespace DocumentOrganizer
             this.lvwSearchResult.Name = StringResources3.GetString(55510);
             this.lvwSearchResult.Size = new System.Drawing.Size(251, 93);
             this.lvwSearchResult.TabIndex = 35;
-            this.btnDocAdd_ToolTip.SetToolTip(this.lvwSearchResult, StringResources3.GetString(55527));
+            this.toolTip.SetToolTip(this.lvwSearchResult, StringResources3.GetString(55527));
             this.lvwSearchResult.UseCompatibleStateImageBehavior = false;
             this.lvwSearchResult.View = System.Windows.Forms.View.List;
             this.lvwSearchResult.Visible = false;
@@ -92,7 +92,7 @@ namespace DocumentOrganizer
             this.btnFolderCollapseAll.Name = StringResources3.GetString(55554);
             this.btnFolderCollapseAll.Size = new System.Drawing.Size(34, 24);
             this.btnFolderCollapseAll.TabIndex = 36;
-            this.btnDocAdd_ToolTip.SetToolTip(this.btnFolderCollapseAll, StringResources3.GetString(55577));
+            this.toolTip.SetToolTip(this.btnFolderCollapseAll, StringResources3.GetString(55577));
             this.btnFolderCollapseAll.UseVisualStyleBackColor = true;
             this.btnFolderCollapseAll.Click += new System.EventHandler(this.btnFolderCollapseAll_Click);
             // 
@@ -103,7 +103,7 @@ namespace DocumentOrganizer
             this.btnFolderAdd.Name = StringResources3.GetString(12876);
             this.btnFolderAdd.Size = new System.Drawing.Size(34, 24);
             this.btnFolderAdd.TabIndex = 33;
-            this.btnDocAdd_ToolTip.SetToolTip(this.btnFolderAdd, StringResources3.GetString(12901));
+            this.toolTip.SetToolTip(this.btnFolderAdd, StringResources3.GetString(12901));
             this.btnFolderAdd.UseVisualStyleBackColor = true;
             this.btnFolderAdd.Click += new System.EventHandler(this.btnFolderAdd_Click);
             // 
@@ -114,7 +114,7 @@ namespace DocumentOrganizer
             this.btnDocDel.Name = StringResources3.GetString(55622);
             this.btnDocDel.Size = new System.Drawing.Size(34, 24);
             this.btnDocDel.TabIndex = 32;
-            this.btnDocAdd_ToolTip.SetToolTip(this.btnDocDel, StringResources3.GetString(55641));
+            this.toolTip.SetToolTip(this.btnDocDel, StringResources3.GetString(55641));
             this.btnDocDel.UseVisualStyleBackColor = true;
             this.btnDocDel.Click += new System.EventHandler(this.btnDocDel_Click);
             // 
@@ -125,7 +125,7 @@ namespace DocumentOrganizer
             this.btnDocAdd.Name = StringResources3.GetString(55690);
             this.btnDocAdd.Size = new System.Drawing.Size(34, 24);
             this.btnDocAdd.TabIndex = 31;
-            this.btnDocAdd_ToolTip.SetToolTip(this.btnDocAdd, StringResources3.GetString(55709));
+            this.toolTip.SetToolTip(this.btnDocAdd, StringResources3.GetString(55709));
             this.btnDocAdd.UseVisualStyleBackColor = true;
             this.btnDocAdd.Click += new System.EventHandler(this.btnDocAdd_Click);
             // 
@@ -149,7 +149,7 @@ namespace DocumentOrganizer
             this.btnSearchRemove.Name = StringResources3.GetString(55778);
             this.btnSearchRemove.Size = new System.Drawing.Size(34, 24);
             this.btnSearchRemove.TabIndex = 37;
-            this.btnDocAdd_ToolTip.SetToolTip(this.btnSearchRemove, StringResources3.GetString(55641));
+            this.toolTip.SetToolTip(this.btnSearchRemove, StringResources3.GetString(55641));
             this.btnSearchRemove.UseVisualStyleBackColor = true;
             this.btnSearchRemove.Visible = false;
             this.btnSearchRemove.Click += new System.EventHandler(this.btnSearchRemove_Click);

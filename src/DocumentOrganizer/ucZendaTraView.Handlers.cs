@@ -169,7 +169,7 @@ namespace DocumentOrganizer
             try
             {
                 DocumentTreeNode nd = (DocumentTreeNode)lvwSearchResult.SelectedItems[0].Tag;
-                tvDocuments.SelectedNode = (TreeNode)nd;
+                tvDocuments.SelectedNode = nd;
             }
             catch { }
         }

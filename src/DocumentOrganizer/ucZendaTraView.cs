@@ -202,7 +202,7 @@ namespace DocumentOrganizer
                 // When the selection is cleared, SelectedItems is empty and index 0 throws; the
                 // empty catch ignores that case.
                 DocumentTreeNode node = (DocumentTreeNode)lvSearchResults.SelectedItems[0].Tag;
-                tvDocuments.SelectedNode = (TreeNode)node;
+                tvDocuments.SelectedNode = node;
             }
             catch
             {
