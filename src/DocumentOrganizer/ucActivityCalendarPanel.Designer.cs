@@ -216,7 +216,7 @@ namespace DocumentOrganizer
 			// 
 			// button7
 			// 
-			this.button7.Image = ((System.Drawing.Image)(App.Resources.Resources2.nav_right_blue));
+			this.button7.Image = App.Resources.Resources2.nav_right_blue;
 			this.button7.Location = new System.Drawing.Point (692, 0);
 			this.button7.Name = "button7";
 			this.button7.Size = new System.Drawing.Size (46, 46);
@@ -226,7 +226,7 @@ namespace DocumentOrganizer
 			// 
 			// button5
 			// 
-			this.button5.Image = ((System.Drawing.Image)(App.Resources.Resources2.nav_left_blue));
+			this.button5.Image = App.Resources.Resources2.nav_left_blue;
 			this.button5.Location = new System.Drawing.Point (0, 0);
 			this.button5.Name = "button5";
 			this.button5.Size = new System.Drawing.Size (46, 46);
@@ -418,7 +418,7 @@ namespace DocumentOrganizer
 			this.Controls.Add (this.panel1);
 			this.Name = "ucActivityCalendarPanel";
 			this.Size = new System.Drawing.Size (820, 643);
-			this.Load += new System.EventHandler (this.groupBox1_Enter);
+			this.Load += new System.EventHandler (this.ucActivityCalendarPanel_Load);
 			this.Resize += new System.EventHandler (this.Panel_Resize);
 			this.panel1.ResumeLayout (false);
 			this.panel1.PerformLayout ();

@@ -217,7 +217,7 @@ namespace DocumentOrganizer
 		/// Wired to the control's Load event, so the stored Xml is parsed when the panel first
 		/// loads.
 		/// </summary>
-		private void groupBox1_Enter (object sender, EventArgs e)
+		private void ucActivityCalendarPanel_Load (object sender, EventArgs e)
 		{
 			ParseXml (Xml);
 			CalculateStats ();
@@ -244,12 +244,12 @@ namespace DocumentOrganizer
 		{
 			DateTime oneYear = DateTime.Now.AddYears (-1);
 			DateTime sixMonths = DateTime.Now.AddMonths (-6);
-			int totalWeek = 0;
+			int totalOneYear = 0;
 			int total6Months = 0;
 			int totalYear = 0;
-			// tsOneYear.Days is 365 or 366, and tsFiveYear.Days is about 181 to 184, so neither
+			// tsOneYear.Days is 365 or 366, and tsSixMonths.Days is about 181 to 184, so neither
 			// divisor can be zero.
-			TimeSpan tsFiveYear = DateTime.Now.Subtract (sixMonths);
+			TimeSpan tsSixMonths = DateTime.Now.Subtract (sixMonths);
 			TimeSpan tsOneYear = DateTime.Now.Subtract (oneYear);
 
 			// Counts days since January 1; this is zero on January 1, which is why Math.Max is
@@ -268,20 +268,20 @@ namespace DocumentOrganizer
 				}
 				if (lstSelectedDates [i].CompareTo (oneYear) >= 0 && lstSelectedDates[i].CompareTo (DateTime.Now) <= 0)
 				{
-					totalWeek++;
+					totalOneYear++;
 				}
 			}
 			label9.Text = totalYear.ToString ();
-			label3.Text = totalWeek.ToString ();
+			label3.Text = totalOneYear.ToString ();
 			label5.Text = total6Months.ToString ();
 
 			// Each count is multiplied by 7 and divided by the window's days. For example, 26
 			// dates over 365 days gives 182/365 ≈ 0.4986, and "P" formats that as about 49.86 %.
-			decimal days = (decimal)(totalWeek * 7) / (decimal)tsOneYear.Days;
+			decimal days = (decimal)(totalOneYear * 7) / (decimal)tsOneYear.Days;
 
 			label7.Text=days.ToString ("P");
 
-			days = (decimal)(total6Months * 7) / (decimal)tsFiveYear.Days;
+			days = (decimal)(total6Months * 7) / (decimal)tsSixMonths.Days;
 			label10.Text=days.ToString ("P");
 
 			days = (decimal)(totalYear * 7) / (decimal)Math.Max (ts.Days, 1);
