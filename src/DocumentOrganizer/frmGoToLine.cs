@@ -26,13 +26,13 @@ namespace DocumentOrganizer
             + Strings.LinesLower;
 
             int line = frmMain.Instance.txtDocument.GetLineFromCharIndex(frmMain.Instance.txtDocument.SelectionStart) + 1;
-            nudLine.Value = (decimal)line;
+            nudLine.Value = line;
 
             int charInd = frmMain.Instance.txtDocument.GetFirstCharIndexOfCurrentLine();
             int selectIndex = frmMain.Instance.txtDocument.SelectionStart;
             // For a caret at index 5 on a line starting at index 3, this gives column 3.
             int column = selectIndex - charInd + 1;
-            nudColumn.Value = (decimal)column;
+            nudColumn.Value = column;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -51,10 +51,10 @@ namespace DocumentOrganizer
             }
 
             int lineStart = frmMain.Instance.txtDocument.GetFirstCharIndexFromLine(lineNumber - 1);
-            int lineStart2 = frmMain.Instance.txtDocument.Lines.Length > lineNumber ?
+            int nextLineStart = frmMain.Instance.txtDocument.Lines.Length > lineNumber ?
                 frmMain.Instance.txtDocument.GetFirstCharIndexFromLine(lineNumber)
                 : (frmMain.Instance.txtDocument.TextLength + 1);
-            int columnsInLine = lineStart2 - lineStart;
+            int columnsInLine = nextLineStart - lineStart;
 
             int columnNumber = (int)nudColumn.Value;
             if (columnNumber > columnsInLine)
