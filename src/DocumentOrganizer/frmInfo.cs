@@ -113,9 +113,8 @@ namespace DocumentOrganizer
 
                 // Decimal division keeps the fraction: 1536 bytes / 1024 = 1.5, shown as "1.50
                 // KB".
-                decimal divisor = fi.Exists ? (decimal)fi.Length : 0;
-                decimal DEM = new decimal(1024);
-                decimal quotient = divisor / DEM;
+                decimal size = fi.Exists ? (decimal)fi.Length : 0;
+                decimal quotient = size / 1024;
                 textBox1.Text = quotient.ToString("0.00") + " KB";
 
                 if (theNode.IsEditableDocument)
@@ -419,12 +418,12 @@ namespace DocumentOrganizer
             label16.Name = StringTable.GetString(14988);
             resources.ApplyResources(btnClose, StringTable.GetString(849));
             btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            btnClose.Image = (System.Drawing.Image)App.Resources.Resources2.exit;
+            btnClose.Image = App.Resources.Resources2.exit;
             btnClose.Name = StringTable.GetString(849);
             btnClose.UseVisualStyleBackColor = true;
             btnClose.Click += new EventHandler(this.btnClose_Click);
             resources.ApplyResources(btnOk, StringTable.GetString(838));
-            btnOk.Image = (System.Drawing.Image)App.Resources.Resources2.check;
+            btnOk.Image = App.Resources.Resources2.check;
             btnOk.Name = StringTable.GetString(838);
             btnOk.UseVisualStyleBackColor = true;
             btnOk.Click += new EventHandler(this.btnOk_Click);
