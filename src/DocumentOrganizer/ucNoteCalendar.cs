@@ -369,7 +369,7 @@ namespace DocumentOrganizer
         {
             // Built once by the constructor; each of the 24 passes adds an hour label, three boxes
             // and a separator, copying size and look from the designer prototypes.
-            for (int day = 0; day < 24; day++)
+            for (int hour = 0; hour < 24; hour++)
             {
                 //Add this container to the "super" container
                 this.lstTextBox.Add(new List<TextBox>());
@@ -377,14 +377,14 @@ namespace DocumentOrganizer
                 ActivityLabelTotals lbl1 = new ActivityLabelTotals();
                 // The loop index is the hour, so labels read 0:00 through 23:00, and the same
                 // index becomes the n attribute of saved entries.
-                lbl1.Text = day.ToString() + ":00";
+                lbl1.Text = hour.ToString() + ":00";
                 lbl1.Bounds = lblHour.Bounds;
 
                 flpMain.Controls.Add(lbl1);
 
                 // The 8:00 row is remembered so the panel opens scrolled to the start of a working
                 // day.
-                if (day == 8)
+                if (hour == 8)
                 {
                     scroll = lbl1;
                     scrollTo = lbl1.Top;
@@ -398,7 +398,7 @@ namespace DocumentOrganizer
                 txt1.BorderStyle = txtServices.BorderStyle;
                 txt1.BackColor = txtServices.BackColor;
                 txt1.MouseMove += new MouseEventHandler(txt_MouseMove);
-                this.lstTextBox[day].Add(txt1);
+                this.lstTextBox[hour].Add(txt1);
 
                 flpMain.Controls.Add(txt1);
                 // Flow breaks after each box and separator put them on separate lines, so a row
@@ -407,7 +407,7 @@ namespace DocumentOrganizer
 
                 TextBox txt2 = new TextBox();
                 txt2.Bounds = txtTime.Bounds;
-                this.lstTextBox[day].Add(txt2);
+                this.lstTextBox[hour].Add(txt2);
                 txt2.BorderStyle = txtServices.BorderStyle;
                 txt2.BackColor = txtServices.BackColor;
                 txt2.MouseMove += new MouseEventHandler(txt_MouseMove);
@@ -417,7 +417,7 @@ namespace DocumentOrganizer
 
                 TextBox txt3 = new TextBox();
                 txt3.Bounds = txtProject.Bounds;
-                this.lstTextBox[day].Add(txt3);
+                this.lstTextBox[hour].Add(txt3);
                 txt3.BorderStyle = txtServices.BorderStyle;
                 txt3.BackColor = txtServices.BackColor;
                 txt3.MouseMove += new MouseEventHandler(txt_MouseMove);
