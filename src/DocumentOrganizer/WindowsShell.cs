@@ -72,7 +72,7 @@ namespace DocumentOrganizer
             // The stored id must match at release time, because UnregisterHotKey has no other way
             // to find this registration.
             hotKeyId = f.GetHashCode();
-            bool b = RegisterHotKey(f.Handle, hotKeyId, (uint)modifiers, (uint)k);
+            RegisterHotKey(f.Handle, hotKeyId, (uint)modifiers, (uint)k);
         }
 
         //ホットキーを解除します
@@ -82,12 +82,12 @@ namespace DocumentOrganizer
             {
                 // Passes the id stored by the most recent RegisterHotKey call, whichever form that
                 // call was made for.
-                bool b = UnregisterHotKey(f.Handle, hotKeyId);
+                UnregisterHotKey(f.Handle, hotKeyId);
             }
             catch (Exception exc)
             {
                 // Any exception is shown to the user as its full text instead of being rethrown.
-                DialogResult i = MessageBox.Show(exc.ToString());
+                MessageBox.Show(exc.ToString());
             }
         }
 

@@ -48,7 +48,7 @@ namespace DocumentOrganizer
             newAtt.Value = attribute_value;
 
             //要素に追加
-            XmlAttribute att = el.Attributes.Append(newAtt);
+            el.Attributes.Append(newAtt);
 
             return newAtt;
         }
@@ -83,7 +83,7 @@ namespace DocumentOrganizer
 
             // A missing attribute makes GetNamedItem return null and throws; SetAttribute likewise
             // changes only existing attributes and never creates one.
-            return xnode.Attributes.GetNamedItem(attribute_name).Value.ToString();
+            return xnode.Attributes.GetNamedItem(attribute_name).Value;
         }
 
         public void SetAttribute(string element_path, string attribute_name, string attribute_value)

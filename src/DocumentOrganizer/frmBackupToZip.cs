@@ -51,7 +51,7 @@ namespace DocumentOrganizer
 
                         string extractDir = Path.GetTempPath() + "DOTemp_" + Guid.NewGuid();  // Use GUID for directory name
 
-                        DirectoryInfo dirInfo = Directory.CreateDirectory(extractDir);
+                        Directory.CreateDirectory(extractDir);
                         zip.ExtractAll(extractDir, ExtractExistingFileAction.OverwriteSilently);
 
                         // we need to process all the files to find the full path for each
@@ -67,8 +67,6 @@ namespace DocumentOrganizer
 
                                 if (curNode != null)
                                 {
-                                    // Get the backup filename
-                                    string ZipBackupFilename = curNode.Attributes.GetNamedItem(StringResources3.GetString(10250)).Value;
                                     string FullFilepathOrig = curNode.Attributes.GetNamedItem(StringResources3.GetString(10285)).Value;
 
                                     // Convert the FullFilepathOrig (relative path) into an absolute path
@@ -79,7 +77,7 @@ namespace DocumentOrganizer
                                     // If the parent directories don't exist then create them
                                     if (Directory.Exists(Path.GetDirectoryName(AbsoluteFilepath)) == false)
                                     {
-                                        DirectoryInfo tempInfo = System.IO.Directory.CreateDirectory(Path.GetDirectoryName(AbsoluteFilepath));
+                                        System.IO.Directory.CreateDirectory(Path.GetDirectoryName(AbsoluteFilepath));
                                     }
 
                                     File.Copy(files[i], AbsoluteFilepath, true);
@@ -258,7 +256,7 @@ namespace DocumentOrganizer
                             alreadyUsedFilenames.Add(filenameToZipas.ToLower());
 
                             // Add the file to the zip file under that name
-                            ZipEntry zipEntry = zip.AddEntry(filenameToZipas, File.ReadAllBytes(curNode.FullFilepath));
+                            zip.AddEntry(filenameToZipas, File.ReadAllBytes(curNode.FullFilepath));
                         }
                     }
 

@@ -189,7 +189,7 @@ namespace DocumentOrganizer
             // The previous combination is released before the new one is registered; both calls
             // come after the hotkey settings are written above.
             frmMain.Instance.hook.HookUnregisterHotKey();
-            bool val = frmMain.Instance.RegisterHotKey();
+            frmMain.Instance.RegisterHotKey();
 
             key = Registry.CurrentUser;
 
@@ -325,7 +325,7 @@ namespace DocumentOrganizer
 
                     newAttrib = doc.CreateAttribute(Constants._SAVEDATEDELETE);
                     newAttrib.Value = Constants._SAVEDATEDELETEDATA;
-                    XmlAttribute orig = root.Attributes.Append(newAttrib);
+                    root.Attributes.Append(newAttrib);
 
                     doc.Save(UserSettings.SettingsFolder + Constants._OPTIONSFILE);
 
