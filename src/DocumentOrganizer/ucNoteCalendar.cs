@@ -338,7 +338,7 @@ namespace DocumentOrganizer
         /// width; for a 330 wide panel and a 65 wide label that is 330 - 65 - 40 = 225, while other
         /// boxes and separators get 290.
         /// </summary>
-        private void flpMain_ResizeHTML(object sender, EventArgs e)
+        private void flpMain_Resize(object sender, EventArgs e)
         {
             foreach (System.Windows.Forms.Control ctl in flpMain.Controls)
             {
@@ -392,7 +392,7 @@ namespace DocumentOrganizer
 
                 TextBox txt1 = new TextBox();
                 txt1.Bounds = txtServices.Bounds;
-                // The tag lets flpMain_ResizeHTML recognise this box as sharing its row with the
+                // The tag lets flpMain_Resize recognise this box as sharing its row with the
                 // hour label.
                 txt1.Tag = "calcWidth";
                 txt1.BorderStyle = txtServices.BorderStyle;
@@ -800,7 +800,7 @@ namespace DocumentOrganizer
         /// <summary>
         /// Shows a text dump of all the notes from today onward.
         /// </summary>
-        private void btnMenuOptionPrint_Click(object sender, EventArgs e)
+        private void btnDisplay_Click(object sender, EventArgs e)
         {
             System.Text.StringBuilder strResult = new System.Text.StringBuilder();
 
@@ -859,7 +859,7 @@ namespace DocumentOrganizer
             tmpF.Text = "Calendar Text Dump";
 
             tmpF.Show();
-        }// btnMenuOptionPrint_Click
+        }// btnDisplay_Click
         #endregion Events
 
         #region Dispose
@@ -881,8 +881,7 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// The prototype label, boxes and separator placed in flpMain here serve only as templates
-        /// for CreateTextBoxes, which removes them; btnDisplay is wired to
-        /// btnMenuOptionPrint_Click.
+        /// for CreateTextBoxes, which removes them.
         /// </summary>
         private void InitializeComponent()
         {
@@ -922,7 +921,7 @@ namespace DocumentOrganizer
             this.flpMain.Name = "flpMain";
             this.flpMain.Size = new System.Drawing.Size(330, 526);
             this.flpMain.TabIndex = 2;
-            this.flpMain.Resize += new System.EventHandler(this.flpMain_ResizeHTML);
+            this.flpMain.Resize += new System.EventHandler(this.flpMain_Resize);
             // 
             // lblHour
             // 
@@ -1028,7 +1027,7 @@ namespace DocumentOrganizer
             this.btnDisplay.TabIndex = 42;
             this.btnDisplay.Text = "Display";
             this.btnDisplay.UseVisualStyleBackColor = true;
-            this.btnDisplay.Click += new System.EventHandler(this.btnMenuOptionPrint_Click);
+            this.btnDisplay.Click += new System.EventHandler(this.btnDisplay_Click);
             // 
             // ucNoteCalendar
             // 
