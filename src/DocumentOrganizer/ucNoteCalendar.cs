@@ -338,7 +338,7 @@ namespace DocumentOrganizer
         /// width; for a 330 wide panel and a 65 wide label that is 330 - 65 - 40 = 225, while other
         /// boxes and separators get 290.
         /// </summary>
-        private void flpMain_ResizeHTML(object sender, EventArgs e)
+        private void flpMain_Resize(object sender, EventArgs e)
         {
             foreach (System.Windows.Forms.Control ctl in flpMain.Controls)
             {
@@ -369,7 +369,7 @@ namespace DocumentOrganizer
         {
             // Built once by the constructor; each of the 24 passes adds an hour label, three boxes
             // and a separator, copying size and look from the designer prototypes.
-            for (int day = 0; day < 24; day++)
+            for (int hour = 0; hour < 24; hour++)
             {
                 //Add this container to the "super" container
                 this.lstTextBox.Add(new List<TextBox>());
@@ -377,14 +377,14 @@ namespace DocumentOrganizer
                 ActivityLabelTotals lbl1 = new ActivityLabelTotals();
                 // The loop index is the hour, so labels read 0:00 through 23:00, and the same
                 // index becomes the n attribute of saved entries.
-                lbl1.Text = day.ToString() + ":00";
+                lbl1.Text = hour.ToString() + ":00";
                 lbl1.Bounds = lblHour.Bounds;
 
                 flpMain.Controls.Add(lbl1);
 
                 // The 8:00 row is remembered so the panel opens scrolled to the start of a working
                 // day.
-                if (day == 8)
+                if (hour == 8)
                 {
                     scroll = lbl1;
                     scrollTo = lbl1.Top;
@@ -392,13 +392,13 @@ namespace DocumentOrganizer
 
                 TextBox txt1 = new TextBox();
                 txt1.Bounds = txtServices.Bounds;
-                // The tag lets flpMain_ResizeHTML recognise this box as sharing its row with the
+                // The tag lets flpMain_Resize recognise this box as sharing its row with the
                 // hour label.
                 txt1.Tag = "calcWidth";
                 txt1.BorderStyle = txtServices.BorderStyle;
                 txt1.BackColor = txtServices.BackColor;
                 txt1.MouseMove += new MouseEventHandler(txt_MouseMove);
-                this.lstTextBox[day].Add(txt1);
+                this.lstTextBox[hour].Add(txt1);
 
                 flpMain.Controls.Add(txt1);
                 // Flow breaks after each box and separator put them on separate lines, so a row
@@ -407,7 +407,7 @@ namespace DocumentOrganizer
 
                 TextBox txt2 = new TextBox();
                 txt2.Bounds = txtTime.Bounds;
-                this.lstTextBox[day].Add(txt2);
+                this.lstTextBox[hour].Add(txt2);
                 txt2.BorderStyle = txtServices.BorderStyle;
                 txt2.BackColor = txtServices.BackColor;
                 txt2.MouseMove += new MouseEventHandler(txt_MouseMove);
@@ -417,7 +417,7 @@ namespace DocumentOrganizer
 
                 TextBox txt3 = new TextBox();
                 txt3.Bounds = txtProject.Bounds;
-                this.lstTextBox[day].Add(txt3);
+                this.lstTextBox[hour].Add(txt3);
                 txt3.BorderStyle = txtServices.BorderStyle;
                 txt3.BackColor = txtServices.BackColor;
                 txt3.MouseMove += new MouseEventHandler(txt_MouseMove);
@@ -800,7 +800,7 @@ namespace DocumentOrganizer
         /// <summary>
         /// Shows a text dump of all the notes from today onward.
         /// </summary>
-        private void btnMenuOptionPrint_Click(object sender, EventArgs e)
+        private void btnDisplay_Click(object sender, EventArgs e)
         {
             System.Text.StringBuilder strResult = new System.Text.StringBuilder();
 
@@ -859,7 +859,7 @@ namespace DocumentOrganizer
             tmpF.Text = "Calendar Text Dump";
 
             tmpF.Show();
-        }// btnMenuOptionPrint_Click
+        }// btnDisplay_Click
         #endregion Events
 
         #region Dispose
@@ -881,8 +881,7 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// The prototype label, boxes and separator placed in flpMain here serve only as templates
-        /// for CreateTextBoxes, which removes them; btnDisplay is wired to
-        /// btnMenuOptionPrint_Click.
+        /// for CreateTextBoxes, which removes them.
         /// </summary>
         private void InitializeComponent()
         {
@@ -922,7 +921,7 @@ namespace DocumentOrganizer
             this.flpMain.Name = "flpMain";
             this.flpMain.Size = new System.Drawing.Size(330, 526);
             this.flpMain.TabIndex = 2;
-            this.flpMain.Resize += new System.EventHandler(this.flpMain_ResizeHTML);
+            this.flpMain.Resize += new System.EventHandler(this.flpMain_Resize);
             // 
             // lblHour
             // 
@@ -1028,7 +1027,7 @@ namespace DocumentOrganizer
             this.btnDisplay.TabIndex = 42;
             this.btnDisplay.Text = "Display";
             this.btnDisplay.UseVisualStyleBackColor = true;
-            this.btnDisplay.Click += new System.EventHandler(this.btnMenuOptionPrint_Click);
+            this.btnDisplay.Click += new System.EventHandler(this.btnDisplay_Click);
             // 
             // ucNoteCalendar
             // 
