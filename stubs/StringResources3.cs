@@ -16,22 +16,22 @@ namespace App.Resources
             // the tree file is the settings file: the options screen exports, imports and resets the
             // settings through this name (Constants._OPTIONSFILE) and reloads the tree from it, and the
             // settings file (StringTable 11579) is the one the first start copies from beside the program
-            { 10130, "/s11579" },   // App/Resources/Program.cs:20,165,228,231,236; frmOptions.cs:315
-            { 50729, "/s50729" },   // App/Resources/Program.cs:220,223,232
-            { 50764, "/s50764" },   // App/Resources/Program.cs:224
+            { 10130, "/s11579" },   // App/Resources/TreePersistence.cs:20,165,228,231,236; frmOptions.cs:315
+            { 50729, "/s50729" },   // App/Resources/TreePersistence.cs:220,223,232
+            { 50764, "/s50764" },   // App/Resources/TreePersistence.cs:224
             // new document path, relative to the data folder, in the folder 51171 it is written to
-            { 51201, "s51171/" },   // App/Resources/Program.cs:553 (folder made at 535)
+            { 51201, "s51171/" },   // App/Resources/TreePersistence.cs:565 (folder made at 547)
             // path, relative to the data folder, of a file restored into the data folder itself
             { 10403, "" },          // frmBackupToZip.cs:130 (unpacked into the data folder at 111)
             // XPaths of the tree file
-            { 26629, "//s26629" },  // App/Resources/Program.cs:22,167
-            { 51222, "s51088" },    // App/Resources/Program.cs:614 (written as 51088 at 399)
-            { 51241, "s51103" },    // App/Resources/Program.cs:616 (written as 51103 at 403)
-            { 51262, "s51120" },    // App/Resources/Program.cs:618 (written as 51120 at 407)
-            { 51279, "s36456" },    // App/Resources/Program.cs:620 (written as 36456 at 411)
+            { 26629, "//s26629" },  // App/Resources/TreePersistence.cs:22,167
+            { 51222, "s51088" },    // App/Resources/TreePersistence.cs:626 (written as 51088 at 404)
+            { 51241, "s51103" },    // App/Resources/TreePersistence.cs:628 (written as 51103 at 408)
+            { 51262, "s51120" },    // App/Resources/TreePersistence.cs:630 (written as 51120 at 412)
+            { 51279, "s36456" },    // App/Resources/TreePersistence.cs:632 (written as 36456 at 416)
             // color: three 3-digit components one character apart, read back at 0, 4 and 8
-            { 50217, "000" },       // App/Resources/Program.cs:429-433,443-447 (parsed at 664-666, 683-685)
-            { 3877, "," },          // App/Resources/Program.cs:430,432,444,446
+            { 50217, "000" },       // App/Resources/TreePersistence.cs:434-438,448-452 (parsed at 676-678, 695-697)
+            { 3877, "," },          // App/Resources/TreePersistence.cs:435,437,449,451
             // drag data: the tree drags its own DocumentTreeNode items
             { 15558, "DocumentOrganizer.DocumentTreeNode" },  // frmMain.2.2.cs:462 (drag started at 446)
             // all files and folders of a dropped or chosen folder, split at the path separator
