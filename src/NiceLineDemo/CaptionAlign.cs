@@ -24,7 +24,7 @@ namespace NiceLineDemo
         Bottom
     }
 
-    public enum CaptionOrizontalAlign
+    public enum CaptionHorizontalAlign
     {
         /// <summary>
         /// Caption on left.
