@@ -2,7 +2,7 @@
  * Stand-in for the word processor's automation object that RtfComBridge finds by ProgID
  * (StringResources3 id 56872) and drives through late-bound InvokeMember calls. There is no COM
  * here, so GetTypeFromProgID resolves the ProgID to this class when the system cannot. Only the
- * members that the bridge's save path (OpenRtfDocument, EnsureComInstance) invokes are here, under
+ * members that the bridge's save path (SaveWordDocument, EnsureComInstance) invokes are here, under
  * the names the hidden-string stand-in gives them: the document collection (14547), opening a
  * file (56771), saving it (56844), closing it (11503) and the visibility probe (56857). A document
  * holds the RTF of the file it was opened from and saves it as a Word document (.docx) through

@@ -452,11 +452,11 @@ namespace DocumentOrganizer
                 {
                     if (strContents != null)
                     {
-                        RtfComBridge.OpenRtfDocument(dtn, strContents);
+                        RtfComBridge.SaveWordDocument(dtn, strContents);
                     }
                     else
                     {
-                        RtfComBridge.OpenRtfDocument(dtn);
+                        RtfComBridge.SaveWordDocument(dtn);
                     }
                 }
                 else

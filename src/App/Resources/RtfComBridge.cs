@@ -3,7 +3,7 @@
  * into RTF text and to save RTF text as a document file. One shared static instance is created
  * from a ProgID by EnsureComInstance, reused by both conversion paths and released by
  * ReleaseComInstance. ConvertTextToRtf clears the clipboard, opens the file, invokes members on
- * the document, closes it and reads RTF back from the clipboard. OpenRtfDocument writes RTF to a
+ * the document, closes it and reads RTF back from the clipboard. SaveWordDocument writes RTF to a
  * temp file, opens that file and saves it to the node's path. Every member name comes from
  * StringResources3 by number, and each path forces garbage collection afterwards to drop COM
  * references.
@@ -21,10 +21,10 @@ namespace App.Resources
     class RtfComBridge
     {
         /// <summary>
-        /// This value is passed as the second argument of the save call in OpenRtfDocument; it is
+        /// This value is passed as the second argument of the save call in SaveWordDocument; it is
         /// boxed once because late-bound arguments travel as an object array.
         /// </summary>
-        private static object saveFormat = (object)16;
+        private static object saveFormat = 16;
 
         /// <summary>
         /// Null until EnsureComInstance runs, and null again after ReleaseComInstance.
@@ -155,9 +155,9 @@ namespace App.Resources
         /// <summary>
         /// Saves the RTF already held by the node.
         /// </summary>
-        public static void OpenRtfDocument(DocumentTreeNode node)
+        public static void SaveWordDocument(DocumentTreeNode node)
         {
-            OpenRtfDocument(node, node.Rtf);
+            SaveWordDocument(node, node.Rtf);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace App.Resources
         /// </summary>
         /// <param name="node"></param>
         /// <param name="rtf"></param>
-        public static void OpenRtfDocument(DocumentTreeNode node, string rtf)
+        public static void SaveWordDocument(DocumentTreeNode node, string rtf)
         {
             string temp;
             temp = "";

@@ -368,11 +368,11 @@ namespace App.Resources
                     {
                         if (encryptedText != null)
                         {
-                            RtfComBridge.OpenRtfDocument(node, encryptedText);
+                            RtfComBridge.SaveWordDocument(node, encryptedText);
                         }
                         else
                         {
-                            RtfComBridge.OpenRtfDocument(node);
+                            RtfComBridge.SaveWordDocument(node);
                         }
                     }
                     else
