@@ -280,16 +280,16 @@ namespace DocumentOrganizer
 
             if( chkEncrypt.Checked == true )
             {
-                // Checking the box requires UserSettings.LastFile to be non-empty. When it is
+                // Checking the box requires UserSettings.EncryptedPassword to be non-empty. When it is
                 // empty, a message and the options dialog in its password mode are shown. The
-                // check is undone if LastFile is still empty after the dialog closes.
-                if(UserSettings.LastFile == "")
+                // check is undone if EncryptedPassword is still empty after the dialog closes.
+                if(UserSettings.EncryptedPassword == "")
                 {
                     Dialogs.ShowMessage(StringTable.GetString(18397));
                     frmOptions f = new frmOptions();
                     f.SetForPassword();
                     DialogResult x = f.ShowDialog();
-                    if (UserSettings.LastFile == "")
+                    if (UserSettings.EncryptedPassword == "")
                     {
                         chkEncrypt.Checked = false;
                         return;

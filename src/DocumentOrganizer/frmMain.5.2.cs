@@ -121,7 +121,7 @@ namespace DocumentOrganizer
 
         /// <summary>
         /// Runs on every change of chkEncrypt.Checked, including changes made in code. Turning
-        /// encryption on requires a non-empty App.Configuration.UserSettings.LastFile; turning it off never asks for one.
+        /// encryption on requires a non-empty App.Configuration.UserSettings.EncryptedPassword; turning it off never asks for one.
         /// </summary>
         public void chkEncrypt_CheckedChanged(object sender, EventArgs e)
         {
@@ -129,7 +129,7 @@ namespace DocumentOrganizer
             if (tvDocuments.SelectedNode == null) return;
             if (chkEncrypt.Checked)
             {
-                if (App.Configuration.UserSettings.LastFile == "")
+                if (App.Configuration.UserSettings.EncryptedPassword == "")
                 {
                     // The user is shown an error and sent to the options form preset for password
                     // entry before encryption can be applied.
@@ -140,7 +140,7 @@ namespace DocumentOrganizer
                     // The password is read again because the options dialog may have set it; if it
                     // is still empty, the box is unchecked and this call stops without touching
                     // the node.
-                    if (App.Configuration.UserSettings.LastFile == "")
+                    if (App.Configuration.UserSettings.EncryptedPassword == "")
                     {
                         chkEncrypt.Checked = false;
                         return;

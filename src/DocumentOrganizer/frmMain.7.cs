@@ -207,16 +207,16 @@ namespace DocumentOrganizer
                 return;
             }
 
-            // An empty UserSettings.LastFile counts as no password being set. If it is still empty
+            // An empty UserSettings.EncryptedPassword counts as no password being set. If it is still empty
             // after the options dialog closes, the command stops with a status message.
-            if (UserSettings.LastFile == "")
+            if (UserSettings.EncryptedPassword == "")
             {
                 Dialogs.WriteColoredStatus(StringTable.GetString(18397));
                 frmOptions oOptions = new frmOptions();
                 oOptions.SetForPassword();
                 DialogResult _Result = oOptions.ShowDialog();
 
-                if (UserSettings.LastFile == "")
+                if (UserSettings.EncryptedPassword == "")
                 {
                     Dialogs.WriteColoredStatus(StringTable.GetString(19493));
                     return;
@@ -241,13 +241,13 @@ namespace DocumentOrganizer
                 return;
             }
 
-            if (UserSettings.LastFile == "")
+            if (UserSettings.EncryptedPassword == "")
             {
                 Dialogs.WriteColoredStatus(StringTable.GetString(18397));
                 frmOptions oOptions = new frmOptions();
                 oOptions.SetForPassword();
                 oOptions.ShowDialog();
-                if (UserSettings.LastFile == "")
+                if (UserSettings.EncryptedPassword == "")
                 {
                     Dialogs.WriteColoredStatus(StringTable.GetString(19493));
                     return;

@@ -55,7 +55,7 @@ namespace DocumentOrganizer
 
                 //do encryption first
                 if (App.Configuration.UserSettings.ShowGrid
-                    && App.Configuration.UserSettings.LastFile != string.Empty)
+                    && App.Configuration.UserSettings.EncryptedPassword != string.Empty)
                 {
                     //get password
                     frmEncryptionPassword frm = new frmEncryptionPassword();
@@ -417,15 +417,15 @@ namespace DocumentOrganizer
                     {
                         // Asks for the encryption password only when none is stored yet, and keeps
                         // the entry for later saves.
-                        if (App.Configuration.UserSettings.LastFile == string.Empty)
+                        if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                         {
                             frmEncryptionPassword frmEncryptionPass = new frmEncryptionPassword();
                             if (frmEncryptionPass.ShowDialog() == DialogResult.OK)
                             {
-                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, StringResources3.GetString(12312));
+                                App.Configuration.UserSettings.EncryptedPassword = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, StringResources3.GetString(12312));
                             }
                         }
-                        if (App.Configuration.UserSettings.LastFile == string.Empty)
+                        if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                         {
                             FileHelper.ShowError(StringResources3.GetString(14720) + dtn.FullFilepath);
                             return;
@@ -435,7 +435,7 @@ namespace DocumentOrganizer
                             // The key passed to Encrypt is the stored password run through
                             // EncryptedFileHelper.Decrypt with a resource string, not the stored
                             // value itself.
-                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
+                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.EncryptedPassword, StringResources3.GetString(12312)));
                         }
 
                     }

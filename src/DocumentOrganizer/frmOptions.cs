@@ -146,9 +146,9 @@ namespace DocumentOrganizer
                 // An empty stored value means no password is set, so the old password is not asked
                 // for; otherwise the stored value is decrypted with the same key that Encrypt uses
                 // below and compared with what was typed.
-                if (UserSettings.LastFile != string.Empty)
+                if (UserSettings.EncryptedPassword != string.Empty)
                 {
-                    if (txtOldPassword.Text != EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH))
+                    if (txtOldPassword.Text != EncryptedFileHelper.Decrypt(UserSettings.EncryptedPassword, Constants._FILEPASSWORDHASH))
                     {
                         App.Resources.FileHelper.ShowWarning(Constants._BADPASSWORD);
                         return;
@@ -165,10 +165,10 @@ namespace DocumentOrganizer
                 // Storing an empty value makes the check above skip the old-password comparison on
                 // the next change.
                 if (txtEncryptionPassword.Text == string.Empty)
-                    UserSettings.LastFile = "";
+                    UserSettings.EncryptedPassword = "";
                 else
 
-                    UserSettings.LastFile = EncryptedFileHelper.Encrypt(txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
+                    UserSettings.EncryptedPassword = EncryptedFileHelper.Encrypt(txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
             }
 
             DocumentOrganizer.Properties.Settings.Default.LockAllNewDocuments = cbxLockDocumentsOnCreation.Checked;

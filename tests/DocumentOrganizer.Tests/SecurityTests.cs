@@ -208,14 +208,14 @@ namespace DocumentOrganizer.Tests
             Answer(Password("pw2"));
             TestApp.Click(main, "ctiSaveAll");
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw2"));
-            Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+            Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.EncryptedPassword, Constants._FILEPASSWORDHASH));
 
-            UserSettings.LastFile = "";
+            UserSettings.EncryptedPassword = "";
             node.IsDirty = true;
             Answer(Password("pw3"));
             TestApp.Click(main, "ctiDocSave");
             Assert.Contains("Secret text", EncryptedFileHelper.Decrypt(File.ReadAllText(node.FullFilepath), "pw3"));
-            Assert.Equal("pw3", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+            Assert.Equal("pw3", EncryptedFileHelper.Decrypt(UserSettings.EncryptedPassword, Constants._FILEPASSWORDHASH));
 
             // With the password asked for and not given, neither save writes the text in the clear,
             // nor marks the node (or an encrypted folder's notes) saved.
@@ -227,7 +227,7 @@ namespace DocumentOrganizer.Tests
             box.Rtf = "Secret notes";
             box.IsEncrypted = box.IsDirty = true;
             TestApp.Root(main).Nodes.Add(box);
-            UserSettings.LastFile = "";
+            UserSettings.EncryptedPassword = "";
             foreach (string item in new[] { "ctiSaveAll", "ctiDocSave" })
             {
                 node.IsDirty = true;
@@ -247,7 +247,7 @@ namespace DocumentOrganizer.Tests
             frmMain main = TestApp.Start();
             Answer(NewPassword("pw1"), Yes);
             TestApp.Click(main, "ctiCalendar");
-            string stored = UserSettings.LastFile;
+            string stored = UserSettings.EncryptedPassword;
 
             List<string> said = Answer(f =>
             {
@@ -262,11 +262,11 @@ namespace DocumentOrganizer.Tests
             }, Yes, Yes);
             TestApp.Click(main, "ctiCalendar");
             Assert.Equal(new[] { "frmOptions", Constants._BADPASSWORD, Constants._BADPASSWORDMATCH }, said);
-            Assert.Equal(stored, UserSettings.LastFile);
+            Assert.Equal(stored, UserSettings.EncryptedPassword);
 
             Answer(NewPassword("pw2", "pw1"), Yes);
             TestApp.Click(main, "ctiCalendar");
-            Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+            Assert.Equal("pw2", EncryptedFileHelper.Decrypt(UserSettings.EncryptedPassword, Constants._FILEPASSWORDHASH));
             Close(main);
         }
 

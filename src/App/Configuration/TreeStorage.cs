@@ -429,23 +429,23 @@ namespace App.Configuration
 					{
 						try
 						{
-							// An empty LastFile means no value has been stored yet, and only then
+							// An empty EncryptedPassword means no value has been stored yet, and only then
 							// is the form shown to supply one.
-							if (UserSettings.LastFile == String.Empty)
+							if (UserSettings.EncryptedPassword == String.Empty)
 							{
 								// Prompt the user to enter in the password.
 								DocumentOrganizer.frmEncryptionPassword frm = new DocumentOrganizer.frmEncryptionPassword();
 								if (frm.ShowDialog() == DialogResult.OK)
 								{
-									// LastFile keeps the entered text encrypted with a fixed
+									// EncryptedPassword keeps the entered text encrypted with a fixed
 									// string-table key; the step below decrypts it with the same
 									// key and uses the result as the content key.
-									UserSettings.LastFile = Cipher.Encrypt(frm.txtEncryptionPassword.Text, StringTable.Get(13500));
+									UserSettings.EncryptedPassword = Cipher.Encrypt(frm.txtEncryptionPassword.Text, StringTable.Get(13500));
 								}
 							}
 							
 							// Compare the encrypted value to see if it is valid.
-							if (UserSettings.LastFile == String.Empty)
+							if (UserSettings.EncryptedPassword == String.Empty)
 							{
 								Dialogs.ShowError(StringTable.Get(16817) + dtn.FullFilepath);
 							}
@@ -454,7 +454,7 @@ namespace App.Configuration
 								// The node's Rtf is encrypted with the recovered key; if anything
 								// here throws, the error dialog shows the full path and strDecRtf
 								// stays null.
-								strDecRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.LastFile, StringTable.Get(13500)));
+								strDecRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.EncryptedPassword, StringTable.Get(13500)));
 							}
 						}
 						catch (Exception exp)
@@ -692,7 +692,7 @@ namespace App.Configuration
 					// Save the rtf.
 					if (dtn.Rtf != null && bOnlySaveNodesThatAreDirty && dtn.IsDirty)
 					{
-						// Uses the same encryption steps as the document branch: LastFile is
+						// Uses the same encryption steps as the document branch: EncryptedPassword is
 						// filled from the form if empty, decrypted with the string-table key and
 						// used to encrypt the Rtf; on any failure the error dialog appears,
 						// strDecRtf stays null and nothing is written.
@@ -701,24 +701,24 @@ namespace App.Configuration
 						{
 							try
 							{
-								if (UserSettings.LastFile == String.Empty)
+								if (UserSettings.EncryptedPassword == String.Empty)
 								{
 									// Prompt the user to enter in the password.
 									DocumentOrganizer.frmEncryptionPassword frm = new DocumentOrganizer.frmEncryptionPassword();
 									if (frm.ShowDialog() == DialogResult.OK)
 									{
-										UserSettings.LastFile = Cipher.Encrypt(frm.txtEncryptionPassword.Text, StringTable.Get(13500));
+										UserSettings.EncryptedPassword = Cipher.Encrypt(frm.txtEncryptionPassword.Text, StringTable.Get(13500));
 									}
 								}
 								
 								// Compare the encrypted value to see if it is valid.
-								if (UserSettings.LastFile == String.Empty)
+								if (UserSettings.EncryptedPassword == String.Empty)
 								{
 									Dialogs.ShowError(StringTable.Get(16817) + dtn.FullFilepath);
 								}
 								else
 								{
-									strDecRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.LastFile, StringTable.Get(13500)));
+									strDecRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.EncryptedPassword, StringTable.Get(13500)));
 								}
 							}
 							catch (Exception exp)

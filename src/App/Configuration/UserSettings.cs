@@ -866,37 +866,37 @@ namespace App.Configuration
 
 
         /// <summary>
-        /// Cache for LastFile: null means not read yet, and a failed read caches an empty string
+        /// Cache for EncryptedPassword: null means not read yet, and a failed read caches an empty string
         /// until the setter resets the cache.
         /// </summary>
-        static String lastFile = null;
-        public static String LastFile
+        static String encryptedPassword = null;
+        public static String EncryptedPassword
         {
             get
             {
-                if (lastFile == null) //Load default settings for the first time and also if the settings file does not contain this setting
+                if (encryptedPassword == null) //Load default settings for the first time and also if the settings file does not contain this setting
                 {
                     
                     try
                     {
                         String val = SettingsDocument.GetElementText(StringTable.GetString(53061));
-                        lastFile = val;
+                        encryptedPassword = val;
                     }
                     catch
                     {
-                        lastFile = "";
+                        encryptedPassword = "";
                     }
-                    return lastFile;
+                    return encryptedPassword;
                 }
                 else
                 {
-                    return lastFile;
+                    return encryptedPassword;
                 }
 
             }
             set
             {
-                // Same write-or-append fallback as DefaultAuthor, storing the path string as
+                // Same write-or-append fallback as DefaultAuthor, storing the text as
                 // given.
                 try
                 {
@@ -916,7 +916,7 @@ namespace App.Configuration
                 LoadSettings();
                 // Setting the cache back to null makes the next get re-read the saved value from
                 // the reloaded document.
-                lastFile = null;
+                encryptedPassword = null;
             }
         }
 

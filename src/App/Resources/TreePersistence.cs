@@ -512,24 +512,24 @@ namespace App.Resources
                 {
                     // If the document is encrypted, ask for the
                     // password when none is known yet.
-                    if (App.Configuration.UserSettings.LastFile == string.Empty)
+                    if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                     {
                         frmEncryptionPassword passwordForm = new frmEncryptionPassword();
                         if (passwordForm.ShowDialog() == DialogResult.OK)
                         {
-                            App.Configuration.UserSettings.LastFile =
+                            App.Configuration.UserSettings.EncryptedPassword =
                                 EncryptedFileHelper.Encrypt(passwordForm.txtEncryptionPassword.Text, StringResources3.GetString(12312));
                         }
                     }
 
-                    if (App.Configuration.UserSettings.LastFile == string.Empty)
+                    if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                     {
                         FileHelper.ShowError(StringResources3.GetString(14720) + node.FullFilepath);
                     }
                     else
                     {
                         encryptedText = EncryptedFileHelper.Encrypt(node.Rtf,
-                            EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
+                            EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.EncryptedPassword, StringResources3.GetString(12312)));
                     }
                 }
                 catch (Exception)
