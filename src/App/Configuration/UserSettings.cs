@@ -757,7 +757,7 @@ namespace App.Configuration
                 
                 // Never reassigned, so every path that does not return true returns false through
                 // this local.
-                bool defaultLogo = false;
+                bool firstLaunch = false;
 
                 try
                 {
@@ -772,7 +772,7 @@ namespace App.Configuration
                     return true;
                 }
 
-                return defaultLogo;
+                return firstLaunch;
             }
         }
 

@@ -14,9 +14,9 @@ namespace App.Resources
 
         public static void LoadTree()
         {
-            string stagingFolder = App.Configuration.UserSettings.SettingsFolder;
+            string settingsFolder = App.Configuration.UserSettings.SettingsFolder;
             SettingsXml = new XmlHelper();
-            SettingsXml.FilePath = stagingFolder +
+            SettingsXml.FilePath = settingsFolder +
                 StringResources3.GetString(10130);
             SettingsXml.Load();
             XmlNode rootNode = SettingsXml.doc.SelectSingleNode(StringResources3.GetString(26629));

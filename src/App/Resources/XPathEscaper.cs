@@ -19,10 +19,10 @@ namespace App.Resources
         public static String EscapeXml(String text)
         {
             XmlDocument doc = new XmlDocument();
-            XmlElement XmlEl = doc.CreateElement(StringResources3.GetString(56914));
-            XmlEl.InnerText = text;
+            XmlElement element = doc.CreateElement(StringResources3.GetString(56914));
+            element.InnerText = text;
 
-            return XmlEl.InnerXml;
+            return element.InnerXml;
         }
 
         #endregion // XMLを使ってエンコードデコードする -------------------------------------------
