@@ -42,21 +42,21 @@ namespace App.Configuration {
             result= primaryResources.GetString(key);}
 
             // Null and empty both count as missing, so the fallback table is consulted.
-            flag= (object)result != null && !(result == ""); 
+            flag= result != null && !(result == ""); 
             if(!flag) {
             flag= !(System.Threading.Thread.CurrentThread.CurrentUICulture.ToString() == StringTable.GetString(9689));
             if(!flag) {
             result= fallbackResources.GetString(key, System.Globalization.CultureInfo.InvariantCulture);} else {
             result= fallbackResources.GetString(key);}
 
-            flag= (object)result != null && !(result == ""); 
+            flag= result != null && !(result == ""); 
             // This pass tests only for null, so an empty invariant text is returned as found.
             if(!flag) {
             result= primaryResources.GetString(key, System.Globalization.CultureInfo.InvariantCulture);
-            flag= !((object)result == null);
+            flag= !(result == null);
             if(!flag) {
             result= fallbackResources.GetString(key, System.Globalization.CultureInfo.InvariantCulture);
-            flag= !((object)result == null);
+            flag= !(result == null);
             if(!flag) {
             return key;}
 

@@ -35,11 +35,11 @@ namespace App.Resources
                 {
                     result = primaryManager.GetString(key);
                 }
-                flag = (object)result != (object)null && !(result == "");
+                flag = result != null && !(result == "");
                 if (!flag)
                 {
                     result = primaryManager.GetString(key, System.Globalization.CultureInfo.InvariantCulture);
-                    flag = !((object)result == (object)null);
+                    flag = !(result == null);
                     if (!flag)
                     {
                         flag = !(System.Windows.Forms.Application.CurrentCulture.ToString() == StringResources3.GetString(49410));
@@ -51,11 +51,11 @@ namespace App.Resources
                         {
                             result = fallbackManager.GetString(key);
                         }
-                        flag = (object)result != (object)null && !(result == "");
+                        flag = result != null && !(result == "");
                         if (!flag)
                         {
                             result = fallbackManager.GetString(key, System.Globalization.CultureInfo.InvariantCulture);
-                            flag = !((object)result == (object)null);
+                            flag = !(result == null);
                             if (!flag)
                             {
                                 return key;
