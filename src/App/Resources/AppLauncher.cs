@@ -25,51 +25,49 @@ namespace App.Resources
             {
                 Process[] instances = Process.GetProcessesByName("ZENDATRA");
 
-                int gl = -1;
+                int running = -1;
                 for (int c = 0; c <= instances.GetUpperBound(0); c++)
                 {
                     if (!instances[c].HasExited && instances[c].Id != Process.GetCurrentProcess().Id)
                     {
-                        gl = c;
+                        running = c;
                         break;
                     }
                 }
 
-                if (gl != -1 && instances.Length > 0 && (Process.GetCurrentProcess().Id != instances[gl].Id))
+                if (running != -1 && instances.Length > 0 && (Process.GetCurrentProcess().Id != instances[running].Id))
                 {
-                    IntPtr hWnd = instances[gl].MainWindowHandle;
+                    IntPtr hWnd = instances[running].MainWindowHandle;
 
-                    while (hWnd == IntPtr.Zero && gl != -1)
+                    while (hWnd == IntPtr.Zero && running != -1)
                     {
                         Application.DoEvents();
 
-                        int nResult = (int)MessageHelper.PostMessage((IntPtr)MessageHelper.HWND_BROADCAST, MessageHelper.WM_ACTIVATEAPP, IntPtr.Zero, IntPtr.Zero);
+                        MessageHelper.PostMessage((IntPtr)MessageHelper.HWND_BROADCAST, MessageHelper.WM_ACTIVATEAPP, IntPtr.Zero, IntPtr.Zero);
 
                         instances = Process.GetProcessesByName("ZENDATRA");
 
-                        gl = -1;
+                        running = -1;
                         for (int s = 0; s <= instances.GetUpperBound(0); s++)
                         {
                             if (!instances[s].HasExited && instances[s].Id != Process.GetCurrentProcess().Id)
                             {
-                                gl = s;
+                                running = s;
                                 break;
                             }
                         }
-                        if (gl != -1)
+                        if (running != -1)
                         {
-                            hWnd = instances[gl].MainWindowHandle;
+                            hWnd = instances[running].MainWindowHandle;
                         }
                     }
-
-                    int result = 0;
 
                     MessageHelper mh = new MessageHelper();
 
                     // When the running instance has ended meanwhile, this start opens the path itself.
-                    if (gl != -1)
+                    if (running != -1)
                     {
-                        result = mh.sendWindowsStringMessage(hWnd, IntPtr.Zero, args[0]);
+                        mh.sendWindowsStringMessage(hWnd, IntPtr.Zero, args[0]);
 
                         Environment.Exit(0);
                         return;
@@ -106,11 +104,11 @@ namespace App.Resources
                 User32Messages.Listen();
                 if (frmMain.Instance == null)
                 {
-                    Application.Run((Form)new frmMain());
+                    Application.Run(new frmMain());
                 }
                 else if (!frmMain.Instance.IsDisposed)
                 {
-                    Application.Run((Form)frmMain.Instance);
+                    Application.Run(frmMain.Instance);
                 }
 
                 Environment.Exit(0);
