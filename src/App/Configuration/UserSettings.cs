@@ -376,11 +376,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52651));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52651));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52715), value.ToString());
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52715), value.ToString());
 
                     }
                 }
@@ -433,11 +433,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52736));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52736));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52753), value);
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52753), value);
 
                     }
                 }
@@ -502,11 +502,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52766));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52766));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52789), value.ToString());
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52789), value.ToString());
 
                     }
                 }
@@ -568,11 +568,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52808));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52808));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52835), value.ToString());
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52835), value.ToString());
 
                     }
                 }
@@ -633,11 +633,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52858));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52858));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52881), value.ToString());
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(52881), value.ToString());
 
                     }
                 }
@@ -904,11 +904,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53061));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53061));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53102), value);
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53102), value);
 
                     }
                 }
@@ -959,11 +959,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53139));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53139));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53172), value);
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53172), value);
                         
                     }
                 }
@@ -1009,13 +1009,13 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53201));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53201));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
                         // Builds the same text as the write above, so an appended element reads
                         // back the same way.
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53232), value.R.ToString(StringTable.GetString(9673)) + StringTable.GetString(3907) + value.G.ToString(StringTable.GetString(9673)) + StringTable.GetString(3907) + value.B.ToString(StringTable.GetString(9673)));
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53232), value.R.ToString(StringTable.GetString(9673)) + StringTable.GetString(3907) + value.G.ToString(StringTable.GetString(9673)) + StringTable.GetString(3907) + value.B.ToString(StringTable.GetString(9673)));
 
                     }
                 }
@@ -1067,8 +1067,8 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53259));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53259));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
                         SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53288), value.ToString(culture));
@@ -1114,8 +1114,8 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53313));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53313));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
                         SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53342), value.ToString());
@@ -1162,11 +1162,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53367));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53367));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53406), value.ToString());
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53406), value.ToString());
 
                     }
                 }
@@ -1210,11 +1210,11 @@ namespace App.Configuration
                 }
                 catch
                 {
-                    XmlNode shalityExists = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53441));
-                    if (shalityExists == null)
+                    XmlNode existing = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(53441));
+                    if (existing == null)
                     {
                         XmlNode xnNode = SettingsDocument.doc.SelectSingleNode(StringTable.GetString(52676));
-                        XmlElement xeElement = SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53474), value.ToString());
+                        SettingsDocument.AddChildToElement((XmlElement)xnNode, StringTable.GetString(53474), value.ToString());
 
                     }
                 }
