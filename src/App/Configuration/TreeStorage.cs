@@ -217,7 +217,7 @@ namespace App.Configuration
 				doc.Load(UserSettings.SettingsFolder + StringTable.Get(11579));
 
 				// Clear the nodes.
-				XmlNode orgNode = (XmlNode)doc.SelectSingleNode(StringTable.Get(29442));
+				XmlNode orgNode = doc.SelectSingleNode(StringTable.Get(29442));
 				// RemoveAll drops both the child elements and the attributes of the root element,
 				// so the last-selection attributes are only present afterward if a node is
 				// selected now.
@@ -424,7 +424,7 @@ namespace App.Configuration
 				{
 					// Holds the encrypted text when encryption runs; null means the plain Rtf is
 					// written, unless the node is encrypted and its encryption failed.
-					string strDecRtf = null;
+					string encryptedRtf = null;
 					if (dtn.IsEncrypted)
 					{
 						try
@@ -452,9 +452,9 @@ namespace App.Configuration
 							else
 							{
 								// The node's Rtf is encrypted with the recovered key; if anything
-								// here throws, the error dialog shows the full path and strDecRtf
+								// here throws, the error dialog shows the full path and encryptedRtf
 								// stays null.
-								strDecRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.EncryptedPassword, StringTable.Get(13500)));
+								encryptedRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.EncryptedPassword, StringTable.Get(13500)));
 							}
 						}
 						catch (Exception exp)
@@ -465,7 +465,7 @@ namespace App.Configuration
 
 					// Word documents are saved through DocumentReader, which is passed the
 					// encrypted text when there is one and otherwise only the node.
-					if (dtn.IsEncrypted && strDecRtf == null)
+					if (dtn.IsEncrypted && encryptedRtf == null)
 					{
 						// The encryption failed and was reported: the file keeps what it holds,
 						// and the node stays unsaved.
@@ -474,9 +474,9 @@ namespace App.Configuration
 					{
 						try
 						{
-							if (strDecRtf != null)
+							if (encryptedRtf != null)
 							{
-								DocumentReader.SaveWordDocument(dtn, strDecRtf);
+								DocumentReader.SaveWordDocument(dtn, encryptedRtf);
 							}
 							else
 							{
@@ -500,7 +500,7 @@ namespace App.Configuration
 							strFullFilePath = dtn.CommentsFullFilepath;
 						}
 
-						if (strDecRtf == null)
+						if (encryptedRtf == null)
 						{
 							// Plain-text nodes keep the encoding stored on the node; the others
 							// use StreamWriter's default UTF-8 encoding without a byte order mark.
@@ -526,21 +526,21 @@ namespace App.Configuration
 							{
 								using (StreamWriter sw = new StreamWriter(strFullFilePath, false, dtn.Encoding))
 								{
-									sw.Write(strDecRtf);
+									sw.Write(encryptedRtf);
 								}
 							}
 							else
 							{
 								using (StreamWriter sw = new StreamWriter(strFullFilePath, false))
 								{
-									sw.Write(strDecRtf);
+									sw.Write(encryptedRtf);
 								}
 							}
 						}
 					}
 
 					// Mark not dirty, unless the encryption failed.
-					dtn.IsDirty = dtn.IsEncrypted && strDecRtf == null;
+					dtn.IsDirty = dtn.IsEncrypted && encryptedRtf == null;
 				}
 			}
 
@@ -695,8 +695,8 @@ namespace App.Configuration
 						// Uses the same encryption steps as the document branch: EncryptedPassword is
 						// filled from the form if empty, decrypted with the string-table key and
 						// used to encrypt the Rtf; on any failure the error dialog appears,
-						// strDecRtf stays null and nothing is written.
-						string strDecRtf = null;
+						// encryptedRtf stays null and nothing is written.
+						string encryptedRtf = null;
 						if (dtn.IsEncrypted)
 						{
 							try
@@ -718,7 +718,7 @@ namespace App.Configuration
 								}
 								else
 								{
-									strDecRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.EncryptedPassword, StringTable.Get(13500)));
+									encryptedRtf = Cipher.Encrypt(dtn.Rtf, Cipher.Decrypt(UserSettings.EncryptedPassword, StringTable.Get(13500)));
 								}
 							}
 							catch (Exception exp)
@@ -726,11 +726,11 @@ namespace App.Configuration
 								Dialogs.ShowError(StringTable.Get(16817) + dtn.FullFilepath);
 							}
 						}
-						bEncryptionFailed = dtn.IsEncrypted && strDecRtf == null;
+						bEncryptionFailed = dtn.IsEncrypted && encryptedRtf == null;
 
 						// Comments files always use StreamWriter's default encoding and overwrite
 						// any existing file.
-						if (strDecRtf == null && !bEncryptionFailed)
+						if (encryptedRtf == null && !bEncryptionFailed)
 						{
 							// Save the rtf unencrypted.
 							using (StreamWriter sw = new StreamWriter(dtn.CommentsFullFilepath, false))
@@ -743,7 +743,7 @@ namespace App.Configuration
 							// Save the encrypted data.
 							using (StreamWriter sw = new StreamWriter(dtn.CommentsFullFilepath, false))
 							{
-								sw.Write(strDecRtf);
+								sw.Write(encryptedRtf);
 							}
 						}
 					}
