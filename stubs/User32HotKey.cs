@@ -69,10 +69,10 @@ namespace DocumentOrganizer
             if (m.Msg == WM_KEYUP || m.Msg == WM_SYSKEYUP) return false;
             Keys pressed = Control.ModifierKeys;
             uint modifiers = 0;
-            if ((pressed & Keys.Alt) == Keys.Alt) modifiers |= 1;
-            if ((pressed & Keys.Control) == Keys.Control) modifiers |= 2;
-            if ((pressed & Keys.Shift) == Keys.Shift) modifiers |= 4;
-            if (winDown) modifiers |= 8;
+            if ((pressed & Keys.Alt) == Keys.Alt) modifiers |= (uint)ModifierKeys.Alt;
+            if ((pressed & Keys.Control) == Keys.Control) modifiers |= (uint)ModifierKeys.Control;
+            if ((pressed & Keys.Shift) == Keys.Shift) modifiers |= (uint)ModifierKeys.Shift;
+            if (winDown) modifiers |= (uint)ModifierKeys.Win;
             foreach (HotKey h in hotKeys.ToArray())
             {
                 if (h.modifiers == modifiers && h.vk == (uint)key)
