@@ -98,7 +98,7 @@ namespace DocumentOrganizer
             this.WindowState = FormWindowState.Maximized;
             if (documentsLoaded == false)
             {
-                TreePersistence.ExpandAll((DocumentTreeNode)tvDocuments.Nodes[0]);
+                TreePersistence.ExpandNodes((DocumentTreeNode)tvDocuments.Nodes[0]);
                 documentsLoaded = true;
                 tvDocuments.Nodes[0].EnsureVisible();
             }

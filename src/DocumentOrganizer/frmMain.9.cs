@@ -100,7 +100,7 @@ namespace DocumentOrganizer
                 {
                     // Nodes[0] is treated as the root throughout this form; the remove, delete and
                     // unlink handlers refuse to act on it.
-                    TreePersistence.ExpandAll((DocumentTreeNode)tvDocuments.Nodes[0]);
+                    TreePersistence.ExpandNodes((DocumentTreeNode)tvDocuments.Nodes[0]);
                     tvDocuments.Nodes[0].EnsureVisible();
 
                     //Load Complete

@@ -333,7 +333,7 @@ namespace DocumentOrganizer
                     App.Resources.TreePersistence.LoadTree();
                     // This assumes LoadTree left at least one node; otherwise the cast or
                     // the index throws and the catch below reports it.
-                    App.Resources.TreePersistence.ExpandAll((DocumentTreeNode)frmMain.Instance.tvDocuments.Nodes[0]);
+                    App.Resources.TreePersistence.ExpandNodes((DocumentTreeNode)frmMain.Instance.tvDocuments.Nodes[0]);
                     App.Resources.FileHelper.ShowWarning(Constants._NORESTARTASERTSCLEARED);
                 }
             }

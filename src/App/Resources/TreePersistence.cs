@@ -566,7 +566,7 @@ namespace App.Resources
         }
 
 
-        public static void ExpandAll(DocumentTreeNode node)
+        public static void ExpandNodes(DocumentTreeNode node)
         {
             if (node.InitialIsExpanded)
             {
@@ -575,7 +575,7 @@ namespace App.Resources
 
             for (int index = 0; index < node.Nodes.Count; index++)
             {
-                ExpandAll((DocumentTreeNode)node.Nodes[index]);
+                ExpandNodes((DocumentTreeNode)node.Nodes[index]);
             }
         }
 
