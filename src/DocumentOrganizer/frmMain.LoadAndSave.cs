@@ -55,7 +55,7 @@ namespace DocumentOrganizer
 
                 //do encryption first
                 if (App.Configuration.UserSettings.ShowGrid
-                    && App.Configuration.UserSettings.LastFile != string.Empty)
+                    && App.Configuration.UserSettings.EncryptedPassword != string.Empty)
                 {
                     //get password
                     frmEncryptionPassword frm = new frmEncryptionPassword();
@@ -100,7 +100,7 @@ namespace DocumentOrganizer
                 {
                     // Nodes[0] is treated as the root throughout this form; the remove, delete and
                     // unlink handlers refuse to act on it.
-                    TreePersistence.ExpandAll((DocumentTreeNode)tvDocuments.Nodes[0]);
+                    TreePersistence.ExpandNodes((DocumentTreeNode)tvDocuments.Nodes[0]);
                     tvDocuments.Nodes[0].EnsureVisible();
 
                     //Load Complete
@@ -416,15 +416,15 @@ namespace DocumentOrganizer
                     {
                         // Asks for the encryption password only when none is stored yet, and keeps
                         // the entry for later saves.
-                        if (App.Configuration.UserSettings.LastFile == string.Empty)
+                        if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                         {
                             frmEncryptionPassword frmEncryptionPass = new frmEncryptionPassword();
                             if (frmEncryptionPass.ShowDialog() == DialogResult.OK)
                             {
-                                App.Configuration.UserSettings.LastFile = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
+                                App.Configuration.UserSettings.EncryptedPassword = EncryptedFileHelper.Encrypt(frmEncryptionPass.txtEncryptionPassword.Text, Constants._FILEPASSWORDHASH);
                             }
                         }
-                        if (App.Configuration.UserSettings.LastFile == string.Empty)
+                        if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                         {
                             FileHelper.ShowError(StringResources3.GetString(14720) + dtn.FullFilepath);
                             return;
@@ -434,7 +434,7 @@ namespace DocumentOrganizer
                             // The key passed to Encrypt is the stored password run through
                             // EncryptedFileHelper.Decrypt with Constants._FILEPASSWORDHASH, not the
                             // stored value itself.
-                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, Constants._FILEPASSWORDHASH));
+                            strContents = EncryptedFileHelper.Encrypt(dtn.Rtf, EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.EncryptedPassword, Constants._FILEPASSWORDHASH));
                         }
 
                     }
@@ -451,11 +451,11 @@ namespace DocumentOrganizer
                 {
                     if (strContents != null)
                     {
-                        RtfComBridge.OpenRtfDocument(dtn, strContents);
+                        RtfComBridge.SaveWordDocument(dtn, strContents);
                     }
                     else
                     {
-                        RtfComBridge.OpenRtfDocument(dtn);
+                        RtfComBridge.SaveWordDocument(dtn);
                     }
                 }
                 else

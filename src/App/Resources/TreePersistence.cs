@@ -14,9 +14,9 @@ namespace App.Resources
 
         public static void LoadTree()
         {
-            string stagingFolder = App.Configuration.UserSettings.SettingsFolder;
+            string settingsFolder = App.Configuration.UserSettings.SettingsFolder;
             SettingsXml = new XmlHelper();
-            SettingsXml.FilePath = stagingFolder +
+            SettingsXml.FilePath = settingsFolder +
                 StringResources3.GetString(10130);
             SettingsXml.Load();
             XmlNode rootNode = SettingsXml.doc.SelectSingleNode(StringResources3.GetString(26629));
@@ -368,11 +368,11 @@ namespace App.Resources
                     {
                         if (encryptedText != null)
                         {
-                            RtfComBridge.OpenRtfDocument(node, encryptedText);
+                            RtfComBridge.SaveWordDocument(node, encryptedText);
                         }
                         else
                         {
-                            RtfComBridge.OpenRtfDocument(node);
+                            RtfComBridge.SaveWordDocument(node);
                         }
                     }
                     else
@@ -512,24 +512,24 @@ namespace App.Resources
                 {
                     // If the document is encrypted, ask for the
                     // password when none is known yet.
-                    if (App.Configuration.UserSettings.LastFile == string.Empty)
+                    if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                     {
                         frmEncryptionPassword passwordForm = new frmEncryptionPassword();
                         if (passwordForm.ShowDialog() == DialogResult.OK)
                         {
-                            App.Configuration.UserSettings.LastFile =
+                            App.Configuration.UserSettings.EncryptedPassword =
                                 EncryptedFileHelper.Encrypt(passwordForm.txtEncryptionPassword.Text, StringResources3.GetString(12312));
                         }
                     }
 
-                    if (App.Configuration.UserSettings.LastFile == string.Empty)
+                    if (App.Configuration.UserSettings.EncryptedPassword == string.Empty)
                     {
                         FileHelper.ShowError(StringResources3.GetString(14720) + node.FullFilepath);
                     }
                     else
                     {
                         encryptedText = EncryptedFileHelper.Encrypt(node.Rtf,
-                            EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.LastFile, StringResources3.GetString(12312)));
+                            EncryptedFileHelper.Decrypt(App.Configuration.UserSettings.EncryptedPassword, StringResources3.GetString(12312)));
                     }
                 }
                 catch (Exception)
@@ -566,7 +566,7 @@ namespace App.Resources
         }
 
 
-        public static void ExpandAll(DocumentTreeNode node)
+        public static void ExpandNodes(DocumentTreeNode node)
         {
             if (node.InitialIsExpanded)
             {
@@ -575,7 +575,7 @@ namespace App.Resources
 
             for (int index = 0; index < node.Nodes.Count; index++)
             {
-                ExpandAll((DocumentTreeNode)node.Nodes[index]);
+                ExpandNodes((DocumentTreeNode)node.Nodes[index]);
             }
         }
 
